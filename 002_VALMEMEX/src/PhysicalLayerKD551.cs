@@ -1,0 +1,57 @@
+using System.Xml.Serialization;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+
+public class PhysicalLayerKD551
+{
+
+    private uint deviceAddressField;
+
+    private uint previousDeviceAddressField;
+
+    private byte[] serialNumberField;
+
+    /// <remarks/>
+    public uint deviceAddress
+    {
+        get
+        {
+            return this.deviceAddressField;
+        }
+        set
+        {
+            this.deviceAddressField = value;
+        }
+    }
+
+    /// <remarks/>
+    public uint previousDeviceAddress
+    {
+        get
+        {
+            return this.previousDeviceAddressField;
+        }
+        set
+        {
+            this.previousDeviceAddressField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(DataType = "hexBinary")]
+    public byte[] serialNumber
+    {
+        get
+        {
+            return this.serialNumberField;
+        }
+        set
+        {
+            this.serialNumberField = value;
+        }
+    }
+}

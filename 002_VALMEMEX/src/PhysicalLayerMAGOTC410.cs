@@ -1,0 +1,102 @@
+using System.Xml.Serialization;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+
+public class PhysicalLayerMAGOTC410
+{
+
+    private uint deviceAddressField;
+
+    private uint previousDeviceAddressField;
+
+    private PhysicalLayerBooleanYesNoType remoteAlarmIndicatorField;
+
+    private PhysicalLayerMAGOTC410Sensitivity sensitivityField;
+
+    private PhysicalLayerMAGOTC410Sensitivity sensitivityAlternativeField;
+
+    private byte[] serialNumberField;
+
+    /// <remarks/>
+    public uint deviceAddress
+    {
+        get
+        {
+            return this.deviceAddressField;
+        }
+        set
+        {
+            this.deviceAddressField = value;
+        }
+    }
+
+    /// <remarks/>
+    public uint previousDeviceAddress
+    {
+        get
+        {
+            return this.previousDeviceAddressField;
+        }
+        set
+        {
+            this.previousDeviceAddressField = value;
+        }
+    }
+
+    /// <remarks/>
+    public PhysicalLayerBooleanYesNoType remoteAlarmIndicator
+    {
+        get
+        {
+            return this.remoteAlarmIndicatorField;
+        }
+        set
+        {
+            this.remoteAlarmIndicatorField = value;
+        }
+    }
+
+    /// <remarks/>
+    public PhysicalLayerMAGOTC410Sensitivity sensitivity
+    {
+        get
+        {
+            return this.sensitivityField;
+        }
+        set
+        {
+            this.sensitivityField = value;
+        }
+    }
+
+    /// <remarks/>
+    public PhysicalLayerMAGOTC410Sensitivity sensitivityAlternative
+    {
+        get
+        {
+            return this.sensitivityAlternativeField;
+        }
+        set
+        {
+            this.sensitivityAlternativeField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(DataType = "hexBinary")]
+    public byte[] serialNumber
+    {
+        get
+        {
+            return this.serialNumberField;
+        }
+        set
+        {
+            this.serialNumberField = value;
+        }
+    }
+}

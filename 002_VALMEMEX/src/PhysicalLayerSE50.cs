@@ -1,0 +1,58 @@
+using System.Xml.Serialization;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class PhysicalLayerSE50 {
+    
+    private uint deviceAddressField;
+    
+    private PhysicalLayerBooleanYesNoType localReadyToArmEvaluationVUField;
+    
+    private uint previousDeviceAddressField;
+    
+    private byte[] serialNumberField;
+    
+    /// <remarks/>
+    public uint deviceAddress {
+        get {
+            return this.deviceAddressField;
+        }
+        set {
+            this.deviceAddressField = value;
+        }
+    }
+    
+    /// <remarks/>
+    public PhysicalLayerBooleanYesNoType localReadyToArmEvaluationVU {
+        get {
+            return this.localReadyToArmEvaluationVUField;
+        }
+        set {
+            this.localReadyToArmEvaluationVUField = value;
+        }
+    }
+    
+    /// <remarks/>
+    public uint previousDeviceAddress {
+        get {
+            return this.previousDeviceAddressField;
+        }
+        set {
+            this.previousDeviceAddressField = value;
+        }
+    }
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(DataType="hexBinary")]
+    public byte[] serialNumber {
+        get {
+            return this.serialNumberField;
+        }
+        set {
+            this.serialNumberField = value;
+        }
+    }
+}

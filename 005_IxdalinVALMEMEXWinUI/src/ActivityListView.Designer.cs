@@ -1,0 +1,249 @@
+namespace Ixdalin.VALMEMEX.Win.UI
+{
+    partial class ActivityListView
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActivityListView));
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor1 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor2 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor3 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor4 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor5 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor6 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor7 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor8 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor9 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor10 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor gridColumnDescriptor11 = new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor();
+            this.m_ImageList = new System.Windows.Forms.ImageList(this.components);
+            this.m_Panel = new System.Windows.Forms.Panel();
+            this.m_GridGroupingControl = new Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl();
+            this.m_ActivityEventBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.m_ToolBar = new Syncfusion.Windows.Forms.Tools.XPMenus.XPToolBar();
+            this.m_ContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.m_RefreshToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.m_Panel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.m_GridGroupingControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_ActivityEventBindingSource)).BeginInit();
+            this.m_ContextMenuStrip.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // m_ImageList
+            // 
+            this.m_ImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_ImageList.ImageStream")));
+            this.m_ImageList.TransparentColor = System.Drawing.Color.Transparent;
+            this.m_ImageList.Images.SetKeyName(0, "");
+            this.m_ImageList.Images.SetKeyName(1, "");
+            this.m_ImageList.Images.SetKeyName(2, "");
+            this.m_ImageList.Images.SetKeyName(3, "refresh.gif");
+            // 
+            // m_Panel
+            // 
+            this.m_Panel.Controls.Add(this.m_GridGroupingControl);
+            this.m_Panel.Controls.Add(this.m_ToolBar);
+            this.m_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_Panel.Location = new System.Drawing.Point(0, 0);
+            this.m_Panel.Name = "m_Panel";
+            this.m_Panel.Size = new System.Drawing.Size(800, 400);
+            this.m_Panel.TabIndex = 2;
+            // 
+            // m_GridGroupingControl
+            // 
+            this.m_GridGroupingControl.AllowResetTableDescriptorWhenDataSourceSetNull = false;
+            this.m_GridGroupingControl.AllowSetCurrentRecordOnFocus = true;
+            this.m_GridGroupingControl.Appearance.AlternateRecordFieldCell.Interior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.ControlLight);
+            this.m_GridGroupingControl.AutoPopulateRelations = false;
+            this.m_GridGroupingControl.BackColor = System.Drawing.SystemColors.Window;
+            this.m_GridGroupingControl.DataSource = this.m_ActivityEventBindingSource;
+            this.m_GridGroupingControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_GridGroupingControl.Location = new System.Drawing.Point(0, 23);
+            this.m_GridGroupingControl.Name = "m_GridGroupingControl";
+            this.m_GridGroupingControl.ShowGroupDropArea = true;
+            this.m_GridGroupingControl.Size = new System.Drawing.Size(800, 377);
+            this.m_GridGroupingControl.TabIndex = 1;
+            this.m_GridGroupingControl.TableDescriptor.AllowEdit = false;
+            this.m_GridGroupingControl.TableDescriptor.AllowNew = false;
+            this.m_GridGroupingControl.TableDescriptor.AllowRemove = false;
+            gridColumnDescriptor1.AllowGroupByColumn = false;
+            gridColumnDescriptor1.AllowSort = false;
+            gridColumnDescriptor1.Appearance.AnyRecordFieldCell.CellType = "Image";
+            gridColumnDescriptor1.Appearance.AnyRecordFieldCell.ImageList = this.m_ImageList;
+            gridColumnDescriptor1.Appearance.AnyRecordFieldCell.ImageSizeMode = Syncfusion.Windows.Forms.Grid.GridImageSizeMode.MultiCenter;
+            gridColumnDescriptor1.HeaderText = " ";
+            gridColumnDescriptor1.MappingName = "SeverityImage";
+            gridColumnDescriptor1.Width = 18;
+            gridColumnDescriptor2.AllowFilter = true;
+            gridColumnDescriptor2.AllowGroupByColumn = false;
+            gridColumnDescriptor2.HeaderText = "Activity ID";
+            gridColumnDescriptor2.MappingName = "Id";
+            gridColumnDescriptor2.Width = 75;
+            gridColumnDescriptor3.AllowFilter = true;
+            gridColumnDescriptor3.Appearance.AnyRecordFieldCell.CellType = "OriginalTextBox";
+            gridColumnDescriptor3.Appearance.AnyRecordFieldCell.CellValueType = typeof(System.DateTime);
+            gridColumnDescriptor3.Appearance.AnyRecordFieldCell.Format = "";
+            gridColumnDescriptor3.HeaderText = "Activity Date/Time";
+            gridColumnDescriptor3.MappingName = "LocalLogDate";
+            gridColumnDescriptor3.Width = 115;
+            gridColumnDescriptor4.AllowFilter = true;
+            gridColumnDescriptor4.MappingName = "Severity";
+            gridColumnDescriptor4.Width = 0;
+            gridColumnDescriptor5.AllowFilter = true;
+            gridColumnDescriptor5.Appearance.AnyRecordFieldCell.CellType = "OriginalTextBox";
+            gridColumnDescriptor5.HeaderText = "Category Group";
+            gridColumnDescriptor5.MappingName = "CategoryGroupString";
+            gridColumnDescriptor5.Width = 100;
+            gridColumnDescriptor6.AllowFilter = true;
+            gridColumnDescriptor6.HeaderText = "Activity Category";
+            gridColumnDescriptor6.MappingName = "CategoryString";
+            gridColumnDescriptor6.Width = 125;
+            gridColumnDescriptor7.AllowFilter = true;
+            gridColumnDescriptor7.HeaderText = "Panel Name";
+            gridColumnDescriptor7.MappingName = "PanelName";
+            gridColumnDescriptor7.Width = 100;
+            gridColumnDescriptor8.AllowFilter = true;
+            gridColumnDescriptor8.HeaderText = "Panel Type";
+            gridColumnDescriptor8.MappingName = "PanelTypeString";
+            gridColumnDescriptor8.Width = 80;
+            gridColumnDescriptor9.AllowFilter = true;
+            gridColumnDescriptor9.HeaderText = "Panel Serial Number";
+            gridColumnDescriptor9.MappingName = "PanelSerialNumber";
+            gridColumnDescriptor9.Width = 120;
+            gridColumnDescriptor10.AllowFilter = true;
+            gridColumnDescriptor10.HeaderText = "User Name";
+            gridColumnDescriptor10.MappingName = "ValmemexUserName";
+            gridColumnDescriptor10.Width = 100;
+            gridColumnDescriptor11.AllowFilter = true;
+            gridColumnDescriptor11.AllowGroupByColumn = false;
+            gridColumnDescriptor11.AllowSort = false;
+            gridColumnDescriptor11.MappingName = "Details";
+            gridColumnDescriptor11.Width = 135;
+            this.m_GridGroupingControl.TableDescriptor.Columns.AddRange(new Syncfusion.Windows.Forms.Grid.Grouping.GridColumnDescriptor[] {
+            gridColumnDescriptor1,
+            gridColumnDescriptor2,
+            gridColumnDescriptor3,
+            gridColumnDescriptor4,
+            gridColumnDescriptor5,
+            gridColumnDescriptor6,
+            gridColumnDescriptor7,
+            gridColumnDescriptor8,
+            gridColumnDescriptor9,
+            gridColumnDescriptor10,
+            gridColumnDescriptor11});
+            this.m_GridGroupingControl.TableDescriptor.ForceEmptyRelations = true;
+            this.m_GridGroupingControl.TableDescriptor.RecordFilters.Add(new Syncfusion.Grouping.RecordFilterDescriptor("Severity", "Severity", Syncfusion.Grouping.FilterLogicalOperator.And, new Syncfusion.Grouping.FilterCondition[] {
+            new Syncfusion.Grouping.FilterCondition(Syncfusion.Grouping.FilterCompareOperator.Equals, "")}));
+            this.m_GridGroupingControl.TableDescriptor.SortedColumns.AddRange(new Syncfusion.Grouping.SortColumnDescriptor[] {
+            new Syncfusion.Grouping.SortColumnDescriptor("Id", System.ComponentModel.ListSortDirection.Descending)});
+            this.m_GridGroupingControl.TableDescriptor.UnboundFields.AddRange(new Syncfusion.Grouping.FieldDescriptor[] {
+            new Syncfusion.Grouping.FieldDescriptor("SeverityImage", "", true, "")});
+            this.m_GridGroupingControl.TableDescriptor.VisibleColumns.AddRange(new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor[] {
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("SeverityImage"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("Id"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("LocalLogDate"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("CategoryGroupString"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("CategoryString"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("PanelName"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("PanelTypeString"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("PanelSerialNumber"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("ValmemexUserName"),
+            new Syncfusion.Windows.Forms.Grid.Grouping.GridVisibleColumnDescriptor("Details")});
+            this.m_GridGroupingControl.TableOptions.ListBoxSelectionCurrentCellOptions = Syncfusion.Windows.Forms.Grid.Grouping.GridListBoxSelectionCurrentCellOptions.GridSelectionCurrentAlwaysVisible;
+            this.m_GridGroupingControl.TableOptions.ListBoxSelectionMode = System.Windows.Forms.SelectionMode.One;
+            this.m_GridGroupingControl.TopLevelGroupOptions.CaptionText = "Activities: {RecordCount} Items";
+            this.m_GridGroupingControl.VersionInfo = "6.102.0.34";
+            this.m_GridGroupingControl.SelectedRecordsChanged += new Syncfusion.Grouping.SelectedRecordsChangedEventHandler(this.OnSelectedRecordsChanged);
+            this.m_GridGroupingControl.QueryCellStyleInfo += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableCellStyleInfoEventHandler(this.OnQueryCellStyleInfo);
+            this.m_GridGroupingControl.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnGridGroupingControlHelpRequested);
+            this.m_GridGroupingControl.TableControlMouseDown += new Syncfusion.Windows.Forms.Grid.Grouping.GridTableControlMouseEventHandler(this.OnMouseDown);
+            this.m_GridGroupingControl.QueryValue += new Syncfusion.Grouping.FieldValueEventHandler(this.OnQueryValue);
+            // 
+            // m_ActivityEventBindingSource
+            // 
+            this.m_ActivityEventBindingSource.DataSource = typeof(Ixdalin.VALMEMEX.Domain.ActivityEvent);
+            // 
+            // m_ToolBar
+            // 
+            this.m_ToolBar.Bar.BarName = "";
+            this.m_ToolBar.Bar.Manager = null;
+            this.m_ToolBar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.m_ToolBar.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.m_ToolBar.Location = new System.Drawing.Point(0, 0);
+            this.m_ToolBar.Name = "m_ToolBar";
+            this.m_ToolBar.Office2007Theme = Syncfusion.Windows.Forms.Office2007Theme.Silver;
+            this.m_ToolBar.SeparatorIndices.AddRange(new int[] {
+            1,
+            2});
+            this.m_ToolBar.Size = new System.Drawing.Size(800, 23);
+            this.m_ToolBar.Style = Syncfusion.Windows.Forms.VisualStyle.Office2007;
+            this.m_ToolBar.TabIndex = 0;
+            this.m_ToolBar.ThemesEnabled = true;
+            this.m_ToolBar.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnToolBarHelpRequested);
+            // 
+            // m_ContextMenuStrip
+            // 
+            this.m_ContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.m_RefreshToolStripMenuItem});
+            this.m_ContextMenuStrip.Name = "m_ContextMenuStrip";
+            this.m_ContextMenuStrip.Size = new System.Drawing.Size(114, 26);
+            // 
+            // m_RefreshToolStripMenuItem
+            // 
+            this.m_RefreshToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("m_RefreshToolStripMenuItem.Image")));
+            this.m_RefreshToolStripMenuItem.Name = "m_RefreshToolStripMenuItem";
+            this.m_RefreshToolStripMenuItem.Size = new System.Drawing.Size(113, 22);
+            this.m_RefreshToolStripMenuItem.Text = "Refresh";
+            this.m_RefreshToolStripMenuItem.Click += new System.EventHandler(this.OnRefreshClick);
+            // 
+            // ActivityListView
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ContextMenuStrip = this.m_ContextMenuStrip;
+            this.Controls.Add(this.m_Panel);
+            this.Name = "ActivityListView";
+            this.Size = new System.Drawing.Size(800, 400);
+            this.m_Panel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.m_GridGroupingControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_ActivityEventBindingSource)).EndInit();
+            this.m_ContextMenuStrip.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel m_Panel;
+        private Syncfusion.Windows.Forms.Tools.XPMenus.XPToolBar m_ToolBar;
+        private Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl m_GridGroupingControl;
+        private System.Windows.Forms.BindingSource m_ActivityEventBindingSource;
+        private System.Windows.Forms.ImageList m_ImageList;
+        private System.Windows.Forms.ContextMenuStrip m_ContextMenuStrip;
+        private System.Windows.Forms.ToolStripMenuItem m_RefreshToolStripMenuItem;
+    }
+}

@@ -1,0 +1,39 @@
+using System.Xml.Serialization;
+
+namespace Ixdalin.VALMEMEX.Domain
+{
+	/// <summary>
+	/// A CommunicationsPort is a specialized SingleDevicePort that allows a CommunicationsDevice
+	/// to be connected to it.
+	/// </summary>
+	public class CommunicationsPort : SingleDevicePort
+    {
+		#region constructors
+
+        /// <summary>
+        /// Protected constructor to satisfy serializer
+        /// </summary>
+        protected CommunicationsPort()
+        {
+            // During serialization, the allowable devices won't be restored so we do it here.
+            m_AllowedDevicesList.Add(typeof(CommunicationsDevice));
+        }
+
+        /// <summary>
+        /// Public constructor with required parameters.
+        /// </summary>
+        /// <param name="portName">The port name</param>
+        /// <param name="siType">The SI type of the port</param>
+        /// <param name="staticIdentifier">The static identifier (hardware identifier) of the port</param>
+        /// <param name="staticPosition">The static position number of the port</param>
+        public CommunicationsPort(string portName, string siType, string staticIdentifier, int staticPosition)
+            : base(portName, siType, staticIdentifier, staticPosition)
+		{
+            // Communications devices are the only type this port accepts.
+            m_AllowedDevicesList.Add(typeof(CommunicationsDevice));
+		}
+ 
+        #endregion
+
+	}
+}

@@ -1,0 +1,13 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// IntrusionEol is 0 and is the default for an unset field.
+    /// </summary>
+    public enum EMIL120PointModeTypes
+    {
+        IntrusionEol,
+        ContactLine,
+        DualEol
+    }
+
+}

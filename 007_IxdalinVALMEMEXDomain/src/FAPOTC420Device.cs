@@ -1,0 +1,230 @@
+using System.ComponentModel;
+using Ixdalin.Utilities;
+using VisualHint.SmartPropertyGrid;
+using System.Drawing.Design;
+using System.Xml.Serialization;
+using Ixdalin.UIHelper;
+using Ixdalin.VALMEMEX.Domain.Resources;
+
+namespace Ixdalin.VALMEMEX.Domain
+{
+	/// <summary>
+	/// Fire point device; it owns the FAPOTC420 sensitivity types that FAPOC520Device also uses.
+	/// </summary>
+	public class FAPOTC420Device : PointDevice, ILSNDevice, ICaldelioFire, IContainsManagedItems
+	{
+		[Browsable(false)]
+		public virtual FAPOTC420SensitivityTypes Sensitivity
+		{
+			get 
+			{
+				// Defaults to Theater through the backing field.
+				return this.m_Sensitivity;
+			}
+			set 
+			{ 
+				this.m_Sensitivity = value;
+			}
+		}
+
+		/// <summary>
+		/// Grid-facing twin of Sensitivity.
+		/// </summary>
+		[TypeConverter(typeof(FAPOTC420SensitivityConverter))]
+		[PropertyFeel("list")]
+		public virtual string SensitivityString
+		{
+			get 
+			{
+				return FAPOTC420SensitivityOptions.ConvertToString(this.m_Sensitivity);
+			}
+			set
+			{
+				this.m_Sensitivity = FAPOTC420SensitivityOptions.ConvertFromString(value);
+			}
+		}
+
+		[Browsable(false)]
+		public virtual FAPOTC420SensitivityTypes SensitivityAlternative
+		{
+			get 
+			{
+				return this.m_SensitivityAlternative;
+			}
+			set 
+			{ 
+				this.m_SensitivityAlternative = value;
+			}
+		}
+		
+		/// <summary>
+		/// Hidden alternative sensitivity string; it shares its backing field with
+		/// SensitivityAlternative.
+		/// </summary>
+		[Browsable(false)]
+		[TypeConverter(typeof(FAPOTC420SensitivityConverter))]
+		[PropertyFeel("list")]
+		public virtual string SensitivityAlternativeString
+		{
+			get 
+			{
+				return FAPOTC420SensitivityOptions.ConvertToString(this.m_SensitivityAlternative);
+			}
+			set
+			{
+				this.m_SensitivityAlternative = FAPOTC420SensitivityOptions.ConvertFromString(value);
+			}
+		}
+		
+		/// <summary>
+		/// Both sensitivities start at Theater.
+		/// </summary>
+		private FAPOTC420SensitivityTypes m_Sensitivity = FAPOTC420SensitivityTypes.Theater;
+		private FAPOTC420SensitivityTypes m_SensitivityAlternative = FAPOTC420SensitivityTypes.Theater;
+
+		private YesNoTypes m_OperatingIndicator;
+
+		[Browsable(false)]
+		public virtual YesNoTypes OperatingIndicator
+		{
+			get 
+			{
+				return this.m_OperatingIndicator;
+			}
+			set 
+			{ 
+				this.m_OperatingIndicator = value;
+			}
+		}
+
+		[TypeConverter(typeof(YesNoConverter))]
+		[PropertyFeel("list")]
+		public virtual string OperatingIndicatorString
+		{
+			get 
+			{
+				return YesNoOptions.ConvertToString(this.m_OperatingIndicator);
+			}
+			set
+			{
+				this.m_OperatingIndicator = YesNoOptions.ConvertFromString(value);
+			}
+		}
+
+		/// <summary>
+		/// Multi-value remote alarm indicator.
+		/// </summary>
+		private RemoteAlarmIndicatorTypes m_RemoteAlarmIndicator;
+
+		[Browsable(false)]
+		public virtual RemoteAlarmIndicatorTypes RemoteAlarmIndicator
+		{
+			get 
+			{
+				return this.m_RemoteAlarmIndicator;
+			}
+			set 
+			{ 
+				this.m_RemoteAlarmIndicator = value;
+			}
+		}
+
+		[TypeConverter(typeof(RemoteAlarmIndicatorConverter))]
+		[PropertyFeel("list")]
+		public virtual string RemoteAlarmIndicatorString
+		{
+			get 
+			{
+				return RemoteAlarmIndicatorOptions.ConvertToString(this.m_RemoteAlarmIndicator);
+			}
+			set
+			{
+				this.m_RemoteAlarmIndicator = RemoteAlarmIndicatorOptions.ConvertFromString(value);
+			}
+		}
+				
+        [BrowsableLevel(BrowsableLevelTypes.Engineering)]
+		public override bool NeedsResetCommand
+		{
+			get
+			{
+				return true;
+			}
+		}
+		
+		protected FAPOTC420Device()
+		{
+		}
+
+		public FAPOTC420Device(string name, MapSecurityPanel panel) : base (name, panel)
+		{
+		}
+
+		/// <summary>
+		/// Fixed loop current, read-only in the grid.
+		/// </summary>
+		private static readonly decimal LoopCurrentConsumption = 0.55m;
+		[ReadOnly(true)]
+		public decimal LoopCurrent
+		{
+			get
+			{
+				return LoopCurrentConsumption;
+			}
+		}
+		
+		[ReadOnly(true)]
+		public CALDELIODeviceCategoryTypes CALDELIODeviceCategory
+		{
+			get
+			{
+				return CALDELIODeviceCategoryTypes.Fire;
+			}
+		}
+
+		[Browsable(false)]
+		public override byte DeviceTypeIdentifier
+		{
+			get
+			{
+				return 0x01;	// Point device type id
+			}
+		}
+
+		[Browsable(false)]
+		public override string SIType
+		{
+			get 
+			{
+				return "Point";
+			}
+		}
+
+		/// <summary>
+		/// An CALDELIO port connects directly, and any other port goes to the base class.
+		/// </summary>
+		public override void ConnectTo(Port port)
+		{
+			if(port is CALDELIOPort) 
+			{
+				this.ConnectToPort(port);
+				return;
+			}
+			base.ConnectTo (port);
+		}
+		#region IContainsManagedItems Members
+
+		[BrowsableLevel(BrowsableLevelTypes.Engineering)]
+		public virtual int ManagedItemCount
+		{
+			get 
+			{
+				return ManagedItemHelper.GetManagedItemCount(this);
+			}
+		}
+		#endregion
+
+
+		
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// Exposes GM5x0RemoteSensitivityOptions as the source of the drop-down entries for this
+    /// property.
+    /// </summary>
+    internal class GM5x0RemoteSensitivityConverter : DropDownConverter
+    {
+        #region Overrides
+
+        public override Type ConverterType
+        {
+            get { return typeof(GM5x0RemoteSensitivityOptions); }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// None is 0 and is the default for an unset field.
+    /// </summary>
+    public enum GenricTriggerTypes
+    {
+        None,
+        MonitorNotUserControllable,
+        MonitorUserControllable,
+        LDInactivity,
+        UnvacatedPremise,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// The order is High, Low, Medium, so the numeric values do not rank sensitivity.
+    /// </summary>
+    public enum IR210SensitivityTypes
+    {
+        High,
+        Low,
+        Medium		
+    }
+}

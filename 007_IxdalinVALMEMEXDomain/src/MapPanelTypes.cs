@@ -1,0 +1,15 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// MapPanelTypes
+    /// </summary>
+    public enum MapPanelTypes
+    {
+        /// <summary>
+        /// Map5000 is 0 here but 1 in PanelTypes, so the two types cannot be cast into each other
+        /// directly.
+        /// </summary>
+        Map5000 = 0,
+        Map5001 = 1
+    }
+}

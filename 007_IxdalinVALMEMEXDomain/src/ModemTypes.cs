@@ -1,0 +1,15 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// ModemTypes
+    /// </summary>
+    public enum ModemTypes
+    {
+        /// <summary>
+        /// AT2000 is 1 here and also 1 in PanelEventReporting.
+        /// </summary>
+        None = 0,
+        AT2000 = 1,
+        Microlink = 2
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// NKS100InstallationPlaceTypes
+    /// </summary>
+    public enum NKS100InstallationPlaceTypes
+    {
+        /// <summary>
+        /// The default value of this type is Custom.
+        /// </summary>
+        Custom = 0,
+        ConcreteBrickWall = 1,
+        SteelModularVault = 2,
+        ArmoredStrongboxGAA = 3,
+        DayNightDeposit = 4,
+    }
+}

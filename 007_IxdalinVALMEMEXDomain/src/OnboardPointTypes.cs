@@ -1,0 +1,14 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// OnboardPointTypes
+    /// </summary>
+    public enum OnboardPointTypes
+    {
+        /// <summary>
+        /// Starts at 1. The default value 0 has no named member.
+        /// </summary>
+        ThreeState12K = 1,
+        FourState12K = 2
+    }
+}

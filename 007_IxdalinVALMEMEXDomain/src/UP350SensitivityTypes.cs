@@ -1,0 +1,8 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    public enum UP350SensitivityTypes
+    {
+        High,
+        Low
+    }
+}
