@@ -1,0 +1,10 @@
+namespace Ixdalin.MAP.Core
+{
+    /// <summary>
+    /// Modifier of a point's logical state.
+    /// </summary>
+    public enum LogicalStateModifierTypes
+    {
+        NA
+    }
+}

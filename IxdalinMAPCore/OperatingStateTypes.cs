@@ -1,0 +1,10 @@
+namespace Ixdalin.MAP.Core
+{
+    /// <summary>
+    /// Operating state of a device.
+    /// </summary>
+    public enum OperatingStateTypes
+    {
+        OperatingOK
+    }
+}

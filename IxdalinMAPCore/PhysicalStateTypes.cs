@@ -1,0 +1,10 @@
+namespace Ixdalin.MAP.Core
+{
+    /// <summary>
+    /// Physical state of a point.
+    /// </summary>
+    public enum PhysicalStateTypes
+    {
+        NA
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ixdalin.MAP.Core
+{
+    /// <summary>
+    /// Whether a SIM is inserted in a modem.
+    /// </summary>
+    public enum SimInsertedTypes
+    {
+        NotInserted
+    }
+}
