@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using Ixdalin.VALMEMEX.ZalnoNexConfig;
 
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]

@@ -1,4 +1,5 @@
 using System;
+using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

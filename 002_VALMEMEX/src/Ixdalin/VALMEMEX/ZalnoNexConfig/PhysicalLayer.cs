@@ -1,6 +1,7 @@
 namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 {
     using System.Xml.Serialization;
+    using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]

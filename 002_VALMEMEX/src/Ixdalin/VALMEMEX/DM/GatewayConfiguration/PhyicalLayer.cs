@@ -1,6 +1,7 @@
 namespace Ixdalin.VALMEMEX.DM.GatewayConfiguration
 {
     using System;
+    using Ixdalin.VALMEMEX.ZalnoNexConfig;
     using System.Collections.Generic;
     using System.Xml.Serialization;
 

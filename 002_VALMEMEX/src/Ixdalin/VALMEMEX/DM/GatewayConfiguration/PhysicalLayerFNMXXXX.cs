@@ -1,6 +1,7 @@
 namespace Ixdalin.VALMEMEX.DM.GatewayConfiguration
 {
     using System;
+    using Ixdalin.VALMEMEX.ZalnoNexConfig;
     using System.Xml.Serialization;
     using System.Collections.Generic;
     /// <remarks/>
