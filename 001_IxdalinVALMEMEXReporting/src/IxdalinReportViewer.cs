@@ -192,6 +192,13 @@ namespace Ixdalin.VALMEMEX.Reporting
                                 break;
                             case 10: // Zoom.
                                 item.ToolTipText = GlobalizedResourceManager.GetString("ReportZoomToolTipText");
+                                item.Click += (sender, e) =>
+                                {
+                                    using (ZoomForm localForm = new ZoomForm(this))
+                                    {
+                                        localForm.ShowDialog(this);
+                                    }
+                                };
                                 break;
                             case 11: // Search.
                                 item.ToolTipText = GlobalizedResourceManager.GetString("ReportFindTextToolTipText");
