@@ -9,6 +9,7 @@ namespace Syncfusion.Windows.Forms
     public enum ButtonAppearance
     {
         Classic,
+        Standard,
         Office2007,
         Metro
     }
@@ -18,11 +19,29 @@ namespace Syncfusion.Windows.Forms
         public ButtonAppearance Appearance { get; set; }
         public Size BeforeTouchSize { get; set; }
         public bool IsBackStageButton { get; set; }
+        public Syncfusion.Windows.Forms.Tools.ButtonTypes ButtonType { get; set; }
+        public bool UseVisualStyle { get; set; }
     }
 }
 
 namespace Syncfusion.Windows.Forms.Tools
 {
+    public enum ButtonTypes
+    {
+        Command,
+        Flat,
+        Browse,
+        Calculator,
+        Calendar,
+        Check,
+        Down,
+        Left,
+        Right,
+        Redo,
+        Undo,
+        Up
+    }
+
     public class CheckBoxAdv : CheckBox
     {
         public bool ThemesEnabled { get; set; }

@@ -29,6 +29,11 @@ namespace Syncfusion.Drawing
             ForeColor = end;
         }
 
+        public BrushInfo(GradientStyle style, Color[] colors)
+            : this(style, colors.Length > 0 ? colors[0] : Color.Empty, colors.Length > 0 ? colors[colors.Length - 1] : Color.Empty)
+        {
+        }
+
         public GradientStyle Style { get; }
 
         public Color BackColor { get; }
