@@ -328,6 +328,8 @@ namespace Ixdalin.MAP.Communication.Common
 
     public enum OutputPatternTypes
     {
+        Off = 0,
+        On = 100,
         Coded1 = 1,
         Coded1Time = 2,
         Coded2 = 3,

@@ -7,22 +7,17 @@ using Ixdalin.MAP.Core;
 
 namespace Ixdalin.MAP.Communication.Common
 {
-    public class StatusEventArgs : EventArgs
-    {
-        public string Message { get; set; }
-        public int CurrentFile { get; set; }
-        public int TotalFiles { get; set; }
-    }
-
     /// <summary>Handed to the caller after a configuration upload; Reboot tells whether the panel restarts now.</summary>
     public class RebootEventArgs : EventArgs
     {
         public bool Reboot { get; set; }
     }
 
+    /// <summary>Why a firmware install failed; Reboot, set by the handler, restarts the panel afterwards.</summary>
     public class FailedSoftwareUploadEventArgs : EventArgs
     {
-        public string Message { get; set; }
+        public string FailReason { get; set; }
+        public bool Reboot { get; set; }
     }
 
     public class AuthenticationResponseReceivedEventArgs : EventArgs

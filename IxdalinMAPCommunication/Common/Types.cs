@@ -376,5 +376,6 @@ namespace Ixdalin.MAP.Communication.Common
     public class BypassInfo
     {
         public string SIID { get; set; }
+        public BypassConditionTypes BypassType { get; set; }
     }
 }

@@ -13,6 +13,13 @@ using Ixdalin.MAP.Communication.Common;
 
 namespace Ixdalin.MAP.Communication.Protocol
 {
+    public class StatusEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+        public int CurrentFile { get; set; }
+        public int TotalFiles { get; set; }
+    }
+
     public class FileReconciliationProtocol : IDisposable
     {
         public delegate void OnStatusHandler(object sender, StatusEventArgs e);
@@ -182,9 +189,13 @@ namespace Ixdalin.MAP.Communication.Protocol
                     if (OnSuccessfulSoftwareUpload != null)
                         OnSuccessfulSoftwareUpload(this, EventArgs.Empty);
                 }
-                else if (OnFailedSoftwareUpload != null)
+                else
                 {
-                    OnFailedSoftwareUpload(this, new FailedSoftwareUploadEventArgs { Message = error });
+                    var failure = new FailedSoftwareUploadEventArgs { FailReason = error };
+                    if (OnFailedSoftwareUpload != null)
+                        OnFailedSoftwareUpload(this, failure);
+                    if (failure.Reboot)
+                        m_Connection.RealTimeSocket.Reboot();
                 }
             }
             catch (Exception ex)
