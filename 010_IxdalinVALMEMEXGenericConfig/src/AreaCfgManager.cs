@@ -68,7 +68,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         /// </summary>
         private static TriggerTypes ReadTriggerPackage(ConfigPackage configPackage)
         {
-            TriggerTypes trigger = TriggerTypes.DoNothing;
+            TriggerTypes trigger = TriggerTypes.None;
             string triggerItem = "";
             string triggerModifierItem = "";
             string triggerResponseItem = "";
@@ -172,7 +172,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     ConfigPackage configItem = item as ConfigPackage;
                     // A package name that is not a generic trigger name is treated as a logical
                     // state name, and its three armed-state responses are read from its children.
-                    if (GenricTriggerOptions.ConvertFromConfigString(configItem.Name) == GenricTriggerTypes.Nothing)
+                    if (GenricTriggerOptions.ConvertFromConfigString(configItem.Name) == GenricTriggerTypes.None)
                     {
                         CLogicalStateTrigger logTrigger = new CLogicalStateTrigger();
                         logTrigger.LogicalState = LogicalStatesOptions.ConvertFromConfigString(configItem.Name);
@@ -211,16 +211,16 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         GenricTriggerTypes naTrigger = GenricTriggerOptions.ConvertFromConfigString(configItem.Name);
                         switch (naTrigger)
                         {
-                            case GenricTriggerTypes.Monitor_Not_User_Controllable:
-                                customPoint.TriggerMonitorNotUserControl = GenricTriggerTypes.Monitor_Not_User_Controllable;
+                            case GenricTriggerTypes.MonitorNotUserControllable:
+                                customPoint.TriggerMonitorNotUserControl = GenricTriggerTypes.MonitorNotUserControllable;
                                 break;
 
-                            case GenricTriggerTypes.Monitor_User_Controllable:
-                                customPoint.TriggerMonitorUserControl = GenricTriggerTypes.Monitor_User_Controllable;
+                            case GenricTriggerTypes.MonitorUserControllable:
+                                customPoint.TriggerMonitorUserControl = GenricTriggerTypes.MonitorUserControllable;
                                 break;
 
-                            case GenricTriggerTypes.LD_Inactivity:
-                                customPoint.TriggerLDInactivity = GenricTriggerTypes.LD_Inactivity;
+                            case GenricTriggerTypes.LDInactivity:
+                                customPoint.TriggerLDInactivity = GenricTriggerTypes.LDInactivity;
                                 break;
 
                             case GenricTriggerTypes.BISL_Configured:
@@ -951,7 +951,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 configPackage.AddItem(new VALMEMEXItem("Retriggerable",
                                                   string.Format(m_YesNoFormatter, "{0:YES/NO}", point.Retriggerable)));
 
-                if (point.TriggerMonitorNotUserControl != GenricTriggerTypes.Nothing)
+                if (point.TriggerMonitorNotUserControl != GenricTriggerTypes.None)
                 {
                     configPackage.AddItem(CreateTriggerPackage(
                         "MonitorNotUserControllableResponse",
@@ -962,7 +962,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         GenricTriggerOptions.GetTriggerResponseModifier(point.TriggerMonitorNotUserControl, point.ByPass)
                         ));
                 }
-                if (point.TriggerMonitorUserControl != GenricTriggerTypes.Nothing)
+                if (point.TriggerMonitorUserControl != GenricTriggerTypes.None)
                 {
                     configPackage.AddItem(CreateTriggerPackage(
                         "MonitorUserControllableResponse",
@@ -973,7 +973,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         GenricTriggerOptions.GetTriggerResponseModifier(point.TriggerMonitorUserControl, point.ByPass)
                         ));
                 }
-                if (point.TriggerLDInactivity != GenricTriggerTypes.Nothing)
+                if (point.TriggerLDInactivity != GenricTriggerTypes.None)
                 {
                     configPackage.AddItem(CreateTriggerPackage(
                             "LDInactivityResponse",
@@ -984,7 +984,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             GenricTriggerOptions.GetTriggerResponseModifier(point.TriggerLDInactivity, point.ByPass)
                             ));
                 }
-                if (point.TriggerUnvacatedPremise != GenricTriggerTypes.Nothing)
+                if (point.TriggerUnvacatedPremise != GenricTriggerTypes.None)
                 {
                     configPackage.AddItem(CreateTriggerPackage(
                             "UnvacatedPremiseErrorConditionResponse",
@@ -1427,7 +1427,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             if (level2Area.ParentArea != null)
             {
                 if (level2Area.ParentArea.AreaType == AreaParentTypes.Shared ||
-                    level2Area.ParentArea.AreaType == AreaParentTypes.PassThru)
+                    level2Area.ParentArea.AreaType == AreaParentTypes.PassThruDoor)
                 {
                     areaConfigPackage.AddItem(CreateContainingAreaRelationshipsConfigPackage("AUTO", "AUTO"));
                 }
@@ -1449,7 +1449,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 {
                     areaConfigPackage.AddItem(CreateContainedLevel2AreasConfigPackage("AUTO_AND", "AUTO_OR", level2Area.CanArmOnlyIfChildAreasArmed, level2Area.AttemptToArmChildAreasWhenArming, GetSiidListFromAreaList(level2Area.ContainedAreaListPP), level2Area.AreaType));
                 }
-                else if (level2Area.AreaType == AreaParentTypes.PassThru)
+                else if (level2Area.AreaType == AreaParentTypes.PassThruDoor)
                 {
                     areaConfigPackage.AddItem(CreateContainedLevel2AreasConfigPackage("AUTO_OR", "AUTO_AND", level2Area.CanArmOnlyIfChildAreasArmed, level2Area.AttemptToArmChildAreasWhenArming, GetSiidListFromAreaList(level2Area.ContainedAreaListPP), level2Area.AreaType));
                 }
@@ -1841,19 +1841,19 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version10 || ValmemexSession.Connected == false)
             {
                 string parentAreaType = "NotAParent";
-                if (level2Area.AreaType == AreaParentTypes.NotAParent)
+                if (level2Area.AreaType == AreaParentTypes.None)
                     parentAreaType = "NotAParent";
                 else if (level2Area.AreaType == AreaParentTypes.Master_None && level2Area.ChildAreaArmingOptions == ParentArmingOptions.ConvertToString(ParentArmingTypes.None))
                     parentAreaType = "Master_None";
                 else if (level2Area.AreaType == AreaParentTypes.Master_None && level2Area.ChildAreaArmingOptions == ParentArmingOptions.ConvertToString(ParentArmingTypes.Manual))
                     parentAreaType = "Master_Manual";
-                else if (level2Area.AreaType == AreaParentTypes.Master_None && level2Area.ChildAreaArmingOptions == ParentArmingOptions.ConvertToString(ParentArmingTypes.HARD_FORCE))
+                else if (level2Area.AreaType == AreaParentTypes.Master_None && level2Area.ChildAreaArmingOptions == ParentArmingOptions.ConvertToString(ParentArmingTypes.HardForce))
                     parentAreaType = "Master_HardForce";
                 else if (level2Area.AreaType == AreaParentTypes.Bank)
                     parentAreaType = "Bank";
                 else if (level2Area.AreaType == AreaParentTypes.Shared)
                     parentAreaType = "Shared";
-                else if (level2Area.AreaType == AreaParentTypes.PassThru)
+                else if (level2Area.AreaType == AreaParentTypes.PassThruDoor)
                     parentAreaType = "PassThru";
                 else parentAreaType = "NotAParent";
 
@@ -1897,7 +1897,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version8 || ValmemexSession.Connected == false)
             {
                 // Shared and PassThru areas get no auto-arm time.
-                if (!(level2Area.AreaType == AreaParentTypes.Shared || level2Area.AreaType == AreaParentTypes.PassThru))
+                if (!(level2Area.AreaType == AreaParentTypes.Shared || level2Area.AreaType == AreaParentTypes.PassThruDoor))
                 {
                     level2Area_Pkg.AddItem(new ConfigItem("TimeForAutomaticArming",
                         level2Area.TimeForAutomaticArming.ToString()));
@@ -2090,7 +2090,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         break;
 
                     case AreaParentTypes.Shared:
-                    case AreaParentTypes.PassThru:
+                    case AreaParentTypes.PassThruDoor:
                         allContainedAreaArmRelationship = "NONE";
                         allContainedAreaDisarmRelationship = "NONE";
                         break;

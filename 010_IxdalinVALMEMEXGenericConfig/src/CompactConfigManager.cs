@@ -186,10 +186,10 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 case AreaParentTypes.Master:
                                     parentAreaTypeValue = ConfigConstants.ConfigDocumentSntMasterParentAreaTypeValue;
                                     break;
-                                case AreaParentTypes.NotAParent:
+                                case AreaParentTypes.None:
                                     parentAreaTypeValue = ConfigConstants.ConfigDocumentNotAParentParentAreaTypeValue;
                                     break;
-                                case AreaParentTypes.PassThru:
+                                case AreaParentTypes.PassThruDoor:
                                     parentAreaTypeValue = ConfigConstants.ConfigDocumentSntPassthruParentAreaTypeValue;
                                     break;
                                 case AreaParentTypes.Shared:

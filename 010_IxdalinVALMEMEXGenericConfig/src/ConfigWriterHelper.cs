@@ -3,9 +3,7 @@ using System;
 using Ixdalin.Utilities.Logging;
 using Ixdalin.VALMEMEX.Domain;
 using System.Collections.Generic;
-using Ixdalin.VALMEMEX.Domain.Subtypes;
 using Ixdalin.MAP.Core;
-using Ixdalin.VALMEMEX.Domain.KeypadAlarmManagementRule.TriggerResponse;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -155,7 +153,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             {
               // The scope is forced to KeypadScopeType here, whatever scope the source function
               // had.
-              KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadScopeType ) as KeypadSpecificOutputFunction;
+              KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadSpecific ) as KeypadSpecificOutputFunction;
               explodedOutputFunction.Name = outputFunction.Name;
               explodedOutputFunction.MaximumTimeBeforeDeactivation = outputFunction.MaximumTimeBeforeDeactivation;
               explodedOutputFunction.OutputPattern = outputFunction.OutputPattern;
@@ -172,7 +170,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             {
               // Every other function type still becomes one keypad-scoped copy per area in
               // areaList.
-              KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadScopeType ) as KeypadSpecificOutputFunction;
+              KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadSpecific ) as KeypadSpecificOutputFunction;
               explodedOutputFunction.Name = outputFunction.Name;
               explodedOutputFunction.MaximumTimeBeforeDeactivation = outputFunction.MaximumTimeBeforeDeactivation;
               explodedOutputFunction.OutputPattern = outputFunction.OutputPattern;
@@ -272,7 +270,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                   }
                   else
                   {
-                      KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadScopeType ) as KeypadSpecificOutputFunction;
+                      KeypadSpecificOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.KeypadSpecific ) as KeypadSpecificOutputFunction;
                       explodedOutputFunction.Name = outputFunction.Name;
                       explodedOutputFunction.MaximumTimeBeforeDeactivation = outputFunction.MaximumTimeBeforeDeactivation;
                       explodedOutputFunction.OutputPattern = outputFunction.OutputPattern;
@@ -290,7 +288,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
           else
           {
             // Any other type is written once with PanelWideScopeType and is not split.
-            PanelWideOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.PanelWideScopeType ) as PanelWideOutputFunction;
+            PanelWideOutputFunction explodedOutputFunction = OutputFunctionFactory.Make( outputFunction.FunctionType, OutputFunctionScopeTypes.PanelWide ) as PanelWideOutputFunction;
             explodedOutputFunction.Name = outputFunction.Name;
             explodedOutputFunction.MaximumTimeBeforeDeactivation = outputFunction.MaximumTimeBeforeDeactivation;
             explodedOutputFunction.OutputPattern = outputFunction.OutputPattern;

@@ -5,12 +5,9 @@ using System.Linq;
 using log4net;
 using AMS.Profile;
 
-using Ixdalin.VALMEMEX.Controller;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.ExceptionService;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.ExceptionHandling;
-using Ixdalin.VALMEMEX.Communications;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -20,8 +17,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
     public static partial class LDCfgManager
     {
         #region Member Variables
-
-        private static readonly ILog m_Logger;
 
         #endregion Member Variables
 

@@ -7,8 +7,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 {
 	public static partial class LDCfgManager
 	{
-		private static readonly ILog m_Logger = LogManager.GetLogger(typeof(LDCfgManager));
-
 		/// <summary>
 		/// Create the behavior item package for recurring condition panel wide output function. 
 		/// </summary>
@@ -32,7 +30,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 			}
 
 			ConfigPackage retPackage = CreateCommonBehaviorItemPackage(outputFunctionName, functionType,
-				OutputFunctionScopeTypes.PanelWideOutputFunctionType.ToString(), groupIdentifier, offTimerPeriod, 
+				OutputFunctionScopeTypes.PanelWide.ToString(), groupIdentifier, offTimerPeriod, 
 				OutputSilentRuleOptions.ConvertToConfigString(silentRule), priority,
 				OutputPatternOptions.ConvertToConfigString(outputPattern), logicLevelDefinition, sounderVolume, isSounderDevice);
 
@@ -57,9 +55,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 			// event packages are still added, just with empty lists.
 			switch (category)
 			{
-                case OutputFunctionCategoryTypes.AlarmsOutputFunctionCategory:
-				case OutputFunctionCategoryTypes.TroubleOutputFunctionCategory:
-				case OutputFunctionCategoryTypes.TamperOutputFunctionCategory:
+                case OutputFunctionCategoryTypes.Alarm:
+				case OutputFunctionCategoryTypes.Trouble:
+				case OutputFunctionCategoryTypes.Tamper:
 					{
 						event_list1 = "TA_OCCUR";
 						if (isVirtualDevice)
@@ -135,7 +133,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 						// duress or amok, falling back to T_ALARM. Troubles use no modifier and
 						// T_TROUBLE, or T_SUPERVISORY for fire supervisory. Tamper uses TM_TAMPER
 						// with trigger T_ALARM.
-						if (category == OutputFunctionCategoryTypes.AlarmsOutputFunctionCategory)
+						if (category == OutputFunctionCategoryTypes.Alarm)
 						{
 							event_list4 = "TM_STANDARD";
 							if (functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name ||
@@ -159,7 +157,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 								firstItemEventlist = "T_ALARM";
 							}
 						}
-						else if (category == OutputFunctionCategoryTypes.TroubleOutputFunctionCategory)
+						else if (category == OutputFunctionCategoryTypes.Trouble)
 						{
 							event_list4 = string.Empty;
 							if (functionType == OutputFunctionType.InternalTechnicalTroubleFunctionType.Name)
@@ -194,7 +192,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 								firstItemEventlist = "T_SUPERVISORY";
 							}
 						}
-						else if (category == OutputFunctionCategoryTypes.TamperOutputFunctionCategory)
+						else if (category == OutputFunctionCategoryTypes.Tamper)
 						{
 							event_list4 = "TM_TAMPER";
 							firstItemEventlist = "T_ALARM";
@@ -294,9 +292,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             bool isSystemTrouble = false;
 			switch (category)
 			{
-                case OutputFunctionCategoryTypes.AlarmsOutputFunctionCategory:
-				case OutputFunctionCategoryTypes.TroubleOutputFunctionCategory:
-				case OutputFunctionCategoryTypes.TamperOutputFunctionCategory:
+                case OutputFunctionCategoryTypes.Alarm:
+				case OutputFunctionCategoryTypes.Trouble:
+				case OutputFunctionCategoryTypes.Tamper:
 					{
 						event_list1 = "TA_OCCUR";
 						if (isVirtualDevice)
@@ -365,7 +363,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 							event_list3 = string.Empty;
 						}
 
-						if (category == OutputFunctionCategoryTypes.AlarmsOutputFunctionCategory)
+						if (category == OutputFunctionCategoryTypes.Alarm)
 						{
 							event_list4 = "TM_STANDARD";
 							if (functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name ||
@@ -389,7 +387,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 								firstItemEventlist = "T_ALARM";
 							}
 						}
-						else if (category == OutputFunctionCategoryTypes.TroubleOutputFunctionCategory)
+						else if (category == OutputFunctionCategoryTypes.Trouble)
 						{
 							event_list4 = string.Empty;
 							if (functionType == OutputFunctionType.InternalTechnicalTroubleFunctionType.Name)
@@ -419,7 +417,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 								firstItemEventlist = "T_SUPERVISORY";
 							}
 						}
-						else if (category == OutputFunctionCategoryTypes.TamperOutputFunctionCategory)
+						else if (category == OutputFunctionCategoryTypes.Tamper)
 						{
 							event_list4 = "TM_TAMPER";
 							firstItemEventlist = "T_ALARM";
@@ -527,7 +525,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 			// The area-wide scope is used here. The area's SIID becomes the only source condition,
 			// without the second fixed source used by the panel-wide builders.
 			ConfigPackage retPackage = CreateCommonBehaviorItemPackage(outputFunctionName, functionType,
-  				OutputFunctionScopeTypes.AreaWideOutputFunctionType.ToString(), groupIdentifier, offTimerPeriod, 
+  				OutputFunctionScopeTypes.AreaWide.ToString(), groupIdentifier, offTimerPeriod, 
 				OutputSilentRuleOptions.ConvertToConfigString(silentRule), priority,
                 OutputPatternOptions.ConvertToConfigString(outputPattern), logicLevelDefinition, sounderVolume, isSounderDevice);
 

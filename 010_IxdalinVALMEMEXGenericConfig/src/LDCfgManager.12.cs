@@ -7,8 +7,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 {
     public static partial class LDCfgManager
     {
-        private static BooleanFormatter m_YesNoFormatter;
-
         #region Alarm/Trouble event creation helpers
 
         /// <summary>

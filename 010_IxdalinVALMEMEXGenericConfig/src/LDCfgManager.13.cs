@@ -18,16 +18,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
     {
 
-        private static readonly ILog m_Logger = LogManager.GetLogger(
-
-           MethodBase.GetCurrentMethod().DeclaringType);
-
-        /// <summary>
-        /// This formatter is used in every string.Format call with "YES/NO" or "Yes/No" patterns.
-        /// It is never assigned in this file, so it must be set before any of these methods run.
-        /// </summary>
-        private static BooleanFormatter m_YesNoFormatter;
-
         #region DEModule
 
 
@@ -1242,7 +1232,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                     return CouplerDeviceType;
 
-                case Device.DeviceTypes.Keyswitch:
+                case Device.DeviceTypes.KeySwitch:
 
                     return SmartkeyDeviceType;
 
@@ -1254,11 +1244,11 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                     return CodedArmingDeviceType;
 
-                case Device.DeviceTypes.GlassBreakPoint:
+                case Device.DeviceTypes.GlassBreakDevice:
 
                     return GlassBreakDeviceType;
 
-                case Device.DeviceTypes.BISPoint:
+                case Device.DeviceTypes.BISDevice:
 
                     return BISDeviceType;
 
@@ -1266,15 +1256,15 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                     return KeyswitchDeviceType;
 
-                case Device.DeviceTypes.VirtualPoint:
+                case Device.DeviceTypes.PointVirtual:
 
                     return VirtualPointDeviceType;
 
-                case Device.DeviceTypes.VirtualOutput:
+                case Device.DeviceTypes.OutputVirtual:
 
                     return VirtualOutputDeviceType;
 
-                case Device.DeviceTypes.TransmissionPath:
+                case Device.DeviceTypes.TransmissionPathDevice:
 
                     return TransmissionPathDeviceType;
 

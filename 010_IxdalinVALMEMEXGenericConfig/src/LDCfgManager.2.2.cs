@@ -9,11 +9,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
     public static partial class LDCfgManager
     {
         /// <summary>
-        /// Used with the "{0:YES/NO}" format to render booleans as YES or NO.
-        /// </summary>
-        private static BooleanFormatter m_YesNoFormatter;
-
-        /// <summary>
         /// Builds the package for the wireless transmission path. Returns null for a null modem.
         /// </summary>
         private static ConfigPackage CreateWirelessModemDevicePackage(WirelessModemDevice modem)
@@ -265,7 +260,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     {
                         // The alarm detection delay is sent only for automatic or manual points
                         // that use entry delay 1 or 2.
-                        if (pointDevice1.Entry == PointEntryDelayTypes.Entry1 || pointDevice1.Entry == PointEntryDelayTypes.Entry2)
+                        if (pointDevice1.Entry == PointEntryDelayTypes.Delay1 || pointDevice1.Entry == PointEntryDelayTypes.Delay2)
                             logicalDevicePackage.AddItem(new ConfigItem("DelayForAlarmDetection", pointDevice1.DelayForAlarmDetection.ToString()));
                     }
                 }

@@ -195,7 +195,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         // value must be an ISO 639-2 code that the converter accepts.
                         printerDevice.PrintLanguage = printLangConfig != null && !string.IsNullOrEmpty(printLangConfig.Value)
                                                           ? Ixdalin.VALMEMEX.Domain.OperatorPrinterLanguageOptions.ConvertFromIso639_2CodeString(printLangConfig.Value)
-                                                          : Ixdalin.VALMEMEX.Domain.OperatorPrinterLanguageTypes.EnglishUnitedStates;
+                                                          : Ixdalin.VALMEMEX.Domain.OperatorPrinterLanguageTypes.English;
 
                         ConfigItem printerMonitoredConfig = configPackage.GetConfigItem("Monitored");
                         if (printerMonitoredConfig != null)
@@ -583,7 +583,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                             }
 
                                             break;
-                                        case OutputFunctionScopeTypes.Area:
+                                        case OutputFunctionScopeTypes.AreaWide:
                                             ConfigItem area_IPNumberCfgItem = onEventConfigPackage.GetConfigItem("Area_IPNumber");
 
                                             if (area_IPNumberCfgItem != null)
@@ -655,7 +655,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     case "ItemPriority":
                                                         break;
                                                     case "ReverseLogic":
-                                                        outputFunction.LogicLevelDefinition = ConfigManager.IsTrue(thisConfigItem.Value) ? LogicLevelDefinitionTypes.LowTrue : LogicLevelDefinitionTypes.HighTrue;
+                                                        outputFunction.LogicLevelDefinition = ConfigManager.IsTrue(thisConfigItem.Value) ? LogicLevelDefinitionTypes.ActiveLow : LogicLevelDefinitionTypes.ActiveHigh;
                                                         break;
                                                     case "SounderVolume":
                                                         int soundVolume = 0;

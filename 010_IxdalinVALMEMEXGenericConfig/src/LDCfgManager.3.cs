@@ -228,7 +228,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     output.ActivationDelay = ConvertToTimeCodingType(configItem.Value);
                 }
                 else                
-                    output.ActivationDelay = CaldelioOutputTimeCodingTypes.NO_DELAY;
+                    output.ActivationDelay = CaldelioOutputTimeCodingTypes.None;
 
                 configItem = configPackage.GetConfigItem("DetectOutputTrigger");
                 if (configItem != null)
@@ -303,9 +303,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // A true value requires all of the conditions to turn the output on, and any
                     // other value given selects either-condition logic.
                     if (ConfigManager.IsTrue(configItem.Value))
-                        output.OutputTurnOnLogic = AndOrTypes.And;
+                        output.OutputTurnOnLogic = AndOrTypes.AND;
                     else
-                        output.OutputTurnOnLogic = AndOrTypes.Or;
+                        output.OutputTurnOnLogic = AndOrTypes.OR;
                 }
                 configItem = configPackage.GetConfigItem("OutputActivationDelay");
 

@@ -6,8 +6,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
     public static partial class LDCfgManager
     {
-        private static BooleanFormatter m_YesNoFormatter;
-
         public static void WriteConfigFile(Domain.MapSecurityPanel thisPanel,
                                            string outputPath,
                                            string outputFilename,

@@ -51,7 +51,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // or the cast throws.
                     switch (keyswitch.SelectedKeySwitchAction.KeySwitchOperationType)
                     {
-                        case KeySwitchOperationTypes.ArmDisArm:
+                        case KeySwitchOperationTypes.Arm:
                             operationPackage = new ConfigPackage("Operation_ArmDisarm", "Arm Disarm Areas");
                             operationPackage.AddItem(new ConfigItem("ArmCmd", "ASME_ALL_ARM_DELAY"));
                             operationPackage.AddItem(new ConfigItem("ExitDelay", ExitDelayOptions.ConvertToConfigString(((KeySwitchArmAreaAction)keyswitch.SelectedKeySwitchAction).ExitDelay)));
@@ -71,7 +71,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 operationPackage.AddItem(new ConfigItem("ForceArmFromKeyswitch", string.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.ForceArmFromKeyswitch)));
                             }
                             break;
-                        case KeySwitchOperationTypes.EnableDisableKeypad:
+                        case KeySwitchOperationTypes.EnableKeypad:
                             operationPackage = new ConfigPackage("Operation_EnableDisable", "Enable Disable Keypad");
                             // A single DeviceSiid item holds three values: the control centre
                             // SIID, its area SIID and the auto-disable timeout.
@@ -80,11 +80,11 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 ((KeySwitchEnableAnKeypadAction)keyswitch.SelectedKeySwitchAction).ControlCenter.AreaSiid,
                                 ((KeySwitchEnableAnKeypadAction)keyswitch.SelectedKeySwitchAction).TimeoutForAutomicDisable.ToString()));
                             break;
-                        case KeySwitchOperationTypes.LoginLogout:
+                        case KeySwitchOperationTypes.LoginOnKeypad:
                             operationPackage = new ConfigPackage("Operation_LoginLogout", "Auto Login");
                             operationPackage.AddItem(new ConfigItem("DeviceSiid", ((KeySwitchLoginOnKeypadAction)keyswitch.SelectedKeySwitchAction).ControlCenterSiid));
                             break;
-                        case KeySwitchOperationTypes.AckReset:
+                        case KeySwitchOperationTypes.ResetCommand:
                             operationPackage = new ConfigPackage("Operation_AckReset", "Clear Areas");
 
                             foreach (var area in ((KeySwitchResetCommandAction)keyswitch.SelectedKeySwitchAction).AreaListPP)
@@ -92,7 +92,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 operationPackage.AddItem(new ConfigItem("AreaToClear", area.SIID));
                             }
                             break;
-                        case KeySwitchOperationTypes.IPOnOff:
+                        case KeySwitchOperationTypes.InternalProgramOnOff:
                             //FirmwareVersionType.V511 0 to 26..IPOnOff keyswitch action is supported from FirmwareVersionType.V511 onwards
                             if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V511 || !ValmemexSession.Connected)
                             {
@@ -112,7 +112,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 }
                             }
                             break;
-                        case KeySwitchOperationTypes.IPOnlyOff:
+                        case KeySwitchOperationTypes.InternalProgramOnlyOff:
                             //FirmwareVersionType.V511 0 to 26..IPOnlyOff keyswitch action is supported from FirmwareVersionType.V511 onwards
                             if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V511 || !ValmemexSession.Connected)
                             {
@@ -138,7 +138,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 }
                             }
                             break;
-                        case KeySwitchOperationTypes.MotionDectorTest:
+                        case KeySwitchOperationTypes.MotionDetectorTest:
                             operationPackage = new ConfigPackage("Operation_MotionDetectorTest", "Motion Detector Test");
                             foreach (var area in ((KeySwitchMotionDetectorTestAction)keyswitch.SelectedKeySwitchAction).AreaListPP)
                             {

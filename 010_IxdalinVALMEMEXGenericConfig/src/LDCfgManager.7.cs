@@ -148,7 +148,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         outputPackage.AddItem(new ConfigItem("TurnOffOnlyWhenMaxTimerExpires", string.Format(m_YesNoFormatter, "{0:YES/NO}", outputDevice.TurnOffOnlyWhenMaxTimerExpires)));
 
                         // The AND-ING flag
-                        if (outputDevice.OutputTurnOnLogic == AndOrTypes.And)
+                        if (outputDevice.OutputTurnOnLogic == AndOrTypes.AND)
                             outputPackage.AddItem(new ConfigItem("OutputANDLogic", string.Format(m_YesNoFormatter, "{0:YES/NO}", true)));
                         else
                             outputPackage.AddItem(new ConfigItem("OutputANDLogic", string.Format(m_YesNoFormatter, "{0:YES/NO}", false)));
@@ -521,7 +521,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         {
                             #region Panel
 
-                            case OutputFunctionScopeTypes.Panel:
+                            case OutputFunctionScopeTypes.PanelWide:
                             case OutputFunctionScopeTypes.PanelTriggeringDevice:
                                 // Both panel scopes use the panel's control panel area as their
                                 // only area.
@@ -533,7 +533,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                             #region Area
 
-                            case OutputFunctionScopeTypes.Area:
+                            case OutputFunctionScopeTypes.AreaWide:
                                 // A new list is built from the function's source areas, so the
                                 // list passed on is separate from the function's own list object.
                                 areas = new List<Area>(((functions[count] as AreaWideOutputFunction).SourceAreaListPP));
@@ -543,7 +543,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                             #region Device
 
-                            case OutputFunctionScopeTypes.Device:
+                            case OutputFunctionScopeTypes.DeviceSpecific:
                                 // must have a source to source device
                                 DeviceSpecificOutputFunction deviceSpecificFunction = functions[count] as DeviceSpecificOutputFunction;
                                 // A device-scoped function without a source device is skipped
@@ -559,14 +559,14 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                             #region IPA
 
-                            case OutputFunctionScopeTypes.InternalProgram:
+                            case OutputFunctionScopeTypes.InternalProgramSpecific:
                                 areas = new List<Area>(((functions[count] as KeypadSpecificOutputFunction).SourceAreaListPP));
                                 break;            
                             #endregion IPA
                             
                             #region User
                             
-                            case OutputFunctionScopeTypes.User:
+                            case OutputFunctionScopeTypes.UserSpecific:
                                 // User scope carries keypads instead of areas, so areas stays
                                 // empty for it.
                                 systemKeypads = new List<SystemKeypadDevice>((functions[count] as UserSpecificOutputFunction).SystemKeypadDeviceListPP);
@@ -603,7 +603,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 , IPSpecific.LogicLevelDefinition
                                 , IPSpecific.SounderVolume,isFNB420ABOutput
                                 ));
-                        } else if (functions[count].Scope == OutputFunctionScopeTypes.Area && functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm)
+                        } else if (functions[count].Scope == OutputFunctionScopeTypes.AreaWide && functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm)
                         {
                             // The 1375 builder is used only when firmware is 1.10 or newer, or
                             // offline, and the function type is one that
@@ -647,7 +647,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                           );
                             }
                         }
-                        else if (functions[count].Scope == OutputFunctionScopeTypes.InternalProgram && functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm)
+                        else if (functions[count].Scope == OutputFunctionScopeTypes.InternalProgramSpecific && functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm)
                         {
                             // An internal program alarm function with no areas, or with a null
                             // first area, produces no item.
@@ -692,7 +692,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 }
                             }
                         }
-                        else if (functions[count].Scope == OutputFunctionScopeTypes.User)
+                        else if (functions[count].Scope == OutputFunctionScopeTypes.UserSpecific)
                         {
                             // Only the user-specific builder receives the keypad list and the
                             // active user. The scope is sent as the enum's string form.
@@ -700,7 +700,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     CreateUserSpecificOutputFunctionPackages(
                                                     functions[count].Name
                                                     , functions[count].FunctionType.Name
-                                                    , OutputFunctionScopeTypes.User.ToString()
+                                                    , OutputFunctionScopeTypes.UserSpecific.ToString()
                                                     , functions[count].Guid.ToString()                        
                                                     , functions[count].MaximumTimeBeforeDeactivation.ToString()
                                                     , functions[count].SilentRule
@@ -748,7 +748,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             // item built above. The speaker port gets recurring panel-wide
                             // handling, and other keypad ports get a second general item with the
                             // extra true argument.
-                            if (functions[count].Scope == OutputFunctionScopeTypes.Panel
+                            if (functions[count].Scope == OutputFunctionScopeTypes.PanelWide
                                 && (functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm
                                     || functions[count].Category == OutputFunctionCategoryTypes.Behaviors
                                     || functions[count].Category == OutputFunctionCategoryTypes.ResetSilence))
@@ -825,7 +825,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             // reset/silence functions as non-recurring items
                             if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.ModStatusV110) && ValmemexSession.Connected)
                             {
-                                if (functions[count].Scope == OutputFunctionScopeTypes.InternalProgram
+                                if (functions[count].Scope == OutputFunctionScopeTypes.InternalProgramSpecific
                                     && (functions[count].Category == OutputFunctionCategoryTypes.Behaviors
                                         || functions[count].Category == OutputFunctionCategoryTypes.ResetSilence))
                                 {
@@ -854,7 +854,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         else
                         {
                             // 1. panelwide alarms, behaviors, and reset and silence functions
-                            if (functions[count].Scope == OutputFunctionScopeTypes.Panel
+                            if (functions[count].Scope == OutputFunctionScopeTypes.PanelWide
                                 && (functions[count].Category == OutputFunctionCategoryTypes.AlarmNonAlarm 
                                     || functions[count].Category == OutputFunctionCategoryTypes.Behaviors
                                     || functions[count].Category == OutputFunctionCategoryTypes.ResetSilence))
@@ -902,7 +902,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             }
 
                             // 2. append panelwide summary bypass and block functions
-                            if (functions[count].Scope == OutputFunctionScopeTypes.Panel
+                            if (functions[count].Scope == OutputFunctionScopeTypes.PanelWide
                                 && (functions[count].FunctionType.Name == OutputFunctionType.SummaryBypassFunctionType.Name
                                     || functions[count].FunctionType.Name == OutputFunctionType.SummaryBlockFunctionType.Name))
                             {
@@ -979,7 +979,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             if (outputDevice.OutputFunctions != null && outputDevice.OutputFunctions.ActivateForOnboardTamper)
                             {
                                 List<Area> areas = new List<Area>();
-                                OutputFunction outputFunction = OutputFunctionFactory.Make(OutputFunctionType.ReportableExternalTamperAlarmDisarmedFunctionType, OutputFunctionScopeTypes.Device);
+                                OutputFunction outputFunction = OutputFunctionFactory.Make(OutputFunctionType.ReportableExternalTamperAlarmDisarmedFunctionType, OutputFunctionScopeTypes.DeviceSpecific);
                                 outputFunction.Name = "Hidden.Int.Ext.Tmp.Alarm.Disarmed";
                                 outputFunction.MaximumTimeBeforeDeactivation = 2;
                                 // The source is whatever device is connected to the onboard DDIF
@@ -1043,7 +1043,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                 , false
                                                 , OutputFunctionType.WatchChimeFunctionType.Name
                                                 , OutputFunctionType.WatchChimeFunctionType.Category
-                                                , OutputFunctionScopeTypes.Area
+                                                , OutputFunctionScopeTypes.AreaWide
                                                 , areas
                                                 , string.Empty
                                                 , (7).ToString()
@@ -1062,7 +1062,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                 , false
                                                 , OutputFunctionType.WatchChimeFunctionType.Name
                                                 , OutputFunctionType.WatchChimeFunctionType.Category
-                                                , OutputFunctionScopeTypes.Area
+                                                , OutputFunctionScopeTypes.AreaWide
                                                 , areas
                                                 , string.Empty
                                                 , (7).ToString()

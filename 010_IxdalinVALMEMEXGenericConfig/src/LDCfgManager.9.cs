@@ -202,7 +202,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             trigger = "T_SUMMARY_PANEL_ALARM";
                         }
                     }
-                    else if (scopeType == OutputFunctionScopeTypes.Area || scopeType == OutputFunctionScopeTypes.CPArea)
+                    else if (scopeType == OutputFunctionScopeTypes.AreaWide || scopeType == OutputFunctionScopeTypes.CPArea)
                     {
                         if (functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name)
                         {
@@ -239,7 +239,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             trigger = "T_ALARM";
                         }
                     }
-                    else if (scopeType == OutputFunctionScopeTypes.Device)
+                    else if (scopeType == OutputFunctionScopeTypes.DeviceSpecific)
                     {
                         if (functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name)
                         {
@@ -329,13 +329,13 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         if (functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
                             trigger = "T_SUMMARY_PANEL_ANTIMASK_TROUBLE";
                     }
-                    else if (scopeType == OutputFunctionScopeTypes.Area || scopeType == OutputFunctionScopeTypes.CPArea)
+                    else if (scopeType == OutputFunctionScopeTypes.AreaWide || scopeType == OutputFunctionScopeTypes.CPArea)
                     {
                         trigger = "T_SUMMARY_TROUBLE";
                         if (functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
                             trigger = "T_SUMMARY_ANTIMASK_TROUBLE";
                     }
-                    else if (scopeType == OutputFunctionScopeTypes.Device)
+                    else if (scopeType == OutputFunctionScopeTypes.DeviceSpecific)
                     {
                         trigger = "T_TROUBLE";
                         if (functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
@@ -385,13 +385,13 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         (functionType == OutputFunctionType.ExternalSystemTamperFunctionType.Name))
                     {
 
-                        if (scopeType == OutputFunctionScopeTypes.Area || scopeType == OutputFunctionScopeTypes.CPArea)
+                        if (scopeType == OutputFunctionScopeTypes.AreaWide || scopeType == OutputFunctionScopeTypes.CPArea)
                         {
                             trigger = "T_ALARM";
                             offTriggerModifier = "TM_TAMPER";
                         }
 
-                        if (scopeType == OutputFunctionScopeTypes.Device)
+                        if (scopeType == OutputFunctionScopeTypes.DeviceSpecific)
                         {
                             trigger = "T_ALARM";
                             offTriggerModifier = "TM_TAMPER";
@@ -406,7 +406,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // written. Here the device-scope split OnEvent/OffEvent rules apply only from
                 // FIRMWARE_V1_75 and only for function types selected by
                 // IsChangedFunctionTypein1375.
-                if (scopeType == OutputFunctionScopeTypes.Device &&
+                if (scopeType == OutputFunctionScopeTypes.DeviceSpecific &&
                                 (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FIRMWARE_V1_75 || ValmemexSession.Connected == false)
                                 && IsChangedFunctionTypein1375(functionType))
                 {
@@ -468,7 +468,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     }
 
                 }
-                else if (scopeType == OutputFunctionScopeTypes.Device && functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
+                else if (scopeType == OutputFunctionScopeTypes.DeviceSpecific && functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
                 {
                     ConfigPackage alarmRules = null;
                     ConfigPackage systemInternalEventTypeRelation = null;
@@ -489,7 +489,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         behaviorPackage.AddItem(offEventPackage);
                     }
                 }
-            else if (scopeType == OutputFunctionScopeTypes.Device && functionType == OutputFunctionType.ReportableExternalTamperAlarmDisarmedFunctionType.Name)
+            else if (scopeType == OutputFunctionScopeTypes.DeviceSpecific && functionType == OutputFunctionType.ReportableExternalTamperAlarmDisarmedFunctionType.Name)
                 {
 
                     ConfigPackage alarmRules = null;
@@ -519,7 +519,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                 
                 }
-                else if (scopeType == OutputFunctionScopeTypes.Device && (functionType == OutputFunctionType.TransmissionPathTroubleFunctionType.Name
+                else if (scopeType == OutputFunctionScopeTypes.DeviceSpecific && (functionType == OutputFunctionType.TransmissionPathTroubleFunctionType.Name
                     || functionType == OutputFunctionType.EthernetPathLayer1TroubleFunctionType.Name
                     || functionType == OutputFunctionType.WirelessPathLayer1TroubleFunctionType.Name
                     || functionType == OutputFunctionType.TransmissionPathTroubleForS1SFunctionType.Name
@@ -542,7 +542,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         behaviorPackage.AddItem(offEventPackage);
                     }
                 }
-                else if ((scopeType == OutputFunctionScopeTypes.Area || scopeType == OutputFunctionScopeTypes.CPArea) &&
+                else if ((scopeType == OutputFunctionScopeTypes.AreaWide || scopeType == OutputFunctionScopeTypes.CPArea) &&
                        (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FIRMWARE_V1_75 || ValmemexSession.Connected == false) && IsChangedFunctionTypein1375(functionType))
                 {
                     behaviorPackage.AddItem(CreateAlarmTroubleEventPackage("OnEvent", trigger, offTriggerResponse, onTriggerAction, offTriggerModifier, string.Empty, source, singleRingEnabled, false, false, false));
@@ -574,7 +574,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     offTrigger = GetOffTriggerAction(outputType, true);
                     behaviorPackage.AddItem(CreateAlarmTroubleEventPackage("OffEvent", trigger, offTriggerResponse, offTrigger, offTriggerModifier, string.Empty, source, singleRingEnabled, false, false, false));
                 }
-                else if ((scopeType == OutputFunctionScopeTypes.Area || scopeType == OutputFunctionScopeTypes.CPArea) && functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
+                else if ((scopeType == OutputFunctionScopeTypes.AreaWide || scopeType == OutputFunctionScopeTypes.CPArea) && functionType == OutputFunctionType.AntimaskIntrusionTroubleFunctionType.Name)
                 {
                     behaviorPackage.AddItem(CreateAlarmTroubleEventPackage("OnEvent", trigger, offTriggerResponse, onTriggerAction, offTriggerModifier, string.Empty, source, singleRingEnabled, false, false, false));
                     secondaryTrigger = "T_TROUBLE";
@@ -1504,7 +1504,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // through to the per-device trigger.
                     if (scopeType == OutputFunctionScopeTypes.Summary)
                         summaryTrigger = "T_SUMMARY_PANEL_BLOCKED";
-                    else if (scopeType == OutputFunctionScopeTypes.Area)
+                    else if (scopeType == OutputFunctionScopeTypes.AreaWide)
                         summaryTrigger = "T_SUMMARY_BLOCKED";
                     else if (scopeType == OutputFunctionScopeTypes.CPArea)
                         summaryTrigger = "T_SUMMARY_BLOCKED";
@@ -1536,7 +1536,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                     if (scopeType == OutputFunctionScopeTypes.Summary)
                         summaryTrigger = "T_SUMMARY_PANEL_BYPASS";
-                    else if (scopeType == OutputFunctionScopeTypes.Area)
+                    else if (scopeType == OutputFunctionScopeTypes.AreaWide)
                         summaryTrigger = "T_SUMMARY_BYPASS";
                     else if (scopeType == OutputFunctionScopeTypes.CPArea)
                         summaryTrigger = "T_SUMMARY_BYPASS";

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Ixdalin.Utilities.XML;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
-using Ixdalin.VALMEMEX.ZalnoNexConfig.Extensions;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {

@@ -229,7 +229,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                         parentEvent = ReturnParentEvent(loggingEvent.LoggingEventType);
 
                                                     DetectReportedTriggerActionTypes newDetectReportedTriggerAction = DetectReportedTriggerActionOptions.ConvertFromConfigString(configItem.Value);
-                                                    if (newDetectReportedTriggerAction != DetectReportedTriggerActionTypes.NotApplicable)
+                                                    if (newDetectReportedTriggerAction != DetectReportedTriggerActionTypes.None)
                                                         SetDetectReportedTriggerAction(parentEvent, newDetectReportedTriggerAction);
                                                 }
                                             }
@@ -935,12 +935,12 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                         }
                                                         else
                                                         {
-                                                            configItem.Value = DetectReportedTriggerActionOptions.ConvertToConfigString(DetectReportedTriggerActionTypes.NotApplicable);
+                                                            configItem.Value = DetectReportedTriggerActionOptions.ConvertToConfigString(DetectReportedTriggerActionTypes.None);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        configItem.Value = DetectReportedTriggerActionOptions.ConvertToConfigString(DetectReportedTriggerActionTypes.NotApplicable);
+                                                        configItem.Value = DetectReportedTriggerActionOptions.ConvertToConfigString(DetectReportedTriggerActionTypes.None);
                                                     }
 
                                                     if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
@@ -1971,7 +1971,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             else if (ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingEvents9.LoggingEventType == LEvent)
                 return ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingEvents9.DetectReportedTriggerAction;
             else
-                return DetectReportedTriggerActionTypes.NotApplicable;
+                return DetectReportedTriggerActionTypes.None;
         }
         private static void SetDetectReportedTriggerAction(LoggingEventTypes LEvent, DetectReportedTriggerActionTypes bValue)
         {
@@ -2411,25 +2411,25 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         private static bool IsEventConfiguredWithEventBasedReporting(EventTypes eventTypes)
         {
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet1.ReportableEvent == eventTypes) &&
-                (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet1.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+                (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet1.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet2.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet2.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet2.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet3.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet3.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet3.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet4.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet4.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet4.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet5.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet5.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet5.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet6.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet6.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet6.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             if ((Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet7.ReportableEvent == eventTypes) &&
-             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet7.LineStatusRestoral == LineStatusRestoralTypes.EventBased))
+             (Ixdalin.VALMEMEX.Domain.ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingOutputSet7.LineStatusRestoral == LineStatusRestoralTypes.Eventbased))
                 return true;
             else
                 return false;

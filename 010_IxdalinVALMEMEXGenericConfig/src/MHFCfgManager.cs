@@ -710,7 +710,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     if (gateway.GetCALDELIOPortList()[0].ConnectedDeviceList.Count > 0)
                     {
                         ConfigPackage loopPackage = new ConfigPackage(
-                            GetMHFType(Device.DeviceTypes.CALDELIOLoopDevice),
+                            GetMHFType(Device.DeviceTypes.CALDELIOLoop),
                             String.Format("{0}: {1}", gateway, gateway.GetCALDELIOPortList()[0]));
                         loopPackage.SIID = (gateway.GetCALDELIOPortList()[0] as CALDELIOPort).SIID;
                         loopPackage.DeviceID = "0x050001";
@@ -720,7 +720,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     if (gateway.Topology == CALDELIOTopologyOptions.ClassA && gateway.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
                     {
                         ConfigPackage loopPackage = new ConfigPackage(
-                            GetMHFType(Device.DeviceTypes.CALDELIOLoopDevice),
+                            GetMHFType(Device.DeviceTypes.CALDELIOLoop),
                             String.Format("{0}: {1}", gateway, gateway.GetCALDELIOPortList()[1]));
                         loopPackage.SIID = ((gateway.GetCALDELIOPortList()[1]) as CALDELIOPort).SIID;
                         loopPackage.DeviceID = "0x050003";
@@ -748,33 +748,33 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             {
                 case (Device.DeviceTypes.Panel):
                     return PanelDeviceType;
-                case (Device.DeviceTypes.OnboardDDIFDevice):
+                case (Device.DeviceTypes.OnboardDDIF):
                     return OnboardDDIFDeviceType;
-                case (Device.DeviceTypes.CanDDIFDevice):
+                case (Device.DeviceTypes.CANDDIF):
                     return CANDDIFDeviceType;
-                case (Device.DeviceTypes.PointDevice):
+                case (Device.DeviceTypes.Point):
                     return PointDeviceType;
-                case Device.DeviceTypes.GenericLogicalDevice:     // generic can be configured as a point, transparent to MHF
+                case Device.DeviceTypes.Generic:     // generic can be configured as a point, transparent to MHF
                     return GenericDeviceType;
-                case (Device.DeviceTypes.OutputDevice):
+                case (Device.DeviceTypes.Output):
                     return OutputDeviceType;
-                case (Device.DeviceTypes.PrinterDevice):
+                case (Device.DeviceTypes.Printer):
                     return PrinterDeviceType;
-                case (Device.DeviceTypes.BatteryDevice):
+                case (Device.DeviceTypes.Battery):
                     return BatteryDeviceType;
-                case (Device.DeviceTypes.CommunicatorDevice):
+                case (Device.DeviceTypes.Communicator):
                     return CommunicatorDeviceType;
-                case (Device.DeviceTypes.DEModuleDevice):
+                case (Device.DeviceTypes.DEModule):
                     return DEModuleDeviceType;
-                case (Device.DeviceTypes.SystemKeypadDevice):
+                case (Device.DeviceTypes.SystemKeypad):
                     return SystemKeypadDeviceType;
-                case (Device.DeviceTypes.PowerSupplyDevice):
+                case (Device.DeviceTypes.PowerSupply):
                     return PowerSupplyDeviceType;
-                case (Device.DeviceTypes.ZalnoNexDevice):
+                case (Device.DeviceTypes.ZalnoNex):
                     return ZalnoNexDeviceType;
-                case (Device.DeviceTypes.CALDELIOLoopDevice):
+                case (Device.DeviceTypes.CALDELIOLoop):
                     return CALDELIOLoopDeviceType;
-                case (Device.DeviceTypes.CALDELIOAuxPowerDevice):
+                case (Device.DeviceTypes.CALDELIOAuxPower):
                     return CALDELIOAuxPowerDeviceType;
                 case (Device.DeviceTypes.Coupler):
                     return CouplerDeviceType;
@@ -786,7 +786,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     return CodedArmingDeviceType;
                 case (Device.DeviceTypes.GlassBreakDevice):
                     return GlassBreakDeviceType;
-                case (Device.DeviceTypes.KeySwitchDevice):
+                case (Device.DeviceTypes.KeySwitch):
                     return KeyswitchDeviceType;
                 default:
                     return deviceType.ToString();

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Domain.Enums;
-using Ixdalin.VALMEMEX.Utilities;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -476,7 +474,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 case "SupportsDelayedTransmissionForUserLD1":
                                     // The device stores delayed transmission as YesNoTypes rather
                                     // than bool, so the IsTrue result is mapped to YES or NO.
-                                    thisPanel.PanelRootDevice.UserSupervisionDevice1.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.YES : YesNoTypes.NO;
+                                    thisPanel.PanelRootDevice.UserSupervisionDevice1.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.Yes : YesNoTypes.No;
                                     break;
                                 case "NameForUserLD1":
                                     thisPanel.PanelRootDevice.UserSupervisionDevice1.Name = configItem.Value;
@@ -506,7 +504,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                         thisPanel.PanelRootDevice.UserSupervisionDevice2.DiagnosticTime = supervisionTime2;
                                     break;
                                 case "SupportsDelayedTransmissionForUserLD2":
-                                    thisPanel.PanelRootDevice.UserSupervisionDevice2.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.YES : YesNoTypes.NO;
+                                    thisPanel.PanelRootDevice.UserSupervisionDevice2.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.Yes : YesNoTypes.No;
                                     break;
                                 case "NameForUserLD2":
                                     thisPanel.PanelRootDevice.UserSupervisionDevice2.Name = configItem.Value;
@@ -531,7 +529,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                         thisPanel.PanelRootDevice.UserSupervisionDevice3.DiagnosticTime = supervisionTime3;
                                     break;
                                 case "SupportsDelayedTransmissionForUserLD3":
-                                    thisPanel.PanelRootDevice.UserSupervisionDevice3.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.YES : YesNoTypes.NO;
+                                    thisPanel.PanelRootDevice.UserSupervisionDevice3.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.Yes : YesNoTypes.No;
                                     break;
                                 case "NameForUserLD3":
                                     thisPanel.PanelRootDevice.UserSupervisionDevice3.Name = configItem.Value;
@@ -556,7 +554,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                         thisPanel.PanelRootDevice.UserSupervisionDevice4.DiagnosticTime = supervisionTime4;
                                     break;
                                 case "SupportsDelayedTransmissionForUserLD4":
-                                    thisPanel.PanelRootDevice.UserSupervisionDevice4.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.YES : YesNoTypes.NO;
+                                    thisPanel.PanelRootDevice.UserSupervisionDevice4.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.Yes : YesNoTypes.No;
                                     break;
                                 case "NameForUserLD4":
                                     thisPanel.PanelRootDevice.UserSupervisionDevice4.Name = configItem.Value;
@@ -581,7 +579,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                         thisPanel.PanelRootDevice.UserSupervisionDevice5.DiagnosticTime = supervisionTime5;
                                     break;
                                 case "SupportsDelayedTransmissionForUserLD5":
-                                    thisPanel.PanelRootDevice.UserSupervisionDevice5.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.YES : YesNoTypes.NO;
+                                    thisPanel.PanelRootDevice.UserSupervisionDevice5.SupportsDelayedTransmission = ConfigManager.IsTrue(configItem.Value) ? YesNoTypes.Yes : YesNoTypes.No;
                                     break;
                                 case "NameForUserLD5":
                                     thisPanel.PanelRootDevice.UserSupervisionDevice5.Name = configItem.Value;
@@ -850,7 +848,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
             // IPC
-            if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.YES || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes || !ValmemexSession.Connected)
             {
                 // The modem settings go into this file only when a modem device exists and no
                 // receiver uses a wireless modem path. Count <= 0 means an empty list.

@@ -1,5 +1,4 @@
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.GenericConfig.Writers;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {

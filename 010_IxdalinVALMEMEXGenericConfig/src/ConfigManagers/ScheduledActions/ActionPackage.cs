@@ -55,9 +55,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             string command = string.Empty;
             switch (armAreaAction.Command)
             {
-                case ActionCommandTypes.AllArmAway_Delayed:
+                case ActionCommandTypes.AllArmDelay:
                     command = "AllArmDelayed"; break;
-                case ActionCommandTypes.AllArmAway_Instant:
+                case ActionCommandTypes.AllArmInstant:
                     command = "AllArmInstant"; break;
                 case ActionCommandTypes.DisarmAll:
                     command = "DisarmAll"; break;
@@ -75,7 +75,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             // connected, and only for the two arm commands, never for DisarmAll.
             if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.Version_4_10_3 || !ValmemexSession.Connected)
             {
-                if (armAreaAction.Command == ActionCommandTypes.AllArmAway_Delayed || armAreaAction.Command == ActionCommandTypes.AllArmAway_Instant)
+                if (armAreaAction.Command == ActionCommandTypes.AllArmDelay || armAreaAction.Command == ActionCommandTypes.AllArmInstant)
                 {
                     // Formatted through the shared YES/NO formatter, so the value is text rather
                     // than a bool string.
@@ -95,9 +95,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             string command = string.Empty;
             switch (IPAction.Command)
             {
-                case ActionCommandTypes.IP_On:
+                case ActionCommandTypes.InternalProgramOn:
                     command = "IPOn"; break;
-                case ActionCommandTypes.IP_Off:
+                case ActionCommandTypes.InternalProgramOff:
                     command = "IPOff"; break;
                 default:
                     throw new ApplicationException(String.Format("Invalid command for IPAction: {0}", IPAction.Command));
@@ -109,20 +109,20 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             // index matches the program number. MakeIPAction reads it back starting at index 1.
             List<bool> IPSelection = new List<bool>();
             IPSelection.Add(false);
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_1));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_2));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_3));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_4));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_5));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_6));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_7));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_8));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_9));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_10));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_11));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_12));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_13));
-            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.IP_14));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram1));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram2));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram3));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram4));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram5));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram6));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram7));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram8));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram9));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram10));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram11));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram12));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram13));
+            IPSelection.Add(IPAction.IPList.Contains(InternalProgramTypes.InternalProgram14));
             // Example: if IP_1 and IP_3 are selected, the list is [false, true, false, true, ...],
             // so the value depends on the bit order BitSet uses.
             this.AddItem(new ConfigItem("AffectedIP", BitSet.BitSetToDecimal(IPSelection).ToString()));
@@ -139,9 +139,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             string command = string.Empty;
             switch (outputAction.Command)
             {               
-                case ActionCommandTypes.OutputsOff:
+                case ActionCommandTypes.OutputOff:
                     command = "OutputOFF"; break;
-                case ActionCommandTypes.OutputsOn:
+                case ActionCommandTypes.OutputOn:
                     command = "OutputON"; break;                
                 default:
                     throw new ApplicationException(String.Format("Invalid command for OutputAction: {0}", outputAction.Command));
@@ -209,9 +209,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                                 // These strings must match the ones GenerateActionPackage writes
                                 // for areas.
                                 case "AllArmDelayed":
-                                    command = ActionCommandTypes.AllArmAway_Delayed; break;
+                                    command = ActionCommandTypes.AllArmDelay; break;
                                 case "AllArmInstant":
-                                    command = ActionCommandTypes.AllArmAway_Instant; break;
+                                    command = ActionCommandTypes.AllArmInstant; break;
                                 case "DisarmAll":
                                     command = ActionCommandTypes.DisarmAll; break;
                                 default:
@@ -260,7 +260,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
 
         private static Action MakeOutputAction(ConfigPackage configPackage, ScheduledAction scheduledAction)
         {
-            ActionCommandTypes command = ActionCommandTypes.OutputsOn;
+            ActionCommandTypes command = ActionCommandTypes.OutputOn;
             int onPeriod = 0;
             OutputPatternTypes outputPattern = OutputPatternTypes.Steady;
             List<OutputDevice> affectedOutputs = new List<OutputDevice>();
@@ -281,9 +281,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                             switch ((item as ConfigItem).Value)
                             {
                                 case "OutputON":
-                                    command = ActionCommandTypes.OutputsOn; break;
+                                    command = ActionCommandTypes.OutputOn; break;
                                 case "OutputOFF":
-                                    command = ActionCommandTypes.OutputsOff; break;
+                                    command = ActionCommandTypes.OutputOff; break;
                                 default:
                                     throw new ApplicationException(string.Format("Undefined command '{0}' for OutputAction", (item as ConfigItem).Value));
                             }
@@ -339,7 +339,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
 
         private static Action MakeIPAction(ConfigPackage configPackage, ScheduledAction scheduledAction)
         {
-            ActionCommandTypes command = ActionCommandTypes.IP_On;
+            ActionCommandTypes command = ActionCommandTypes.InternalProgramOn;
             List<InternalProgramTypes> affectedIP = new List<InternalProgramTypes>();
 
             if (m_Logger.IsInfoEnabled)
@@ -358,9 +358,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                             switch ((item as ConfigItem).Value)
                             {
                                 case "IPOn":
-                                    command = ActionCommandTypes.IP_On; break;
+                                    command = ActionCommandTypes.InternalProgramOn; break;
                                 case "IPOff":
-                                    command = ActionCommandTypes.IP_Off; break;
+                                    command = ActionCommandTypes.InternalProgramOff; break;
                                 default:
                                     throw new ApplicationException(string.Format("Undefined command '{0}' for IPAction", (item as ConfigItem).Value));
                             }

@@ -53,7 +53,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                 (ValmemexSession.Connected == false))//ignore for offline case
             {
                 // Run-once schedules and immediate schedules carry no reference date.
-                if ((schedule.FrequencyType != ScheduleFrequencyTypes.RunOnce) && (schedule.Immediate == false))
+                if ((schedule.FrequencyType != ScheduleFrequencyTypes.OneTime) && (schedule.Immediate == false))
                 {
                     // Example: 5 March 2024 at 07:09 gives "03:05:2024" and "07:09".
                     AddItem(new ConfigItem("ScheduleEnableDate", string.Format("{0:00}:{1:00}:{2:0000}",
@@ -68,7 +68,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
 
             switch (schedule.FrequencyType)
             {
-                case ScheduleFrequencyTypes.RunOnce:
+                case ScheduleFrequencyTypes.OneTime:
                     AddItem(new ConfigItem("Date", string.Format("{0:00}:{1:00}:{2:0000}",
                                                                  schedule.RunOnDateTime.Month,
                                                                  schedule.RunOnDateTime.Day,
@@ -77,7 +77,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                                                                       schedule.RunOnDateTime.Hour,
                                                                       schedule.RunOnDateTime.Minute)));
                     break;
-                case ScheduleFrequencyTypes.RunMonthly:
+                case ScheduleFrequencyTypes.Monthly:
                     // Monthly on day 7 gives "**:07:****". Only the day is fixed.
                     AddItem(new ConfigItem("Date", string.Format("**:{0:00}:****",
                                                                  schedule.DayOfMonth)));
@@ -85,14 +85,14 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                                                                       schedule.TimeOfDay.Hour,
                                                                       schedule.TimeOfDay.Minute)));
                     break;
-                case ScheduleFrequencyTypes.RunWeekly:
+                case ScheduleFrequencyTypes.Weekly:
                     AddItem(new ConfigItem("Date", "**:**:****"));
                     AddItem(new ConfigItem("TimeofDay", string.Format("{0:00}:{1:00}",
                                                                       schedule.TimeOfDay.Hour,
                                                                       schedule.TimeOfDay.Minute)));
                     SetDaysOfWeek(schedule.RunOnWeekdays);
                     break;
-                case ScheduleFrequencyTypes.RunDaily:
+                case ScheduleFrequencyTypes.Daily:
                     AddItem(new ConfigItem("Date", "**:**:****"));
                     AddItem(new ConfigItem("TimeofDay", string.Format("{0:00}:{1:00}",
                                                                       schedule.TimeOfDay.Hour,
@@ -101,17 +101,17 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                     // the daily layout compatible.
                     if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
-                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.EveryDay);
+                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
                     break;
-                case ScheduleFrequencyTypes.RunHourly:
+                case ScheduleFrequencyTypes.Hourly:
                     AddItem(new ConfigItem("Date", "**:**:****"));
                     // Hourly at minute 15 gives "**:15".
                     AddItem(new ConfigItem("TimeofDay",
                                            string.Format("**:{0:00}", schedule.RunOnMinute)));
                     if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
-                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.EveryDay);
+                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
                     break;
                 case ScheduleFrequencyTypes.RunContinuous:
@@ -120,7 +120,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                     AddItem(new ConfigItem("TimeofDay", "**:*0"));
                     if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
-                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.EveryDay);
+                        SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
                     break;
                 default:
@@ -134,8 +134,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                 AddItem(new ConfigItem("DayInterval", "1"));
             }
             else
-                if ((schedule.FrequencyType != ScheduleFrequencyTypes.RunDaily) &&
-                    (schedule.FrequencyType != ScheduleFrequencyTypes.RunHourly) &&
+                if ((schedule.FrequencyType != ScheduleFrequencyTypes.Daily) &&
+                    (schedule.FrequencyType != ScheduleFrequencyTypes.Hourly) &&
                     (schedule.FrequencyType != ScheduleFrequencyTypes.RunContinuous))
                 AddItem(new ConfigItem("DayInterval", "1"));
         }
@@ -151,7 +151,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                 m_Logger.InfoFormat("Deserializing SchedulePackage: {0}", configPackage.Name);
             }
 
-            ScheduleFrequencyTypes frequency = ScheduleFrequencyTypes.RunOnce;
+            ScheduleFrequencyTypes frequency = ScheduleFrequencyTypes.OneTime;
             bool frequencyFound = false;
             RunOnDate runOnDate = null;
             // Time defaults to a parameterless RunAtTime, whose parts are null. A missing
@@ -231,7 +231,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             ScheduledActionTimeConstraint timeConstraint = new ScheduledActionTimeConstraint(frequency);
             switch (frequency)
             {
-                case ScheduleFrequencyTypes.RunOnce:
+                case ScheduleFrequencyTypes.OneTime:
                     // Run-once needs every date and time part to be numeric. A wildcard in any
                     // part makes int.Parse throw.
                     timeConstraint.RunOnDateTime = new DateTime(
@@ -242,7 +242,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                         int.Parse(runAtTime.Minute),
                         0);
                     break;
-                case ScheduleFrequencyTypes.RunMonthly:
+                case ScheduleFrequencyTypes.Monthly:
                     timeConstraint.DayOfMonth = int.Parse(runOnDate.Day);
                     // Only hour and minute matter here. The fixed 2000-01-01 date is a
                     // placeholder.
@@ -251,20 +251,20 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                         int.Parse(runAtTime.Minute),
                         0);
                     break;
-                case ScheduleFrequencyTypes.RunWeekly:
+                case ScheduleFrequencyTypes.Weekly:
                     timeConstraint.RunOnWeekdays = weekdays;
                     timeConstraint.TimeOfDay = new DateTime(2000, 1, 1,
                         int.Parse(runAtTime.Hour),
                         int.Parse(runAtTime.Minute),
                         0);
                     break;
-                case ScheduleFrequencyTypes.RunDaily:
+                case ScheduleFrequencyTypes.Daily:
                     timeConstraint.TimeOfDay = new DateTime(2000, 1, 1,
                         int.Parse(runAtTime.Hour),
                         int.Parse(runAtTime.Minute),
                         0);
                     break;
-                case ScheduleFrequencyTypes.RunHourly:
+                case ScheduleFrequencyTypes.Hourly:
                     timeConstraint.RunOnMinute = int.Parse(runAtTime.Minute);
                     break;
                 case ScheduleFrequencyTypes.RunContinuous:
@@ -275,7 +275,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             }
 
             // only set the referencedate if the date is not default
-            if (frequency != ScheduleFrequencyTypes.RunOnce)
+            if (frequency != ScheduleFrequencyTypes.OneTime)
             {
                 // The reference date is applied only when it was present and is not fully
                 // wildcard.
@@ -307,7 +307,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
         {
             foreach (ScheduledActionsWeekdayTypes day in Enum.GetValues(typeof(ScheduledActionsWeekdayTypes)))
             {
-                if (day != ScheduledActionsWeekdayTypes.None && day != ScheduledActionsWeekdayTypes.EveryDay)
+                if (day != ScheduledActionsWeekdayTypes.None && day != ScheduledActionsWeekdayTypes.All)
                 {
                     if ((weekdays & day) == day)
                     {
@@ -324,26 +324,26 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
         /// </summary>
         private static ScheduleFrequencyTypes DetermineFrequency(RunOnDate runOnDate, RunAtTime runAtTime, ScheduledActionsWeekdayTypes weekdays)
         {
-            ScheduleFrequencyTypes frequency = ScheduleFrequencyTypes.RunDaily;
+            ScheduleFrequencyTypes frequency = ScheduleFrequencyTypes.Daily;
 
             // time of day only schedules
-            if (weekdays == ScheduledActionsWeekdayTypes.EveryDay)
+            if (weekdays == ScheduledActionsWeekdayTypes.All)
             {
                 if (runOnDate.FixedRunOnDate && runAtTime.FixedRunAtTime)
                 {
-                    frequency = ScheduleFrequencyTypes.RunOnce;
+                    frequency = ScheduleFrequencyTypes.OneTime;
                 }
                 else if (runOnDate.FixedDay && (!runOnDate.FixedMonth) && (!runOnDate.FixedYear) && runAtTime.FixedRunAtTime)
                 {
-                    frequency = ScheduleFrequencyTypes.RunMonthly;
+                    frequency = ScheduleFrequencyTypes.Monthly;
                 }
                 else if (!runOnDate.FixedRunOnDate && runAtTime.FixedRunAtTime)
                 {
-                    frequency = ScheduleFrequencyTypes.RunDaily;
+                    frequency = ScheduleFrequencyTypes.Daily;
                 }
                 else if (!runOnDate.FixedRunOnDate && (!runAtTime.FixedHour) && runAtTime.FixedMinute)
                 {
-                    frequency = ScheduleFrequencyTypes.RunHourly;
+                    frequency = ScheduleFrequencyTypes.Hourly;
                 }
                 else if (!runOnDate.FixedRunOnDate && runAtTime.Hour == "**" && runAtTime.Minute == "*0")
                 {
@@ -362,7 +362,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                 // other combination throws.
                 if (!runOnDate.FixedRunOnDate && runAtTime.FixedRunAtTime)
                 {
-                    frequency = ScheduleFrequencyTypes.RunWeekly;
+                    frequency = ScheduleFrequencyTypes.Weekly;
                 }
                 else
                 {

@@ -33,7 +33,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     fromInstall = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + @"\CALDELIODllS\ZalnoNex.Config.dll");
 
             }
-            else if (caldelioDllType == LSNGWFirmwareVersionTypes.Type1_2_5)
+            else if (caldelioDllType == LSNGWFirmwareVersionTypes.GW_1_2_5)
             {
 #if DEBUG
                 //for dev alone
@@ -45,7 +45,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 #endif
                     fromInstall = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + @"\CALDELIODllS\ZalnoNex.Config_1.2.5.dll");
             }
-            else if (caldelioDllType == LSNGWFirmwareVersionTypes.Type1_3_0)
+            else if (caldelioDllType == LSNGWFirmwareVersionTypes.GW_1_3_0)
             {
 #if DEBUG
                 //for dev alone
@@ -57,7 +57,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 #endif
                     fromInstall = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + @"\CALDELIODllS\ZalnoNex.Config_1.3.0.dll");
             }
-            else if (caldelioDllType == LSNGWFirmwareVersionTypes.Type1_3_12)
+            else if (caldelioDllType == LSNGWFirmwareVersionTypes.GW_1_3_12)
             {
 #if DEBUG
                 //for dev alone
@@ -71,7 +71,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     fromInstall = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + @"\CALDELIODllS\ZalnoNex.Config_1.3.12.dll");
                 }
             }
-            else if (caldelioDllType == LSNGWFirmwareVersionTypes.Type1_3_16)
+            else if (caldelioDllType == LSNGWFirmwareVersionTypes.GW_1_3_16)
             {
 #if DEBUG
                 //for dev alone

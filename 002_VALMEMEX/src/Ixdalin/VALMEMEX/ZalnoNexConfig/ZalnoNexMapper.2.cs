@@ -1,4 +1,5 @@
 using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 using Ixdalin.Utilities.Reflection;
 using System;
 using System.Collections.Generic;
@@ -37,123 +38,123 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         extendedPoint = new GenericExtendedPoint(DisplayInfo.GetDisplayName(typeof(GenericExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.A360ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.A360:
                         extendedPoint = new A360ExtendedPoint(DisplayInfo.GetDisplayName(typeof(A360ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.AGB600ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.AGB600:
                         extendedPoint = new AGB600ExtendedPoint(DisplayInfo.GetDisplayName(typeof(AGB600ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.BM41ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.BM41:
                         extendedPoint = new BM41ExtendedPoint(DisplayInfo.GetDisplayName(typeof(BM41ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.BM45ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.BM45:
                         extendedPoint = new BM45ExtendedPoint(DisplayInfo.GetDisplayName(typeof(BM45ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.DR569ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.DR569:
                         extendedPoint = new DR569ExtendedPoint(DisplayInfo.GetDisplayName(typeof(DR569ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.DS935ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.DS935:
                         extendedPoint = new DS935ExtendedPoint(DisplayInfo.GetDisplayName(typeof(DS935ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.DU162ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.DU162:
                         extendedPoint = new DU162ExtendedPoint(DisplayInfo.GetDisplayName(typeof(DU162ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.DU192ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.DU192:
                         extendedPoint = new DU192ExtendedPoint(DisplayInfo.GetDisplayName(typeof(DU192ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.EmcVExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.EmcV:
                         extendedPoint = new EmcVExtendedPoint(DisplayInfo.GetDisplayName(typeof(EmcVExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.EV569EExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.EV569E:
                         extendedPoint = new EV569EExtendedPoint(DisplayInfo.GetDisplayName(typeof(EV569EExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.EV666ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.EV666:
                         extendedPoint = new EV666ExtendedPoint(DisplayInfo.GetDisplayName(typeof(EV666ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.EV669ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.EV669:
                         extendedPoint = new EV669ExtendedPoint(DisplayInfo.GetDisplayName(typeof(EV669ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.GB96ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.GB96:
                         extendedPoint = new GB96ExtendedPoint(DisplayInfo.GetDisplayName(typeof(GB96ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.GBRS6ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.GBRS6:
                         extendedPoint = new GBRS6ExtendedPoint(DisplayInfo.GetDisplayName(typeof(GBRS6ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.GM550ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.GM550:
                         extendedPoint = new GM550ExtendedPoint(DisplayInfo.GetDisplayName(typeof(GM550ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.GM565ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.GM565:
                         extendedPoint = new GM565ExtendedPoint(DisplayInfo.GetDisplayName(typeof(GM565ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.GM570ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.GM570:
                         extendedPoint = new GM570ExtendedPoint(DisplayInfo.GetDisplayName(typeof(GM570ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IR10ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IR10:
                         extendedPoint = new IR10ExtendedPoint(DisplayInfo.GetDisplayName(typeof(IR10ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IR200ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IR200:
                         extendedPoint = new IR200ExtendedPoint(DisplayInfo.GetDisplayName(typeof(IR200ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IR250TExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IR250T:
                         extendedPoint = new IR250TExtendedPoint(DisplayInfo.GetDisplayName(typeof(IR250TExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IR270TExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IR270T:
                         extendedPoint = new IR270TExtendedPoint(DisplayInfo.GetDisplayName(typeof(IR270TExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IRS509ProfileExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IRS509Profile:
                         extendedPoint = new IRS509ProfileExtendedPoint(DisplayInfo.GetDisplayName(typeof(IRS509ProfileExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.IRS509SingleExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.IRS509Single:
                         extendedPoint = new IRS509SingleExtendedPoint(DisplayInfo.GetDisplayName(typeof(IRS509SingleExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.MagSExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.MagS:
                         extendedPoint = new MagSExtendedPoint(DisplayInfo.GetDisplayName(typeof(MagSExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.NGB30ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.NGB30:
                         extendedPoint = new NGB30ExtendedPoint(DisplayInfo.GetDisplayName(typeof(NGB30ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.NMC20ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.NMC20:
                         extendedPoint = new NMC20ExtendedPoint(DisplayInfo.GetDisplayName(typeof(NMC20ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.UP350ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.UP350:
                         extendedPoint = new UP350ExtendedPoint(DisplayInfo.GetDisplayName(typeof(UP350ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.UP370TExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.UP370T:
                         extendedPoint = new UP370TExtendedPoint(DisplayInfo.GetDisplayName(typeof(UP370TExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.VF41ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.VF41:
                         extendedPoint = new VF41ExtendedPoint(DisplayInfo.GetDisplayName(typeof(VF41ExtendedPoint)), m_Panel);
                         break;
 
-                    case ExtendedPoint.ExtendedPointTypes.NEV3000ExtendedPoint:
+                    case ExtendedPoint.ExtendedPointTypes.NEV3000:
                         extendedPoint = new NEV3000ExtendedPoint(DisplayInfo.GetDisplayName(typeof(NEV3000ExtendedPoint)), m_Panel);
                         break;
                 }
@@ -372,7 +373,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 if (smartkeyCoupler is SE1x0Device && (smartkeyCoupler as SE1x0Device).UserUnitPort.ConnectedDeviceList.Count > 0)
                 {
                     (smartkeyCoupler as SE1x0Device).KeyRegistrationPoint = (smartkeyLogicalLayer.keyRegistrationOnReader == 0) ?
-                        SmartkeyRegistrationPointTypes.OnBlockingElement : SmartkeyRegistrationPointTypes.OnReader; ;
+                        SmartkeyRegistrationPointTypes.Panel : SmartkeyRegistrationPointTypes.Reader; ;
                 }
             }
             else if (logicalLayer is LogicalLayerCoupler)
@@ -418,7 +419,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                             // The as cast yields null when the first connected device is not of
                             // that type. In that case setting RestPosition throws.
                             OutputDevice OutputDevice = atx100Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList[0] as OutputDevice;
-                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                         i++;
                     }
@@ -432,20 +433,20 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (atg420Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList.Count > 0)
                         {
                             LEDOutputDeviceforATG420 OutputDevice = atg420Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList[0] as LEDOutputDeviceforATG420;
-                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                             // Any colour value other than red, green or yellow leaves LEDColor
                             // unchanged.
                             if (physicalLayerLed.ledColour == PhysicalLayerLedColourType.red)
                             {
-                                OutputDevice.LEDColor = ATG420LEDTypes.Red;
+                                OutputDevice.LEDColor = ATG420LEDTypes.red;
                             }
                             else if (physicalLayerLed.ledColour == PhysicalLayerLedColourType.green)
                             {
-                                OutputDevice.LEDColor = ATG420LEDTypes.Green;
+                                OutputDevice.LEDColor = ATG420LEDTypes.green;
                             }
                             else if (physicalLayerLed.ledColour == PhysicalLayerLedColourType.yellow)
                             {
-                                OutputDevice.LEDColor = ATG420LEDTypes.Yellow;
+                                OutputDevice.LEDColor = ATG420LEDTypes.yellow;
                             }
                         }
                         i++;
@@ -460,7 +461,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (atb420Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList.Count > 0)
                         {
                             LEDOutputDevice OutputDevice = atb420Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList[0] as LEDOutputDevice;
-                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            OutputDevice.RestPosition = (physicalLayerLed.restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                         i++;
                     }
@@ -478,11 +479,11 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         {
                             if (port.ConnectedDeviceList[0] is CaldelioOutputDevice)
                             {
-                                (port.ConnectedDeviceList[0] as CaldelioOutputDevice).RestPosition = ((physicalLayer as PhysicalLayerIC400).@out[j++].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                (port.ConnectedDeviceList[0] as CaldelioOutputDevice).RestPosition = ((physicalLayer as PhysicalLayerIC400).@out[j++].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                             }
                             else if (port.ConnectedDeviceList[0] is OutputDevice)
                             {
-                                (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerIC400).@out[j++].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerIC400).@out[j++].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                             }
                         }
                     }
@@ -496,7 +497,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (if100Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList.Count > 0)
                         {
                             OutputDevice OutputDevice = if100Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList[0] as OutputDevice;
-                            OutputDevice.RestPosition = (physicalLayerOut.restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            OutputDevice.RestPosition = (physicalLayerOut.restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                         i++;
                     }
@@ -510,7 +511,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (nev300Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList.Count > 0)
                         {
                             OutputDevice OutputDevice = nev300Device.GetCALDELIOOutputPortList()[i].ConnectedDeviceList[0] as OutputDevice;
-                            OutputDevice.RestPosition = (physicalLayerOut.restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            OutputDevice.RestPosition = (physicalLayerOut.restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                         i++;
                     }
@@ -542,11 +543,11 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         {
                             if (port.ConnectedDeviceList[0] is CaldelioOutputDevice)
                             {
-                                (port.ConnectedDeviceList[0] as CaldelioOutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNNK110).@out[outIndex].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                (port.ConnectedDeviceList[0] as CaldelioOutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNNK110).@out[outIndex].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                             }
                             else if (port.ConnectedDeviceList[0] is OutputDevice)
                             {
-                                (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNNK110).@out[outIndex].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNNK110).@out[outIndex].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                             }
                         }
                     }
@@ -562,7 +563,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (port.ConnectedDeviceList.Count > 0 && port.ConnectedDeviceList[0] is OutputDevice &&
                             i < (physicalLayer as PhysicalLayerNTK100).@out.Count)
                         {
-                            (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNTK100).@out[i++].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            (port.ConnectedDeviceList[0] as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNTK100).@out[i++].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                     }
                 }
@@ -585,15 +586,15 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         if (connectedDevice is OutputDevice)
                         {
                             int outIndex = -1;
-                            if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysLeft)
+                            if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.FirstOutput)
                             {
                                 outIndex = 0;
                             }
-                            else if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysMiddle)
+                            else if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.SecondOutput)
                             {
                                 outIndex = 1;
                             }
-                            else if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysRight)
+                            else if (connectedDevice.ContainedDeviceType == ContainedDeviceTypes.ThirdOutput)
                             {
                                 outIndex = 2;
                             }
@@ -605,7 +606,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                             if (outIndex < 0 || outIndex >= (physicalLayer as PhysicalLayerNVK100).@out.Count)
                                 continue; // port don't exist
 
-                            (connectedDevice as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNVK100).@out[outIndex].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                            (connectedDevice as OutputDevice).RestPosition = ((physicalLayer as PhysicalLayerNVK100).@out[outIndex].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                         }
                     }
                 }
@@ -644,17 +645,17 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                             var outputIndex = -1;
                             if (device3condev != null)
                             {
-                                if (device3condev.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysLeft)
+                                if (device3condev.ContainedDeviceType == ContainedDeviceTypes.FirstOutput)
                                 {
                                     outputIndex = 0;
                                     emil120Device.ActivateFirstOutputOnFirstInputAlarm = emil120PhysicalLayer.output[outputIndex].localActivationOnAlarm == PhysicalLayerBooleanYesNoType.yes;
                                 }
-                                else if (device3condev.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysMiddle)
+                                else if (device3condev.ContainedDeviceType == ContainedDeviceTypes.SecondOutput)
                                 {
                                     outputIndex = 1;
                                     emil120Device.ActivateSecondOutputOnSecondInputAlarm = emil120PhysicalLayer.output[outputIndex].localActivationOnAlarm == PhysicalLayerBooleanYesNoType.yes;
                                 }
-                                else if (device3condev.ContainedDeviceType == ContainedDeviceTypes.ExtensionRelaysRight)
+                                else if (device3condev.ContainedDeviceType == ContainedDeviceTypes.ThirdOutput)
                                 {
                                     outputIndex = 2;
                                     emil120Device.ActivateThirdOutputOnThirdInputAlarm = emil120PhysicalLayer.output[outputIndex].localActivationOnAlarm == PhysicalLayerBooleanYesNoType.yes;
@@ -667,7 +668,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                                 if (outputIndex >= 0 && outputIndex < emil120PhysicalLayer.output.Count)
                                 {
-                                    device3condev.RestPosition = (emil120PhysicalLayer.output[outputIndex].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                    device3condev.RestPosition = (emil120PhysicalLayer.output[outputIndex].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                                 }
                             }
                         }
@@ -697,7 +698,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                                 if (outputIndex >= 0 && outputIndex < emil120PhysicalLayer.output.Count && caldelioDevice is CaldelioOutputDevice)
                                 {
-                                    caldelioOutput.RestPosition = (emil120PhysicalLayer.output[outputIndex].restPosition == PhysicalLayerOutputRestPositionType.disabled ? RestPositionTypes.Disabled : RestPositionTypes.Enabled);
+                                    caldelioOutput.RestPosition = (emil120PhysicalLayer.output[outputIndex].restPosition == PhysicalLayerBooleanOnOffType.off ? RestPositionTypes.Off : RestPositionTypes.On);
                                 }
                             }
                         }
@@ -710,85 +711,85 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     switch (emil120PhysicalLayer.inPL1Mode)
                     {
                         case PhysicalLayerEMIL120InputPL1.intrusionEOL:
-                            emil120Device.PL1Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL1Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL1.contactLine:
-                            emil120Device.PL1Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL1Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL1.dualEOL:
-                            emil120Device.PL1Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL1Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
                     switch (emil120PhysicalLayer.inPL2Mode)
                     {
                         case PhysicalLayerEMIL120InputPL2.intrusionEOL:
-                            emil120Device.PL2Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL2Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL2.contactLine:
-                            emil120Device.PL2Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL2Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL2.dualEOL:
-                            emil120Device.PL2Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL2Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
                     switch (emil120PhysicalLayer.inPL3Mode)
                     {
                         case PhysicalLayerEMIL120InputPL3.intrusionEOL:
-                            emil120Device.PL3Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL3Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL3.contactLine:
-                            emil120Device.PL3Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL3Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL3.dualEOL:
-                            emil120Device.PL3Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL3Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
                     switch (emil120PhysicalLayer.inPL4Mode)
                     {
                         case PhysicalLayerEMIL120InputPL4.intrusionEOL:
-                            emil120Device.PL4Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL4Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL4.contactLine:
-                            emil120Device.PL4Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL4Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL4.dualEOL:
-                            emil120Device.PL4Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL4Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
                     switch (emil120PhysicalLayer.inPL5Mode)
                     {
                         case PhysicalLayerEMIL120InputPL5.intrusionEOL:
-                            emil120Device.PL5Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL5Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL5.contactLine:
-                            emil120Device.PL5Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL5Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL5.dualEOL:
-                            emil120Device.PL5Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL5Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
                     switch (emil120PhysicalLayer.inPL6Mode)
                     {
                         case PhysicalLayerEMIL120InputPL6.intrusionEOL:
-                            emil120Device.PL6Mode = EMIL120PointModeTypes.EOL;
+                            emil120Device.PL6Mode = EMIL120PointModeTypes.IntrusionEol;
                             break;
 
                         case PhysicalLayerEMIL120InputPL6.contactLine:
-                            emil120Device.PL6Mode = EMIL120PointModeTypes.Contact;
+                            emil120Device.PL6Mode = EMIL120PointModeTypes.ContactLine;
                             break;
 
                         case PhysicalLayerEMIL120InputPL6.dualEOL:
-                            emil120Device.PL6Mode = EMIL120PointModeTypes.Duplex;
+                            emil120Device.PL6Mode = EMIL120PointModeTypes.DualEol;
                             break;
                     }
 

@@ -23,7 +23,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 }
                 else
                 {
-                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.OFF));
+                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.Off));
                 }
 
                 if (blocklockUnit.AreaStatus != null)
@@ -32,7 +32,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 }
                 else
                 {
-                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.OFF));
+                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.Off));
                 }
 
                 if (blocklockUnit.CPOINT != null)
@@ -41,7 +41,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 }
                 else
                 {
-                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.OFF));
+                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.Off));
                 }
 
                 if (blocklockUnit.BSMagnet != null)
@@ -50,7 +50,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 }
                 else
                 {
-                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.OFF));
+                    outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.Off));
                 }
             }
             else
@@ -75,7 +75,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         }
                         else
                         {
-                            outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.OFF));
+                            outputs.Add(CreatePhysicalLayerOut(RestPositionTypes.Off));
                         }
                     }
                 }
@@ -118,11 +118,11 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
             if (device == null)
             {
-                phyOut = CreatePhysicalLayerOutput(RestPositionTypes.OFF, false);
+                phyOut = CreatePhysicalLayerOutput(RestPositionTypes.Off, false);
             }
             else if (device.DeviceContainer is BlocklockUnit)
             {
-                phyOut = CreatePhysicalLayerOutput(RestPositionTypes.OFF, false);
+                phyOut = CreatePhysicalLayerOutput(RestPositionTypes.Off, false);
             }
             else if (device is OutputDevice)
             {
@@ -142,7 +142,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
         {
             PhysicalLayerOut phyOut = new PhysicalLayerOut()
             {
-                restPosition = (PhysicalLayerBooleanOnOffType)(restPositionType == RestPositionTypes.OFF ? 0 : 1),
+                restPosition = (PhysicalLayerBooleanOnOffType)(restPositionType == RestPositionTypes.Off ? 0 : 1),
             };
             return phyOut;
         }
@@ -151,7 +151,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
         {
             PhysicalLayerOutput phyOut = new PhysicalLayerOutput()
             {
-                restPosition = (PhysicalLayerBooleanOnOffType)(restPositionType == RestPositionTypes.OFF ? 0 : 1),
+                restPosition = (PhysicalLayerBooleanOnOffType)(restPositionType == RestPositionTypes.Off ? 0 : 1),
                 localActivationOnAlarm = (PhysicalLayerBooleanYesNoType)(localActivationOnAlarm ? 1 : 0)
             };
             return phyOut;

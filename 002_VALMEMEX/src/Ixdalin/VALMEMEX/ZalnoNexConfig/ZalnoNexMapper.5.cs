@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 
 namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 {
@@ -76,7 +77,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                     // Only the underlying value 0 means high. Every other value, including ones
                     // outside the declared enum, falls to standard.
-                    Sensitivity = ((int)physicalLayerDS840.sensitivity == 0) ? DS840SensitivityTypes.high : DS840SensitivityTypes.standard,
+                    Sensitivity = ((int)physicalLayerDS840.sensitivity == 0) ? DS840SensitivityTypes.High : DS840SensitivityTypes.Low,
                 };
 
             }
@@ -93,7 +94,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                     // Same zero test as DS840: 0 gives high and any other value gives the EN
                     // variant.
-                    Sensitivity = ((int)physicalLayerDS935.sensitivity == 0) ? DS935SensitivityTypes.high : DS935SensitivityTypes.isc_EN_variant_1,
+                    Sensitivity = ((int)physicalLayerDS935.sensitivity == 0) ? DS935SensitivityTypes.High : DS935SensitivityTypes.Standard,
                 };
 
             }
@@ -138,7 +139,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 EV435Device ev435Device = new EV435Device(DisplayInfo.GetDisplayName(typeof(EV435Device)), m_Panel)
                 {
                     AntimaskLatched = ((int)physicalLayerEV435.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerEV435.antimaskSensitivity == 0) ? EV435AntimaskSensitivityTypes.Normal : EV435AntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerEV435.antimaskSensitivity == 0) ? EV435AntimaskSensitivityTypes.High : EV435AntimaskSensitivityTypes.Standard,
                 };
 
                 // No default case. An unlisted sensitivity leaves whatever value the EV435Device
@@ -146,16 +147,16 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerEV435.sensitivity)
                 {
                     case PhysicalLayerEV435Sensitivity.high10meter:
-                        ev435Device.Sensitivity = EV435SensitivityTypes.HighSensitivityAt10M;
+                        ev435Device.Sensitivity = EV435SensitivityTypes.High10Meter;
                         break;
                     case PhysicalLayerEV435Sensitivity.high16meter:
-                        ev435Device.Sensitivity = EV435SensitivityTypes.HighSensitivityAt16M;
+                        ev435Device.Sensitivity = EV435SensitivityTypes.High16Meter;
                         break;
                     case PhysicalLayerEV435Sensitivity.low10meter:
-                        ev435Device.Sensitivity = EV435SensitivityTypes.LowSensitivityAt10M;
+                        ev435Device.Sensitivity = EV435SensitivityTypes.Low10Meter;
                         break;
                     case PhysicalLayerEV435Sensitivity.low16meter:
-                        ev435Device.Sensitivity = EV435SensitivityTypes.LowSensitivityAt16M;
+                        ev435Device.Sensitivity = EV435SensitivityTypes.Low16Meter;
                         break;
                 }
 
@@ -215,32 +216,32 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerGM570.reactionTime)
                 {
                     case PhysicalLayerGM570ReactionTime.Item120sec:
-                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s120;
+                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.TwoMinutes;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item30sec:
-                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s30;
+                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.ThirtySeconds;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item60sec:
-                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s60;
+                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.SixtySeconds;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item90sec:
-                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s90;
+                        gm570Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.NinetySeconds;
                         break;
                 }
 
                 switch (physicalLayerGM570.remoteSensitivity)
                 {
                     case PhysicalLayerGM570RemoteSensitivity.minimum:
-                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.minimum;
+                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Minimum;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced12percent:
-                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced12percent;
+                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced12percent;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced25percent:
-                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced25percent;
+                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced25percent;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced50percent:
-                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced50percent;
+                        gm570Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced50percent;
                         break;
                 }
 
@@ -249,22 +250,22 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerGM570.sensitivity)
                 {
                     case PhysicalLayerGM570Sensitivity.high150percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.high150percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.High;
                         break;
                     case PhysicalLayerGM570Sensitivity.low25percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.low25percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.Low;
                         break;
                     case PhysicalLayerGM570Sensitivity.medium50percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.medium50percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.Medium;
                         break;
                     case PhysicalLayerGM570Sensitivity.standard100percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.standard100percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.Standard;
                         break;
                     case PhysicalLayerGM570Sensitivity.veryHigh300percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.veryHigh300percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.VeryHigh;
                         break;
                     case PhysicalLayerGM570Sensitivity.veryLow12percent:
-                        gm570Device.Sensitivity = GM5x0SensitivityTypes.veryLow12percent;
+                        gm570Device.Sensitivity = GM5x0SensitivityTypes.VeryLow;
                         break;
                 }
 
@@ -322,54 +323,54 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerGM580.reactionTime)
                 {
                     case PhysicalLayerGM570ReactionTime.Item120sec:
-                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s120;
+                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.TwoMinutes;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item30sec:
-                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s30;
+                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.ThirtySeconds;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item60sec:
-                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s60;
+                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.SixtySeconds;
                         break;
                     case PhysicalLayerGM570ReactionTime.Item90sec:
-                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.s90;
+                        gm580Device.ReactionTimeSeconds = GM5x0ReactionTimeTypes.NinetySeconds;
                         break;
                 }
 
                 switch (physicalLayerGM580.remoteSensitivity)
                 {
                     case PhysicalLayerGM570RemoteSensitivity.minimum:
-                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.minimum;
+                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Minimum;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced12percent:
-                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced12percent;
+                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced12percent;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced25percent:
-                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced25percent;
+                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced25percent;
                         break;
                     case PhysicalLayerGM570RemoteSensitivity.reduced50percent:
-                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.reduced50percent;
+                        gm580Device.RemoteSensitivity = GM5x0RemoteSensitivityTypes.Reduced50percent;
                         break;
                 }
 
                 switch (physicalLayerGM580.sensitivity)
                 {
                     case PhysicalLayerGM570Sensitivity.high150percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.high150percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.High;
                         break;
                     case PhysicalLayerGM570Sensitivity.low25percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.low25percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.Low;
                         break;
                     case PhysicalLayerGM570Sensitivity.medium50percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.medium50percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.Medium;
                         break;
                     case PhysicalLayerGM570Sensitivity.standard100percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.standard100percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.Standard;
                         break;
                     case PhysicalLayerGM570Sensitivity.veryHigh300percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.veryHigh300percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.VeryHigh;
                         break;
                     case PhysicalLayerGM570Sensitivity.veryLow12percent:
-                        gm580Device.Sensitivity = GM5x0SensitivityTypes.veryLow12percent;
+                        gm580Device.Sensitivity = GM5x0SensitivityTypes.VeryLow;
                         break;
                 }
 
@@ -486,7 +487,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     // 0 gives No or Normal, and anything else gives Yes or Low.
                     AntimaskLatched = ((int)physicalLayerIR270.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerIR270.antimaskSensitivity == 0) ? IR270AntimaskSensitivityTypes.Normal : IR270AntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerIR270.antimaskSensitivity == 0) ? IR270AntimaskSensitivityTypes.High : IR270AntimaskSensitivityTypes.Standard,
                 };
 
                 // There is no default case, so an unmatched sensitivity keeps the constructor
@@ -497,7 +498,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         ir270Device.Sensitivity = IR270SensitivityTypes.High;
                         break;
                     case PhysicalLayerIR270Sensitivity.increasedStability:
-                        ir270Device.Sensitivity = IR270SensitivityTypes.IncreasedStabilityAgainstInterference;
+                        ir270Device.Sensitivity = IR270SensitivityTypes.IncreasedStability;
                         break;
                     case PhysicalLayerIR270Sensitivity.rawEnvironment:
                         ir270Device.Sensitivity = IR270SensitivityTypes.RawEnvironment;
@@ -881,11 +882,11 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // gives the first member and anything else gives the second. Installation
                     // place is a direct numeric cast with no range check.
                     AttackCounter = ((int)physicalLayerNKS100.attackCounter == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    DownIntegration = ((int)physicalLayerNKS100.downIntegration == 0) ? NKS100IntegrationTypes.Fast : NKS100IntegrationTypes.Normal,
+                    DownIntegration = ((int)physicalLayerNKS100.downIntegration == 0) ? NKS100IntegrationTypes.Fast : NKS100IntegrationTypes.Slow,
                     InstallationPlace = (NKS100InstallationPlaceTypes)physicalLayerNKS100.installationPlaceId,
-                    IntegrationType = ((int)physicalLayerNKS100.integrationType == 0) ? NKS100IntegrationTypeTypes.DualChannel : NKS100IntegrationTypeTypes.SingleChannel,
+                    IntegrationType = ((int)physicalLayerNKS100.integrationType == 0) ? NKS100IntegrationTypeTypes.Constant : NKS100IntegrationTypeTypes.Dynamic,
                     LeadTime = ((int)physicalLayerNKS100.leadTime == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    UpIntegration = ((int)physicalLayerNKS100.upIntegration == 0) ? NKS100IntegrationTypes.Fast : NKS100IntegrationTypes.Normal,
+                    UpIntegration = ((int)physicalLayerNKS100.upIntegration == 0) ? NKS100IntegrationTypes.Fast : NKS100IntegrationTypes.Slow,
                 };
                 // Four levels are recognised. Any other value keeps the NKS100Device default.
                 switch (physicalLayerNKS100.sensitivity)
@@ -991,14 +992,14 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // passcode length are zero tests: 0 gives Hardware or six digits, and anything
                     // else gives Software or eight digits.
                     AlarmDisplayOnReader = (physicalLayerSE3X0.alarmDisplayOnReader == PhysicalLayerBooleanYesNoType.yes),
-                    KeyRegistrationPoint = ((int)physicalLayerSE3X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Hardware : SmartkeyRegistrationPointTypes.Software,
+                    KeyRegistrationPoint = ((int)physicalLayerSE3X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Panel : SmartkeyRegistrationPointTypes.Reader,
                     KeypadUsedOnlyForDooropener = (physicalLayerSE3X0.keypadUsedOnlyForDooropener == PhysicalLayerBooleanYesNoType.yes),
                     EvaluatePL1ToArm = (physicalLayerSE3X0.localReadyToArmEvaluationPL1 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluatePL2ToArm = (physicalLayerSE3X0.localReadyToArmEvaluationPL2 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluateVUToArm = (physicalLayerSE3X0.localReadyToArmEvaluationVU == PhysicalLayerBooleanYesNoType.yes),
                     RequirePasscodeForArming = (physicalLayerSE3X0.passcodeForArming == PhysicalLayerBooleanYesNoType.yes),
                     RequirePasscodeForDisarming = (physicalLayerSE3X0.passcodeForDisarming == PhysicalLayerBooleanYesNoType.yes),
-                    PasscodeLength = ((int)physicalLayerSE3X0.passcodeLength == 0) ? SmartkeyPasscodeLengthTypes.SixDigits : SmartkeyPasscodeLengthTypes.EightDigits,
+                    PasscodeLength = ((int)physicalLayerSE3X0.passcodeLength == 0) ? SmartkeyPasscodeLengthTypes.FourDigit : SmartkeyPasscodeLengthTypes.SixDigit,
                 };
 
                 // Three hardware layouts are recognised. Anything else keeps the SE3x0Device
@@ -1106,13 +1107,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // The same field rules as SE3x0. This reader type has no hardware
                     // configuration and no connected C-point or relay devices.
                     AlarmDisplayOnReader = (physicalLayerSE2X0.alarmDisplayOnReader == PhysicalLayerBooleanYesNoType.yes),
-                    KeyRegistrationPoint = ((int)physicalLayerSE2X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Hardware : SmartkeyRegistrationPointTypes.Software,
+                    KeyRegistrationPoint = ((int)physicalLayerSE2X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Panel : SmartkeyRegistrationPointTypes.Reader,
                     EvaluatePL1ToArm = (physicalLayerSE2X0.localReadyToArmEvaluationPL1 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluatePL2ToArm = (physicalLayerSE2X0.localReadyToArmEvaluationPL2 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluateVUToArm = (physicalLayerSE2X0.localReadyToArmEvaluationVU == PhysicalLayerBooleanYesNoType.yes),
                     RequirePasscodeForArming = (physicalLayerSE2X0.passcodeForArming == PhysicalLayerBooleanYesNoType.yes),
                     RequirePasscodeForDisarming = (physicalLayerSE2X0.passcodeForDisarming == PhysicalLayerBooleanYesNoType.yes),
-                    PasscodeLength = ((int)physicalLayerSE2X0.passcodeLength == 0) ? SmartkeyPasscodeLengthTypes.SixDigits : SmartkeyPasscodeLengthTypes.EightDigits,
+                    PasscodeLength = ((int)physicalLayerSE2X0.passcodeLength == 0) ? SmartkeyPasscodeLengthTypes.FourDigit : SmartkeyPasscodeLengthTypes.SixDigit,
                 };
 
                 // Same forcing rule as SE3x0: when the bolt contact is in use, VU evaluation must
@@ -1136,7 +1137,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // Passcode settings are not part of this type's gateway data, so they keep the
                     // SE1x0Device defaults.
                     AlarmDisplayOnReader = (physicalLayerSE1X0.alarmDisplayOnReader == PhysicalLayerBooleanYesNoType.yes),
-                    KeyRegistrationPoint = ((int)physicalLayerSE1X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Hardware : SmartkeyRegistrationPointTypes.Software,
+                    KeyRegistrationPoint = ((int)physicalLayerSE1X0.keyRegistrationPoint == 0) ? SmartkeyRegistrationPointTypes.Panel : SmartkeyRegistrationPointTypes.Reader,
                     EvaluatePL1ToArm = (physicalLayerSE1X0.localReadyToArmEvaluationPL1 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluatePL2ToArm = (physicalLayerSE1X0.localReadyToArmEvaluationPL2 == PhysicalLayerBooleanYesNoType.yes),
                     EvaluateVUToArm = (physicalLayerSE1X0.localReadyToArmEvaluationVU == PhysicalLayerBooleanYesNoType.yes),
@@ -1199,7 +1200,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // ConvertFromConfigStdIntrSensitivity, which is shared by all STD-INTR types.
                     AntimaskLatched = ((int)physicalLayerSTDINTR50.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     AntimaskMode = ((int)physicalLayerSTDINTR50.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerSTDINTR50.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerSTDINTR50.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                     CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR50.caldelioChipCurrentIndex,
                     MagneticSwitchMode = ((int)physicalLayerSTDINTR50.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR50.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1228,7 +1229,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // same zero tests as STD-INTR-50.
                         AntimaskLatched = ((int)physicalLayerSTDINTR51.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         AntimaskMode = ((int)physicalLayerSTDINTR51.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                        AntimaskSensitivity = StdIntrAntimaskSensitivityTypes.Low,
+                        AntimaskSensitivity = StdIntrAntimaskSensitivityTypes.Standard,
                         CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR51.caldelioChipCurrentIndex,
                         MagneticSwitchMode = ((int)physicalLayerSTDINTR51.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR51.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1244,7 +1245,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // Normal and anything else gives Low.
                         AntimaskLatched = ((int)physicalLayerSTDINTR51.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         AntimaskMode = ((int)physicalLayerSTDINTR51.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                        AntimaskSensitivity = ((int)physicalLayerSTDINTR51.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                        AntimaskSensitivity = ((int)physicalLayerSTDINTR51.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                         CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR51.caldelioChipCurrentIndex,
                         MagneticSwitchMode = ((int)physicalLayerSTDINTR51.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR51.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1266,7 +1267,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // Same field rules as STD-INTR-50.
                     AntimaskLatched = ((int)physicalLayerSTDINTR52.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     AntimaskMode = ((int)physicalLayerSTDINTR52.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerSTDINTR52.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerSTDINTR52.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                     CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR52.caldelioChipCurrentIndex,
                     MagneticSwitchMode = ((int)physicalLayerSTDINTR52.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR52.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1291,7 +1292,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // Antimask sensitivity is again fixed to Low on the CALDELIO Pro device.
                         AntimaskLatched = ((int)physicalLayerSTDINTR53.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         AntimaskMode = ((int)physicalLayerSTDINTR53.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                        AntimaskSensitivity = StdIntrAntimaskSensitivityTypes.Low,
+                        AntimaskSensitivity = StdIntrAntimaskSensitivityTypes.Standard,
                         CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR53.caldelioChipCurrentIndex,
                         MagneticSwitchMode = ((int)physicalLayerSTDINTR53.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR53.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1306,7 +1307,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // The generic path takes antimask sensitivity from the gateway data.
                         AntimaskLatched = ((int)physicalLayerSTDINTR53.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         AntimaskMode = ((int)physicalLayerSTDINTR53.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                        AntimaskSensitivity = ((int)physicalLayerSTDINTR53.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                        AntimaskSensitivity = ((int)physicalLayerSTDINTR53.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                         CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR53.caldelioChipCurrentIndex,
                         MagneticSwitchMode = ((int)physicalLayerSTDINTR53.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                         MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR53.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1328,7 +1329,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // Same field rules as STD-INTR-50.
                     AntimaskLatched = ((int)physicalLayerSTDINTR54.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     AntimaskMode = ((int)physicalLayerSTDINTR54.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerSTDINTR54.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerSTDINTR54.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                     CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR54.caldelioChipCurrentIndex,
                     MagneticSwitchMode = ((int)physicalLayerSTDINTR54.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR54.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1350,7 +1351,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // Same field rules as STD-INTR-50.
                     AntimaskLatched = ((int)physicalLayerSTDINTR55.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     AntimaskMode = ((int)physicalLayerSTDINTR55.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerSTDINTR55.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerSTDINTR55.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                     CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR55.caldelioChipCurrentIndex,
                     MagneticSwitchMode = ((int)physicalLayerSTDINTR55.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR55.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1371,7 +1372,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     // Same field rules as STD-INTR-50.
                     AntimaskLatched = ((int)physicalLayerSTDINTR56.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     AntimaskMode = ((int)physicalLayerSTDINTR56.antimaskMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerSTDINTR56.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.Normal : StdIntrAntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerSTDINTR56.antimaskSensitivity == 0) ? StdIntrAntimaskSensitivityTypes.High : StdIntrAntimaskSensitivityTypes.Standard,
                     CaldelioChipCurrent = (CaldelioChipCurrentTypes)physicalLayerSTDINTR56.caldelioChipCurrentIndex,
                     MagneticSwitchMode = ((int)physicalLayerSTDINTR56.magneticSwitchMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
                     MicrowaveUltrasonicMode = ((int)physicalLayerSTDINTR56.microwaveUltrasonicMode == 0) ? YesNoTypes.No : YesNoTypes.Yes,
@@ -1406,7 +1407,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     // 0 gives No or Normal, and anything else gives Yes or Low.
                     AntimaskLatched = ((int)physicalLayerUP370.antimaskLatched == 0) ? YesNoTypes.No : YesNoTypes.Yes,
-                    AntimaskSensitivity = ((int)physicalLayerUP370.antimaskSensitivity == 0) ? UP370AntimaskSensitivityTypes.Normal : UP370AntimaskSensitivityTypes.Low,
+                    AntimaskSensitivity = ((int)physicalLayerUP370.antimaskSensitivity == 0) ? UP370AntimaskSensitivityTypes.High : UP370AntimaskSensitivityTypes.Standard,
                 };
 
                 // The reduced setting is tied to 6 m while the others are tied to 10 m. An
@@ -1414,16 +1415,16 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerUP370.sensitivity)
                 {
                     case PhysicalLayerUP370Sensitivity.high10meter:
-                        up370Device.Sensitivity = UP370SensitivityTypes.HighSensitivityAt10M;
+                        up370Device.Sensitivity = UP370SensitivityTypes.High10Meter;
                         break;
                     case PhysicalLayerUP370Sensitivity.low10meter:
-                        up370Device.Sensitivity = UP370SensitivityTypes.LowSensitivityAt10M;
+                        up370Device.Sensitivity = UP370SensitivityTypes.Low10Meter;
                         break;
                     case PhysicalLayerUP370Sensitivity.medium10meter:
-                        up370Device.Sensitivity = UP370SensitivityTypes.MediumSensitivityAt10M;
+                        up370Device.Sensitivity = UP370SensitivityTypes.Medium10Meter;
                         break;
                     case PhysicalLayerUP370Sensitivity.reduced6meter:
-                        up370Device.Sensitivity = UP370SensitivityTypes.ReducedSensitivityAt6M;
+                        up370Device.Sensitivity = UP370SensitivityTypes.Reduced6Meter;
                         break;
                 }
 
@@ -1670,40 +1671,40 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAPOTC420.sensitivity)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.conferenceHall;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.edpRoom;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.garage;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.kitchenCasino;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.officeAfterHour;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.officeDayMode;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.officeSmoker;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.productionLocation;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.school;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.theater;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.warehouse;
+                        fapotc420Device.Sensitivity = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -1712,40 +1713,40 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAPOTC420.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.conferenceHall;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.edpRoom;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.garage;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.kitchenCasino;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeAfterHour;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeDayMode;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeSmoker;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.productionLocation;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.school;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.theater;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.warehouse;
+                        fapotc420Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -1790,80 +1791,80 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAPOC520.sensitivity)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.conferenceHall;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.edpRoom;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.garage;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.kitchenCasino;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.officeAfterHour;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.officeDayMode;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.officeSmoker;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.productionLocation;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.school;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.theater;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.warehouse;
+                        fapoc520Device.Sensitivity = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerFAPOC520.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.conferenceHall;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.edpRoom;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.garage;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.kitchenCasino;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeAfterHour;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeDayMode;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeSmoker;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.productionLocation;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.school;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.theater;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.warehouse;
+                        fapoc520Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -1909,98 +1910,98 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAPOT420.sensitivity)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.conferenceHall;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.edpRoom;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.garage;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.kitchenCasino;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.officeAfterHour;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.officeDayMode;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.officeSmoker;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.opticalOnly;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.productionLocation;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.school;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.theater;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.warehouse;
+                        fapot420Device.Sensitivity = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerFAPOT420.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.conferenceHall;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.edpRoom;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.garage;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.kitchenCasino;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeAfterHour;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeDayMode;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeSmoker;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.opticalOnly;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.productionLocation;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.school;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.theater;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.warehouse;
+                        fapot420Device.SensitivityAlternative = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -2044,74 +2045,74 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAPOC500.sensitivity)
                 {
                     case PhysicalLayerFAPOC500Sensitivity.conferenceHall:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.conferenceHall;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.edpRoom:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.edpRoom;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.garage:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.garage;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.highStorageWarehouse:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.highStorageWarehouse;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.kitchenCasino:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.kitchenCasino;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeAfterHour:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.officeAfterHour;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeDayMode:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.officeDayMode;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeSmoker:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.officeSmoker;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.school:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.school;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.theater:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.theater;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.warehouse:
-                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.warehouse;
+                        fapoc500Device.Sensitivity = FAPOC500SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerFAPOC500.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOC500Sensitivity.conferenceHall:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.conferenceHall;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.edpRoom:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.edpRoom;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.garage:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.garage;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.highStorageWarehouse:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.highStorageWarehouse;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.kitchenCasino:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.kitchenCasino;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeAfterHour:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.officeAfterHour;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeDayMode:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.officeDayMode;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.officeSmoker:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.officeSmoker;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.school:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.school;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.theater:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.theater;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOC500Sensitivity.warehouse:
-                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.warehouse;
+                        fapoc500Device.SensitivityAlternative = FAPOC500SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -2243,80 +2244,80 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerOC410.sensitivity)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.conferenceHall;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.edpRoom;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.garage;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.kitchenCasino;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.officeAfterHour;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.officeDayMode;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.officeSmoker;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.productionLocation;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.school;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.theater;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.warehouse;
+                        oc410Device.Sensitivity = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerOC410.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOTC420Sensitivity.conferenceHall:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.conferenceHall;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.edpRoom:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.edpRoom;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.garage:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.garage;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.highStorageWarehouse;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.kitchenCasino:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.kitchenCasino;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeAfterHour:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeAfterHour;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeDayMode:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeDayMode;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.officeSmoker:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.officeSmoker;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.productionLocation:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.productionLocation;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.school:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.school;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.theater:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.theater;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOTC420Sensitivity.warehouse:
-                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.warehouse;
+                        oc410Device.SensitivityAlternative = FAPOTC420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -2347,98 +2348,98 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerOT400.sensitivity)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.conferenceHall;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.edpRoom;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.garage;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.kitchenCasino;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.officeAfterHour;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.officeDayMode;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.officeSmoker;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.opticalOnly;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.productionLocation;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.school;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.theater;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.warehouse;
+                        ot400Device.Sensitivity = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerOT400.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.conferenceHall;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.edpRoom;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.garage;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.kitchenCasino;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeAfterHour;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeDayMode;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeSmoker;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.opticalOnly;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.productionLocation;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.school;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.theater;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.warehouse;
+                        ot400Device.SensitivityAlternative = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -2469,98 +2470,98 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerOTC410.sensitivity)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.conferenceHall;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.edpRoom;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.garage;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.kitchenCasino;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.officeAfterHour;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.officeDayMode;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.officeSmoker;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.opticalOnly;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.productionLocation;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.school;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.theater;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.warehouse;
+                        otc410Device.Sensitivity = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
                 switch (physicalLayerOTC410.sensitivityAlternative)
                 {
                     case PhysicalLayerFAPOT420Sensitivity.conferenceHall:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.conferenceHall;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.ConferenceHall;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.edpRoom:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.edpRoom;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.EdpRoom;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.fixedTempHeatOnly;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.FixedTempHeatOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.garage:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.garage;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.Garage;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.highStorageWarehouse;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.HighStorageWarehouse;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.kitchenCasino:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.kitchenCasino;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.KitchenCasino;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeAfterHour:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeAfterHour;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeAfterHour;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeDayMode:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeDayMode;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeDayMode;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.officeSmoker:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.officeSmoker;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.OfficeSmoker;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.opticalOnly:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.opticalOnly;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.OpticalOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.productionLocation:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.productionLocation;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.ProductionLocation;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.rateOfRiseOnly;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.RateOfRiseOnly;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.school:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.school;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.School;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.theater:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.theater;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.Theater;
                         break;
                     case PhysicalLayerFAPOT420Sensitivity.warehouse:
-                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.warehouse;
+                        otc410Device.SensitivityAlternative = FAPOT420SensitivityTypes.Warehouse;
                         break;
                 }
 
@@ -2591,44 +2592,44 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerT400.sensitivity)
                 {
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA1;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA1;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA1R;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA1R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA2R;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA2R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA2S;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA2S;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBR:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeBR;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeBR;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBS:
-                        t400Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeBS;
+                        t400Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeBS;
                         break;
                 }
 
                 switch (physicalLayerT400.sensitivityAlternative)
                 {
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA1;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA1;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA1R;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA1R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA2R;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA2R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA2S;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA2S;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBR:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeBR;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeBR;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBS:
-                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeBS;
+                        t400Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeBS;
                         break;
                 }
 
@@ -2661,44 +2662,44 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 switch (physicalLayerFAHT420.sensitivity)
                 {
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA1;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA1;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA1R;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA1R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA2R;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA2R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeA2S;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeA2S;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBR:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeBR;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeBR;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBS:
-                        faht420Device.Sensitivity = MAGT400SensitivityTypes.temperatureRangeBS;
+                        faht420Device.Sensitivity = MAGT400SensitivityTypes.TemperatureRangeBS;
                         break;
                 }
 
                 switch (physicalLayerFAHT420.sensitivityAlternative)
                 {
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA1;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA1;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA1R;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA1R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA2R;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA2R;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeA2S;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeA2S;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBR:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeBR;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeBR;
                         break;
                     case PhysicalLayerMAGT400Sensitivity.temperatureRangeBS:
-                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.temperatureRangeBS;
+                        faht420Device.SensitivityAlternative = MAGT400SensitivityTypes.TemperatureRangeBS;
                         break;
                 }
 

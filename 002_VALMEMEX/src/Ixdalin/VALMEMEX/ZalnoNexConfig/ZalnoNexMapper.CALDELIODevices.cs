@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 
 namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 {
@@ -37,7 +38,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // The connected device's rest position sets the LED. Every rest position
                         // except deactivated maps to on.
                         var outputDevice = port.ConnectedDeviceList[0] as OutputDevice;
-                        led.restPosition = outputDevice.RestPosition == RestPositionTypes.deactivated ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
+                        led.restPosition = outputDevice.RestPosition == RestPositionTypes.Off ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
                     }
                     ATX100.led.Add(led);
                 }
@@ -63,7 +64,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // On this keypad the first connected device is read as an LED output for
                         // ATG420, so its colour can be copied.
                         var ledOutputDeviceforATG420 = port.ConnectedDeviceList[0] as LEDOutputDeviceforATG420;
-                        led.restPosition = ledOutputDeviceforATG420.RestPosition == RestPositionTypes.deactivated ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
+                        led.restPosition = ledOutputDeviceforATG420.RestPosition == RestPositionTypes.Off ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
                         if (ledOutputDeviceforATG420.LEDColor == ATG420LEDTypes.red)
                         {
                             led.ledColour = PhysicalLayerLedColourType.red;
@@ -97,7 +98,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     if (port.ConnectedDeviceList.Count > 0)
                     {
                         var outputDevice = port.ConnectedDeviceList[0] as OutputDevice;
-                        led.restPosition = outputDevice.RestPosition == RestPositionTypes.deactivated ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
+                        led.restPosition = outputDevice.RestPosition == RestPositionTypes.Off ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
                         // The colour stays none even when a device is connected. Only the rest
                         // position is taken from the device.
                         led.ledColour = PhysicalLayerLedColourType.none;
@@ -113,7 +114,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerDS840 DS840 = new PhysicalLayerDS840();
                 // Two-way mapping: anything other than high, including any value added later, is
                 // written as low.
-                DS840.sensitivity = realDevice.Sensitivity == DS840SensitivityTypes.high ? PhysicalLayerDS840Sensitivity.high : PhysicalLayerDS840Sensitivity.low;
+                DS840.sensitivity = realDevice.Sensitivity == DS840SensitivityTypes.High ? PhysicalLayerDS840Sensitivity.high : PhysicalLayerDS840Sensitivity.low;
 
                 configDevice = DS840;
             }
@@ -123,7 +124,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                 PhysicalLayerDS935 DS935 = new PhysicalLayerDS935();
                 // Two-way mapping: anything other than high is written as low.
-                DS935.sensitivity = realDevice.Sensitivity == DS935SensitivityTypes.high ? PhysicalLayerDS935Sensitivity.high : PhysicalLayerDS935Sensitivity.low;
+                DS935.sensitivity = realDevice.Sensitivity == DS935SensitivityTypes.High ? PhysicalLayerDS935Sensitivity.high : PhysicalLayerDS935Sensitivity.low;
 
                 configDevice = DS935;
             }
@@ -143,20 +144,20 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
             {
                 EV435Device realDevice = device as EV435Device;
                 PhysicalLayerEV435 EV435 = new PhysicalLayerEV435();
-                EV435.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                EV435.antimaskSensitivity = realDevice.AntimaskSensitivity == EV435AntimaskSensitivityTypes.high ? PhysicalLayerEV435AntimaskSensitivity.high : PhysicalLayerEV435AntimaskSensitivity.low;
+                EV435.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                EV435.antimaskSensitivity = realDevice.AntimaskSensitivity == EV435AntimaskSensitivityTypes.High ? PhysicalLayerEV435AntimaskSensitivity.high : PhysicalLayerEV435AntimaskSensitivity.low;
                 // There is no default case in this switch. A sensitivity value not listed here
                 // leaves the field at the value the PhysicalLayerEV435 constructor gives it. The
                 // same holds for every switch without a default in this method.
                 switch (realDevice.Sensitivity)
                 {
-                    case EV435SensitivityTypes.high10meter:
+                    case EV435SensitivityTypes.High10Meter:
                         EV435.sensitivity = PhysicalLayerEV435Sensitivity.high10meter; break;
-                    case EV435SensitivityTypes.high16meter:
+                    case EV435SensitivityTypes.High16Meter:
                         EV435.sensitivity = PhysicalLayerEV435Sensitivity.high16meter; break;
-                    case EV435SensitivityTypes.low10meter:
+                    case EV435SensitivityTypes.Low10Meter:
                         EV435.sensitivity = PhysicalLayerEV435Sensitivity.low10meter; break;
-                    case EV435SensitivityTypes.low16meter:
+                    case EV435SensitivityTypes.Low16Meter:
                         EV435.sensitivity = PhysicalLayerEV435Sensitivity.low16meter; break;
                 }
 
@@ -167,7 +168,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 GBS2036Device realDevice = device as GBS2036Device;
 
                 PhysicalLayerGBS2036 GBS2036 = new PhysicalLayerGBS2036();
-                GBS2036.disarmedAlarmIndication = realDevice.DisarmedAlarmIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                GBS2036.disarmedAlarmIndication = realDevice.DisarmedAlarmIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
 
                 configDevice = GBS2036;
             }
@@ -179,71 +180,71 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // The installation place enum is written as its numeric value. The gateway side
                 // must use the same numbering.
                 GM570.installationPlaceId = (uint)realDevice.InstallationPlace;
-                GM570.temperatureSupervision = realDevice.TemperatureSupervision == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                GM570.temperatureSupervision = realDevice.TemperatureSupervision == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // GM570 and GM580 share the GM5x0 domain enums. Each of the five switches below
                 // maps one setting.
                 switch (realDevice.DownIntegration)
                 {
-                    case GM5x0IntegrationTypes.fast:
+                    case GM5x0IntegrationTypes.Fast:
                         GM570.downIntegration = PhysicalLayerGM570DownIntegration.fast; break;
-                    case GM5x0IntegrationTypes.slow:
+                    case GM5x0IntegrationTypes.Slow:
                         GM570.downIntegration = PhysicalLayerGM570DownIntegration.slow; break;
-                    case GM5x0IntegrationTypes.standard:
+                    case GM5x0IntegrationTypes.Standard:
                         GM570.downIntegration = PhysicalLayerGM570DownIntegration.standard; break;
-                    case GM5x0IntegrationTypes.verySlow:
+                    case GM5x0IntegrationTypes.VerySlow:
                         GM570.downIntegration = PhysicalLayerGM570DownIntegration.verySlow; break;
                 }
                 // The domain names carry seconds, for example t90 becomes Item90sec. Unlisted
                 // values leave the field at its default.
                 switch (realDevice.ReactionTimeSeconds)
                 {
-                    case GM5x0ReactionTimeTypes.t90:
+                    case GM5x0ReactionTimeTypes.NinetySeconds:
                         GM570.reactionTime = PhysicalLayerGM570ReactionTime.Item90sec; break;
-                    case GM5x0ReactionTimeTypes.t60:
+                    case GM5x0ReactionTimeTypes.SixtySeconds:
                         GM570.reactionTime = PhysicalLayerGM570ReactionTime.Item60sec; break;
-                    case GM5x0ReactionTimeTypes.t30:
+                    case GM5x0ReactionTimeTypes.ThirtySeconds:
                         GM570.reactionTime = PhysicalLayerGM570ReactionTime.Item30sec; break;
-                    case GM5x0ReactionTimeTypes.t120:
+                    case GM5x0ReactionTimeTypes.TwoMinutes:
                         GM570.reactionTime = PhysicalLayerGM570ReactionTime.Item120sec; break;
                 }
                 // The domain p12/p25/p50 values map to the reduced-by-percentage values.
                 switch (realDevice.RemoteSensitivity)
                 {
-                    case GM5x0RemoteSensitivityTypes.minimum:
+                    case GM5x0RemoteSensitivityTypes.Minimum:
                         GM570.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.minimum; break;
-                    case GM5x0RemoteSensitivityTypes.p12:
+                    case GM5x0RemoteSensitivityTypes.Reduced12percent:
                         GM570.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced12percent; break;
-                    case GM5x0RemoteSensitivityTypes.p25:
+                    case GM5x0RemoteSensitivityTypes.Reduced25percent:
                         GM570.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced25percent; break;
-                    case GM5x0RemoteSensitivityTypes.p50:
+                    case GM5x0RemoteSensitivityTypes.Reduced50percent:
                         GM570.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced50percent; break;
                 }
                 // The percentage in each name carries over unchanged, for example medium50 becomes
                 // medium50percent.
                 switch (realDevice.Sensitivity)
                 {
-                    case GM5x0SensitivityTypes.high150:
+                    case GM5x0SensitivityTypes.High:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.high150percent; break;
-                    case GM5x0SensitivityTypes.low25:
+                    case GM5x0SensitivityTypes.Low:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.low25percent; break;
-                    case GM5x0SensitivityTypes.medium50:
+                    case GM5x0SensitivityTypes.Medium:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.medium50percent; break;
-                    case GM5x0SensitivityTypes.standard100:
+                    case GM5x0SensitivityTypes.Standard:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.standard100percent; break;
-                    case GM5x0SensitivityTypes.veryHigh300:
+                    case GM5x0SensitivityTypes.VeryHigh:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.veryHigh300percent; break;
-                    case GM5x0SensitivityTypes.veryLow12:
+                    case GM5x0SensitivityTypes.VeryLow:
                         GM570.sensitivity = PhysicalLayerGM570Sensitivity.veryLow12percent; break;
                 }
                 switch (realDevice.UpIntegration)
                 {
-                    case GM5x0IntegrationTypes.fast:
+                    case GM5x0IntegrationTypes.Fast:
                         GM570.upIntegration = PhysicalLayerGM570UpIntegration.fast; break;
-                    case GM5x0IntegrationTypes.slow:
+                    case GM5x0IntegrationTypes.Slow:
                         GM570.upIntegration = PhysicalLayerGM570UpIntegration.slow; break;
-                    case GM5x0IntegrationTypes.standard:
+                    case GM5x0IntegrationTypes.Standard:
                         GM570.upIntegration = PhysicalLayerGM570UpIntegration.standard; break;
-                    case GM5x0IntegrationTypes.verySlow:
+                    case GM5x0IntegrationTypes.VerySlow:
                         GM570.upIntegration = PhysicalLayerGM570UpIntegration.verySlow; break;
                 }
 
@@ -258,64 +259,64 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerGM580 GM580 = new PhysicalLayerGM580();
                 // Same numeric cast of the installation place as for GM570.
                 GM580.installationPlaceId = (uint)realDevice.InstallationPlace;
-                GM580.temperatureSupervision = realDevice.TemperatureSupervision == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                GM580.temperatureSupervision = realDevice.TemperatureSupervision == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 switch (realDevice.DownIntegration)
                 {
-                    case GM5x0IntegrationTypes.fast:
+                    case GM5x0IntegrationTypes.Fast:
                         GM580.downIntegration = PhysicalLayerGM570DownIntegration.fast; break;
-                    case GM5x0IntegrationTypes.slow:
+                    case GM5x0IntegrationTypes.Slow:
                         GM580.downIntegration = PhysicalLayerGM570DownIntegration.slow; break;
-                    case GM5x0IntegrationTypes.standard:
+                    case GM5x0IntegrationTypes.Standard:
                         GM580.downIntegration = PhysicalLayerGM570DownIntegration.standard; break;
-                    case GM5x0IntegrationTypes.verySlow:
+                    case GM5x0IntegrationTypes.VerySlow:
                         GM580.downIntegration = PhysicalLayerGM570DownIntegration.verySlow; break;
                 }
                 switch (realDevice.ReactionTimeSeconds)
                 {
-                    case GM5x0ReactionTimeTypes.t90:
+                    case GM5x0ReactionTimeTypes.NinetySeconds:
                         GM580.reactionTime = PhysicalLayerGM570ReactionTime.Item90sec; break;
-                    case GM5x0ReactionTimeTypes.t60:
+                    case GM5x0ReactionTimeTypes.SixtySeconds:
                         GM580.reactionTime = PhysicalLayerGM570ReactionTime.Item60sec; break;
-                    case GM5x0ReactionTimeTypes.t30:
+                    case GM5x0ReactionTimeTypes.ThirtySeconds:
                         GM580.reactionTime = PhysicalLayerGM570ReactionTime.Item30sec; break;
-                    case GM5x0ReactionTimeTypes.t120:
+                    case GM5x0ReactionTimeTypes.TwoMinutes:
                         GM580.reactionTime = PhysicalLayerGM570ReactionTime.Item120sec; break;
                 }
                 switch (realDevice.RemoteSensitivity)
                 {
-                    case GM5x0RemoteSensitivityTypes.minimum:
+                    case GM5x0RemoteSensitivityTypes.Minimum:
                         GM580.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.minimum; break;
-                    case GM5x0RemoteSensitivityTypes.p12:
+                    case GM5x0RemoteSensitivityTypes.Reduced12percent:
                         GM580.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced12percent; break;
-                    case GM5x0RemoteSensitivityTypes.p25:
+                    case GM5x0RemoteSensitivityTypes.Reduced25percent:
                         GM580.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced25percent; break;
-                    case GM5x0RemoteSensitivityTypes.p50:
+                    case GM5x0RemoteSensitivityTypes.Reduced50percent:
                         GM580.remoteSensitivity = PhysicalLayerGM570RemoteSensitivity.reduced50percent; break;
                 }
                 switch (realDevice.Sensitivity)
                 {
-                    case GM5x0SensitivityTypes.high150:
+                    case GM5x0SensitivityTypes.High:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.high150percent; break;
-                    case GM5x0SensitivityTypes.low25:
+                    case GM5x0SensitivityTypes.Low:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.low25percent; break;
-                    case GM5x0SensitivityTypes.medium50:
+                    case GM5x0SensitivityTypes.Medium:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.medium50percent; break;
-                    case GM5x0SensitivityTypes.standard100:
+                    case GM5x0SensitivityTypes.Standard:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.standard100percent; break;
-                    case GM5x0SensitivityTypes.veryHigh300:
+                    case GM5x0SensitivityTypes.VeryHigh:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.veryHigh300percent; break;
-                    case GM5x0SensitivityTypes.veryLow12:
+                    case GM5x0SensitivityTypes.VeryLow:
                         GM580.sensitivity = PhysicalLayerGM570Sensitivity.veryLow12percent; break;
                 }
                 switch (realDevice.UpIntegration)
                 {
-                    case GM5x0IntegrationTypes.fast:
+                    case GM5x0IntegrationTypes.Fast:
                         GM580.upIntegration = PhysicalLayerGM570UpIntegration.fast; break;
-                    case GM5x0IntegrationTypes.slow:
+                    case GM5x0IntegrationTypes.Slow:
                         GM580.upIntegration = PhysicalLayerGM570UpIntegration.slow; break;
-                    case GM5x0IntegrationTypes.standard:
+                    case GM5x0IntegrationTypes.Standard:
                         GM580.upIntegration = PhysicalLayerGM570UpIntegration.standard; break;
-                    case GM5x0IntegrationTypes.verySlow:
+                    case GM5x0IntegrationTypes.VerySlow:
                         GM580.upIntegration = PhysicalLayerGM570UpIntegration.verySlow; break;
                 }
 
@@ -351,11 +352,11 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // Three-way mapping. A sensitivity not listed leaves the field at its default.
                 switch (realDevice.Sensitivity)
                 {
-                    case IR200SensitivityTypes.high:
+                    case IR200SensitivityTypes.High:
                         IR200.sensitivity = PhysicalLayerIR200Sensitivity.high; break;
-                    case IR200SensitivityTypes.low:
+                    case IR200SensitivityTypes.Low:
                         IR200.sensitivity = PhysicalLayerIR200Sensitivity.low; break;
-                    case IR200SensitivityTypes.medium:
+                    case IR200SensitivityTypes.Medium:
                         IR200.sensitivity = PhysicalLayerIR200Sensitivity.medium; break;
                 }
 
@@ -373,7 +374,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                 PhysicalLayerIR250 IR250 = new PhysicalLayerIR250();
                 // Anything other than high is written as low.
-                IR250.sensitivity = realDevice.Sensitivity == IR250SensitivityTypes.high ? PhysicalLayerIR250Sensitivity.high : PhysicalLayerIR250Sensitivity.low;
+                IR250.sensitivity = realDevice.Sensitivity == IR250SensitivityTypes.High ? PhysicalLayerIR250Sensitivity.high : PhysicalLayerIR250Sensitivity.low;
 
                 configDevice = IR250;
             }
@@ -384,19 +385,19 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerIR270 IR270 = new PhysicalLayerIR270();
                 // Antimask latching and antimask sensitivity are two separate settings. Each maps
                 // with a two-way ternary.
-                IR270.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                IR270.antimaskSensitivity = realDevice.AntimaskSensitivity == IR270AntimaskSensitivityTypes.high ? PhysicalLayerIR270AntimaskSensitivity.high : PhysicalLayerIR270AntimaskSensitivity.low;
+                IR270.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                IR270.antimaskSensitivity = realDevice.AntimaskSensitivity == IR270AntimaskSensitivityTypes.High ? PhysicalLayerIR270AntimaskSensitivity.high : PhysicalLayerIR270AntimaskSensitivity.low;
                 // Four named sensitivity profiles. An unlisted value leaves the field at its
                 // default.
                 switch (realDevice.Sensitivity)
                 {
-                    case IR270SensitivityTypes.high:
+                    case IR270SensitivityTypes.High:
                         IR270.sensitivity = PhysicalLayerIR270Sensitivity.high; break;
-                    case IR270SensitivityTypes.increasedStability:
+                    case IR270SensitivityTypes.IncreasedStability:
                         IR270.sensitivity = PhysicalLayerIR270Sensitivity.increasedStability; break;
-                    case IR270SensitivityTypes.rawEnvironment:
+                    case IR270SensitivityTypes.RawEnvironment:
                         IR270.sensitivity = PhysicalLayerIR270Sensitivity.rawEnvironment; break;
-                    case IR270SensitivityTypes.standard:
+                    case IR270SensitivityTypes.Standard:
                         IR270.sensitivity = PhysicalLayerIR270Sensitivity.standard; break;
                 }
 
@@ -414,7 +415,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                 PhysicalLayerFLM420NAC FLM420NAC = new PhysicalLayerFLM420NAC();
                 // Only the operating indicator is carried over for this coupler.
-                FLM420NAC.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                FLM420NAC.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
 
                 configDevice = FLM420NAC;
             }
@@ -442,7 +443,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     case InputModeTypes.Short_Open:
                         FLM420RHV.inputMode2 = PhysicalLayerFLM420RHVInputMode.Short_Open; break;
                 }
-                FLM420RHV.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                FLM420RHV.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Outputs come from the shared helper after all input settings are done.
                 FLM420RHV.@out.AddRange(GetOutputsForDevice(realDevice));
 
@@ -453,7 +454,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 FLM420RLV8Device realDevice = device as FLM420RLV8Device;
 
                 PhysicalLayerFLM420RLV8 FLM420RLV8 = new PhysicalLayerFLM420RLV8();
-                FLM420RLV8.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                FLM420RLV8.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Outputs come from the shared helper.
                 FLM420RLV8.@out.AddRange(GetOutputsForDevice(realDevice));
 
@@ -471,97 +472,97 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // and every later input then moves up one position in the list.
                 switch (realDevice.InputMode1)
                 {
-                    // The domain values start with n3k9 and map to Item3k9. Both spellings name
-                    // the same mode, since an identifier cannot start with a digit.
-                    case InputModeLessTypes.n3k9_Short:
+                    // The 3k9 modes are named Item3k9_* on both sides, since an identifier cannot
+                    // start with a digit.
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode2)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode3)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode4)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode5)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode6)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode7)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode8)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 // At this point the list holds up to eight entries, one per recognised input mode.
                 FLM420I8R1.inputMode.AddRange(inputModeList);
-                FLM420I8R1.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                FLM420I8R1.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // This device gets a new, empty PhysicalLayerOut object instead of outputs from
                 // GetOutputsForDevice.
                 FLM420I8R1.@out = new PhysicalLayerOut();
@@ -579,29 +580,29 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // adds nothing.
                 switch (realDevice.InputMode1)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 switch (realDevice.InputMode2)
                 {
-                    case InputModeLessTypes.n3k9_Short:
+                    case InputModeLessTypes.Item3k9_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Short); break;
                     case InputModeLessTypes.Open_Short:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Open_Short); break;
-                    case InputModeLessTypes.n3k9_Open:
+                    case InputModeLessTypes.Item3k9_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Item3k9_Open); break;
                     case InputModeLessTypes.Short_Open:
                         inputModeList.Add(PhysicalLayerFLM420IoInputMode.Short_Open); break;
                 }
                 // At most two entries, in input order.
                 FLM420O8I2.inputMode.AddRange(inputModeList);
-                FLM420O8I2.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                FLM420O8I2.operatingIndicator = realDevice.OperatingIndicator == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Unlike FLM420I8R1, this module takes its outputs from the shared helper.
                 FLM420O8I2.@out.AddRange(GetOutputsForDevice(realDevice));
 
@@ -649,25 +650,25 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                 PhysicalLayerNKS100 NKS100 = new PhysicalLayerNKS100();
                 // The attack counter and the lead time are yes/no settings.
-                NKS100.attackCounter = realDevice.AttackCounter == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                NKS100.attackCounter = realDevice.AttackCounter == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Integration speeds are two-way. Anything other than fast is written as slow, for
                 // both the down and the up direction.
-                NKS100.downIntegration = realDevice.DownIntegration == NKS100IntegrationTypes.fast ? PhysicalLayerNKS100DownIntegration.fast : PhysicalLayerNKS100DownIntegration.slow;
+                NKS100.downIntegration = realDevice.DownIntegration == NKS100IntegrationTypes.Fast ? PhysicalLayerNKS100DownIntegration.fast : PhysicalLayerNKS100DownIntegration.slow;
                 NKS100.installationPlaceId = (uint)realDevice.InstallationPlace;
-                // Anything other than diff is written as subs.
-                NKS100.integrationType = realDevice.IntegrationType == NKS100IntegrationTypeTypes.diff ? PhysicalLayerNKS100IntegrationType.diff : PhysicalLayerNKS100IntegrationType.subs;
-                NKS100.leadTime = realDevice.LeadTime == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                NKS100.upIntegration = realDevice.UpIntegration == NKS100IntegrationTypes.fast ? PhysicalLayerNKS100UpIntegration.fast : PhysicalLayerNKS100UpIntegration.slow;
+                // Anything other than Constant is written as subs.
+                NKS100.integrationType = realDevice.IntegrationType == NKS100IntegrationTypeTypes.Constant ? PhysicalLayerNKS100IntegrationType.diff : PhysicalLayerNKS100IntegrationType.subs;
+                NKS100.leadTime = realDevice.LeadTime == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                NKS100.upIntegration = realDevice.UpIntegration == NKS100IntegrationTypes.Fast ? PhysicalLayerNKS100UpIntegration.fast : PhysicalLayerNKS100UpIntegration.slow;
                 // Four sensitivity levels. An unlisted value leaves the field at its default.
                 switch (realDevice.Sensitivity)
                 {
-                    case NKS100SensitivityTypes.high:
+                    case NKS100SensitivityTypes.High:
                         NKS100.sensitivity = PhysicalLayerNKS100Sensitivity.high; break;
-                    case NKS100SensitivityTypes.low:
+                    case NKS100SensitivityTypes.Low:
                         NKS100.sensitivity = PhysicalLayerNKS100Sensitivity.low; break;
-                    case NKS100SensitivityTypes.medium:
+                    case NKS100SensitivityTypes.Medium:
                         NKS100.sensitivity = PhysicalLayerNKS100Sensitivity.medium; break;
-                    case NKS100SensitivityTypes.veryLow:
+                    case NKS100SensitivityTypes.VeryLow:
                         NKS100.sensitivity = PhysicalLayerNKS100Sensitivity.veryLow; break;
                 }
 
@@ -717,27 +718,27 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 EMIL120.useTamperSwitch = realDevice.UseTamperSwitch ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Each of PL1 and PL2 maps three point modes. A mode not listed leaves that input
                 // at its default.
-                if (realDevice.PL1Mode == EMIL120PointModeTypes.contactline)
+                if (realDevice.PL1Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL1Mode = PhysicalLayerEMIL120InputPL1.contactLine;
                 }
-                else if (realDevice.PL1Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL1Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL1Mode = PhysicalLayerEMIL120InputPL1.intrusionEOL;
                 }
-                else if (realDevice.PL1Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL1Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL1Mode = PhysicalLayerEMIL120InputPL1.dualEOL;
                 }
-                if (realDevice.PL2Mode == EMIL120PointModeTypes.contactline)
+                if (realDevice.PL2Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL2Mode = PhysicalLayerEMIL120InputPL2.contactLine;
                 }
-                else if (realDevice.PL2Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL2Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL2Mode = PhysicalLayerEMIL120InputPL2.intrusionEOL;
                 }
-                else if (realDevice.PL2Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL2Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL2Mode = PhysicalLayerEMIL120InputPL2.dualEOL;
                 }
@@ -753,15 +754,15 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     EMIL120.inPL3Mode = PhysicalLayerEMIL120InputPL3.codedArmingDeviceLine;
                 }
-                else if (realDevice.PL3Mode == EMIL120PointModeTypes.contactline)
+                else if (realDevice.PL3Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL3Mode = PhysicalLayerEMIL120InputPL3.contactLine;
                 }
-                else if (realDevice.PL3Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL3Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL3Mode = PhysicalLayerEMIL120InputPL3.intrusionEOL;
                 }
-                else if (realDevice.PL3Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL3Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL3Mode = PhysicalLayerEMIL120InputPL3.dualEOL;
                 }
@@ -770,15 +771,15 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     EMIL120.inPL4Mode = PhysicalLayerEMIL120InputPL4.codedArmingDeviceLine;
                 }
-                else if (realDevice.PL4Mode == EMIL120PointModeTypes.contactline)
+                else if (realDevice.PL4Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL4Mode = PhysicalLayerEMIL120InputPL4.contactLine;
                 }
-                else if (realDevice.PL4Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL4Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL4Mode = PhysicalLayerEMIL120InputPL4.intrusionEOL;
                 }
-                else if (realDevice.PL4Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL4Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL4Mode = PhysicalLayerEMIL120InputPL4.dualEOL;
                 }
@@ -787,15 +788,15 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     EMIL120.inPL5Mode = PhysicalLayerEMIL120InputPL5.glassBreakDetectorLine;
                 }
-                else if (realDevice.PL5Mode == EMIL120PointModeTypes.contactline)
+                else if (realDevice.PL5Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL5Mode = PhysicalLayerEMIL120InputPL5.contactLine;
                 }
-                else if (realDevice.PL5Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL5Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL5Mode = PhysicalLayerEMIL120InputPL5.intrusionEOL;
                 }
-                else if (realDevice.PL5Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL5Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL5Mode = PhysicalLayerEMIL120InputPL5.dualEOL;
                 }
@@ -804,15 +805,15 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     EMIL120.inPL6Mode = PhysicalLayerEMIL120InputPL6.glassBreakDetectorLine;
                 }
-                else if (realDevice.PL6Mode == EMIL120PointModeTypes.contactline)
+                else if (realDevice.PL6Mode == EMIL120PointModeTypes.ContactLine)
                 {
                     EMIL120.inPL6Mode = PhysicalLayerEMIL120InputPL6.contactLine;
                 }
-                else if (realDevice.PL6Mode == EMIL120PointModeTypes.intrusionEOL)
+                else if (realDevice.PL6Mode == EMIL120PointModeTypes.IntrusionEol)
                 {
                     EMIL120.inPL6Mode = PhysicalLayerEMIL120InputPL6.intrusionEOL;
                 }
-                else if (realDevice.PL6Mode == EMIL120PointModeTypes.dualEOL)
+                else if (realDevice.PL6Mode == EMIL120PointModeTypes.DualEol)
                 {
                     EMIL120.inPL6Mode = PhysicalLayerEMIL120InputPL6.dualEOL;
                 }
@@ -833,7 +834,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // run before that block.
                 SE3X0.blockingElementActivation = PhysicalLayerBlockingElementActivation.noFaultDoor; // will be overwritten if a fault door device was configured see next 20 lines
                 // Anything other than toLeft is written as right.
-                SE3X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.toLeft ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
+                SE3X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.Panel ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
                 SE3X0.keypadUsedOnlyForDooropener = realDevice.KeypadUsedOnlyForDooropener ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE3X0.localReadyToArmEvaluationPL1 = realDevice.EvaluatePL1ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE3X0.localReadyToArmEvaluationPL2 = realDevice.EvaluatePL2ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
@@ -841,20 +842,20 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 SE3X0.passcodeForArming = realDevice.RequirePasscodeForArming ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE3X0.passcodeForDisarming = realDevice.RequirePasscodeForDisarming ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // Anything other than a 4-digit length is written as 6.
-                SE3X0.passcodeLength = realDevice.PasscodeLength == SmartkeyPasscodeLengthTypes.n4 ? PhysicalLayerPasscodeLength.Item4 : PhysicalLayerPasscodeLength.Item6;
+                SE3X0.passcodeLength = realDevice.PasscodeLength == SmartkeyPasscodeLengthTypes.FourDigit ? PhysicalLayerPasscodeLength.Item4 : PhysicalLayerPasscodeLength.Item6;
                 // The hold-up passcode offset comes from the panel-wide duress PIN offset, not
                 // from this device. Every SE3x0 therefore carries the same value.
                 SE3X0.passcodeOffsetForHoldup = (uint)m_Panel.DuressPinOffset;
                 // Three hardware layouts. An unlisted value leaves the field at its default.
                 switch (realDevice.HardwareConfiguration)
                 {
-                    case SmartkeyHardwareConfigurationTypes.onlyKeypad:
+                    case SmartkeyHardwareConfigurationTypes.OnlyKeypad:
                         SE3X0.hardwareConfiguration = PhysicalLayerHardwareConfiguration.onlyKeypad;
                         break;
-                    case SmartkeyHardwareConfigurationTypes.onlyReader:
+                    case SmartkeyHardwareConfigurationTypes.OnlyReader:
                         SE3X0.hardwareConfiguration = PhysicalLayerHardwareConfiguration.onlyReader;
                         break;
-                    case SmartkeyHardwareConfigurationTypes.readerAndKeypad:
+                    case SmartkeyHardwareConfigurationTypes.ReaderAndKeypad:
                         SE3X0.hardwareConfiguration = PhysicalLayerHardwareConfiguration.readerAndKeypad;
                         break;
                 }
@@ -871,7 +872,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                     if (outputDevice != null)
                     {
                         PhysicalLayerCpointExternal CpointIsExternal = new PhysicalLayerCpointExternal();
-                        CpointIsExternal.restPosition = outputDevice.RestPosition == RestPositionTypes.deactivated ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
+                        CpointIsExternal.restPosition = outputDevice.RestPosition == RestPositionTypes.Off ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
                         CpointIsExternal.activationDelay = ConvertToConfigTimeCoding(outputDevice.ActivationDelay);
                         SE3X0.Item = CpointIsExternal;
                     }
@@ -916,7 +917,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 {
                     var outputDevice = realDevice.RelayPort.ConnectedDevice as OutputDevice;
                     PhysicalLayerRelayExternal relayIsExternal = new PhysicalLayerRelayExternal();
-                    relayIsExternal.restPosition = outputDevice.RestPosition == RestPositionTypes.deactivated ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
+                    relayIsExternal.restPosition = outputDevice.RestPosition == RestPositionTypes.Off ? PhysicalLayerBooleanOnOffType.off : PhysicalLayerBooleanOnOffType.on;
                     SE3X0.Item1 = relayIsExternal;
                 }
                 else if (realDevice.RelayPort.ConnectedDevice is SmartkeyLocalDevice)
@@ -967,13 +968,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // arming and passcode settings are copied.
                 PhysicalLayerSE2X0 SE2X0 = new PhysicalLayerSE2X0();
                 SE2X0.alarmDisplayOnReader = realDevice.AlarmDisplayOnReader ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                SE2X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.toLeft ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
+                SE2X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.Panel ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
                 SE2X0.localReadyToArmEvaluationPL1 = realDevice.EvaluatePL1ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE2X0.localReadyToArmEvaluationPL2 = realDevice.EvaluatePL2ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE2X0.localReadyToArmEvaluationVU = realDevice.EvaluateVUToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE2X0.passcodeForArming = realDevice.RequirePasscodeForArming ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE2X0.passcodeForDisarming = realDevice.RequirePasscodeForDisarming ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                SE2X0.passcodeLength = realDevice.PasscodeLength == SmartkeyPasscodeLengthTypes.n4 ? PhysicalLayerPasscodeLength.Item4 : PhysicalLayerPasscodeLength.Item6;
+                SE2X0.passcodeLength = realDevice.PasscodeLength == SmartkeyPasscodeLengthTypes.FourDigit ? PhysicalLayerPasscodeLength.Item4 : PhysicalLayerPasscodeLength.Item6;
 
                 configDevice = SE2X0;
             }
@@ -984,7 +985,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // SE1x0 has no passcode settings.
                 PhysicalLayerSE1X0 SE1X0 = new PhysicalLayerSE1X0();
                 SE1X0.alarmDisplayOnReader = realDevice.AlarmDisplayOnReader ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                SE1X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.toLeft ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
+                SE1X0.keyRegistrationPoint = realDevice.KeyRegistrationPoint == SmartkeyRegistrationPointTypes.Panel ? PhysicalLayerKeyRegistrationPoint.left : PhysicalLayerKeyRegistrationPoint.right;
                 SE1X0.localReadyToArmEvaluationPL1 = realDevice.EvaluatePL1ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE1X0.localReadyToArmEvaluationPL2 = realDevice.EvaluatePL2ToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 SE1X0.localReadyToArmEvaluationVU = realDevice.EvaluateVUToArm ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
@@ -1015,14 +1016,14 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // The StdIntr branches below share one pattern: antimask, chip current, switch
                 // modes and sensitivity. They differ only in how pirMode and subTypeId are set.
                 PhysicalLayerSTDINTR50 STDINTR50 = new PhysicalLayerSTDINTR50();
-                STDINTR50.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR50.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR50.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR50.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR50.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR50.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 // The chip current enum is written as its numeric index, so its numbering must
                 // match the gateway's.
                 STDINTR50.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR50.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR50.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR50.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR50.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // STDINTR50 and STDINTR51 always write PIR mode as yes. The domain device has no
                 // PIRMode to read.
                 STDINTR50.pirMode = PhysicalLayerBooleanYesNoType.yes;
@@ -1037,13 +1038,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr51Device realDevice = device as StdIntr51Device;
 
                 PhysicalLayerSTDINTR51 STDINTR51 = new PhysicalLayerSTDINTR51();
-                STDINTR51.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR51.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // The antimask sensitivity of all StdIntr variants uses the STDINTR50 enum.
-                STDINTR51.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR51.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR51.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR51.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR51.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR51.pirMode = PhysicalLayerBooleanYesNoType.yes;
                 STDINTR51.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
@@ -1056,12 +1057,12 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // The CALDELIO Pro WA16K is written as an STDINTR51 device. Only the subTypeId set at
                 // the end tells it apart from a real StdIntr51.
                 PhysicalLayerSTDINTR51 STDINTR51 = new PhysicalLayerSTDINTR51();
-                STDINTR51.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR51.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR51.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR51.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR51.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR51.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR51.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR51.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR51.pirMode = PhysicalLayerBooleanYesNoType.yes;
                 STDINTR51.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
                 // The subtype marks this STDINTR51 as the CALDELIO Pro variant. Plain StdIntr51 devices
@@ -1075,14 +1076,14 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr52Device realDevice = device as StdIntr52Device;
 
                 PhysicalLayerSTDINTR52 STDINTR52 = new PhysicalLayerSTDINTR52();
-                STDINTR52.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR52.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR52.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR52.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR52.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR52.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR52.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR52.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR52.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR52.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR52.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 // From STDINTR52 on, the PIR mode is read from the device instead of being fixed.
-                STDINTR52.pirMode = realDevice.PIRMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR52.pirMode = realDevice.PIRMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR52.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
                 configDevice = STDINTR52;
@@ -1092,13 +1093,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr53Device realDevice = device as StdIntr53Device;
 
                 PhysicalLayerSTDINTR53 STDINTR53 = new PhysicalLayerSTDINTR53();
-                STDINTR53.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR53.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR53.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR53.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.pirMode = realDevice.PIRMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.pirMode = realDevice.PIRMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR53.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
                 configDevice = STDINTR53;
@@ -1110,12 +1111,12 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // The CALDELIO Pro WA18K is written as an STDINTR53. Unlike a real StdIntr53, PIR mode
                 // is fixed at yes, and the CALDELIO Pro subtype is set.
                 PhysicalLayerSTDINTR53 STDINTR53 = new PhysicalLayerSTDINTR53();
-                STDINTR53.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR53.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR53.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR53.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR53.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR53.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR53.pirMode = PhysicalLayerBooleanYesNoType.yes;
                 STDINTR53.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
                 STDINTR53.subTypeId = SubTypeOfCALDELIOPro;
@@ -1127,13 +1128,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr54Device realDevice = device as StdIntr54Device;
 
                 PhysicalLayerSTDINTR54 STDINTR54 = new PhysicalLayerSTDINTR54();
-                STDINTR54.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR54.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR54.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR54.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR54.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR54.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR54.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR54.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR54.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR54.pirMode = realDevice.PIRMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR54.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR54.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR54.pirMode = realDevice.PIRMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR54.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
                 configDevice = STDINTR54;
@@ -1143,13 +1144,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr55Device realDevice = device as StdIntr55Device;
 
                 PhysicalLayerSTDINTR55 STDINTR55 = new PhysicalLayerSTDINTR55();
-                STDINTR55.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR55.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR55.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR55.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR55.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR55.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR55.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR55.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR55.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR55.pirMode = realDevice.PIRMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR55.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR55.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR55.pirMode = realDevice.PIRMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR55.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
                 configDevice = STDINTR55;
@@ -1159,13 +1160,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 StdIntr56Device realDevice = device as StdIntr56Device;
 
                 PhysicalLayerSTDINTR56 STDINTR56 = new PhysicalLayerSTDINTR56();
-                STDINTR56.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR56.antimaskMode = realDevice.AntimaskMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR56.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.high ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
+                STDINTR56.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR56.antimaskMode = realDevice.AntimaskMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR56.antimaskSensitivity = realDevice.AntimaskSensitivity == StdIntrAntimaskSensitivityTypes.High ? PhysicalLayerSTDINTR50AntimaskSensitivity.high : PhysicalLayerSTDINTR50AntimaskSensitivity.low;
                 STDINTR56.caldelioChipCurrentIndex = (uint)realDevice.CaldelioChipCurrent;
-                STDINTR56.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR56.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                STDINTR56.pirMode = realDevice.PIRMode == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR56.magneticSwitchMode = realDevice.MagneticSwitchMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR56.microwaveUltrasonicMode = realDevice.MicrowaveUltrasonicMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                STDINTR56.pirMode = realDevice.PIRMode == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
                 STDINTR56.sensitivity = ConvertToConfigStdIntrSensitivity(realDevice.Sensitivity);
 
                 configDevice = STDINTR56;
@@ -1176,7 +1177,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
 
                 PhysicalLayerUP350 UP350 = new PhysicalLayerUP350();
                 // Anything other than high is written as low.
-                UP350.sensitivity = realDevice.Sensitivity == UP350SensitivityTypes.high ? PhysicalLayerUP350Sensitivity.high : PhysicalLayerUP350Sensitivity.low;
+                UP350.sensitivity = realDevice.Sensitivity == UP350SensitivityTypes.High ? PhysicalLayerUP350Sensitivity.high : PhysicalLayerUP350Sensitivity.low;
 
                 configDevice = UP350;
             }
@@ -1185,22 +1186,22 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 UP370Device realDevice = device as UP370Device;
 
                 PhysicalLayerUP370 UP370 = new PhysicalLayerUP370();
-                UP370.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
-                UP370.antimaskSensitivity = realDevice.AntimaskSensitivity == UP370AntimaskSensitivityTypes.high ? PhysicalLayerUP370AntimaskSensitivity.high : PhysicalLayerUP370AntimaskSensitivity.low;
+                UP370.antimaskLatched = realDevice.AntimaskLatched == YesNoTypes.Yes ? PhysicalLayerBooleanYesNoType.yes : PhysicalLayerBooleanYesNoType.no;
+                UP370.antimaskSensitivity = realDevice.AntimaskSensitivity == UP370AntimaskSensitivityTypes.High ? PhysicalLayerUP370AntimaskSensitivity.high : PhysicalLayerUP370AntimaskSensitivity.low;
                 // Four sensitivity ranges, each named with its distance. An unlisted value leaves
                 // the field at its default.
                 switch (realDevice.Sensitivity)
                 {
-                    case UP370SensitivityTypes.high10meter:
+                    case UP370SensitivityTypes.High10Meter:
                         UP370.sensitivity = PhysicalLayerUP370Sensitivity.high10meter;
                         break;
-                    case UP370SensitivityTypes.low10meter:
+                    case UP370SensitivityTypes.Low10Meter:
                         UP370.sensitivity = PhysicalLayerUP370Sensitivity.low10meter;
                         break;
-                    case UP370SensitivityTypes.medium10meter:
+                    case UP370SensitivityTypes.Medium10Meter:
                         UP370.sensitivity = PhysicalLayerUP370Sensitivity.medium10meter;
                         break;
-                    case UP370SensitivityTypes.reduced6meter:
+                    case UP370SensitivityTypes.Reduced6Meter:
                         UP370.sensitivity = PhysicalLayerUP370Sensitivity.reduced6meter;
                         break;
                 }
@@ -1216,25 +1217,25 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // the field at its default.
                 switch (realDevice.Sensitivity)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO420.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO420.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO420.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO420.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO420.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO420.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
@@ -1242,10 +1243,10 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // yes or no leaves the field at its default.
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPO420.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPO420.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -1254,13 +1255,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // instead.
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAPO420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAPO420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAPO420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1314,13 +1315,13 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // Only the remote alarm indicator is carried over for this device.
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FNS420R.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FNS420R.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FNS420R.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1333,46 +1334,46 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerFAPO520 FAPO520 = new PhysicalLayerFAPO520();
                 switch (realDevice.Sensitivity)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO520.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO520.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO520.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO520.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO520.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO520.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPO520.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPO520.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAPO520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAPO520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAPO520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1385,100 +1386,100 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerFAPOTC420 FAPOTC420 = new PhysicalLayerFAPOTC420();
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         FAPOTC420.sensitivity = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         FAPOTC420.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPOTC420.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPOTC420.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAPOTC420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAPOTC420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAPOTC420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1492,100 +1493,100 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerFAPOC520 FAPOC520 = new PhysicalLayerFAPOC520();
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         FAPOC520.sensitivity = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         FAPOC520.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPOC520.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPOC520.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAPOC520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAPOC520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAPOC520.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1600,118 +1601,118 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // the application profiles.
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         FAPOT420.sensitivity = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         FAPOT420.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPOT420.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPOT420.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAPOT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAPOT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAPOT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }
@@ -1724,25 +1725,25 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerFAPO500 FAPO500 = new PhysicalLayerFAPO500();
                 switch (realDevice.Sensitivity)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO500.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO500.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO500.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         FAPO500.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         FAPO500.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         FAPO500.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
@@ -1750,10 +1751,10 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // yes/no, not the three-state type.
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPO500.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPO500.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -1767,83 +1768,83 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // The FAPOC500 set has no productionLocation entry, unlike the FAPOTC420 set.
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOC500SensitivityTypes.conferenceHall:
+                    case FAPOC500SensitivityTypes.ConferenceHall:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.conferenceHall;
                         break;
-                    case FAPOC500SensitivityTypes.edpRoom:
+                    case FAPOC500SensitivityTypes.EdpRoom:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.edpRoom;
                         break;
-                    case FAPOC500SensitivityTypes.garage:
+                    case FAPOC500SensitivityTypes.Garage:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.garage;
                         break;
-                    case FAPOC500SensitivityTypes.highStorageWarehouse:
+                    case FAPOC500SensitivityTypes.HighStorageWarehouse:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOC500SensitivityTypes.kitchenCasino:
+                    case FAPOC500SensitivityTypes.KitchenCasino:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.kitchenCasino;
                         break;
-                    case FAPOC500SensitivityTypes.officeAfterHour:
+                    case FAPOC500SensitivityTypes.OfficeAfterHour:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.officeAfterHour;
                         break;
-                    case FAPOC500SensitivityTypes.officeDayMode:
+                    case FAPOC500SensitivityTypes.OfficeDayMode:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.officeDayMode;
                         break;
-                    case FAPOC500SensitivityTypes.officeSmoker:
+                    case FAPOC500SensitivityTypes.OfficeSmoker:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.officeSmoker;
                         break;
-                    case FAPOC500SensitivityTypes.school:
+                    case FAPOC500SensitivityTypes.School:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.school;
                         break;
-                    case FAPOC500SensitivityTypes.theater:
+                    case FAPOC500SensitivityTypes.Theater:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.theater;
                         break;
-                    case FAPOC500SensitivityTypes.warehouse:
+                    case FAPOC500SensitivityTypes.Warehouse:
                         FAPOC500.sensitivity = PhysicalLayerFAPOC500Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOC500SensitivityTypes.conferenceHall:
+                    case FAPOC500SensitivityTypes.ConferenceHall:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.conferenceHall;
                         break;
-                    case FAPOC500SensitivityTypes.edpRoom:
+                    case FAPOC500SensitivityTypes.EdpRoom:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.edpRoom;
                         break;
-                    case FAPOC500SensitivityTypes.garage:
+                    case FAPOC500SensitivityTypes.Garage:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.garage;
                         break;
-                    case FAPOC500SensitivityTypes.highStorageWarehouse:
+                    case FAPOC500SensitivityTypes.HighStorageWarehouse:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOC500SensitivityTypes.kitchenCasino:
+                    case FAPOC500SensitivityTypes.KitchenCasino:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.kitchenCasino;
                         break;
-                    case FAPOC500SensitivityTypes.officeAfterHour:
+                    case FAPOC500SensitivityTypes.OfficeAfterHour:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.officeAfterHour;
                         break;
-                    case FAPOC500SensitivityTypes.officeDayMode:
+                    case FAPOC500SensitivityTypes.OfficeDayMode:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.officeDayMode;
                         break;
-                    case FAPOC500SensitivityTypes.officeSmoker:
+                    case FAPOC500SensitivityTypes.OfficeSmoker:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.officeSmoker;
                         break;
-                    case FAPOC500SensitivityTypes.school:
+                    case FAPOC500SensitivityTypes.School:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.school;
                         break;
-                    case FAPOC500SensitivityTypes.theater:
+                    case FAPOC500SensitivityTypes.Theater:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.theater;
                         break;
-                    case FAPOC500SensitivityTypes.warehouse:
+                    case FAPOC500SensitivityTypes.Warehouse:
                         FAPOC500.sensitivityAlternative = PhysicalLayerFAPOC500Sensitivity.warehouse;
                         break;
                 }
                 // Yes/no remote indicator, as for FAPO500.
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAPOC500.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAPOC500.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -1856,25 +1857,25 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerO400 O400 = new PhysicalLayerO400();
                 switch (realDevice.Sensitivity)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         O400.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         O400.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         O400.sensitivity = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FireHighMediumLowSensitivityTypes.high:
+                    case FireHighMediumLowSensitivityTypes.High:
                         O400.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.high;
                         break;
-                    case FireHighMediumLowSensitivityTypes.low:
+                    case FireHighMediumLowSensitivityTypes.Low:
                         O400.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.low;
                         break;
-                    case FireHighMediumLowSensitivityTypes.medium:
+                    case FireHighMediumLowSensitivityTypes.Medium:
                         O400.sensitivityAlternative = PhysicalLayerFireHighMediumLowSensitivity.medium;
                         break;
                 }
@@ -1882,10 +1883,10 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // and have no operating indicator.
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         O400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         O400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -1899,88 +1900,88 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerOC410 OC410 = new PhysicalLayerOC410();
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         OC410.sensitivity = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOTC420SensitivityTypes.conferenceHall:
+                    case FAPOTC420SensitivityTypes.ConferenceHall:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.conferenceHall;
                         break;
-                    case FAPOTC420SensitivityTypes.edpRoom:
+                    case FAPOTC420SensitivityTypes.EdpRoom:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.edpRoom;
                         break;
-                    case FAPOTC420SensitivityTypes.garage:
+                    case FAPOTC420SensitivityTypes.Garage:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.garage;
                         break;
-                    case FAPOTC420SensitivityTypes.highStorageWarehouse:
+                    case FAPOTC420SensitivityTypes.HighStorageWarehouse:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOTC420SensitivityTypes.kitchenCasino:
+                    case FAPOTC420SensitivityTypes.KitchenCasino:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOTC420SensitivityTypes.officeAfterHour:
+                    case FAPOTC420SensitivityTypes.OfficeAfterHour:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOTC420SensitivityTypes.officeDayMode:
+                    case FAPOTC420SensitivityTypes.OfficeDayMode:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeDayMode;
                         break;
-                    case FAPOTC420SensitivityTypes.officeSmoker:
+                    case FAPOTC420SensitivityTypes.OfficeSmoker:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.officeSmoker;
                         break;
-                    case FAPOTC420SensitivityTypes.productionLocation:
+                    case FAPOTC420SensitivityTypes.ProductionLocation:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.productionLocation;
                         break;
-                    case FAPOTC420SensitivityTypes.school:
+                    case FAPOTC420SensitivityTypes.School:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.school;
                         break;
-                    case FAPOTC420SensitivityTypes.theater:
+                    case FAPOTC420SensitivityTypes.Theater:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.theater;
                         break;
-                    case FAPOTC420SensitivityTypes.warehouse:
+                    case FAPOTC420SensitivityTypes.Warehouse:
                         OC410.sensitivityAlternative = PhysicalLayerFAPOTC420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         OC410.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         OC410.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -1993,106 +1994,106 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerOT400 OT400 = new PhysicalLayerOT400();
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         OT400.sensitivity = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         OT400.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         OT400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         OT400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -2105,106 +2106,106 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerOTC410 OTC410 = new PhysicalLayerOTC410();
                 switch (realDevice.Sensitivity)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         OTC410.sensitivity = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case FAPOT420SensitivityTypes.conferenceHall:
+                    case FAPOT420SensitivityTypes.ConferenceHall:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.conferenceHall;
                         break;
-                    case FAPOT420SensitivityTypes.edpRoom:
+                    case FAPOT420SensitivityTypes.EdpRoom:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.edpRoom;
                         break;
-                    case FAPOT420SensitivityTypes.fixedTempHeatOnly:
+                    case FAPOT420SensitivityTypes.FixedTempHeatOnly:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.fixedTempHeatOnly;
                         break;
-                    case FAPOT420SensitivityTypes.garage:
+                    case FAPOT420SensitivityTypes.Garage:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.garage;
                         break;
-                    case FAPOT420SensitivityTypes.highStorageWarehouse:
+                    case FAPOT420SensitivityTypes.HighStorageWarehouse:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.highStorageWarehouse;
                         break;
-                    case FAPOT420SensitivityTypes.kitchenCasino:
+                    case FAPOT420SensitivityTypes.KitchenCasino:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.kitchenCasino;
                         break;
-                    case FAPOT420SensitivityTypes.officeAfterHour:
+                    case FAPOT420SensitivityTypes.OfficeAfterHour:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeAfterHour;
                         break;
-                    case FAPOT420SensitivityTypes.officeDayMode:
+                    case FAPOT420SensitivityTypes.OfficeDayMode:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeDayMode;
                         break;
-                    case FAPOT420SensitivityTypes.officeSmoker:
+                    case FAPOT420SensitivityTypes.OfficeSmoker:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.officeSmoker;
                         break;
-                    case FAPOT420SensitivityTypes.opticalOnly:
+                    case FAPOT420SensitivityTypes.OpticalOnly:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.opticalOnly;
                         break;
-                    case FAPOT420SensitivityTypes.productionLocation:
+                    case FAPOT420SensitivityTypes.ProductionLocation:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.productionLocation;
                         break;
-                    case FAPOT420SensitivityTypes.rateOfRiseOnly:
+                    case FAPOT420SensitivityTypes.RateOfRiseOnly:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.rateOfRiseOnly;
                         break;
-                    case FAPOT420SensitivityTypes.school:
+                    case FAPOT420SensitivityTypes.School:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.school;
                         break;
-                    case FAPOT420SensitivityTypes.theater:
+                    case FAPOT420SensitivityTypes.Theater:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.theater;
                         break;
-                    case FAPOT420SensitivityTypes.warehouse:
+                    case FAPOT420SensitivityTypes.Warehouse:
                         OTC410.sensitivityAlternative = PhysicalLayerFAPOT420Sensitivity.warehouse;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         OTC410.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         OTC410.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -2218,52 +2219,52 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // and the alternative sensitivity.
                 switch (realDevice.Sensitivity)
                 {
-                    case MAGT400SensitivityTypes.temperatureRangeA1:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA1R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1R:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2R:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2S:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2S:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBR:
+                    case MAGT400SensitivityTypes.TemperatureRangeBR:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeBR;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBS:
+                    case MAGT400SensitivityTypes.TemperatureRangeBS:
                         T400.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeBS;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case MAGT400SensitivityTypes.temperatureRangeA1:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA1R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1R:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2R:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2S:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2S:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBR:
+                    case MAGT400SensitivityTypes.TemperatureRangeBR:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeBR;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBS:
+                    case MAGT400SensitivityTypes.TemperatureRangeBS:
                         T400.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeBS;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         T400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         T400.remoteAlarmIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
@@ -2277,64 +2278,64 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 PhysicalLayerFAHT420 FAHT420 = new PhysicalLayerFAHT420();
                 switch (realDevice.Sensitivity)
                 {
-                    case MAGT400SensitivityTypes.temperatureRangeA1:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA1R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1R:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2R:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2S:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2S:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBR:
+                    case MAGT400SensitivityTypes.TemperatureRangeBR:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeBR;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBS:
+                    case MAGT400SensitivityTypes.TemperatureRangeBS:
                         FAHT420.sensitivity = PhysicalLayerMAGT400Sensitivity.temperatureRangeBS;
                         break;
                 }
                 switch (realDevice.SensitivityAlternative)
                 {
-                    case MAGT400SensitivityTypes.temperatureRangeA1:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA1R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA1R:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA1R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2R:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2R:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2R;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeA2S:
+                    case MAGT400SensitivityTypes.TemperatureRangeA2S:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeA2S;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBR:
+                    case MAGT400SensitivityTypes.TemperatureRangeBR:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeBR;
                         break;
-                    case MAGT400SensitivityTypes.temperatureRangeBS:
+                    case MAGT400SensitivityTypes.TemperatureRangeBS:
                         FAHT420.sensitivityAlternative = PhysicalLayerMAGT400Sensitivity.temperatureRangeBS;
                         break;
                 }
                 switch (realDevice.OperatingIndicator)
                 {
-                    case YesNoTypes.yes:
+                    case YesNoTypes.Yes:
                         FAHT420.operatingIndicator = PhysicalLayerBooleanYesNoType.yes;
                         break;
-                    case YesNoTypes.no:
+                    case YesNoTypes.No:
                         FAHT420.operatingIndicator = PhysicalLayerBooleanYesNoType.no;
                         break;
                 }
                 switch (realDevice.RemoteAlarmIndicator)
                 {
-                    case RemoteAlarmIndicatorTypes.none:
+                    case RemoteAlarmIndicatorTypes.None:
                         FAHT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.none;
                         break;
-                    case RemoteAlarmIndicatorTypes.blinking:
+                    case RemoteAlarmIndicatorTypes.Blinking:
                         FAHT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.blinking;
                         break;
-                    case RemoteAlarmIndicatorTypes.steady:
+                    case RemoteAlarmIndicatorTypes.Steady:
                         FAHT420.remoteAlarmIndicator = PhysicalLayerRemoteAlarmIndicator.steady;
                         break;
                 }

@@ -1,4 +1,5 @@
 using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.DM.GatewayConfiguration;
 using Ixdalin.Utilities;
 using System;
 using System.Collections.Generic;
@@ -102,7 +103,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
             // physicalLayer.Item stays unset, and CreateDevice then restores no devices.
             switch (zalnoNex.BusMode)
             {
-                case CALDELIOBusModeTypes.Normal:
+                case CALDELIOBusModeTypes.Classic:
                     PhysicalLayerBusModeClassic mode = new PhysicalLayerBusModeClassic();
                     mode.Items.AddRange(physicalAdress.ToArray());
                     config.physicalLayer.Item = mode;
@@ -209,7 +210,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                         // converted device before ObjectCopy.Copy overwrites it with the old
                         // device. They are put back after the copy, so these values come from the
                         // file while the other settings come from the existing device.
-                        RemoteAlarmIndicatorTypes RemoteAlarmIndicator = RemoteAlarmIndicatorTypes.Disabled;
+                        RemoteAlarmIndicatorTypes RemoteAlarmIndicator = RemoteAlarmIndicatorTypes.None;
                         if (device is FNS420RDevice)
                         {
                             FNS420RDevice fnsDevice = device as FNS420RDevice;
