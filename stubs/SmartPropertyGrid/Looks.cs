@@ -30,7 +30,8 @@ namespace VisualHint.SmartPropertyGrid
         {
             bool isChecked = Equals(propEnum.Property.Value.GetValue(), true);
             Rectangle box = new Rectangle(valueRect.X + 1, valueRect.Y + (valueRect.Height - 13) / 2, 13, 13);
-            ControlPaint.DrawCheckBox(graphics, box, (isChecked ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
+            PropertyGrid grid = propEnum.Property.ParentGrid;
+            grid.DrawManager.DrawCheckBox(graphics, grid, box, isChecked, PropertyGrid.IsEnabled(propEnum.Property), drawValueIn);
             Rectangle textRect = new Rectangle(box.Right + 4, valueRect.Y, Math.Max(0, valueRect.Right - box.Right - 4), valueRect.Height);
             base.OnDraw(graphics, textRect, textColor, propEnum, drawAnotherString, multipleTexts, drawValueIn);
         }

@@ -268,6 +268,8 @@ namespace VisualHint.SmartPropertyGrid
         {
             get
             {
+                if (UnderlyingType == typeof(bool))
+                    return new object[] { false, true };
                 TypeConverter converter = Converter;
                 if (converter.GetStandardValuesSupported(Context))
                 {
@@ -279,8 +281,6 @@ namespace VisualHint.SmartPropertyGrid
                         return result;
                     }
                 }
-                if (UnderlyingType == typeof(bool))
-                    return new object[] { false, true };
                 if (UnderlyingType.IsEnum)
                 {
                     Array values = Enum.GetValues(UnderlyingType);
