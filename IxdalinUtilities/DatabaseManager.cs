@@ -67,6 +67,21 @@ namespace Ixdalin.Utilities
                 new ConnectionStringSettings(ConnectionStringName, builder.ConnectionString, "Npgsql"));
             configuration.Save(ConfigurationSaveMode.Modified);
         }
+        /// <summary>
+        /// Makes a (closed) connection to the configured database, for code that sends its own SQL.
+        /// </summary>
+        public static System.Data.Common.DbConnection CreateConnection()
+        {
+            return CreateConnection(GetConnectionString());
+        }
+
+        /// <summary>
+        /// Makes a (closed) connection for a connection string.
+        /// </summary>
+        public static System.Data.Common.DbConnection CreateConnection(string connectionString)
+        {
+            return new NpgsqlConnection(connectionString);
+        }
         #endregion
 
         #region Properties
