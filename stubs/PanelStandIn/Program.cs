@@ -264,7 +264,7 @@ namespace PanelStandIn
                 case "ExportAsXMLFile":
                     if ((string)a[0] == ":FREE:") return "Success";
                     Directory.CreateDirectory(Path.GetDirectoryName(FilePath((string)a[0])));
-                    File.WriteAllText(FilePath((string)a[0]), JsonConvert.DeserializeXNode(new JObject { ["UserDatabase"] = db }.ToString(), null).ToString());
+                    File.WriteAllText(FilePath((string)a[0]), ExportXml(db));
                     return "Success";
                 case "ExecuteRPCFile":
                     var lines = File.ReadAllLines(FilePath((string)a[0])).Where(l => l.Trim() != "").ToList();
@@ -293,14 +293,39 @@ namespace PanelStandIn
                 var table = (JArray)(db[command.Substring(verb.Length)] ?? (db[command.Substring(verb.Length)] = new JArray()));
                 var item = a[0];
                 var old = table.Where(x => item.Type == JTokenType.Object ? (x["Guid"] != null && JToken.DeepEquals(x["Guid"], item["Guid"])) || JToken.DeepEquals(x, item) : JToken.DeepEquals(x["Guid"], item)).ToList();
-                if (verb == "Add" && old.Count > 0)
-                    return "Failure";
                 foreach (var x in old) x.Remove();
                 if (verb != "Delete") table.Add(item);
                 m_State["LastModified"] = DateTime.Now;
                 return "Success";
             }
             throw new NotSupportedException("Unknown command " + command);
+        }
+
+        /// <summary>
+        /// The user database as the panel exports it: a UserDatabase element with one list per
+        /// record kind, each record named by its Guid (and its name or SIID where it has one).
+        /// </summary>
+        private static string ExportXml(JObject db)
+        {
+            var lists = new[]
+            {
+                new[] { "User", "PanelUsers", "PanelUser", "UserID", "Name" }, new[] { "AccessProfile", "AccessProfiles", "AccessProfile", "AccessProfileName", "Name" },
+                new[] { "SmartkeyUserPermission", "SmartkeyProfiles", "SmartkeyProfile", "Name", "Name" }, new[] { "AllowedOperation", "OperationSets", "OperationSet", "PermissionName", "Name" },
+                new[] { "DayModel", "DayModels", "DayModel", "Name", "Name" }, new[] { "TimeModel", "TimeModels", "TimeModel", "Name", "Name" },
+                new[] { "AreaTimeModel", "AreaTimeModels", "AreaTimeModel", "AreaTimeModelName", "Name" }, new[] { "Holiday", "Holidays", "Holiday", "Name", "Name" },
+                new[] { "Area", "Areas", "Area", "AreaSiid", "SIID" }, new[] { "SmartkeyDevice", "SmartkeyDevices", "SmartkeyDevice", "DeviceSiid", "SIID" },
+                new[] { "KeyswitchDeviceUser", "KeyswitchDeviceUsers", "KeyswitchDeviceUser", "KeyswitchDeviceSiid", "SIID" },
+                new[] { "AreaBlockingTimeModel", "AreaBlockingTimeModels", "AreaBlockingTimeModel", "AreaSiid", "SIID" },
+                new[] { "BlockLockUserData", "BlocklockUserAreas", "BlocklockUserArea", "AreaSiid", "SIID" }
+            };
+            var root = new System.Xml.Linq.XElement("UserDatabase");
+            foreach (var list in lists)
+            {
+                var items = (JArray)db[list[0]] ?? new JArray();
+                root.Add(new System.Xml.Linq.XElement(list[1], items.Select(item => new System.Xml.Linq.XElement(list[2],
+                    new System.Xml.Linq.XElement("Guid", (string)item["Guid"]), new System.Xml.Linq.XElement(list[4], (string)item[list[3]] ?? string.Empty)))));
+            }
+            return root.ToString();
         }
     }
 }
