@@ -138,7 +138,7 @@ namespace Ixdalin.MAP.Communication.Protocol
                 throw ex;
             }
             link.EventReceived += OnEventReceived;
-            link.Lost += (sender, e) => OnLinkLost();
+            link.Lost += (sender, e) => { if (sender == m_Link) OnLinkLost(); };
             m_Link = link;
         }
 

@@ -21,6 +21,7 @@ namespace Ixdalin.MAP.Communication.Protocol
         private readonly StreamReader m_Reader;
         private readonly StreamWriter m_Writer;
         private readonly Dictionary<int, JObject> m_Answers = new Dictionary<int, JObject>();
+        private readonly System.Collections.Concurrent.BlockingCollection<JObject> m_Events = new System.Collections.Concurrent.BlockingCollection<JObject>();
         private int m_NextId;
         private bool m_Closing;
 
@@ -45,6 +46,28 @@ namespace Ixdalin.MAP.Communication.Protocol
             var hello = JObject.Parse(m_Reader.ReadLine() ?? "{}");
             FingerPrint = (string)hello["Args"]?["FingerPrint"];
             new Thread(Read) { IsBackground = true, Name = "PanelLink " + port }.Start();
+            new Thread(Dispatch) { IsBackground = true, Name = "PanelLink events " + port }.Start();
+        }
+
+        /// <summary>
+        /// Hands the panel's messages to EventReceived in the order they came, on a thread of their
+        /// own, so a handler may send requests and wait for their answers.
+        /// </summary>
+        private void Dispatch()
+        {
+            foreach (var message in m_Events.GetConsumingEnumerable())
+            {
+                if (message["Event"] == null)
+                {
+                    // The end of the link comes after every message that arrived before it.
+                    if (!m_Closing && Lost != null)
+                        Lost(this, EventArgs.Empty);
+                }
+                else if (EventReceived != null)
+                {
+                    EventReceived((string)message["Event"], message["Args"]);
+                }
+            }
         }
 
         private void Read()
@@ -63,9 +86,9 @@ namespace Ixdalin.MAP.Communication.Protocol
                             Monitor.PulseAll(m_Answers);
                         }
                     }
-                    else if (EventReceived != null)
+                    else
                     {
-                        EventReceived((string)message["Event"], message["Args"]);
+                        m_Events.Add(message);
                     }
                 }
             }
@@ -76,10 +99,8 @@ namespace Ixdalin.MAP.Communication.Protocol
             {
                 Monitor.PulseAll(m_Answers);
             }
-            if (!m_Closing && Lost != null)
-            {
-                Lost(this, EventArgs.Empty);
-            }
+            m_Events.Add(new JObject());
+            m_Events.CompleteAdding();
         }
 
         private int Send(string command, object[] args)
