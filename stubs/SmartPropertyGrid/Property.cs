@@ -32,6 +32,9 @@ namespace VisualHint.SmartPropertyGrid
 
         public bool Expanded { get; internal set; }
 
+        /// <summary>The row's children are still to be made (LazyLoading).</summary>
+        internal bool PendingChildren { get; set; }
+
         public Color ForeColor { get; set; } = SystemColors.WindowText;
 
         /// <summary>The rectangle of the +/- sign in a row's rectangle.</summary>

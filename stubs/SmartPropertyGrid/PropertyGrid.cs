@@ -59,6 +59,8 @@ namespace VisualHint.SmartPropertyGrid
             "trackbaredit", "maskededit", "multilineedit", "edit", "editunit"
         };
         private readonly Dictionary<string, PropertyFeel> m_Feels = new Dictionary<string, PropertyFeel>();
+        private readonly Queue<Property> m_Created = new Queue<Property>();
+        private bool m_Flushing;
 
         private readonly ToolStrip m_Toolbar = new ToolStrip();
         private readonly ToolStripButton m_CategorizedButton = new ToolStripButton("Categorized");
@@ -231,10 +233,12 @@ namespace VisualHint.SmartPropertyGrid
                 return;
             Property property = propEnum.Property;
             HideInPlaceControl();
+            bool expanded = property.Expanded;
             property.Children.Clear();
+            property.PendingChildren = false;
             if (property.Value != null)
-                AddChildren(property, property.Value.GetValue(), new HashSet<object>());
-            m_Rows.UpdateLayout();
+                AddChildren(property);
+            SetExpanded(property, expanded);
         }
 
         public void ShowProperty(PropertyEnumerator propEnum, bool show)
@@ -291,8 +295,8 @@ namespace VisualHint.SmartPropertyGrid
             if (!string.IsNullOrEmpty(comment))
                 property.Comment = comment;
             parent.Property.Children.Add(property);
-            AddChildren(property, property.Value.GetValue(), new HashSet<object>());
-            OnRowCreated(property);
+            AddChildren(property);
+            FlushCreated();
             m_Rows.UpdateLayout();
             return new PropertyEnumerator(property);
         }
@@ -305,7 +309,7 @@ namespace VisualHint.SmartPropertyGrid
             Property property = CreateRow(parent.Property, id, displayName, holder, holder.Descriptor, attributes);
             property.Comment = comment ?? string.Empty;
             parent.Property.Children.Add(property);
-            OnRowCreated(property);
+            FlushCreated();
             m_Rows.UpdateLayout();
             return new PropertyEnumerator(property);
         }
@@ -314,14 +318,35 @@ namespace VisualHint.SmartPropertyGrid
         {
             if (propEnum == null || propEnum.Property == null)
                 return;
-            propEnum.Property.Expanded = expand;
-            m_Rows.UpdateLayout();
+            SetExpanded(propEnum.Property, expand);
         }
 
         public void ExpandAllProperties(bool expand)
         {
-            foreach (Property property in new PropertyDeepEnumerator(Roots.Count > 0 ? Roots[0] : null, false).Items)
-                property.Expanded = expand;
+            foreach (Property root in Roots.ToList())
+                ExpandAll(root, expand);
+            FlushCreated();
+            m_Rows.UpdateLayout();
+        }
+
+        private void ExpandAll(Property property, bool expand)
+        {
+            if (property.Children.Count == 0 && !property.PendingChildren)
+                return;
+            property.Expanded = expand;
+            if (expand && property.PendingChildren)
+                BuildChildren(property);
+            foreach (Property child in property.Children.ToList())
+                ExpandAll(child, expand);
+        }
+
+        /// <summary>Expands or collapses a row; with LazyLoading a row's children are made when it is first expanded.</summary>
+        internal void SetExpanded(Property property, bool expand)
+        {
+            property.Expanded = expand;
+            if (expand && property.PendingChildren)
+                BuildChildren(property);
+            FlushCreated();
             m_Rows.UpdateLayout();
         }
 
@@ -331,8 +356,7 @@ namespace VisualHint.SmartPropertyGrid
             if (propEnum == null || propEnum.Property == null)
                 return;
             for (Property parent = propEnum.Property.Parent; parent != null; parent = parent.Parent)
-                parent.Expanded = true;
-            m_Rows.UpdateLayout();
+                SetExpanded(parent, true);
             m_Rows.ScrollTo(propEnum.Property);
         }
 
@@ -372,9 +396,9 @@ namespace VisualHint.SmartPropertyGrid
             string selectedPath = PathOf(keepSelected);
             m_Selected = null;
             Roots.Clear();
+            m_Created.Clear();
             if (m_SelectedObject != null)
             {
-                List<Property> rows = new List<Property>();
                 Dictionary<string, RootCategory> categories = new Dictionary<string, RootCategory>();
                 foreach (PropertyDescriptor descriptor in SortedProperties(m_SelectedObject))
                 {
@@ -391,17 +415,11 @@ namespace VisualHint.SmartPropertyGrid
                     }
                     Property property = CreateRow(category, 0, descriptor.DisplayName, m_SelectedObject, descriptor, null);
                     (category != null ? category.Children : Roots).Add(property);
-                    AddChildren(property, SafeGetValue(property.Value), new HashSet<object> { m_SelectedObject });
-                    rows.Add(property);
+                    AddChildren(property);
                 }
-                foreach (Property property in new PropertyDeepEnumerator(Roots.Count > 0 ? Roots[0] : null, false).Items.ToList())
-                {
-                    string path = PathOf(property);
-                    if (expanded.Contains(path)) property.Expanded = true;
-                    else if (collapsed.Contains(path)) property.Expanded = false;
-                    if (property.Value != null)
-                        OnRowCreated(property);
-                }
+                foreach (Property root in Roots.ToList())
+                    RestoreExpanded(root, expanded, collapsed);
+                FlushCreated();
                 if (selectedPath != null)
                     m_Selected = new PropertyDeepEnumerator(Roots.Count > 0 ? Roots[0] : null, false).Items.FirstOrDefault(p => PathOf(p) == selectedPath);
             }
@@ -409,9 +427,40 @@ namespace VisualHint.SmartPropertyGrid
             m_Comments.Invalidate();
         }
 
-        private void OnRowCreated(Property property)
+        private void RestoreExpanded(Property property, HashSet<string> expanded, HashSet<string> collapsed)
         {
-            PropertyCreated?.Invoke(this, new PropertyCreatedEventArgs(new PropertyEnumerator(property)));
+            string path = PathOf(property);
+            if (collapsed.Contains(path))
+                property.Expanded = false;
+            else if (expanded.Contains(path))
+            {
+                property.Expanded = true;
+                if (property.PendingChildren)
+                    BuildChildren(property);
+            }
+            foreach (Property child in property.Children.ToList())
+                RestoreExpanded(child, expanded, collapsed);
+        }
+
+        /// <summary>Raises PropertyCreated for the rows made since the last call, in the order they were made
+        /// (a handler may add rows; they are announced in turn).</summary>
+        private void FlushCreated()
+        {
+            if (m_Flushing)
+                return;
+            m_Flushing = true;
+            try
+            {
+                while (m_Created.Count > 0)
+                {
+                    Property property = m_Created.Dequeue();
+                    PropertyCreated?.Invoke(this, new PropertyCreatedEventArgs(new PropertyEnumerator(property)));
+                }
+            }
+            finally
+            {
+                m_Flushing = false;
+            }
         }
 
         private static object SafeGetValue(PropertyValue value)
@@ -427,11 +476,11 @@ namespace VisualHint.SmartPropertyGrid
         }
 
         /// <summary>The browsable properties of target as its converter offers them, by SortedProperty order, then name.</summary>
-        private List<PropertyDescriptor> SortedProperties(object target)
+        private List<PropertyDescriptor> SortedProperties(object target, TypeConverter converter = null, ITypeDescriptorContext context = null)
         {
-            TypeConverter converter = TypeDescriptor.GetConverter(target);
-            PropertyDescriptorCollection properties = converter.GetPropertiesSupported()
-                ? converter.GetProperties(null, target, new Attribute[] { BrowsableAttribute.Yes })
+            converter = converter ?? TypeDescriptor.GetConverter(target);
+            PropertyDescriptorCollection properties = converter.GetPropertiesSupported(context)
+                ? converter.GetProperties(context, target, new Attribute[] { BrowsableAttribute.Yes })
                 : TypeDescriptor.GetProperties(target, new Attribute[] { BrowsableAttribute.Yes });
             List<PropertyDescriptor> list = new List<PropertyDescriptor>();
             if (properties != null)
@@ -439,28 +488,40 @@ namespace VisualHint.SmartPropertyGrid
                     list.Add(descriptor);
             return list
                 .OrderBy(d => d.Attributes[typeof(SortedPropertyAttribute)] is SortedPropertyAttribute sorted ? sorted.Order : int.MaxValue)
-                .ThenBy(d => m_Categorized ? 0 : 1)
                 .ThenBy(d => d.DisplayName, StringComparer.CurrentCulture)
                 .ToList();
         }
 
         /// <summary>Adds rows for the properties of value when its converter exposes them.</summary>
-        private void AddChildren(Property parent, object value, HashSet<object> ancestors)
+        /// <summary>Gives a row the rows of its value's properties when its converter exposes them: at once, or
+        /// with LazyLoading when the row is first expanded. A value already shown above the row gets none.</summary>
+        private void AddChildren(Property parent)
         {
-            if (value == null || value is string || value.GetType().IsPrimitive || parent.Depth >= MaxDepth || ancestors.Contains(value))
+            object value = SafeGetValue(parent.Value);
+            if (value == null || value is string || value.GetType().IsPrimitive || parent.Depth >= MaxDepth
+                || !parent.Value.Converter.GetPropertiesSupported(parent.Value.Context))
                 return;
-            TypeConverter converter = parent.Value != null ? parent.Value.Converter : TypeDescriptor.GetConverter(value);
-            if (!converter.GetPropertiesSupported(parent.Value != null ? parent.Value.Context : null))
-                return;
-            ancestors.Add(value);
+            for (Property above = parent; above != null; above = above.Parent)
+                if (above.Value != null && (ReferenceEquals(above.Value.TargetInstance, value) || (above != parent && ReferenceEquals(SafeGetValue(above.Value), value))))
+                    return;
             parent.Expanded = false;
-            foreach (PropertyDescriptor descriptor in SortedProperties(value))
+            parent.PendingChildren = true;
+            if (!LazyLoading)
+                BuildChildren(parent);
+        }
+
+        private void BuildChildren(Property parent)
+        {
+            parent.PendingChildren = false;
+            object value = SafeGetValue(parent.Value);
+            if (value == null)
+                return;
+            foreach (PropertyDescriptor descriptor in SortedProperties(value, parent.Value.Converter, parent.Value.Context))
             {
                 Property child = CreateRow(parent, 0, descriptor.DisplayName, value, descriptor, null);
                 parent.Children.Add(child);
-                AddChildren(child, SafeGetValue(child.Value), ancestors);
+                AddChildren(child);
             }
-            ancestors.Remove(value);
         }
 
         private Property CreateRow(Property parent, int id, string displayName, object target, PropertyDescriptor descriptor, Attribute[] attributes)
@@ -479,6 +540,7 @@ namespace VisualHint.SmartPropertyGrid
             PropertyHeightMultiplierAttribute height = property.Value.GetAttribute(typeof(PropertyHeightMultiplierAttribute)) as PropertyHeightMultiplierAttribute;
             if (height != null)
                 property.HeightMultiplier = Math.Max(1, height.Multiplier);
+            m_Created.Enqueue(property);
             return property;
         }
 
@@ -663,7 +725,7 @@ namespace VisualHint.SmartPropertyGrid
                 SystemSounds.Beep.Play();
                 return false;
             }
-            if (property.Children.Count > 0 || value.Converter.GetPropertiesSupported(value.Context))
+            if (property.Children.Count > 0 || property.PendingChildren || value.Converter.GetPropertiesSupported(value.Context))
                 RecreateProperty(propEnum);
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propEnum));
             m_Rows.Invalidate();
@@ -908,7 +970,7 @@ namespace VisualHint.SmartPropertyGrid
                         }
                         DrawValue(graphics, property, propEnum, ValueRect(row));
                     }
-                    if (property.Children.Count > 0)
+                    if (property.Children.Count > 0 || property.PendingChildren)
                         draw.DrawPlusMinusSign(graphics, this, row, propEnum);
                 }
             }
@@ -951,10 +1013,9 @@ namespace VisualHint.SmartPropertyGrid
                     if (!row.Contains(e.Location))
                         continue;
                     Property property = m_Visible[i];
-                    if (property.Children.Count > 0 && (e.X < (property.Depth + 1) * IndentWidth || property is RootCategory && e.Clicks > 1))
+                    if ((property.Children.Count > 0 || property.PendingChildren) && (e.X < (property.Depth + 1) * IndentWidth || property is RootCategory && e.Clicks > 1))
                     {
-                        property.Expanded = !property.Expanded;
-                        UpdateLayout();
+                        m_Grid.SetExpanded(property, !property.Expanded);
                         return;
                     }
                     bool wasSelected = property == m_Grid.m_Selected;
@@ -986,8 +1047,7 @@ namespace VisualHint.SmartPropertyGrid
                     m_Grid.SelectRow(m_Visible[index - 1]);
                 else if ((e.KeyCode == Keys.Left || e.KeyCode == Keys.Right) && index >= 0)
                 {
-                    m_Grid.m_Selected.Expanded = e.KeyCode == Keys.Right;
-                    UpdateLayout();
+                    m_Grid.SetExpanded(m_Grid.m_Selected, e.KeyCode == Keys.Right);
                 }
                 else if (e.KeyCode == Keys.Enter && index >= 0)
                     m_Grid.BeginEdit(ValueRect(RowRect(index)));
