@@ -424,14 +424,6 @@ namespace Ixdalin.MAP.Communication.Common
         Stop = 2
     }
 
-    public enum SendStatus
-    {
-        Failure = 1,
-        NoChangeDetected = 2,
-        NoChangeMade = 3,
-        Success = 4
-    }
-
     public enum SocketTypes
     {
         Acs = 1,
