@@ -4,7 +4,6 @@
 // program's own SQL. The T-SQL forms that the migrations hand to ExecuteNonQuery are turned into
 // PostgreSQL's before they run (see Translate).
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
