@@ -27,6 +27,13 @@ namespace VisualHint.SmartPropertyGrid
 
         public virtual TextBox TextBox { get { return null; } }
 
+        /// <summary>The text being edited (what the grid's ActiveControl shows while a value changes).</summary>
+        public override string Text
+        {
+            get { return TextBox != null ? TextBox.Text : Controls.Count > 0 ? Controls[0].Text : base.Text; }
+            set { base.Text = value; }
+        }
+
         /// <summary>Writes the text typed in the text field; closes the editor when it was accepted.</summary>
         protected void CommitText(string text)
         {

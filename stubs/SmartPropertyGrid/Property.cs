@@ -147,6 +147,7 @@ namespace VisualHint.SmartPropertyGrid
 
         private readonly List<Attribute> m_Attributes = new List<Attribute>();
         private Font m_Font;
+        private TypeConverter m_Converter;
 
         internal PropertyValue(PropertyGrid grid, Property owner, object target, PropertyDescriptor descriptor, Attribute[] extra)
         {
@@ -219,20 +220,20 @@ namespace VisualHint.SmartPropertyGrid
         {
             m_Attributes.RemoveAll(a => a.GetType() == attribute.GetType());
             m_Attributes.Add(attribute);
+            m_Converter = null;
         }
 
         internal TypeConverter Converter
         {
             get
             {
-                TypeConverterAttribute attribute = GetAttribute(typeof(TypeConverterAttribute)) as TypeConverterAttribute;
-                if (attribute != null && !string.IsNullOrEmpty(attribute.ConverterTypeName))
+                if (m_Converter == null)
                 {
-                    Type type = Type.GetType(attribute.ConverterTypeName);
-                    if (type != null)
-                        return (TypeConverter)Activator.CreateInstance(type);
+                    TypeConverterAttribute attribute = GetAttribute(typeof(TypeConverterAttribute)) as TypeConverterAttribute;
+                    Type type = attribute != null && !string.IsNullOrEmpty(attribute.ConverterTypeName) ? Type.GetType(attribute.ConverterTypeName) : null;
+                    m_Converter = type != null ? (TypeConverter)Activator.CreateInstance(type) : PropertyDescriptor.Converter;
                 }
-                return PropertyDescriptor.Converter;
+                return m_Converter;
             }
         }
 
@@ -475,12 +476,14 @@ namespace VisualHint.SmartPropertyGrid
             if (visibleOnly && !property.Visible)
                 return;
             result.Add(property);
+            if (visibleOnly && !property.Expanded)
+                return;
             foreach (Property child in property.Children)
                 Add(result, child, visibleOnly);
         }
     }
 
-    /// <summary>A deep cursor over the visible rows only.</summary>
+    /// <summary>A deep cursor over the rows shown: visible, below expanded rows only.</summary>
     public class PropertyVisibleDeepEnumerator : PropertyDeepEnumerator
     {
         internal PropertyVisibleDeepEnumerator(Property start) : base(start, true)
