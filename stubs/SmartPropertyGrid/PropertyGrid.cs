@@ -655,7 +655,7 @@ namespace VisualHint.SmartPropertyGrid
             object converted = newValue;
             PropertyValue.ValueValidationResult result = PropertyValue.ValueValidationResult.Validated;
             string message = string.Empty;
-            if (fromText && value.UnderlyingType != typeof(string) && value.UnderlyingType != typeof(object))
+            if ((fromText || newValue is string) && value.UnderlyingType != typeof(string) && value.UnderlyingType != typeof(object))
             {
                 TypeConverter converter = value.Converter;
                 if (!converter.CanConvertFrom(value.Context, typeof(string)))
