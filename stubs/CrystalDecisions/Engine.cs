@@ -107,13 +107,13 @@ namespace CrystalDecisions.CrystalReports.Engine
             get { LoadDefault(); return m_DataDefinition; }
         }
 
-        /// <summary>Reads the report file; a relative name is looked up in the current directory, then beside this assembly.</summary>
+        /// <summary>Reads the report file; a relative name is looked up in the current directory, then in the program's folder.</summary>
         public void Load(string filename)
         {
             string path = filename;
             if (!File.Exists(path) && !Path.IsPathRooted(path))
             {
-                path = Path.Combine(Path.GetDirectoryName(typeof(ReportDocument).Assembly.Location), filename);
+                path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, filename);
             }
             string[] lines = File.ReadAllLines(path);
 

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.Reporting;
+using Xunit;
+
+namespace Ixdalin.VALMEMEX.Tests.Reporting
+{
+    /// <summary>
+    /// The panel history report as the main window opens it (MainWinForm.35 ShowPanelHistoryReport):
+    /// the viewer form loads PanelHistory.rpt, takes the panel and its events, and shows them.
+    /// </summary>
+    public class PanelHistoryReportTests
+    {
+        private static ReportViewerForm ShowPanelHistory(MapSecurityPanel panel, List<PanelEvent> events)
+        {
+            ReportViewerForm reportViewerForm = new ReportViewerForm();
+            reportViewerForm.Panel = panel;
+            reportViewerForm.ReportFileName = "PanelHistory.rpt";
+            reportViewerForm.SetReportViewer("PanelHistory.rpt");
+            reportViewerForm.ReportName = "Panel History";
+            reportViewerForm.SetDataSource(events);
+            reportViewerForm.DisplayGroupTree = false;
+            reportViewerForm.Show();
+            for (int i = 0; i < 30; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return reportViewerForm;
+        }
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        [Fact]
+        public void PanelHistoryShowsTheEventsWithThePanelHeaderAndExportsThem()
+        {
+            MapSecurityPanel panel = new MapSecurityPanel("Site A", DefaultSettingsSetTypes.Default);
+            panel.Address.FirstAddressLine = "Main St 1";
+            panel.Address.City = "Springfield";
+            panel.Address.PostalCode = "12345";
+            List<PanelEvent> events = new List<PanelEvent>
+            {
+                new PanelEvent(1, "0000000000001236", 7, "Burglary alarm", new DateTime(2026, 1, 2, 3, 4, 5), "1.2.3", "Point", "", "", "", ""),
+                new PanelEvent(1, "0000000000001236", 8, "Alarm reset", new DateTime(2026, 1, 2, 3, 5, 0), "1.2.3", "User", "", "", "", ""),
+            };
+
+            ReportViewerForm form = ShowPanelHistory(panel, events);
+            try
+            {
+                ListView rows = All(form).OfType<ListView>().Single();
+                Assert.Equal(new[] { "Burglary alarm", "Alarm reset" }, rows.Items.Cast<ListViewItem>().Select(item => item.SubItems[2].Text));
+
+                string header = All(form).OfType<TextBox>().Single(t => t.Multiline).Text;
+                Assert.Contains("ReportName: Panel History", header);
+                Assert.Contains("ConfigurationNameValue: Site A", header);
+                Assert.Contains("AddressValue: Main St 1" + Environment.NewLine + "Springfield, 12345", header);
+
+                // The export as IxdalinReportViewer's export button does it, to an RTF file.
+                ReportDocument report = (ReportDocument)All(form).OfType<IxdalinReportViewer>().Single().ReportSource;
+                string fileName = Path.Combine(Path.GetTempPath(), "PanelHistoryReportTests.rtf");
+                report.ExportOptions.ExportFormatType = ExportFormatType.RichText;
+                DiskFileDestinationOptions diskFileDestinationOptions = new DiskFileDestinationOptions();
+                diskFileDestinationOptions.DiskFileName = fileName;
+                report.ExportOptions.ExportDestinationType = ExportDestinationType.DiskFile;
+                report.ExportOptions.ExportDestinationOptions = diskFileDestinationOptions;
+                report.Export();
+                string exported = File.ReadAllText(fileName);
+                Assert.True(exported.IndexOf("Burglary alarm") < exported.IndexOf("Alarm reset"));
+                Assert.Contains("Site A", exported);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
