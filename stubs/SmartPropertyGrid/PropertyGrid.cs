@@ -973,6 +973,8 @@ namespace VisualHint.SmartPropertyGrid
                     if (property.Children.Count > 0 || property.PendingChildren)
                         draw.DrawPlusMinusSign(graphics, this, row, propEnum);
                 }
+                if (m_Grid.BorderStyle != BorderStyle.None)
+                    draw.DrawGridNonClientArea(graphics, ClientRectangle);
             }
 
             private void DrawValue(Graphics graphics, Property property, PropertyEnumerator propEnum, Rectangle rect)
