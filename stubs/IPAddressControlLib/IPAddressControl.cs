@@ -178,12 +178,6 @@ namespace IPAddressControlLib
             LayoutFields();
         }
 
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate(true);
-        }
-
         private void LayoutFields()
         {
             if (m_Fields[FieldCount - 1] == null)

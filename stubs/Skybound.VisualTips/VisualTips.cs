@@ -69,12 +69,6 @@ namespace Skybound.VisualTips
                 m_Tips[key] = tip;
         }
 
-        public VisualTip GetVisualTip(object key)
-        {
-            VisualTip tip;
-            return m_Tips.TryGetValue(key, out tip) ? tip : null;
-        }
-
         /// <summary>Shows tip below screenRect (screen coordinates) at control.</summary>
         public void ShowTip(VisualTip tip, Rectangle screenRect, Control control, VisualTipDisplayOptions options)
         {
