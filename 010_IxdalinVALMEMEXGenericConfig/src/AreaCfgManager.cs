@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Debug;
+using Convert = System.Convert;
 using AMS.Profile;
 using Ixdalin.Utilities.XML;
 using System.Reflection;

@@ -314,7 +314,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             }
                             
                             else if (device is UserSupervisionDevice &&
-                                ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= ColorNames.PanelFirmwareVersionType.Version74)
+                                ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version74)
                                 || !ValmemexSession.Connected)
                                 && (device as UserSupervisionDevice).AssociatedUser != null
                                 && (device as UserSupervisionDevice).AssociatedUser.IsOIIUser)
@@ -332,7 +332,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         // The OII tamper SIID is added only to control panel areas, which matches
                         // the device entry CreateDeviceConfigPackage adds under the same panel
                         // conditions.
-                        if (((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= ColorNames.PanelFirmwareVersionType.Version74)
+                        if (((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version74)
                                 || !ValmemexSession.Connected)
                             && area is ControlPanelArea
                             && ValmemexSession.CurrentPanel.EnableOII
@@ -620,7 +620,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 }
                 
                 else if (device is UserSupervisionDevice &&
-                    (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= ColorNames.PanelFirmwareVersionType.Version74
+                    (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version74
                         || !ValmemexSession.Connected)
                     && (device as UserSupervisionDevice).AssociatedUser != null
                     && (device as UserSupervisionDevice).AssociatedUser.IsOIIUser)
@@ -658,7 +658,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
             //if the OII tamper point is not included AND OII device is present, do the following
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= ColorNames.PanelFirmwareVersionType.Version74 || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version74 || !ValmemexSession.Connected)
                 && ValmemexSession.CurrentPanel.EnableOII
                 && ValmemexSession.CurrentPanel.UserCodeTamperEnabledForOII)
             {

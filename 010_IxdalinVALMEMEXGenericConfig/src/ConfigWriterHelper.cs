@@ -1,6 +1,5 @@
 using log4net;
 using System;
-using Ixdalin.Utilities.Logging;
 using Ixdalin.VALMEMEX.Domain;
 using System.Collections.Generic;
 using Ixdalin.MAP.Core;
@@ -144,7 +143,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 }
               }
             }
-                else if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.v3_01 || ValmemexSession.Connected == false) &&
+                else if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.v3_01 || ValmemexSession.Connected == false) &&
                 ((outputFunction.FunctionType == OutputFunctionType.HoldUpAlarmFunctionType) ||
                   (outputFunction.FunctionType == OutputFunctionType.DuressAlarmFunctionType) ||
                   (outputFunction.FunctionType == OutputFunctionType.SummaryAreaArmedFunctionType) ||
@@ -243,7 +242,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                   }
               }
           }
-                  else if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.v3_01 || ValmemexSession.Connected == false) &&
+                  else if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.v3_01 || ValmemexSession.Connected == false) &&
                     ((outputFunction.FunctionType == OutputFunctionType.AreaArmedFunctionType) ||
                     (outputFunction.FunctionType == OutputFunctionType.AreaDisarmFunctionType) ||
                     (outputFunction.FunctionType == OutputFunctionType.AreaReadyToArmFunctionType) ||

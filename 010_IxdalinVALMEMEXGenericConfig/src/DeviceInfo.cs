@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using Ixdalin.Utilities;
+using Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.Domain;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
@@ -248,7 +249,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // least Model_1010 or no panel is connected; older connected panels always get the
                 // plain CALDELIO loop subtype. A null gateway also falls back to the plain loop
                 // subtype.
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelTypes.Model_1010 || ValmemexSession.Connected == false)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Model_1010 || ValmemexSession.Connected == false)
                 {
                     if (zalnoNex != null)
                     {
@@ -629,7 +630,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // DDIF tamper port, and the panel is set not to report the onboard tamper.
                     // Everything else gets the plain Tamper subtype. The port comparison reads
                     // ValmemexSession.CurrentPanel without its own null check.
-                    if (((ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelTypes.v2_1_310) ||
+                    if (((ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.v2_1_310) ||
                         ValmemexSession.Connected == false) &&
                         device as TamperDevice != null &&
                         device.ConnectedTo != null &&
@@ -656,7 +657,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             // disarmed only gives DisArmMonPowerACFail, both give
                             // ArmDisArmMonPowerACFail. Older connected panels always get
                             // MonPowerACFail.
-                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelTypes.Model_428 || ValmemexSession.Connected == false)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Model_428 || ValmemexSession.Connected == false)
                             {
                                 if (powerSupplyDevice.ACFailTimeMonitored.ReportWhenArmed == true &&
                                     powerSupplyDevice.ACFailTimeMonitored.ReportWhenDisArmed == false)
@@ -759,7 +760,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 {
                     if (powerSupplyDevice.ACFailTimeMonitored.Monitored == true)
                     {
-                        if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelTypes.Model_428 || ValmemexSession.Connected == false)
+                        if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Model_428 || ValmemexSession.Connected == false)
                         {
                             if (powerSupplyDevice.ACFailTimeMonitored.ReportWhenArmed == true &&
                                 powerSupplyDevice.ACFailTimeMonitored.ReportWhenDisArmed == false)

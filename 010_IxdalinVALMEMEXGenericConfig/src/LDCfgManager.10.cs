@@ -7,7 +7,6 @@ using AMS.Profile;
 
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.ExceptionHandling;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -67,7 +66,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // Firmware before Release_1488 on a connected panel gets a tamper mode on the
                 // second on-rule. From 1488 on, or when offline, the second on-rule carries no
                 // mode.
-                if (!(ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFormatFirmwareVersions.Release_1488 || !ValmemexSession.Connected))
+                if (!(ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Release_1488 || !ValmemexSession.Connected))
                 {
                     secondIntrusionModeDesc = MODE_RESTORE_TRIGGER.TM_TAMPER;
                 }
@@ -78,7 +77,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 offEventTrigger = EVENT_TRIGGER.T_ALARM;
                 // Same firmware gate as the system alarm branch above: the tamper mode is added
                 // only for connected panels older than Release_1488.
-                if (!(ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFormatFirmwareVersions.Release_1488 || !ValmemexSession.Connected))
+                if (!(ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Release_1488 || !ValmemexSession.Connected))
                 {
                     secondIntrusionModeDesc = MODE_RESTORE_TRIGGER.TM_TAMPER;
                 }
@@ -201,14 +200,14 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // On Release_1488 or later, or when offline, hold-up outputs also switch on for
                 // non-silent hold-up alarms. offEventTrigger is overwritten here, but the off-rule
                 // below does not read it.
-                if(functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name && (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFormatFirmwareVersions.Release_1488 || !ValmemexSession.Connected))
+                if(functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name && (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Release_1488 || !ValmemexSession.Connected))
                 {
                     offEventTrigger = EVENT_TRIGGER.T_ALARM_NON_SILENT;
                     mainBehaviorPkg.AddItem(CreateAreaWideNonIntrusionAlarmSecondOnEventPackageFor1375("OnEvent", offEventTrigger, secondAlarmType, onEventAction, secondIntrusionModeDesc, sourceItems, singleRingEnabled));
                 }
                 // Amok uses its own gate at Release_1518, which is later than the hold-up gate at
                 // 1488.
-                if (functionType == OutputFunctionType.AmokAlarmFunctionType.Name && (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFormatFirmwareVersions.Release_1518 || !ValmemexSession.Connected))
+                if (functionType == OutputFunctionType.AmokAlarmFunctionType.Name && (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Release_1518 || !ValmemexSession.Connected))
                 {
                     offEventTrigger = EVENT_TRIGGER.T_ALARM_AMOK_NON_SILENT;
                     mainBehaviorPkg.AddItem(CreateAreaWideNonIntrusionAlarmSecondOnEventPackageFor1375("OnEvent", offEventTrigger, secondAlarmType, onEventAction, secondIntrusionModeDesc, sourceItems, singleRingEnabled));
@@ -356,7 +355,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // builders. Older connected panels use the earlier builders, which have no
                 // separate system alarm form. System alarms then go through the non-intrusion
                 // builder.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFormatFirmwareVersions.Release_1387
+                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.Release_1387
                     || !ValmemexSession.Connected
                     )
                     {
@@ -523,7 +522,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     duration = area.BellTestOnTime * 60;
                 // Connected panels older than Release_1384 get no OffEvent for these output types.
                 // The output then turns off only through the off timer period.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFormatFirmwareVersions.Release_1384
+                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.Release_1384
                     && ValmemexSession.Connected
                     )
                 {
@@ -602,7 +601,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
             // WC7731 Banner Selection Changes 
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFormatFirmwareVersions.Release_1387
+            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.Release_1387
                     || !ValmemexSession.Connected
                    )
             {
@@ -621,7 +620,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             
             //WC7734, a bell test on a keypad also starts the keypad indicator test 
             //on panels from 1387 on or when not connected.
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFormatFirmwareVersions.Release_1387
+            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.Release_1387
                     || !ValmemexSession.Connected
                     )
                 {
@@ -650,7 +649,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 
                 //WC7734, a bell test on a keypad also ends the keypad indicator test 
                 //on panels from 1387 on or when not connected.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFormatFirmwareVersions.Release_1387
+                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.Release_1387
                         || !ValmemexSession.Connected
                         )
                     {

@@ -136,7 +136,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             item.AddItem(new ConfigItem("Trigger", trigger, "COMPARE_EQUAL"));
 
             //This is to bring back tamper on referencing standard requirement document, but no TM_TAMPER for firmware device since fimrware code will generate all excepton/alarm event
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV13_6N || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV13_6N || !ValmemexSession.Connected)
             {
             }
             else
@@ -619,7 +619,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // Fix: Since the Printer is a child of LD-2000 for line card setup,
                     // the monitored attribute is not being written to standard/shared lk.cfg files,
                     // even though the attribute is a valid setting.
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV18_4A ||
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV18_4A ||
                         !ValmemexSession.Connected)
                     {
                         package.AddItem(new VALMEMEXItem("Monitored", String.Format(m_YesNoFormatter, "{0:YES/NO}", printer.PrinterMonitored)));
@@ -635,7 +635,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // IsPanelWideLD is written from FV13_6 on, or when offline. A battery takes the
                 // flag from its parent power supply, and gets none when its parent is some other
                 // device.
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV13_6 || !ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV13_6 || !ValmemexSession.Connected)
                 {
                     if (device is CommunicationsDevice)
                     {
@@ -670,7 +670,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // missing state.
 
 
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV18_4A ||
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV18_4A ||
                     !ValmemexSession.Connected)
                 {
                     if (device is PrinterDevice)
@@ -724,7 +724,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // VALMEMEX-4.10/12x/121
                 // Fix: InputsSupportingRestoral & DefaultInputStates are Series 1 specific
                 // attributes and hence only written to S1 zone expanders.
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV4_6 ||
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV4_6 ||
                     !ValmemexSession.Connected)
                 {
                     package.AddItem(new ConfigItem("InputsSupportingRestoral", CalculateInputsSupportingRestoral(thisPanel).ToString()));
@@ -742,7 +742,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // IsSharedLD is written only for S1 relay expanders, under the same
             // firmware-or-offline rule as the masks above.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV4_6 ||
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV4_6 ||
                     !ValmemexSession.Connected)
             {
                 if (deviceType == Device.DeviceTypes.DEVTYPE_S1_RELAY_EXP)
@@ -783,7 +783,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             package.AddItem(new VALMEMEXItem("monitored", String.Format(m_YesNoFormatter, "{0:Yes/No}", powerSupply.ACFailTimeMonitored.Monitored)));
             
             // ReportWhenArmed and ReportWhenDisArmed are written from FV18_5 on, or when offline.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV18_5 ||
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV18_5 ||
                 !ValmemexSession.Connected)
             {
                 package.AddItem(new VALMEMEXItem("ReportWhenArmed", String.Format(m_YesNoFormatter, "{0:Yes/No}", powerSupply.ACFailTimeMonitored.ReportWhenArmed)));
@@ -803,7 +803,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 powerSupply.SerialNumberPanelFormat, "0000"));
 
             //LApproved that power supply is panelwide device.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MapCoreMessageLib.Mxx_Capabilities.MCML_FIRMWARE_VERSION_TYPE.FV13_6 ||
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FV13_6 ||
                 !ValmemexSession.Connected)
             {
                 package.AddItem(new ConfigItem("IsPanelWideLD", String.Format(m_YesNoFormatter, "{0:YES/NO}", powerSupply.PanelWideLD)));

@@ -238,7 +238,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 }
 
                 //FirmwareVersionType.V43B 0 to 8..Isolator power point does not support PanelWide
-                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V43B) || (!ValmemexSession.Connected))
+                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_6) || (!ValmemexSession.Connected))
                 {
 
                     // Static positions 8, 9 and 10 on a power supply get no panel-wide flag from
@@ -253,7 +253,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     }
                 }
                 //FirmwareVersionType.V44 0 to 9..Delay for alarm detection is supported from FirmwareVersionType.V44 onwards.
-                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V44) || (!ValmemexSession.Connected))
+                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_6_5) || (!ValmemexSession.Connected))
                 {
                     var pointDevice1 = device as PointDevice;
                     if (pointDevice1 != null && (pointDevice1.PointType == PointTypes.Automatic || pointDevice1.PointType == PointTypes.Manual))
@@ -266,7 +266,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 }
 
                 //FirmwareVersionType.EmergencyAccess 0 to 25..Ignore 'magnetic supervision' property is supported from FirmwareVersionType.EmergencyAccess onwards.
-                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.EmergencyAccess) || (!ValmemexSession.Connected))
+                if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_2_7) || (!ValmemexSession.Connected))
                 {
                     var reedSwitchPointDev = device as EMK36SDevice;
                     if (reedSwitchPointDev != null)

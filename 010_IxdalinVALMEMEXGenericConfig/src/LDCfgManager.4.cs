@@ -1,6 +1,7 @@
 using System;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.Utilities;
+using Convert = System.Convert;
 using ICSharpCode.SharpZipLib.Zip;
 using log4net;
 using Newtonsoft.Json;

@@ -23,7 +23,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // When no panel is connected the firmware test is ignored and the newest layout is
             // written, so offline files always get the real program names; the same "or not
             // connected" pattern gates every firmware-dependent section below.
-            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version413 || !Domain.ValmemexSession.Connected)
+            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version413 || !Domain.ValmemexSession.Connected)
             {
                 // Only show the used programs, skip the reset of the programs
                 cfgPkgIPC.AddItem(new ConfigItem("ProgramName", "1", thisPanel.InternalProgram01));
@@ -57,7 +57,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // Write out TRIGGER RESPONSE MAP
             // Trigger lists are basically customized by region
             ConfigPackage TriggerResponseMap = new ConfigPackage("TriggerResponseMap", "Trigger Response Map", "0.1.1");
-            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version413 || !Domain.ValmemexSession.Connected)
+            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version413 || !Domain.ValmemexSession.Connected)
             {
                 // FW 4.13 specific triggers
                 TriggerResponseMap.AddItem(ConfigWriterHelper.DetectableTriggerPackage("T_INACTIVE_USER_ATTEMPTED_TO_ACCESS_THE_SYSTEM", "TM_STANDARD", "TYPE_SYSTEM", "Standard", "21760", "21760"));
@@ -112,7 +112,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // Virtual Points
             // Consider the firmware version of the panel only when we are connected to a panel
-            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version423  || !Domain.ValmemexSession.Connected)
+            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version423  || !Domain.ValmemexSession.Connected)
             {
                 // Virtual Point Devices
                 foreach (Domain.Device virtualPoint in thisPanel.GetVirtualPointList())
@@ -139,7 +139,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             // Indicate the library version LSNGW_Library.dll
-            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version413 || !Domain.ValmemexSession.Connected)
+            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version413 || !Domain.ValmemexSession.Connected)
             {
                 // Recorded only for 4.13+ or offline; the value comes from the shared
                 // ConfigManager, not from this panel.
@@ -179,7 +179,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             //write config content for the 5 user supervision devices
-            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version812 || !Domain.ValmemexSession.Connected)
+            if (Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version812 || !Domain.ValmemexSession.Connected)
             {
                 ConfigPackage pt = null;
                 // Each of the five supervision devices is written only when it exists, has an
@@ -257,7 +257,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // Equivalent to "5.25+ or not connected"; only then can the device's own reporting
             // number replace the caller's value.
-            if ((Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version525 && Domain.ValmemexSession.Connected) || !Domain.ValmemexSession.Connected)
+            if ((Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version525 && Domain.ValmemexSession.Connected) || !Domain.ValmemexSession.Connected)
             {
                 // The device reporting number is used only for IPC or Conettix reporting; every
                 // other mode, and older connected firmware, falls back to the reportingNumber
@@ -341,7 +341,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         continue;
 
                     // can add the check here of the firmware version (i.e. 4.13) for keypad - returns w/o adding items
-                    if (device is Domain.KeySwitchDevice && Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType < Domain.FirmwareVersion.Version432 && Domain.ValmemexSession.Connected)
+                    if (device is Domain.KeySwitchDevice && Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType < Domain.PanelFirmwareVersionTypes.Version432 && Domain.ValmemexSession.Connected)
                     {
                         // Returns rather than continues: once a keyswitch is found on a connected
                         // panel older than 4.32, every remaining device on this port is skipped,
@@ -483,7 +483,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         {
                             ConfigPackage LDPkg = CreateDevicePackage(thisPanel, Domain.Device.DeviceTypes.System, device.NameSentToPanel, device.SIID, device.SerialNumberPanelFormat, "0000", new DeviceInfo(device));
                             //Add the new feedback values to this device
-                            if ((device is Domain.FLM420RHVDevice) && ((Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.FirmwareVersion.Version423 || !Domain.ValmemexSession.Connected)))
+                            if ((device is Domain.FLM420RHVDevice) && ((Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Domain.PanelFirmwareVersionTypes.Version423 || !Domain.ValmemexSession.Connected)))
                             {
                                 LDPkg.AddItem(new VALMEMEXItem("Input1FeedbackTimeout", (device as Domain.FLM420RHVDevice).Input1FeedbackTimeout.ToString()));
                                 LDPkg.AddItem(new VALMEMEXItem("Input2FeedbackTimeout", (device as Domain.FLM420RHVDevice).Input2FeedbackTimeout.ToString()));

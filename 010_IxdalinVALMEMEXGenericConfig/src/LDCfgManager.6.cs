@@ -64,7 +64,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 operationPackage.AddItem(new ConfigItem("AreaToArm", area.SIID));
                             }
                             //FirmwareVersionType.PowerSeries is FirmwareVersionType 20..Force Arm from KeySwitch is supported from FirmwareVersionType.PowerSeries onwards
-                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.PowerSeries || !ValmemexSession.Connected)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_1_6 || !ValmemexSession.Connected)
                             {
                                 // This setting comes from the panel, not from the keyswitch, so
                                 // every arm/disarm keyswitch sends the same value.
@@ -94,7 +94,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             break;
                         case KeySwitchOperationTypes.InternalProgramOnOff:
                             //FirmwareVersionType.V511 0 to 26..IPOnOff keyswitch action is supported from FirmwareVersionType.V511 onwards
-                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V511 || !ValmemexSession.Connected)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_3 || !ValmemexSession.Connected)
                             {
                                 // When the panel is connected with firmware older than V511, no
                                 // package is created and operationPackage stays null. The same
@@ -114,7 +114,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             break;
                         case KeySwitchOperationTypes.InternalProgramOnlyOff:
                             //FirmwareVersionType.V511 0 to 26..IPOnlyOff keyswitch action is supported from FirmwareVersionType.V511 onwards
-                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V511 || !ValmemexSession.Connected)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_3 || !ValmemexSession.Connected)
                             {
                                 operationPackage = new ConfigPackage("Operation_IPOnlyOff", "IPOnlyOff");
                                 for (int count = 1; count <= 14; count++)
@@ -128,7 +128,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             break;
                         case KeySwitchOperationTypes.Silence:
                             //FirmwareVersionType.V511 0 to 26..KeyswitchSilence keyswitch action is supported from FirmwareVersionType.V511 onwards
-                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.V511 || !ValmemexSession.Connected)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_3 || !ValmemexSession.Connected)
                             {
                                 operationPackage = new ConfigPackage("Operation_Silence", "KeyswitchSilence");
 

@@ -1,5 +1,6 @@
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.Utilities;
+using Convert = System.Convert;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

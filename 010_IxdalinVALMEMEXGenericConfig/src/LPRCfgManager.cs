@@ -1,8 +1,5 @@
-using Ixdalin.MAP.Core.Bundler;
-using Ixdalin.MAP.Core.DataSets;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.GenericConfig;
-using Ixdalin.Utilities.File;
 using Ixdalin.Utilities.XML;
 using ICSharpCode.SharpZipLib.Zip;
 using log4net;
@@ -658,7 +655,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             // Third or First type, EvtXdftr is unlogged on firmware 1.6 or later,
                             // or when no panel is connected, so the checks below drop it from the
                             // file.
-                            if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                            if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                             {
                                 if (loggingEvent.LoggingEventType == LoggingEventTypes.EvtXdftr)
                                 {
@@ -702,7 +699,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                 if ((ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes || !ValmemexSession.Connected) &&
                                                    (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.Standard))
                                                     configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsPrinted);
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                    (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                     configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsPrinted);
                                                 else
@@ -730,7 +727,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
                                                         configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsReportedForIPC);
                                                 }
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                 {
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
@@ -767,7 +764,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                         // internal tamper is reported on a Third output) and
                                                         // EvtXdftr are written as reported, on firmware 1.6
                                                         // or later or when offline.
-                                                        if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                                                        if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                                                         {
                                                             if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                             {
@@ -788,7 +785,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
                                                         configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsInstallerModeReportingForIPC);
                                                 }
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                 {
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
@@ -822,7 +819,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     // so they win: event 60 and EvtXdftr copy EvtXftr's
                                                     // installer setting, and the listed child events are
                                                     // always written YES.
-                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                                                     {
                                                         if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                         {
@@ -854,7 +851,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
                                                         configItem.Value = loggingEvent.TransmissionDelayForIPC.ToString();
                                                 }
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                  (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                 {
                                                     if (ReportingValidations.IsEventIsReportingForIPC(loggingEvent.LoggingEventType))
@@ -865,7 +862,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     if (ReportingValidations.IsEventIsAddedForIPC(loggingEvent.LoggingEventType))
                                                         continue;
 
-                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_0) || !ValmemexSession.Connected)
+                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_0) || !ValmemexSession.Connected)
                                                     {
                                                         if (IsParentEventForParallelReporting(loggingEvent.LoggingEventType))
                                                         {
@@ -890,7 +887,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                         // Event 60 takes EvtXftr's delay only when internal
                                                         // tamper is reported on a Third output, and 0
                                                         // otherwise. EvtXdftr always takes EvtXftr's delay.
-                                                        if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                                                        if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                                                         {
                                                             if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                             {
@@ -914,7 +911,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.Standard))
                                                 {
                                                 }
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                 {
                                                 }
@@ -943,7 +940,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                         configItem.Value = DetectReportedTriggerActionOptions.ConvertToConfigString(DetectReportedTriggerActionTypes.None);
                                                     }
 
-                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                                                     {
                                                         if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                         {
@@ -963,7 +960,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.Standard))
                                                 {
                                                 }
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                 {
                                                 }
@@ -975,7 +972,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     if (IsEventForParallelReporting(loggingEvent.LoggingEventType))
                                                         configItem.SecondValue = CalculateReportingFormatIndex(loggingEvent.LoggingEventType).ToString();
 
-                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
+                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) || !ValmemexSession.Connected)
                                                     {
                                                         if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                         {
@@ -996,7 +993,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                 if ((ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes || !ValmemexSession.Connected) &&
                                                     (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.Standard))
                                                     configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsEnabledForAlarmCounting);
-                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
+                                                else if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12) || !ValmemexSession.Connected) &&
                                                      (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S))
                                                     configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsEnabledForAlarmCounting);
                                                 else
@@ -1007,7 +1004,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                     configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", loggingEvent.IsEnabledForAlarmCounting);
                                                     // On firmware below 1.6 with a panel connected,
                                                     // event 60 is never counted for alarms.
-                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) < (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_6) && ValmemexSession.Connected)
+                                                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) < (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_6) && ValmemexSession.Connected)
                                                         if (loggingEvent.LoggingEventType == (LoggingEventTypes)60)
                                                             configItem.Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", false);
                                                 }
@@ -1018,7 +1015,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                 // with ReportLineNumber on, in Standard or S1S mode,
                                                 // on firmware 1.26 SK6 or later or when offline, and
                                                 // only for events reported for IPC.
-                                                if ((((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_26_SK6) || !ValmemexSession.Connected) &&
+                                                if ((((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_26_SK6) || !ValmemexSession.Connected) &&
                                                     ((ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.Standard) || (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.S1S)) &&
                                                     (ValmemexSession.CurrentPanel.IPCommunicator.AgencyStandardType == AgencyStandardTypes.VDS && ValmemexSession.CurrentPanel.LPRMiscOptions.ReportLineNumber)) && loggingEvent.IsReportedForIPC == true)
                                                 {
@@ -1232,7 +1229,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     // Internal mains failure mirrors the IsReported value of "Main Power Failure"
                     // on firmware 1.3 PLM4 or later or when offline. Both packages are assumed to
                     // be present.
-                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_3_PLM4) || !ValmemexSession.Connected)
+                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_3_PLM4) || !ValmemexSession.Connected)
                     {
                         ConfigPackage tempPackage = lprPackage.GetConfigPackage("LoggingEvent", "Main Power Failure");
 
@@ -1570,7 +1567,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 ipCommunicatorPackage.SIID = ValmemexSession.CurrentPanel.IPCommunicator.SIID;
                 // Without parentheses, && binds tighter than ||, so this reads as (firmware 1.22
                 // or later and connected) or offline.
-                if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
+                if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
                 {
                     ipCommunicatorPackage.AddItem(new ConfigItem("AgencyStandardType", AgencyStandardOptions.ConvertToConfigString(ValmemexSession.CurrentPanel.IPCommunicator.AgencyStandardType)));
                 }
@@ -1586,13 +1583,13 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 ipCommunicatorPackage.AddItem(new ConfigItem("CyclicTestStartTime", ValmemexSession.CurrentPanel.IPCommunicator.CyclicTestStartTime.ToString()));
                 ipCommunicatorPackage.AddItem(new ConfigItem("ProcedureType", IPCProcedureOptions.ConvertToConfigString(ValmemexSession.CurrentPanel.IPCommunicator.IPCProcedureType)));
 
-                if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_22) && ValmemexSession.Connected || !ValmemexSession.Connected)
+                if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_22) && ValmemexSession.Connected || !ValmemexSession.Connected)
                 {
                     ipCommunicatorPackage.AddItem(new VALMEMEXItem("IPCTransmissionType", IPCTransmissionOptions.ConvertToConfigString(ValmemexSession.CurrentPanel.IPCommunicator.IPCTransmissionType)));
                     ipCommunicatorPackage.AddItem(new ConfigItem("EventSuspension", String.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.IPCommunicator.EnableEventSuspension)));
                     ipCommunicatorPackage.AddItem(new ConfigItem("SimultaneousSupervision", String.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.IPCommunicator.SimultaneousSupervision)));
 
-                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_26_SK6) && ValmemexSession.Connected || !ValmemexSession.Connected)
+                    if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_26_SK6) && ValmemexSession.Connected || !ValmemexSession.Connected)
                     {
                         ipCommunicatorPackage.AddItem(new ConfigItem("ReportLineNumber", String.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.ReportLineNumber)));
                     }
@@ -1618,14 +1615,14 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     if (ipReceiver.EncryptionEnabled == YesNoTypes.Yes)
                     {
                         tempProtocol.AddItem(new ConfigItem("EncryptionEnable", String.Format(m_YesNoFormatter, "{0:YES/NO}", ipReceiver.EncryptionEnabled)));
-                        if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
+                        if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
                         {
                             tempProtocol.AddItem(new ConfigItem("EncryptionKeyLength", EncryptionKeyOptions.ConvertToConfigString(ipReceiver.EncryptionKeyLength)));
                         }
                         tempProtocol.AddItem(new ConfigItem("EncryptionKey", ipReceiver.EncryptionKey));
                         tempProtocol.AddItem(new ConfigItem("EncryptionKeyNumber", ipReceiver.EncryptionKeyNumber.ToString()));
                     }
-                    if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
+                    if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_22)) && ValmemexSession.Connected || !ValmemexSession.Connected)
                     {
                         if (ipReceiver.IPCProtocolFormat == IPCProtocolFormatTypes.NFS2640)
                         {
@@ -1657,7 +1654,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             s1sDestinationPackage.AddItem(new ConfigItem("RetryCount", "3"));
             s1sDestinationPackage.AddItem(new ConfigItem("RetryTimer", "1"));
 
-            if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_26_SK6)) && ValmemexSession.Connected || !ValmemexSession.Connected)
+            if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_26_SK6)) && ValmemexSession.Connected || !ValmemexSession.Connected)
             {
                 s1sDestinationPackage.AddItem(new ConfigItem("ReportLineNumber", String.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.ReportLineNumber)));
             }
@@ -2290,7 +2287,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes || !ValmemexSession.Connected)
                 UpdateLPRforIPCommunicator(defaultfilePackage);
 
-            if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareTypes.PanelFirmwareVersion_1_12)) || !ValmemexSession.Connected)
+            if (((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_12)) || !ValmemexSession.Connected)
                 UpdateLPRforS1S(defaultfilePackage);
 
             XmlUtility.Serialize(new GS_Config_File { ConfigPackage = defaultfilePackage }, Path.Combine(outputPath, OutputFile));

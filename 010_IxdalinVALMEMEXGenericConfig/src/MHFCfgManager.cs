@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.CSV;
-using Ixdalin.Utilities.Encryption;
-using Ixdalin.Utilities.Miscellaneous;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.Utilities.XML;
 using Ixdalin.VALMEMEX.Domain;
@@ -127,7 +124,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     case (OnboardDDIFDeviceType):
                         // The onboard DDIF is always initialized fresh from the panel rather than
                         // looked up by SIID.
-                        OnboardDDIFDevice onboardDDIFDevice = thisPanel.PanelRootDevice.InitializeOnboardDDIF(thisPanel);
+                        OnboardDDIFDevice onboardDDIFDevice = thisPanel.PanelRootDevice.InitializeOnboardDDIF(thisPanel, true);
                         onboardDDIFDevice.Name = configPackage.Name;
 
                         foreach (Item item in configPackage.Items)
@@ -592,7 +589,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     continue;
                 }
                 else if (device is KeySwitchDevice &&
-                    ValmemexSession.CurrentPanel.PanelFirmwareVersionType < Panel.PanelFirmwareVersion.V7 &&
+                    ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V7 &&
                     ValmemexSession.Connected)
                 {
                     // For VALMEMEX-198
@@ -601,7 +598,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     continue;
                 }
                 else if (device is OutputDevice &&
-                    ValmemexSession.CurrentPanel.PanelFirmwareVersionType < Panel.PanelFirmwareVersion.V7 &&
+                    ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V7 &&
                     ValmemexSession.Connected &&
                     device.ConnectedTo != null &&
                     device.ConnectedTo.ParentDevice is DEModuleDevice &&
@@ -634,7 +631,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     hackForUsspdConfigPackage.AddItem(new ConfigItem("MHDebugFlags", "0x0"));
                     // The parity item is written for V2 or newer firmware, or when offline.
                     // Otherwise it is left out.
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Panel.PanelFirmwareVersion.V2 ||
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V2 ||
                         !ValmemexSession.Connected)
                     {
                         if (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.NotCompliant)

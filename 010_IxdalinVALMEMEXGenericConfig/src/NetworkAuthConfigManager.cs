@@ -1,4 +1,3 @@
-using Ixdalin.Utilities.Helpers;
 using Ixdalin.VALMEMEX.Domain;
 using System;
 using System.Reflection;

@@ -43,7 +43,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // The values read afterwards then overwrite the defaults; in the other order, the
             // defaults would wipe out what was loaded. The gate matches the writer's gate for
             // reporting states and events: V_2_04 or later, or working offline.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_04) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_04) || !ValmemexSession.Connected)
             {
                 MapSecurityPanelFactory.CreateDefaultReportingOutputs(thisPanel);
                 MapSecurityPanelFactory.CreateDefaultReportingEvents(thisPanel);
@@ -632,7 +632,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             panel_PackageManager.AddItem(new VALMEMEXItem("LastAreaNumber", thisPanel.LastAreaNumber.ToString()));
             panel_PackageManager.AddItem(new VALMEMEXItem("PanelDescription", thisPanel.Description));
             // internal program not supported for older firmware
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_04) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_04) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("ProgramName1", thisPanel.InternalProgram01));
                 panel_PackageManager.AddItem(new VALMEMEXItem("ProgramName2", thisPanel.InternalProgram02));
@@ -700,7 +700,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // SilenceAlarmTroubleOnTouch is sent only to V_2_08 or later, or offline. Older
             // firmware gets no item, and the reader then keeps whatever value the panel already
             // had.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_08) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_08) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("SilenceAlarmTroubleOnTouch",
                     String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.SilenceAlarmTroubleOnTouch)));
@@ -722,7 +722,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             panel_TriggerResponseMap.AddItem(ConfigWriterHelper.DetectableTriggerPackage("T_START_OF_DAY",
                 "TM_STANDARD", "TYPE_SYSTEM", "Standard", "21540", "21540"));
             // The receiver time-change trigger is added only for V_2_26 or later, or offline.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_26) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_26) || !ValmemexSession.Connected)
             {
                 panel_TriggerResponseMap.AddItem(ConfigWriterHelper.DetectableTriggerPackage("T_TIME_CHANGE_BY_RECEIVER",
                     "TM_STANDARD", "TYPE_SYSTEM", "Standard", "22020", "22020"));
@@ -744,7 +744,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // firmware receives an empty VersionCoordinator.
             ConfigPackage panel_VersionCoordinator = new ConfigPackage("VersionCoordinator", 
                 "Version Coordinator", "0.1.1");
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_30) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_30) || !ValmemexSession.Connected)
             {
                 // The account name comes from the session's current panel, not from thisPanel.
                 panel_VersionCoordinator.AddItem(new ConfigItem(
@@ -772,7 +772,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 ConfigConstants.GreenLedSIID.ToString()));
             // Same V_2_04 gate as on the reading side's defaults. Older firmware gets no installer
             // timeout item, so the reader leaves InstallerModeTimeOut unchanged.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_04) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_04) || !ValmemexSession.Connected)
             {
                 panel_StandbyInstallerCoordinator.AddItem(new ConfigItem("InstallerModeAutoTimeOutHours",
                     thisPanel.InstallerModeTimeOut.ToString()));
@@ -795,7 +795,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // The blocking time package is added only for V_2_07 or later, or offline, and has no
             // items.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_07) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_07) || !ValmemexSession.Connected)
             {
                 ConfigPackage panel_BlockingTimeCoordinator = new ConfigPackage("BlockingTimeCoordinator", 
                     "Blocking Time Coordinator", "0.1.1");
@@ -804,7 +804,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // The extra contact fields are written only for V_2_09 or later, or offline. The
             // reader accepts them from any file.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_09) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_09) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("ContactFax", thisPanel.ContactFax));
                 panel_PackageManager.AddItem(new VALMEMEXItem("ContactCity", thisPanel.ContactCity));
@@ -831,7 +831,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // These options are sent only to V_2_16 or later, or offline. Note the file key for
             // the last one differs from the property name SWUpdateWithManufacturerUserActive.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_16) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_16) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("AreMandatoryEventsSupported",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.AreMandatoryEventsSupported)));
@@ -844,7 +844,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             panel_PackageManager.AddItem(new VALMEMEXItem("AllowPanelEventReporting",
-                thisPanel.AllowPanelEventReporting.ConvertToConfigString()));
+                PanelEventReportingOptions.ConvertToConfigString(thisPanel.AllowPanelEventReporting)));
 
 
             // IPC
@@ -856,9 +856,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     && ValmemexSession.CurrentPanel.GetReceiversWithWirelessModemPathList().Count <= 0)
                 {
                     panel_PackageManager.AddItem(new VALMEMEXItem("ModemBaudRateForWirelessModem",
-                        thisPanel.PanelRootDevice.ModemDevice.ModemBaudRate.ConvertToString().ToString()));
+                        WirelessModemBaudRateOptions.ConvertToString(thisPanel.PanelRootDevice.ModemDevice.ModemBaudRate).ToString()));
                     panel_PackageManager.AddItem(new VALMEMEXItem("ModemTypeForWirelessModem",
-                        thisPanel.PanelRootDevice.ModemDevice.ModemType.ConvertToConfigString()));
+                        WirelessModemTypeOptions.ConvertToConfigString(thisPanel.PanelRootDevice.ModemDevice.ModemType)));
                     // An empty or null APN, user name or password is left out entirely rather than
                     // written as an empty item.
                     if (!string.IsNullOrEmpty(thisPanel.PanelRootDevice.ModemDevice.ApnName))
@@ -909,7 +909,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             // ForceArmFromKeyswitch is sent only to V_2_20 or later, or offline.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_20) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_20) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("ForceArmFromKeyswitch",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.ForceArmFromKeyswitch)));
@@ -917,7 +917,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // V_2_22 or later, or offline, also gates the user supervision devices. Older firmware
             // receives no UserLD items at all.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_22) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_22) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("EnableOII",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.EnableOII)));
@@ -998,7 +998,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // The key says "NonPerfect" but the value comes from EnableForwardSecrecy. The reader
             // maps it back to the same property, so the pair stays consistent.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_24) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_24) || !ValmemexSession.Connected)
             {
                 panel_PackageManager.AddItem(new VALMEMEXItem("EnableNonPerfectForwardSecrecy",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.EnableForwardSecrecy)));
@@ -1007,7 +1007,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             // TLS 1.0 permission is sent only to V_2_25 or later, or offline.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_25) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_25) || !ValmemexSession.Connected)
             {        
                 panel_PackageManager.AddItem(new VALMEMEXItem("EnableTLSv1_0",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", thisPanel.AllowTLSv10)));      
@@ -1015,7 +1015,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // These two come from the session's current panel, matching where the reader stores
             // them.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= HLIData.PanelFirmwareVersionType.V_2_28) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.V_2_28) || !ValmemexSession.Connected)
             {        
                 panel_PackageManager.AddItem(new VALMEMEXItem("ReportLineNumber",
                      String.Format(m_YesNoFormatter, "{0:YES/NO}", ValmemexSession.CurrentPanel.ReportLineNumber)));      

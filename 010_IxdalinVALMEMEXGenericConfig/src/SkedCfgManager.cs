@@ -143,7 +143,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // The system parameters block is written when the firmware is 4.0 or newer, or when no
             // panel is connected. This reads the session's current panel, not thisPanel, so the
             // result depends on which panel the session holds.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.Version4_0 || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version4_0 || !ValmemexSession.Connected)
             {
                 skedSysParamPkg = new ConfigPackage("ScheduleSystemParameters", "Schedule System Wide Parameters", "0.1.1");
                 skedSysParamPkg.AddItem(SkedSystemActionTextPackage("All Arm Using Exit Delay", "40013", "40013"));

@@ -291,7 +291,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // Only users whose type is in PanelUserOptions.CreatableUserTypes are exported.
                 // Other users are skipped without any notice, so the Users section can hold fewer
                 // entries than PanelUserListPP.
-                if (PanelUserOptions.CreatableUserTypes.Contains<UserType>(panelUser.UserType))
+                if (PanelUserOptions.CreatableUserTypes.Contains<UserTypes>(panelUser.UserType))
                 {
                     ConfigPackage eachUser = new ConfigPackage();
                     eachUser.Name = panelUser.Name;

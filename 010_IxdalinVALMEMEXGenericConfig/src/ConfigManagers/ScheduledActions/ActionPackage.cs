@@ -73,7 +73,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             }
             // ArmOnlyIfReady is written only for firmware 4.10.3 or later, or when no panel is
             // connected, and only for the two arm commands, never for DisarmAll.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.Version_4_10_3 || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.Version_4_10_3 || !ValmemexSession.Connected)
             {
                 if (armAreaAction.Command == ActionCommandTypes.AllArmDelay || armAreaAction.Command == ActionCommandTypes.AllArmInstant)
                 {

@@ -49,7 +49,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
             AddItem(new ConfigItem("IsScheduleEnabled", ConfigWriterHelper.BoolToYesNo(enabled)));
             // Reference enable date and time are written for firmware B9 and later, and always
             // when offline.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= FirmwareVersionType.PanelFirmwareVersionB9) ||
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.PanelFirmwareVersionB9) ||
                 (ValmemexSession.Connected == false))//ignore for offline case
             {
                 // Run-once schedules and immediate schedules carry no reference date.
@@ -99,7 +99,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                                                                       schedule.TimeOfDay.Minute)));
                     // Older connected firmware needs explicit days. Writing all seven days keeps
                     // the daily layout compatible.
-                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
+                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
                         SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
@@ -109,7 +109,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                     // Hourly at minute 15 gives "**:15".
                     AddItem(new ConfigItem("TimeofDay",
                                            string.Format("**:{0:00}", schedule.RunOnMinute)));
-                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
+                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
                         SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
@@ -118,7 +118,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
                     AddItem(new ConfigItem("Date", "**:**:****"));
                     // "**:*0" is the exact pattern DetermineFrequency reads back as continuous.
                     AddItem(new ConfigItem("TimeofDay", "**:*0"));
-                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
+                    if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
                     {
                         SetDaysOfWeek(ScheduledActionsWeekdayTypes.All);
                     }
@@ -129,7 +129,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig.ConfigManagers.ScheduledActions
 
             // Older connected panels always get DayInterval 1. Newer or offline layouts get it
             // only for once, monthly and weekly schedules.
-            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < FirmwareVersionType.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.PanelFirmwareVersionB9) && (ValmemexSession.Connected == true))
             {
                 AddItem(new ConfigItem("DayInterval", "1"));
             }
