@@ -4,6 +4,7 @@
 // what it is sent (configuration files, user database, network settings, outputs, history) under
 // its data folder, so that what was sent can be read back.
 // Usage: mono PanelStandIn.exe [--port 6792] [--ssh-port 8022] [--user 2] [--passcode 999999] [--data panel-data]
+//        [--serial 0000000000000000] (the 16-digit serial number as the program shows it for the panel)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,10 +23,10 @@ namespace PanelStandIn
     {
         public static void Main(string[] args)
         {
-            var options = new Dictionary<string, string> { { "port", "6792" }, { "ssh-port", "8022" }, { "user", "2" }, { "passcode", "999999" }, { "data", "panel-data" } };
+            var options = new Dictionary<string, string> { { "port", "6792" }, { "ssh-port", "8022" }, { "user", "2" }, { "passcode", "999999" }, { "data", "panel-data" }, { "serial", "0000000000000000" } };
             for (int i = 0; i + 1 < args.Length; i += 2)
                 options[args[i].TrimStart('-')] = args[i + 1];
-            var panel = new Panel(options["data"], options["user"], options["passcode"]);
+            var panel = new Panel(options["data"], options["user"], options["passcode"], options["serial"]);
             int port = int.Parse(options["port"]);
             var ports = new List<int> { port, port + 2, port + 3, port + 4, port + 5, port + 6, int.Parse(options["ssh-port"]) };
             foreach (var p in ports)
@@ -49,7 +50,7 @@ namespace PanelStandIn
         private readonly Dictionary<string, byte[]> m_Staged = new Dictionary<string, byte[]>();
         private string m_LockKey;
 
-        public Panel(string dataFolder, string user, string passcode)
+        public Panel(string dataFolder, string user, string passcode, string serialNumber)
         {
             m_Data = Path.GetFullPath(dataFolder);
             m_User = user;
@@ -59,7 +60,6 @@ namespace PanelStandIn
             m_State = File.Exists(statePath) ? JObject.Parse(File.ReadAllText(statePath)) : new JObject
             {
                 ["FingerPrint"] = string.Join(":", Guid.NewGuid().ToByteArray().Select(b => b.ToString("x2"))),
-                ["SerialNumber"] = "0x0000000012345678",
                 ["FirmwareNumber"] = "1.60.0",
                 ["MapPanelType"] = "MAP5000;MAP5000",
                 ["SystemUsers"] = new JObject(), ["Database"] = new JObject(), ["Outputs"] = new JObject(), ["Areas"] = new JObject(),
@@ -67,6 +67,7 @@ namespace PanelStandIn
                 ["HistoryConfig"] = new JObject { ["HistoryLogCapacity"] = 1000, ["ThresholdPercentage"] = 80 },
                 ["TimeOffsetSeconds"] = 0, ["LastModified"] = DateTime.Now
             };
+            m_State["SerialNumber"] = serialNumber;
         }
 
         private void Save()
@@ -127,7 +128,7 @@ namespace PanelStandIn
                                     answer["Result"] = new JObject
                                     {
                                         ["PanelStatus"] = new JObject { ["Status"] = "running", ["DisplayStatus"] = "Running", ["ConfigPath"] = "config" },
-                                        ["PanelSerialNumber"] = (string)m_State["SerialNumber"], ["PanelDescription"] = "Panel stand-in",
+                                        ["PanelSerialNumber"] = ((string)m_State["SerialNumber"]).Insert(5, "."), ["PanelDescription"] = "Panel stand-in",
                                         ["OSVersion"] = Environment.OSVersion.ToString(), ["PanelVersion"] = new JObject { ["Version"] = (string)m_State["FirmwareNumber"], ["Date"] = DateTime.Today },
                                         ["DownloadItemStatusList"] = new JArray()
                                     };
@@ -191,8 +192,9 @@ namespace PanelStandIn
 
                 // Real-time requests, each answered by its event
                 case "RequestPanelSerialNumber":
-                    var serial = ((string)m_State["SerialNumber"]).Substring(2);
-                    raise("SerialNumberReceived", new { SerialNumber = Enumerable.Range(0, serial.Length / 2).Select(i => System.Convert.ToByte(serial.Substring(i * 2, 2), 16)).ToArray() }); return null;
+                    // The panel sends its serial as 6 bytes: the first 15 digits of the shown number reversed, as a number.
+                    long serial = long.Parse(new string(((string)m_State["SerialNumber"]).Substring(0, 15).Reverse().ToArray()));
+                    raise("SerialNumberReceived", new { SerialNumber = Enumerable.Range(2, 6).Select(i => (byte)(serial >> (8 * (7 - i)))).ToArray() }); return null;
                 case "RequestPanelFirmwareNumber": raise("FirmwareNumberReceived", new { FirmwareNumber = (string)m_State["FirmwareNumber"] }); return null;
                 case "RequestMapPanelType": raise("MapPanelTypeReceived", new { MapPanelType = (string)m_State["MapPanelType"] }); return null;
                 case "RequestRsakeySize": raise("RsaKeysizeReceived", new { RsaKeySize = "2048" }); return null;
