@@ -8,7 +8,7 @@ namespace Ixdalin.VALMEMEX.Domain
     /// Represents the AccessControlCategoryOperationSet.
     /// An AccessControlCategoryOperationSet holds the access control operations of a CategoryOperationSet.
     /// </summary>
-    [System.ComponentModel.TypeConverter(typeof(Ixdalin.Utilities.GlobalizedObjectConverter))]
+    [System.ComponentModel.TypeConverter(typeof(GlobalizedObjectConverter))]
     public class AccessControlCategoryOperationSet : CategoryOperationSet
     {
         #region Assignment: AccessControlCategoryOperationBits {private enum}

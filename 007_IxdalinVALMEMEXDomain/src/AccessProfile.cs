@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Drawing.Design;
 using System.ComponentModel;
 
-using ER.StoreSnippets.Schema;
 using Ixdalin.Utilities.Reflection;
 using VisualHint.SmartPropertyGrid;
 using log4net;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
-using Ixdalin.VALMEMEX.ObjectModel.Entity;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 using log4net;
-using Ixdalin.VALMEMEX.ValmemexService;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -108,7 +108,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// Each key is translated once, when the attribute is built, so a later culture change does
         /// not update these labels.
         /// </summary>
-        public GlobalizedPropertyValueDisplayedAsAttribute(string[] displayedValues)
+        public GlobalizedPropertyValueDisplayedAsAttribute(params string[] displayedValues)
             : base(displayedValues)
         {
             foreach (string displayedValue in displayedValues)

@@ -63,6 +63,20 @@ namespace Ixdalin.VALMEMEX.Domain
 		}
 		#endregion
 
+		#region Device container members, each coupler fills them for the containers it takes
+
+		public abstract bool CanAddDevice(object device);
+
+		public abstract bool CanAddDeviceType(Type type);
+
+		public abstract void ConnectDeviceContainer(IDeviceContainer deviceContainer);
+
+		public abstract List<Port> GetPortsForDeviceContainer(IDeviceContainer deviceContainer);
+
+		public abstract List<Port> GetPortsForDeviceContainerType(Type type);
+
+		#endregion
+
 		#region Vr Weirdness To Presenter
 
 		public List<Type> GetAvailableDeviceTypeList()

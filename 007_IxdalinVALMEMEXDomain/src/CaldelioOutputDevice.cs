@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Ixdalin.MAP.Core.Provisioning;
 using VisualHint.SmartPropertyGrid;
 
 namespace Ixdalin.VALMEMEX.Domain

@@ -6,13 +6,10 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.Core.Drawing;
-using Ixdalin.VALMEMEX.Domain.Properties;
 using Ixdalin.Utilities;
 using log4net;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
-using YesNoConverter = Ixdalin.VALMEMEX.Domain.Properties.YesNoConverter;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
@@ -805,6 +802,15 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
         /// <summary>
+        /// Connects this device to the port. Devices that take special ports override this and
+        /// hand the other ports back here.
+        /// </summary>
+        public virtual void ConnectTo(Port port)
+        {
+            ConnectToPort(port);
+        }
+
+        /// <summary>
         /// This is called by the classes deriving from PortedDevice.ConnectTo() method.  The different
         /// flavors of ConnectTo() have the same rules and so this helps us de-normalize the lists and still
         /// maintain bi-directional relationships.
@@ -1553,7 +1559,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
 
-                if (!ValmemexSession.Connected || ValmemexSession.CurrentPanel.PanelFirmwareVersionType != PanelFirmwareVersionTypes.Unknown && ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_0)
+                if (!ValmemexSession.Connected || ValmemexSession.CurrentPanel.PanelFirmwareVersionType != PanelFirmwareVersionTypes.Unknown && ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3)
                 {
                     if (this is FLM420I8R1Device || this is FLM420NACDevice || this is FLM420O8I2Device
                         || this is FLM420RHVDevice || this is FLM420RLV8Device)
@@ -1714,7 +1720,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_0 && ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3 && ValmemexSession.Connected)
             {
                 if (this is PrinterDevice && (this as PrinterDevice).PrintLanguage == OperatorPrinterLanguageTypes.Italian)
                 {
@@ -1813,7 +1819,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             //Fire devices are not supported in MAP420 and MAP5000
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_0 && ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3 && ValmemexSession.Connected)
             {
                 if (this is ICaldelioFire && !(this is FNB420UABDevice) && !(this is FNB420UBSDevice) && !(this is FNS420RDevice) && !(this is FAPO500Device) &&
                     !(this is FAPO520Device) && !(this is FAPOC500Device) && !(this is FAPOC520Device)
@@ -1830,7 +1836,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // Each FLM420RHV relay must match its feedback setting. MonitoredWithAck needs a fire
             // feedback point on the matching PL port, and any other setting must not have one.
-            if (!ValmemexSession.Connected || ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_0)
+            if (!ValmemexSession.Connected || ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3)
             {
                 string filler = string.Empty;
                 if (this is FLM420RHVDevice)
@@ -2329,7 +2335,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
 
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_0 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3 && ValmemexSession.Connected)
                 {
                     if (this is PrinterDevice && (this as PrinterDevice).PrintLanguage == OperatorPrinterLanguageTypes.Italian)
                     {

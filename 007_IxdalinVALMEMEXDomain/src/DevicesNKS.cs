@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Resources;
-using Syncfusion.Styles;
 using Ixdalin.Utilities;
 using Ixdalin.MAP.Core;
 using VisualHint.SmartPropertyGrid;

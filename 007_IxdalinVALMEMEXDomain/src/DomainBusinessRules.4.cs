@@ -29,7 +29,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // A setting counts as unsupported only while connected to a panel whose firmware is
             // older than 1.3.6. Offline, every setting stays editable, so a configuration can be
             // prepared for any version.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_6 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_6 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else
@@ -196,7 +196,7 @@ namespace Ixdalin.VALMEMEX.Domain
             bool isSupported = true;
             // "Older" here means the enum value is lower, so PanelFirmwareVersionTypes must be
             // declared in ascending release order.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_6_5 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_6_5 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else
@@ -254,7 +254,7 @@ namespace Ixdalin.VALMEMEX.Domain
             Type currentType = Ixdalin.Utilities.Reflection.Reflection.GetType(propertyEnum.Property.Value.TargetInstance);
 
             bool isSupported = true;
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_7 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else
@@ -485,7 +485,7 @@ namespace Ixdalin.VALMEMEX.Domain
             Type currentType = Ixdalin.Utilities.Reflection.Reflection.GetType(propertyEnum.Property.Value.TargetInstance);
 
             bool isSupported = true;
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_7_6 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_6 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else
@@ -514,7 +514,7 @@ namespace Ixdalin.VALMEMEX.Domain
             Type currentType = Ixdalin.Utilities.Reflection.Reflection.GetType(propertyEnum.Property.Value.TargetInstance);
 
             bool isSupported = true;
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_7_9 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_9 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else
@@ -730,7 +730,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             bool isSupported = true;
             // As with the other versions, being offline leaves everything editable.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.V1_dot_3_9 &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_9 &&
                 ValmemexSession.Connected)
                 isSupported = false;
             else

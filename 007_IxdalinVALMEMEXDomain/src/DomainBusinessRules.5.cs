@@ -5,14 +5,9 @@ using System.Windows.Forms;
 using VisualHint.SmartPropertyGrid;
 
 using Ixdalin.VALMEMEX;
-using Ixdalin.VALMEMEX.Data;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.BusinessLayer;
-using Ixdalin.VALMEMEX.Domain.EmilDevice;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.MAP.Communication;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
@@ -283,7 +278,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 
             // Force-arm from keyswitch is accepted only by panels at firmware I9_0_20 or later.
-            if (targetinstanceType == typeof(MAPCD7035System.MapSecurityPanel)
+            if (targetinstanceType == typeof(MapSecurityPanel)
                 && propertyEnum.Property.Name == CommonString.PropForceArmFromKeyswitch)
             {
                 if (chkboxStatus == true)
@@ -374,7 +369,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 chkboxStatus = true;
             }
 
-            if (targetinstanceType == typeof(MAPCD7035System.MapSecurityPanel))
+            if (targetinstanceType == typeof(MapSecurityPanel))
             {
                     // The whole OII group is gated together on the panel, so enabling OII and its
                     // lockout and tamper settings share one firmware check.
@@ -522,7 +517,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 chkboxStatus = true;
             }
 
-            if (targetinstanceType == typeof(MAPCD7035System.MapSecurityPanel)
+            if (targetinstanceType == typeof(MapSecurityPanel)
                 && propertyEnum.Property.Name == CommonString.PropEnableForwardSecrecy)
             {
                 if (chkboxStatus == true)
@@ -708,7 +703,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             #region "Keypad properties"
-            if (targetinstanceType == typeof(MAPCD7035System.SystemKeypadDevice))
+            if (targetinstanceType == typeof(SystemKeypadDevice))
             {
                 if (propertyEnum.Property.Name == CommonString.PropSplitArmingMenu ||
                     propertyEnum.Property.Name == CommonString.PropSupportArmDisarmAll)
@@ -756,7 +751,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             #region "Panel properties"
             // AllowTLSv10 is added now
-            if (targetinstanceType == typeof(MAPCD7035System.MapSecurityPanel)
+            if (targetinstanceType == typeof(MapSecurityPanel)
                 && propertyEnum.Property.Name == CommonString.PropAllowTLSv10)
             {
                 if (chkboxStatus == true)
@@ -773,7 +768,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // The property name is a literal here rather than a CommonString constant, so renaming
             // the property will not update this check.
-            if (targetinstanceType == typeof(MAPCD7035System.EMK36SDevice)
+            if (targetinstanceType == typeof(EMK36SDevice)
                    && propertyEnum.Property.Name == "IgnoreMagneticSupervision")
             {
                 if (chkboxStatus == true)
@@ -816,7 +811,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             #region "Printer properties"
-            if (targetinstanceType == typeof(MAPCD7035System.PrinterDevice))
+            if (targetinstanceType == typeof(PrinterDevice))
             {
                 if (propertyEnum.Property.Name == CommonString.PropPrinterMonitored)
                 {
@@ -835,9 +830,9 @@ namespace Ixdalin.VALMEMEX.Domain
             #endregion
 
             #region "LoggingEvent & LPRMiscOptions properties"
-            // This block matches the MAPCD7035System.LoggingEvent type, which is compared
+            // This block matches the LoggingEvent type, which is compared
             // separately from the LoggingEvent used by the per-event block further down.
-            if (targetinstanceType == typeof(MAPCD7035System.LoggingEvent) && propertyEnum.Property.Name == CommonString.PropLineNumber)
+            if (targetinstanceType == typeof(LoggingEvent) && propertyEnum.Property.Name == CommonString.PropLineNumber)
             {
                 if (chkboxStatus == true)
                 {
@@ -851,7 +846,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 propertyEnum.Property.ParentGrid.EnableProperty(propertyEnum, chkboxStatus);
             }
 
-            if (targetinstanceType == typeof(MAPCD7035System.LPRMiscOptions) && propertyEnum.Property.Name == CommonString.PropReportLineNumber)
+            if (targetinstanceType == typeof(LPRMiscOptions) && propertyEnum.Property.Name == CommonString.PropReportLineNumber)
             {
                 if (chkboxStatus == true)
                 {
@@ -910,7 +905,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // The property name is matched as a literal string exactly as spelled here. A mismatch
             // in spelling would silently skip the check.
-            if (targetinstanceType == typeof(MAPCD7035System.MapSecurityPanel) && propertyEnum.Property.Name == "KeypadLogoPersit")
+            if (targetinstanceType == typeof(MapSecurityPanel) && propertyEnum.Property.Name == "KeypadLogoPersit")
             {
                 if (chkboxStatus == true)
                 {
@@ -1037,7 +1032,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             #region "Keypad properties"
-            if (targetinstanceType == typeof(MAPCD7035System.SystemKeypadDevice))
+            if (targetinstanceType == typeof(SystemKeypadDevice))
             {
                 if (propertyEnum.Property.Name == CommonString.PropKeypadAlarmVolume || propertyEnum.Property.Name == CommonString.PropKeypadTroubleVolume)
                 {

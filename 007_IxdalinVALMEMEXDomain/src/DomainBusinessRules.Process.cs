@@ -5,8 +5,6 @@ namespace Ixdalin.VALMEMEX.Domain
     using System.Reflection;
     using Ixdalin.Utilities.Reflection;
     using VisualHint.SmartPropertyGrid;
-    using Syncfusion.Collections;
-    using Syncfusion.Tools;
     using Ixdalin.MAP.Core;
 
     public static partial class DomainBusinessRules
@@ -1507,7 +1505,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // thresholds gets every matching restriction. For example, firmware under 1.3 gets all
             // of them. They apply only while connected. Offline, nothing is restricted by
             // firmware.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1515,7 +1513,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_1)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_1)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1523,7 +1521,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_5)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_5)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1531,7 +1529,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_6)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1539,7 +1537,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_6_5)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_6_5)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1547,7 +1545,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_7)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1555,7 +1553,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_7_6)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1563,7 +1561,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_7_9)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_9)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1571,7 +1569,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot3_9)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_9)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1590,7 +1588,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType  < PanelFirmwareVersionTypes.Version1Dot4_1_6)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType  < PanelFirmwareVersionTypes.MAP1_4_1_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1598,7 +1596,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_1_7)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_1_7)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1606,7 +1604,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_2)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_2)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1614,7 +1612,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_2_5)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_2_5)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1622,7 +1620,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_2_6)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_2_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1630,7 +1628,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_3)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_3)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1640,7 +1638,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // Thresholds run in the order written, not in version order. Any overlap between two
             // restrictions is decided by which one runs last.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_2_7)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_2_7)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1648,7 +1646,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_4)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_4)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1656,7 +1654,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_5)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_5)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1664,7 +1662,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_6)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1672,7 +1670,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_7)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_7)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1680,7 +1678,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_8)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_8)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1688,7 +1686,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot4_9)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_9)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1696,7 +1694,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_0)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_0)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1704,7 +1702,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_1)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_1)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1712,7 +1710,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_2)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_2)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1720,7 +1718,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_3)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_3)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1728,7 +1726,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_4)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_4)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1737,7 +1735,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             // Mimimum Firware for user security count is 1.5.5.0
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_5_0)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_5)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1745,7 +1743,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
             }
 
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_6_0)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_6)
             {
                 if (ValmemexSession.Connected)
                 {
@@ -1754,7 +1752,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
             // Last step. A restriction added after this check would be able to override the
             // firmware gating.
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.Version1Dot5_7_0)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_7)
             {
                 if (ValmemexSession.Connected)
                 {

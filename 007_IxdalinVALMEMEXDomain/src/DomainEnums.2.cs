@@ -120,24 +120,6 @@ namespace Ixdalin.VALMEMEX.Domain
 		No = 2
 	}
 
-	/*This enum contains the device type/sub type and command*/
-	public enum AllDeviceSubTypes
-	{
-		StandardIntrusion = 0,
-		NotBypassableIntrusion = 1,
-		BoltIntrusion = 2,
-		HoldupIntrusion = 3,
-		TwentyFourHourIntrusion = 4,
-		ArmingDeviceSystem = 5,
-		StandardSystem = 6,
-		BusDeviceSystem = 7,
-		PowerSystem = 8,
-		MonitoredPowerSystem = 9,
-		PrinterSystem = 10,
-		CommunicatorSystem = 11,
-		TamperSystem = 12,
-		OutputSystem = 13
-	}
    
 	/// <summary>
 	/// The numeric values are written to the panel program project file, so they must not change.

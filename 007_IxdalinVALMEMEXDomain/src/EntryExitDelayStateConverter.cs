@@ -1,6 +1,5 @@
 using System;
 using Ixdalin.Utilities;
-using SmartPropertyGrid;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

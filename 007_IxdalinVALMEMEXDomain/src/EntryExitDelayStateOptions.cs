@@ -1,7 +1,6 @@
 using System;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities;
-using SmartPropertyGrid;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

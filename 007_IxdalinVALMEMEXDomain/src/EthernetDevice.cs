@@ -1,6 +1,5 @@
 using System.Text;
 using System.Collections.Generic;
-using Ixdalin.VALMEMEX.Enums;
 using Ixdalin.Utilities;
 using VisualHint.SmartPropertyGrid;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Text;
 using NHibernate;
-using NHibernate.Mapping.Attributes;
 using Iesi.Collections.Generic;
 
 using Ixdalin.Utilities.Reflection;

@@ -1,4 +1,3 @@
-using Ixdalin.VALMEMEX.Database;
 using Ixdalin.VALMEMEX.Domain;
 using Syncfusion.Windows.Forms.Tools;
 using System;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using VisualHint.SmartPropertyGrid;
 using System.Collections.Generic;
 using Ixdalin.Utilities.Reflection;
-using VisualHint.SmartPropertyGrid.PropertyButton;
 using System.Windows.Forms;
 using log4net;
 using System.Reflection;

@@ -1,4 +1,3 @@
-using Ixdalin.UI.CustomControls;
 using log4net;
 using System;
 using System.ComponentModel;

@@ -21,7 +21,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         bool UserDatabaseObjectsDirty { get; set; }
         DefaultSettingsSetTypes DefaultSettingsSet { get; set; }
-        GlobalizedResourceManager DefaultValuesResourceManager { get; }
+        Ixdalin.Utilities.GlobalizedResourceManager DefaultValuesResourceManager { get; }
 
         IList<PanelUser> PanelUserList { get; }
         List<PanelUser> PanelUserListPP { get; }

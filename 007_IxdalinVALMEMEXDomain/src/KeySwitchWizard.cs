@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Ixdalin.Controller.Domain;
 using VisualHint.SmartPropertyGrid;
 
 using log4net;

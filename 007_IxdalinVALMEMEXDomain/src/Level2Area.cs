@@ -10,17 +10,11 @@ using System.Xml.Serialization;
 using log4net;
 
 using Ixdalin.MAP.Core;
-using Ixdalin.VALMEMEX.Action;
-using Ixdalin.VALMEMEX.Component;
 
 using Ixdalin.Utilities.Reflection;
 
 using VisualHint.SmartPropertyGrid;
 
-using Ixdalin.CAP.Core;
-using GlobalRes = Ixdalin.VALMEMEX.Resources.GlobalRes;
-using GlobalErr = Ixdalin.VALMEMEX.Resources.GlobalErr;
-using Ixdalin.VALMEMEX.Helper;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
@@ -218,7 +212,7 @@ namespace Ixdalin.VALMEMEX.Domain
             set { m_AutoChimeMode = value; }
         }
 
-        [SortedPropertyAttribute(2), PropertyFeel(PropertyFeels.List), TypeConverter(typeof(YesNoOptions.YesNoConverter)), XmlIgnore]
+        [SortedPropertyAttribute(2), PropertyFeel(PropertyFeels.List), TypeConverter(typeof(YesNoConverter)), XmlIgnore]
         public virtual string AutoChimeModeString
         {
             get
@@ -342,7 +336,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// ChildAreaArmingOptions. 0=None, 1=Manual, 2=HardForce
         /// </summary>
         /// <value>The child area arming options</value>
-        [SortedPropertyAttribute(9), TypeConverter(typeof(ParentArmingOptions.ParentArmingConverter)), PropertyFeel(PropertyFeels.List), XmlIgnore]
+        [SortedPropertyAttribute(9), TypeConverter(typeof(ParentArmingConverter)), PropertyFeel(PropertyFeels.List), XmlIgnore]
         public virtual string ChildAreaArmingOptions
         {
             get
@@ -449,7 +443,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <summary>
         /// Area Type String of the Level2 area
         /// </summary>
-        [SortedPropertyAttribute(8), TypeConverter(typeof(AreaParentOptions.AreaParentConverter)), PropertyFeel(PropertyFeels.List), XmlIgnore]
+        [SortedPropertyAttribute(8), TypeConverter(typeof(AreaParentConverter)), PropertyFeel(PropertyFeels.List), XmlIgnore]
         public virtual string AreaTypeString
         {
             get

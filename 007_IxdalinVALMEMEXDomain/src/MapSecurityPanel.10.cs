@@ -1,6 +1,3 @@
-using Ixdalin.MAP.Core.PanelLicensing;
-using Ixdalin.MAP.Core.Validation;
-using Ixdalin.VALMEMEX.Domain.Utilities;
 using Ixdalin.Utilities.Logging;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.Utilities.XML;

@@ -1,22 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Ixdalin.MAP.Core;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
     public partial class MapSecurityPanel : UserStorage, IValidatable, ITimeStampable
     {
-        #region Virtual Properties
-
-        /// <summary>
-        /// Gets the event groups list of the panel.
-        /// </summary>
-        public virtual List<EventGroups> EventGroupsListPP
-        {
-            get;
-        }
-
-        #endregion
 
         /// <summary>
         /// Check if the operation set was assigned to an installer, tech or service user.

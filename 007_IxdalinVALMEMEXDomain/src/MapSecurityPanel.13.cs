@@ -18,7 +18,6 @@ namespace Ixdalin.VALMEMEX.Domain
 
     using log4net;
 
-    using Syncfusion.Tools.Windows;
 
     #endregion
 

@@ -14,10 +14,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Diagnostics.CodeAnalysis;
-using Ixdalin.RAS.Localization;
-using Ixdalin.Video.Security;
-using Ixdalin.VALMEMEX.Domain.Video;
-using Ixdalin.RAS.Core;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
@@ -371,7 +367,7 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
         [XmlIgnore]
-        [TypeConverter( typeof( Ixdalin.VALMEMEX.Localization.SystemKeypadConverter ) )]
+        [TypeConverter( typeof( SystemKeypadConverter ) )]
         [PropertyFeel( "list" )]
         public virtual SystemKeypadDevice InstallerControlCenter
         {
@@ -387,7 +383,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
         // Used only for GUI Forms Programming
         [XmlIgnore]
-        [TypeConverter( typeof( Ixdalin.VALMEMEX.Localization.PowerSupplyConverter ) )]
+        [TypeConverter( typeof( PowerSupplyConverter ) )]
         [PropertyFeel( "list" )]
         public virtual PowerSupplyDevice GroundFaultedPowerSupply
         {
@@ -790,7 +786,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
         }
 
-        [TypeConverter( typeof( Ixdalin.VALMEMEX.Localization.PanelEventReportingConverter ) )]
+        [TypeConverter( typeof( PanelEventReportingConverter ) )]
         [PropertyFeel( "list" )]
         [XmlIgnore]
         [SortedProperty( 20 )]
@@ -896,7 +892,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
         }
 
-        [TypeConverter( typeof( Ixdalin.VALMEMEX.Localization.ModemTypeConverter ) )]
+        [TypeConverter( typeof( ModemTypeConverter ) )]
         [PropertyFeel( "list" )]
         [XmlIgnore]
         [ReadOnly( true )]
@@ -967,7 +963,7 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
         [BrowsableLevel( BrowsableLevelTypes.Troubleshoot )]
-        [TypeConverter( typeof( Ixdalin.VALMEMEX.Localization.BaudRateConverter ) )]
+        [TypeConverter( typeof( BaudRateConverter ) )]
         [PropertyFeel( "list" )]
         [XmlIgnore]
         public virtual string PPPBaudRateString

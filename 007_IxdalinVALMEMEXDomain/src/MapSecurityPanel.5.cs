@@ -1,13 +1,8 @@
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.Core.LTDB;
-using Ixdalin.VALMEMEX.Domain.Port;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Configuration;
 using Ixdalin.Utilities.Reflection;
-using ContributionGeneration.CmdMsgs.CLIX.PIN;
 using log4net;
-using PropertyValidator;
-using SmartPropertyGrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,16 +4,13 @@ using System.Collections.Generic;
 using Ixdalin.Utilities;
 using Ixdalin.MAP.Core;
 using log4net;
-using SmartPropertyGrid;
 using Ixdalin.Utilities.WMIHelper;
 using System.Windows.Forms;
-using Ixdalin.VALMEMEX.Domain.Properties;
 using System.ComponentModel;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
     using IDeviceContainerList = System.Collections.Generic.IList<IDeviceContainer>;
-    using ISAList = System.Collections.Generic.IList<SmartkeyArmDevice>;
 
     public partial class MapSecurityPanel : UserStorage, IValidatable, ITimeStampable
     {

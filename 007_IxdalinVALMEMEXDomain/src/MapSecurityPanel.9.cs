@@ -2,8 +2,6 @@ using AMS.Profile;
 using System;
 using System.Drawing.Design;
 using System.Text;
-using Ixdalin.VALMEMEX.Utility;
-using Ixdalin.UI;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 

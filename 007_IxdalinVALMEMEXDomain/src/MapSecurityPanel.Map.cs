@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using System.Xml.Serialization;
-using Ixdalin.Map.Core;
 using log4net;
 using System.Linq;
 using System.Drawing;

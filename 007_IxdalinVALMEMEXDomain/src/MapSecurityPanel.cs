@@ -12,7 +12,7 @@ using VisualHint.SmartPropertyGrid;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
-    [TypeConverter(typeof(Ixdalin.Utilities.GlobalizedObjectConverter))]
+    [TypeConverter(typeof(GlobalizedObjectConverter))]
     public partial class MapSecurityPanel : UserStorage, IValidatable, ITimeStampable
     {
         #region Events

@@ -6,7 +6,7 @@ namespace Ixdalin.VALMEMEX.Domain
     /// Holds the factory defaults for the panel's point types. It has no state; the only member is
     /// the static builder below.
     /// </summary>
-    public sealed class MapSecurityPanelFactory
+    public sealed partial class MapSecurityPanelFactory
     {
         /// <summary>
         /// Builds each default point type, sets its flags, monitor types and per-state responses,

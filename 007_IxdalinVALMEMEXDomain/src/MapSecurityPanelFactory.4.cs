@@ -1,4 +1,3 @@
-using Ixdalin.VALMEMEX.Domain.Devices;
 using System.Collections.Generic;
 
 namespace Ixdalin.VALMEMEX.Domain

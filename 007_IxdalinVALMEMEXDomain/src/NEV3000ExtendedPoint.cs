@@ -1,5 +1,4 @@
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.Core.Panels;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -275,7 +275,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// Retrieves the BinaryStateMask.
         /// </summary>
         [BrowsableLevel(BrowsableLevelTypes.Engineering)]
-        public override Device.BinaryStateMaskBits BinaryStateMask
+        public override BinaryStateMaskBits BinaryStateMask
         {
             get
             {

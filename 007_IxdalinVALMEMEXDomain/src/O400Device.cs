@@ -3,8 +3,6 @@ using Ixdalin.Utilities;
 using VisualHint.SmartPropertyGrid;
 using System.Drawing.Design;
 using System.Xml.Serialization;
-using Ixdalin.UIHelper;
-using Ixdalin.VALMEMEX.Domain.Resources;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

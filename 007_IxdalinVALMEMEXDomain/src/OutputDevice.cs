@@ -1242,7 +1242,7 @@ namespace Ixdalin.VALMEMEX.Domain
                             }
                         }
 
-                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP1_3_75 && ValmemexSession.Connected)
+                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP1_3_7_5 && ValmemexSession.Connected)
                         {
                             if (outputFunction.FunctionType == OutputFunctionType.WalkTestFunctionType || outputFunction.FunctionType == OutputFunctionType.MotionDetectorTestFunctionType)
                             {
@@ -1253,7 +1253,7 @@ namespace Ixdalin.VALMEMEX.Domain
                             }
                         }
 
-                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP1_4 && ValmemexSession.Connected)
+                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP1_4_0 && ValmemexSession.Connected)
                         {
                             if (outputFunction.FunctionType == OutputFunctionType.ExitDelayActiveFunctionType || outputFunction.FunctionType == OutputFunctionType.EntryDelayActiveFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableExternalSystemAlarmFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableExternalIntrusionAlarmFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableExternalSystemTamperFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableExternalFireAlarmFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportablePanelSummaryTroubleFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableHoldUpAlarmFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableDuressAlarmFunctionType || outputFunction.FunctionType == OutputFunctionType.ReportableSummaryArmedFunctionType)
                             {
@@ -1267,7 +1267,7 @@ namespace Ixdalin.VALMEMEX.Domain
                         // From MAP1_4 upwards, each reportable function needs its matching
                         // reporting event turned on. ReportingEvents1 to 9 map one-to-one to the
                         // function types in this chain.
-                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.MAP1_4 && ValmemexSession.Connected)
+                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.MAP1_4_0 && ValmemexSession.Connected)
                         {
                             if ((outputFunction.FunctionType == OutputFunctionType.ReportableExternalSystemAlarmFunctionType) && !(ValmemexSession.CurrentPanel.LPRMiscOptions.ReportingEvents1.IsReported))
                             {
@@ -1572,7 +1572,7 @@ namespace Ixdalin.VALMEMEX.Domain
                             }
                         }
 
-                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP_1_4_8 &&
+                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < (int)PanelFirmwareVersionTypes.MAP1_4_8 &&
                             ValmemexSession.Connected)
                         {
 

@@ -49,6 +49,38 @@ namespace Ixdalin.VALMEMEX.Domain
         MAP1_5_4 = 37,
         MAP1_5_5 = 38,
         MAP1_5_6 = 39,
-        MAP1_5_7 = 40
+        MAP1_5_7 = 40,
+
+        /// <summary>
+        /// Names that lines of other panel lines compare against. None of them is a version of
+        /// this panel: they sit below None, so a check that a panel is older than one never holds
+        /// and a check that it has reached one always does.
+        /// </summary>
+        AMAX = -1,
+        FW420 = -1,
+        Firmware2_00 = -1,
+        ICP_2812_VALMEMEX_8_1 = -1,
+        ICP_2823_VALMEMEX_8_2 = -1,
+        MAP100 = -1,
+        MAP1_3_10 = -1,
+        MAP1_3_4 = -1,
+        MAP1_4_11 = -1,
+        MAP1_4_12 = -1,
+        MAP1_4_34 = -1,
+        MAP1_631 = -1,
+        MAP220 = -1,
+        MAP420 = -1,
+        MAP5000 = -1,
+        MAP5311 = -1,
+        MAP5313 = -1,
+        MAP5330 = -1,
+        MAP5345 = -1,
+        MAP800 = -1,
+        MM = -1,
+        OverlayUlcAlarm = -1,
+        SS8 = -1,
+        Unknown = -1,
+        V310 = -1,
+        V3_23 = -1
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using VisualHint.SmartPropertyGrid;
 
-using Ixdalin.VALMEMEX.Action;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -1,23 +1,11 @@
 using System;
 using System.Xml.Serialization;
-using Ixdalin.VALMEMEX.Domain.Types;
 using Ixdalin.Utilities;
 using VisualHint.SmartPropertyGrid;
 using Ixdalin.Utilities.Validation;
-using Ixdalin.MAP.Core.Provisioning;
 
 namespace Ixdalin.VALMEMEX.Domain
 {
-    /// <summary>
-    /// The enum values are the bus speeds in bits per second, so casting to int gives the rate
-    /// itself, for example EightyK gives 80000.
-    /// </summary>
-    public enum CanDDIFPortSpeedTypes
-    {
-        FiftyK = 50000,
-        EightyK = 80000,
-        OneHundredTwentyFiveK = 125000
-    }
 
     /// <summary>
     /// PortSpeedOptions Converter

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using Ixdalin.MAP.Library;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using VisualHint.SmartPropertyGrid;
-using Ixdalin.VALMEMEX.ServiceAdapter;
 using Ixdalin.Utilities.Reflection;
 using System.Xml.Serialization;
 

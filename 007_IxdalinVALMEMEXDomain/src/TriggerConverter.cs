@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
-using Ixdalin.MAP.Utilities;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -53,7 +53,7 @@ namespace Ixdalin.VALMEMEX.Domain
     }
 
     [XmlIgnore]
-    public virtual GlobalizedResourceManager DefaultValuesResourceManager
+    public virtual Ixdalin.Utilities.GlobalizedResourceManager DefaultValuesResourceManager
     {
       get { return null;}
     }

@@ -1,0 +1,9 @@
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// A panic button on the CALDELIO loop.
+    /// </summary>
+    public interface ICaldelioPanic
+    {
+    }
+}
