@@ -60,8 +60,8 @@ namespace PanelStandIn
             m_State = File.Exists(statePath) ? JObject.Parse(File.ReadAllText(statePath)) : new JObject
             {
                 ["FingerPrint"] = string.Join(":", Guid.NewGuid().ToByteArray().Select(b => b.ToString("x2"))),
-                ["FirmwareNumber"] = "1.60.0",
-                ["MapPanelType"] = "MAP5000;MAP5000",
+                ["FirmwareNumber"] = "1.5.290",
+                ["MapPanelType"] = "PanelType=MAP5000;IPC=0",
                 ["SystemUsers"] = new JObject(), ["Database"] = new JObject(), ["Outputs"] = new JObject(), ["Areas"] = new JObject(),
                 ["Bypassed"] = new JObject(), ["Blocked"] = new JObject(), ["History"] = new JArray(), ["Network"] = new JObject(),
                 ["HistoryConfig"] = new JObject { ["HistoryLogCapacity"] = 1000, ["ThresholdPercentage"] = 80 },
