@@ -139,8 +139,9 @@ namespace Ixdalin.Utilities.Cryptography
                     }
                 }
             }
-            catch (CryptographicException ex)
+            catch (Exception ex) when (ex is CryptographicException || ex is ArgumentException)
             {
+                // Data of the wrong length or padding: Mono reports some of it as ArgumentException.
                 throw new CryptoHelperException("CryptoHelperDecryptionFailed", ex);
             }
 
