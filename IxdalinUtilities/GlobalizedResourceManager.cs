@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
@@ -28,20 +29,30 @@ namespace Ixdalin.Utilities
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GlobalizedResourceManager(string baseName)
         {
-            Assembly assembly = Assembly.GetCallingAssembly();
-            string fullName = baseName;
+            Assembly callingAssembly = Assembly.GetCallingAssembly();
+            List<Assembly> assemblies = new List<Assembly> { callingAssembly };
+            // Should the caller have been inlined elsewhere, the other loaded assemblies are searched too.
+            assemblies.AddRange(AppDomain.CurrentDomain.GetAssemblies());
 
-            // The manifest name carries the assembly's root namespace in front of the base name.
-            foreach (string resourceName in assembly.GetManifestResourceNames())
+            foreach (Assembly assembly in assemblies)
             {
-                if (resourceName == baseName + ".resources" || resourceName.EndsWith("." + baseName + ".resources"))
+                if (assembly.IsDynamic)
                 {
-                    fullName = resourceName.Substring(0, resourceName.Length - ".resources".Length);
-                    break;
+                    continue;
+                }
+
+                // The manifest name carries the assembly's root namespace in front of the base name.
+                foreach (string resourceName in assembly.GetManifestResourceNames())
+                {
+                    if (resourceName == baseName + ".resources" || resourceName.EndsWith("." + baseName + ".resources"))
+                    {
+                        m_ResourceManager = new ResourceManager(resourceName.Substring(0, resourceName.Length - ".resources".Length), assembly);
+                        return;
+                    }
                 }
             }
 
-            m_ResourceManager = new ResourceManager(fullName, assembly);
+            m_ResourceManager = new ResourceManager(baseName, callingAssembly);
         }
 
         /// <summary>
