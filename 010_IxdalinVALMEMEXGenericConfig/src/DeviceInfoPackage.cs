@@ -1,6 +1,7 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
+using Ixdalin.Utilities;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -24,24 +25,26 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         public DeviceInfoPackage(int logicalDeviceId)
             : base("DeviceInfo", "DeviceInfo", "0.1.1")
         {
-            SqlDataReader theReader = null;
+            DbDataReader theReader = null;
 
-            SqlConnection myConnection = null;
-            SqlCommand myCommand = null;
+            DbConnection myConnection = null;
+            DbCommand myCommand = null;
 
             try
             {
-                myConnection = new SqlConnection("data source=sqlhost.example\\sqlexpress;initial catalog=VALMEMEX;Trusted_Connection=yes");
+                myConnection = DatabaseManager.CreateConnection();
                 myConnection.Open();
 
                 string sqlQuery = "SELECT Type, SubType, ReportingNumber, SerialNumber, ErrorPriorityThreshold\n" +
                                   "  FROM [VALMEMEX].[dbo].[LogicalDeviceInfo] as ldi\n" +
                                   " WHERE ldi.LogicalDeviceId = @deviceId";
 
-                myCommand = new SqlCommand(sqlQuery);
-                myCommand.Connection = myConnection;
+                myCommand = myConnection.CreateCommand();
+                myCommand.CommandText = sqlQuery;
 
-                myCommand.Parameters.Add(new SqlParameter("@deviceId", SqlDbType.Int));
+                DbParameter parameter = myCommand.CreateParameter();
+                parameter.ParameterName = "@deviceId";
+                myCommand.Parameters.Add(parameter);
                 myCommand.Parameters["@deviceId"].Value = logicalDeviceId;
 
                 theReader = myCommand.ExecuteReader();
@@ -74,7 +77,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             finally
             {
                 if (theReader != null) theReader.Close();
-                // If the SqlConnection constructor throws, myConnection is still null here and
+                // If CreateConnection throws, myConnection is still null here and
                 // this line throws in its place.
                 if (myConnection.State == ConnectionState.Open) myConnection.Close();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
+using Ixdalin.Utilities;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
@@ -19,14 +20,14 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         public DeviceLoaderPackage(int panelId) : 
             base ("DeviceLoader", "Device Loader", "0.1.1")
         {
-            SqlDataReader theReader = null;
+            DbDataReader theReader = null;
 
-            SqlConnection myConnection = null;
-            SqlCommand myCommand = null;
+            DbConnection myConnection = null;
+            DbCommand myCommand = null;
 
             try 
             {
-                myConnection = new SqlConnection("data source=sqlhost.example\\sqlexpress;initial catalog=VALMEMEX;Trusted_Connection=yes");  
+                myConnection = DatabaseManager.CreateConnection();  
                 myConnection.Open();
 
                 string sqlQuery = 
@@ -34,10 +35,12 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     @"  FROM [VALMEMEX].[dbo].[PhysicalDevice] as d " + 
                     @"WHERE d.PanelId = @panelId";
 
-                myCommand = new SqlCommand(sqlQuery);
-                myCommand.Connection = myConnection;
+                myCommand = myConnection.CreateCommand();
+                myCommand.CommandText = sqlQuery;
 
-                myCommand.Parameters.Add(new SqlParameter("@panelId", SqlDbType.Int));
+                DbParameter parameter = myCommand.CreateParameter();
+                parameter.ParameterName = "@panelId";
+                myCommand.Parameters.Add(parameter);
                 myCommand.Parameters["@panelId"].Value = panelId;
 
                 theReader = myCommand.ExecuteReader();
@@ -64,7 +67,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             finally
             {
                 if (theReader != null) theReader.Close();
-                // If the SqlConnection constructor throws, myConnection is still null here and
+                // If CreateConnection throws, myConnection is still null here and
                 // this line throws in its place.
                 if (myConnection.State == ConnectionState.Open) myConnection.Close();
             }

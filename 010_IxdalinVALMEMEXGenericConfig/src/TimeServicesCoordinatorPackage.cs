@@ -1,4 +1,5 @@
-using System.Data.SqlClient;
+using System.Data.Common;
+using Ixdalin.Utilities;
 
 using Ixdalin.VALMEMEX.Domain;
 
@@ -16,22 +17,23 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         public TimeServicesCoordinatorPackage(int panelId)
             : base("TimeServicesCoordinator", "Time Services Coordinator", "0.1.1")
         {
-            SqlDataReader reader = null;
-            SqlConnection conn = null;
-            SqlCommand cmd = null;
+            DbDataReader reader = null;
+            DbConnection conn = null;
+            DbCommand cmd = null;
             try
             {
-                // Uses a fixed connection string rather than the DataSource setting.
-                conn = new SqlConnection("data source=sqlserver.example\\sqlexpress;initial catalog=VALMEMEX;Trusted_Connection=yes");
+                conn = DatabaseManager.CreateConnection();
                 conn.Open();
 
 
                 string sql = @"SELECT [StartOfDayOffset] ,[Timezone]  FROM [VALMEMEX].[dbo].[Panel] WHERE PanelId = @panelId";
 
-                cmd = new SqlCommand(sql);
-                cmd.Connection = conn;
+                cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
                 // Parameterised as Int so panelId is never concatenated into the SQL.
-                cmd.Parameters.Add(new SqlParameter("@panelId", System.Data.SqlDbType.Int));
+                DbParameter parameter = cmd.CreateParameter();
+                parameter.ParameterName = "@panelId";
+                cmd.Parameters.Add(parameter);
                 cmd.Parameters["@panelId"].Value = panelId;
                 reader = cmd.ExecuteReader();
 
@@ -53,7 +55,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             {
                 if (reader != null)
                     reader.Close();
-                // conn is null if the SqlConnection constructor threw, which would raise a
+                // conn is null if CreateConnection threw, which would raise a
                 // NullReferenceException here and hide the original error.
                 if (conn.State == System.Data.ConnectionState.Open)
                     conn.Close();
