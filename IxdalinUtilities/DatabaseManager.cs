@@ -28,9 +28,10 @@ namespace Ixdalin.Utilities
         /// <summary>
         /// Initializes a new instance of the DatabaseManager class for a connection string.
         /// </summary>
+        /// <param name="connectionString">Connection string, in PostgreSQL or in SQL Server form.</param>
         public DatabaseManager(string connectionString)
         {
-            m_Builder = new NpgsqlConnectionStringBuilder(connectionString);
+            m_Builder = ToServerForm(connectionString);
         }
         #endregion
 
@@ -51,11 +52,11 @@ namespace Ixdalin.Utilities
         /// <summary>
         /// Stores the connection string in the settings, with the database name put into it.
         /// </summary>
-        /// <param name="connectionString">Connection string to store.</param>
+        /// <param name="connectionString">Connection string to store (the Options page writes the SQL Server form).</param>
         /// <param name="databaseName">Database name; empty keeps the one in the string.</param>
         public static void SetConnectionString(string connectionString, string databaseName)
         {
-            NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder(connectionString);
+            NpgsqlConnectionStringBuilder builder = ToServerForm(connectionString);
             if (!string.IsNullOrEmpty(databaseName))
             {
                 builder.Database = databaseName;
@@ -80,7 +81,7 @@ namespace Ixdalin.Utilities
         /// </summary>
         public static System.Data.Common.DbConnection CreateConnection(string connectionString)
         {
-            return new NpgsqlConnection(connectionString);
+            return new NpgsqlConnection(ToServerForm(connectionString).ConnectionString);
         }
         #endregion
 
@@ -189,6 +190,47 @@ namespace Ixdalin.Utilities
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Reads a connection string in either form; the SQL Server keys the Options page writes
+        /// (Data Source, Initial Catalog, Uid, Pwd, Integrated Security) become PostgreSQL's.
+        /// </summary>
+        private static NpgsqlConnectionStringBuilder ToServerForm(string connectionString)
+        {
+            System.Data.Common.DbConnectionStringBuilder source = new System.Data.Common.DbConnectionStringBuilder();
+            source.ConnectionString = connectionString;
+            NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder();
+
+            foreach (string key in source.Keys)
+            {
+                string value = System.Convert.ToString(source[key]);
+                switch (key.ToLowerInvariant())
+                {
+                    case "data source":
+                        // "server\INSTANCE" or "server,port" of SQL Server: the host is the part before.
+                        builder.Host = value.Split('\\', ',')[0];
+                        break;
+                    case "initial catalog":
+                        builder.Database = value;
+                        break;
+                    case "uid":
+                    case "user id":
+                        builder.Username = value;
+                        break;
+                    case "pwd":
+                        builder.Password = value;
+                        break;
+                    case "integrated security":
+                        builder.IntegratedSecurity = value.Equals("true", StringComparison.OrdinalIgnoreCase) || value.Equals("sspi", StringComparison.OrdinalIgnoreCase);
+                        break;
+                    default:
+                        builder[key] = value;
+                        break;
+                }
+            }
+
+            return builder;
+        }
 
         /// <summary>
         /// Opens a connection to the server's maintenance database (the program's may not exist yet).

@@ -179,8 +179,10 @@ namespace Ixdalin.VALMEMEX.Tests.Utilities
             string before = File.Exists(file) ? File.ReadAllText(file) : null;
             try
             {
-                DatabaseManager.SetConnectionString("Host=127.0.0.1;Username=valmemex;Password=valmemex", "valmemex_setting");
-                Assert.Equal("valmemex_setting", new DatabaseManager(DatabaseManager.GetConnectionString()).DatabaseName);
+                // As the Options page composes it, in SQL Server form.
+                DatabaseManager.SetConnectionString("Data Source=127.0.0.1;Initial Catalog=valmemex;Uid=valmemex;Pwd=valmemex;", "valmemex_setting");
+                Assert.Equal("127.0.0.1/valmemex_setting", new DatabaseManager(DatabaseManager.GetConnectionString()).ToString());
+                Assert.Contains("Username=valmemex", DatabaseManager.GetConnectionString());
             }
             finally
             {
