@@ -137,7 +137,7 @@ namespace Ixdalin.Utilities.Reflection
 
             foreach (string collectionName in collectionNames)
             {
-                PropertyInfo property = GetType(root).GetProperty(collectionName);
+                PropertyInfo property = FindProperty(root, collectionName);
                 IEnumerable items = property == null ? null : property.GetValue(root, null) as IEnumerable;
 
                 if (items == null)
@@ -176,8 +176,10 @@ namespace Ixdalin.Utilities.Reflection
 
             foreach (PropertyInfo property in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (!property.CanRead || property.GetIndexParameters().Length > 0 || IsIgnored(obj, property, ignore))
+                if (!property.CanRead || property.GetIndexParameters().Length > 0 || IsIgnored(obj, property, ignore)
+                    || FindProperty(obj, property.Name).DeclaringType != property.DeclaringType)
                 {
+                    // A property hidden by a "new" one of a derived class counts once, as the derived one.
                     continue;
                 }
 
@@ -232,6 +234,23 @@ namespace Ixdalin.Utilities.Reflection
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Gets the public property of that name, the most derived one where a class hides another.
+        /// </summary>
+        private static PropertyInfo FindProperty(object obj, string name)
+        {
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null)
+                {
+                    return property;
+                }
+            }
+
+            return null;
         }
 
         private static bool IsIgnored(object obj, PropertyInfo property, List<FindResult> ignore)
