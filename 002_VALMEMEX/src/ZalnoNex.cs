@@ -5,6 +5,7 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
 
+namespace Ixdalin.VALMEMEX.ZalnoNexConfig {
 /// <remarks/>
 [Serializable]
 [XmlRootAttribute("zalnoNex", Namespace = "", IsNullable = false)]
@@ -42,4 +43,5 @@ public class ZalnoNex
             this.physicalLayerField = value;
         }
     }
+}
 }

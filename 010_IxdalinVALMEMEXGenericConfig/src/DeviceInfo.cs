@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Reflection;
+using Reflection = Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.Domain;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
