@@ -25,48 +25,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 {
     public partial class MainWinForm : RibbonForm
     {
-        public const int RegularSshPort = 22;
-        public const int PppSshPort = 8022;
 
-        private ConnectTypes m_ConnectionType;
-        private Connection m_Connection;
-        private ConnectionInfo m_ConnectionInfo;
-        private Thread m_ConnectionThread;
-
-        private bool m_CancelConnection;
-        private bool m_Connected;
-        private bool m_PppConnected;
-        private bool m_AllowReceiveFromPanel;
-        private bool m_AllowSendToPanel;
-
-        private int m_SshPort;
-
-        private string m_NicToChangeToDhcpOnDisconnect;
-        private IntPtr m_PppConnection;
-        private string m_PppConnectionName = string.Empty;
-        private string m_CallbackChallengePhrase;
-
-        private string m_Checksum;
-
-        private DateTime m_ConnectStartTimestamp;
-
-        private PanelState m_LastPanelState;
-
-        private ManualResetEvent m_ChecksumCalcDoneEvent;
-
-        private bool sendOperationComeplete = false;
-        private bool sendFWUpdateComeplete = false;
-
-        private ManufactureUserStatusType m_ManufactureUserStatusType = ManufactureUserStatusType.NotReceived;
-
-        private PropertiesView m_PropertyPageView;
-
-        private System.Windows.Forms.Timer m_ConnectionWatchdogTimer;
-        private Button m_CancelButton;
-        private OutputWindowView m_OutputView;
-        private ToolStripDropDownButton m_ConnectToolStripButton;
-
-        private static readonly ILog m_Logger = LogManager.GetLogger(typeof(MainWinForm));
 
         private void OnPPPConnectToolStripButtonClick(object sender, EventArgs e)
         {

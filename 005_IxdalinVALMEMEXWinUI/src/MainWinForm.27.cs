@@ -721,7 +721,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         #region DisconnectFromPanel method
 
-        public delegate void DisconnectFromPanelHandler(DisconnectTypes disconnectType);
 
         private void DisconnectFromPanel(DisconnectTypes disconnectType)
         {

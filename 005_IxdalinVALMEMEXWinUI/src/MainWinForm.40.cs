@@ -72,9 +72,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private delegate void EnableDisableToolStripButtonsForOperatorHandler();
         private delegate void EnablePanelCommunicationHandler(bool enable);
         private delegate void EnableToolStipItemHandler(ToolStripItem item, bool enable);
-        private delegate void OnFirmwareNumberReceivedHandler(object sender, FirmwareNumberReceivedEventArgs e);
-        private delegate void OnMapPanelTypeReceivedHandler(object sender, MapPanelTypeReceivedEventArgs e);
-        private delegate void OnRSaKeyReceivedHandler(object sender, RsaKeySizeReceivedEventArgs e);
         private delegate void RefreshAvailableDiagnosticActionsHandler(string siid, string name);
         private delegate void RefreshControlsHandler(object selectedObject);
         private delegate void RefreshDeviceHandler(Device device);
@@ -84,8 +81,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private delegate void SetDiagnosticsObjectHandler(object selectedObject);
         private delegate SaveFileDialog ShowCertificatePathHandler();
         private delegate void ShowDefaultCursorHandler();
-        private delegate void ShowDockableControlHandler(Control control);
-        private delegate DialogResult ShowInactivityTimeoutHandler();
         private delegate void ShowWaitCursorHandler();
         private delegate void UpdateConnectedStatusHandler(string text, Color color);
         private delegate void UpdateDeviceFirmwareHandler(string configPath);
