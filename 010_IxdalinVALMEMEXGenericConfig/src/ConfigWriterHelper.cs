@@ -2,7 +2,6 @@ using log4net;
 using System;
 using Ixdalin.VALMEMEX.Domain;
 using System.Collections.Generic;
-using Ixdalin.MAP.Core;
 
 namespace Ixdalin.VALMEMEX.GenericConfig
 {
