@@ -115,9 +115,9 @@ namespace PanelStandIn
                             {
                                 if (command == "Authenticate")
                                 {
-                                    // The real-time login checks the installer's id and passcode; the
-                                    // file and database links follow a login made before.
-                                    bool ok = a[0].Type == JTokenType.Null ? (bool?)m_State["LoggedIn"] == true : (string)a[0] == m_User && (string)a[1] == m_Passcode;
+                                    // The real-time login checks VALMEMEX's id and passcode (as last set by
+                                    // SetSystemUserPasscode); the file and database links follow a login made before.
+                                    bool ok = a[0].Type == JTokenType.Null ? (bool?)m_State["LoggedIn"] == true : (string)a[0] == m_User && (string)a[1] == ((string)m_State["SystemUsers"]["VALMEMEXPasscode"] ?? m_Passcode);
                                     loggedIn = ok;
                                     m_State["LoggedIn"] = ok || (bool?)m_State["LoggedIn"] == true;
                                     answer["Result"] = ok ? null : "InvalidLogin";
