@@ -46,6 +46,11 @@ namespace VisualHint.SmartPropertyGrid
 
         internal int HeightMultiplier { get; set; } = 1;
 
+        /// <summary>The display name and comment the row was made with (RecreateProperty makes it again from them).</summary>
+        internal string CreatedDisplayName { get; set; }
+
+        internal string CreatedComment { get; set; }
+
         public int Id { get; }
 
         /// <summary>The property's name on its target, or the display name for a category.</summary>
@@ -151,6 +156,7 @@ namespace VisualHint.SmartPropertyGrid
 
         internal PropertyValue(PropertyGrid grid, Property owner, object target, PropertyDescriptor descriptor, Attribute[] extra)
         {
+            ExtraAttributes = extra;
             Grid = grid;
             Owner = owner;
             TargetInstance = target;
@@ -163,6 +169,9 @@ namespace VisualHint.SmartPropertyGrid
         }
 
         internal Property Owner { get; }
+
+        /// <summary>The attributes the row was made with beside the descriptor's own.</summary>
+        internal Attribute[] ExtraAttributes { get; }
 
         public PropertyGrid Grid { get; }
 
@@ -239,7 +248,7 @@ namespace VisualHint.SmartPropertyGrid
 
         internal ITypeDescriptorContext Context
         {
-            get { return new DescriptorContext(this); }
+            get { return new PropertyTypeDescriptorContext(Grid, this); }
         }
 
         public object GetValue()
@@ -337,25 +346,32 @@ namespace VisualHint.SmartPropertyGrid
                 return look != null ? look.GetDisplayString(this) : DisplayStringWithoutLook;
             }
         }
+    }
 
-        private class DescriptorContext : ITypeDescriptorContext
+    /// <summary>The context the grid hands the converters and editors of a value; PropertyGrid is the grid.</summary>
+    public class PropertyTypeDescriptorContext : ITypeDescriptorContext
+    {
+        private readonly PropertyValue m_Value;
+
+        internal PropertyTypeDescriptorContext(PropertyGrid grid, PropertyValue value)
         {
-            private readonly PropertyValue m_Value;
-
-            public DescriptorContext(PropertyValue value) { m_Value = value; }
-
-            public IContainer Container { get { return null; } }
-
-            public object Instance { get { return m_Value.TargetInstance; } }
-
-            public PropertyDescriptor PropertyDescriptor { get { return m_Value.PropertyDescriptor; } }
-
-            public bool OnComponentChanging() { return true; }
-
-            public void OnComponentChanged() { }
-
-            public object GetService(Type serviceType) { return serviceType == typeof(PropertyGrid) ? m_Value.Grid : null; }
+            PropertyGrid = grid;
+            m_Value = value;
         }
+
+        public PropertyGrid PropertyGrid { get; }
+
+        public IContainer Container { get { return null; } }
+
+        public object Instance { get { return m_Value.TargetInstance; } }
+
+        public PropertyDescriptor PropertyDescriptor { get { return m_Value.PropertyDescriptor; } }
+
+        public bool OnComponentChanging() { return true; }
+
+        public void OnComponentChanged() { }
+
+        public virtual object GetService(Type serviceType) { return null; }
     }
 
     /// <summary>A cursor over a list of sibling rows; MoveFirst/MoveNext move it and return it (Property is null past the end).</summary>
@@ -413,11 +429,28 @@ namespace VisualHint.SmartPropertyGrid
             return this;
         }
 
+        public virtual PropertyEnumerator MoveLast()
+        {
+            Index = Items.Count - 1;
+            return this;
+        }
+
         public virtual PropertyEnumerator MoveNext()
         {
             if (Index < Items.Count)
                 Index++;
             return this;
+        }
+
+        /// <summary>A cursor over the visible rows beside this one (same parent), positioned on this one.</summary>
+        public PropertyEnumerator GetVisibleSiblingEnumerator()
+        {
+            List<Property> siblings = new List<Property>();
+            if (Property != null)
+                foreach (Property sibling in Items)
+                    if (sibling.Visible)
+                        siblings.Add(sibling);
+            return new PropertyEnumerator(siblings, siblings.IndexOf(Property));
         }
 
         /// <summary>A cursor over this row and every row below it, in display order.</summary>

@@ -226,18 +226,45 @@ namespace VisualHint.SmartPropertyGrid
             Build(m_Selected);
         }
 
-        /// <summary>Rebuilds the rows below the given row from its value.</summary>
+        /// <summary>Deletes the given row and makes it again (with the rows below it) from its target; for a
+        /// category row, each row in it. PropertyCreated is raised for the new rows.</summary>
         public void RecreateProperty(PropertyEnumerator propEnum)
         {
             if (propEnum == null || propEnum.Property == null)
                 return;
-            Property property = propEnum.Property;
             HideInPlaceControl();
+            Recreate(propEnum.Property);
+            FlushCreated();
+            m_Rows.UpdateLayout();
+        }
+
+        private void Recreate(Property old)
+        {
+            if (old.Value == null)
+            {
+                foreach (Property child in old.Children.ToList())
+                    Recreate(child);
+                return;
+            }
+            List<Property> siblings = old.Parent != null ? old.Parent.Children : Roots;
+            Property fresh = CreateRow(old.Parent, old.Id, old.CreatedDisplayName, old.Value.TargetInstance, old.Value.PropertyDescriptor,
+                old.Value.ExtraAttributes, old.CreatedComment);
+            siblings[siblings.IndexOf(old)] = fresh;
+            if (m_Selected == old)
+                m_Selected = fresh;
+            AddChildren(fresh);
+            if (old.Expanded && fresh.PendingChildren)
+                BuildChildren(fresh);
+            fresh.Expanded = old.Expanded;
+        }
+
+        /// <summary>Makes the rows below a row again after its value changed.</summary>
+        private void RebuildChildren(Property property)
+        {
             bool expanded = property.Expanded;
             property.Children.Clear();
             property.PendingChildren = false;
-            if (property.Value != null)
-                AddChildren(property);
+            AddChildren(property);
             SetExpanded(property, expanded);
         }
 
@@ -291,9 +318,7 @@ namespace VisualHint.SmartPropertyGrid
             string propertyName, string comment, params Attribute[] attributes)
         {
             PropertyDescriptor descriptor = TypeDescriptor.GetProperties(target)[propertyName];
-            Property property = CreateRow(parent.Property, id, displayName, target, descriptor, attributes);
-            if (!string.IsNullOrEmpty(comment))
-                property.Comment = comment;
+            Property property = CreateRow(parent.Property, id, displayName, target, descriptor, attributes, comment);
             parent.Property.Children.Add(property);
             AddChildren(property);
             FlushCreated();
@@ -306,8 +331,7 @@ namespace VisualHint.SmartPropertyGrid
             object value, string comment, params Attribute[] attributes)
         {
             ManagedValue holder = new ManagedValue(displayName, valueType, value, attributes);
-            Property property = CreateRow(parent.Property, id, displayName, holder, holder.Descriptor, attributes);
-            property.Comment = comment ?? string.Empty;
+            Property property = CreateRow(parent.Property, id, displayName, holder, holder.Descriptor, attributes, comment);
             parent.Property.Children.Add(property);
             FlushCreated();
             m_Rows.UpdateLayout();
@@ -325,6 +349,16 @@ namespace VisualHint.SmartPropertyGrid
         {
             foreach (Property root in Roots.ToList())
                 ExpandAll(root, expand);
+            FlushCreated();
+            m_Rows.UpdateLayout();
+        }
+
+        /// <summary>Expands or collapses the given row and every row below it.</summary>
+        public void ExpandAllProperties(PropertyEnumerator propEnum, bool expand)
+        {
+            if (propEnum == null || propEnum.Property == null)
+                return;
+            ExpandAll(propEnum.Property, expand);
             FlushCreated();
             m_Rows.UpdateLayout();
         }
@@ -524,11 +558,14 @@ namespace VisualHint.SmartPropertyGrid
             }
         }
 
-        private Property CreateRow(Property parent, int id, string displayName, object target, PropertyDescriptor descriptor, Attribute[] attributes)
+        private Property CreateRow(Property parent, int id, string displayName, object target, PropertyDescriptor descriptor,
+            Attribute[] attributes, string comment = null)
         {
             Property property = new Property(this, parent, id, displayName);
+            property.CreatedDisplayName = displayName;
+            property.CreatedComment = comment;
             property.Value = new PropertyValue(this, property, target, descriptor, attributes);
-            property.Comment = descriptor.Description ?? string.Empty;
+            property.Comment = !string.IsNullOrEmpty(comment) ? comment : descriptor.Description ?? string.Empty;
             PropertyLookAttribute look = property.Value.GetAttribute(typeof(PropertyLookAttribute)) as PropertyLookAttribute;
             if (look != null)
                 property.Look = look.CreateLook();
@@ -726,7 +763,7 @@ namespace VisualHint.SmartPropertyGrid
                 return false;
             }
             if (property.Children.Count > 0 || property.PendingChildren || value.Converter.GetPropertiesSupported(value.Context))
-                RecreateProperty(propEnum);
+                RebuildChildren(property);
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propEnum));
             m_Rows.Invalidate();
             return true;
@@ -744,7 +781,8 @@ namespace VisualHint.SmartPropertyGrid
             if (editor == null || editor.GetEditStyle(property.Value.Context) == UITypeEditorEditStyle.None)
                 return false;
             object oldValue = property.Value.GetValue();
-            object newValue = editor.EditValue(new EditorContext(this, property.Value), new EditorContext(this, property.Value), oldValue);
+            EditorContext context = new EditorContext(this, property.Value);
+            object newValue = editor.EditValue(context, context, oldValue);
             if (!Equals(oldValue, newValue) || (newValue != null && !newValue.GetType().IsValueType))
                 Commit(property, newValue, false);
             return true;
@@ -764,29 +802,17 @@ namespace VisualHint.SmartPropertyGrid
         #endregion
 
         /// <summary>Context and editor service handed to a UITypeEditor.</summary>
-        private class EditorContext : ITypeDescriptorContext, IWindowsFormsEditorService
+        private class EditorContext : PropertyTypeDescriptorContext, IWindowsFormsEditorService
         {
             private readonly PropertyGrid m_Grid;
-            private readonly PropertyValue m_Value;
             private Form m_DropDownForm;
 
-            public EditorContext(PropertyGrid grid, PropertyValue value)
+            public EditorContext(PropertyGrid grid, PropertyValue value) : base(grid, value)
             {
                 m_Grid = grid;
-                m_Value = value;
             }
 
-            public IContainer Container { get { return null; } }
-
-            public object Instance { get { return m_Value.TargetInstance; } }
-
-            public PropertyDescriptor PropertyDescriptor { get { return m_Value.PropertyDescriptor; } }
-
-            public bool OnComponentChanging() { return true; }
-
-            public void OnComponentChanged() { }
-
-            public object GetService(Type serviceType)
+            public override object GetService(Type serviceType)
             {
                 return serviceType == typeof(IWindowsFormsEditorService) ? this : null;
             }
