@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build VALMEMEX.sln -nologo -v q -clp:ErrorsOnly
 # the database stand-in (PostgreSQL on 127.0.0.1) for the tests that reach the database
-if [ -f .ci/db-up ]; then bash .ci/db-up; fi
+if [ -f .ci/db-up ]; then VALMEMEX_DB_NAME= bash .ci/db-up; fi
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 mkdir -p out
 set +e
