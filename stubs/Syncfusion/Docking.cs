@@ -481,9 +481,9 @@ namespace Syncfusion.Windows.Forms.Tools
             else
                 Height = m_Extent;
             m_Splitter.Dock = side;
-            var hide = new Button { Text = "x", Dock = DockStyle.Right, Width = CaptionHeight, FlatStyle = FlatStyle.Flat };
-            var pin = new Button { Text = "-", Dock = DockStyle.Right, Width = CaptionHeight, FlatStyle = FlatStyle.Flat };
-            var menu = new Button { Text = "v", Dock = DockStyle.Right, Width = CaptionHeight, FlatStyle = FlatStyle.Flat };
+            Button hide = CaptionButton("x");
+            Button pin = CaptionButton("-");
+            Button menu = CaptionButton("v");
             hide.Click += delegate { if (Current != null) m_Manager.SetVisibility(Current, false, DockingAction.MouseClicked); };
             pin.Click += delegate { if (Current != null) m_Manager.SetAutoHideMode(Current, !m_Manager.IsAutoHide(Current)); };
             menu.Click += delegate { if (Current != null) m_Manager.ShowMenu(Current, menu, new Point(0, menu.Height)); };
@@ -499,6 +499,13 @@ namespace Syncfusion.Windows.Forms.Tools
             Controls.Add(m_Caption);
             Leave += delegate { UpdateCollapse(false); };
             m_Splitter.SplitterMoved += delegate { if (m_Expanded || !AllAutoHide()) m_Extent = Horizontal ? Width : Height; };
+        }
+
+        private static Button CaptionButton(string text)
+        {
+            var button = new Button { Text = text, Dock = DockStyle.Right, Width = CaptionHeight, FlatStyle = FlatStyle.Flat, ForeColor = SystemColors.ActiveCaptionText, BackColor = SystemColors.ActiveCaption, TabStop = false, Padding = Padding.Empty, Margin = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 7f, FontStyle.Bold) };
+            button.FlatAppearance.BorderSize = 0;
+            return button;
         }
 
         private bool Horizontal { get { return m_Side == DockStyle.Left || m_Side == DockStyle.Right; } }

@@ -43,9 +43,17 @@ namespace Syncfusion.Windows.Forms.Tools
                 base.OnPaintBackground(e);
                 return;
             }
-            m_BackgroundColor.Fill(e.Graphics, ClientRectangle);
+            Rectangle inside = ClientRectangle;
             if (BorderStyle == BorderStyle.None && BorderSides != 0)
+            {
                 ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle, BorderSides);
+                inside = Rectangle.FromLTRB(
+                    inside.Left + ((BorderSides & Border3DSide.Left) != 0 ? 2 : 0),
+                    inside.Top + ((BorderSides & Border3DSide.Top) != 0 ? 2 : 0),
+                    inside.Right - ((BorderSides & Border3DSide.Right) != 0 ? 2 : 0),
+                    inside.Bottom - ((BorderSides & Border3DSide.Bottom) != 0 ? 2 : 0));
+            }
+            m_BackgroundColor.Fill(e.Graphics, inside);
         }
     }
 }

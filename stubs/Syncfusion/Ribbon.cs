@@ -127,23 +127,85 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 
-    /// <summary>Lays the items it holds out in a small vertical strip inside a tool strip.</summary>
-    public class ToolStripPanelItem : ToolStripControlHost
+    /// <summary>The items of a panel item.</summary>
+    public class PanelItemCollection : List<ToolStripItem>
     {
-        public ToolStripPanelItem() : base(new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, Dock = DockStyle.None, AutoSize = true, BackColor = Color.Transparent })
+        private readonly ToolStripPanelItem m_Owner;
+
+        internal PanelItemCollection(ToolStripPanelItem owner)
         {
-            Strip.Renderer = new ToolStripProfessionalRenderer { RoundedEdges = false };
+            m_Owner = owner;
         }
 
-        private ToolStrip Strip { get { return (ToolStrip)Control; } }
+        public new void AddRange(IEnumerable<ToolStripItem> items)
+        {
+            base.AddRange(items);
+            m_Owner.Place();
+        }
 
-        public ToolStripItemCollection Items { get { return Strip.Items; } }
+        public new void Add(ToolStripItem item)
+        {
+            base.Add(item);
+            m_Owner.Place();
+        }
+    }
+
+    /// <summary>A group of items inside a tool strip: its items stand in the owning strip right after it.</summary>
+    public class ToolStripPanelItem : ToolStripLabel
+    {
+        public ToolStripPanelItem()
+        {
+            Items = new PanelItemCollection(this);
+            AutoSize = false;
+            Width = 1;
+        }
+
+        public PanelItemCollection Items { get; }
 
         public bool Transparent { get; set; }
 
-        public ToolStripLayoutStyle LayoutStyle { get { return Strip.LayoutStyle; } set { Strip.LayoutStyle = value; } }
-
         public int RowCount { get; set; }
+
+        public ToolStripLayoutStyle LayoutStyle { get; set; }
+
+        public override string Text { get { return string.Empty; } set { } }
+
+        protected override void OnOwnerChanged(EventArgs e)
+        {
+            base.OnOwnerChanged(e);
+            if (Owner != null)
+            {
+                Owner.ItemAdded -= OnOwnerItemAdded;
+                Owner.ItemAdded += OnOwnerItemAdded;
+            }
+            Place();
+        }
+
+        private void OnOwnerItemAdded(object sender, ToolStripItemEventArgs e)
+        {
+            if (e.Item == this)
+                Place();
+        }
+
+        /// <summary>Puts the items into the owning strip after this item, in order.</summary>
+        internal void Place()
+        {
+            ToolStrip owner = Owner;
+            if (owner == null)
+                return;
+            int index = owner.Items.IndexOf(this);
+            if (index < 0)
+                return;
+            foreach (ToolStripItem item in Items)
+            {
+                if (item.Owner == owner && owner.Items.IndexOf(item) == index + 1)
+                {
+                    index++;
+                    continue;
+                }
+                owner.Items.Insert(++index, item);
+            }
+        }
     }
 
     /// <summary>A check box on a tool strip.</summary>
@@ -462,6 +524,8 @@ namespace Syncfusion.Windows.Forms.Tools
             m_Tabs.Add(tab);
             m_TabStrip.Items.Add(tab);
             Controls.Add(tab.Panel);
+            if (m_Selected == null)
+                Select(tab);
             tab.Click += delegate { Select(tab); };
             tab.VisibleChanged += delegate
             {
