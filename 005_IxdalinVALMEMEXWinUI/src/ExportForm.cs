@@ -20,7 +20,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 	/// <summary>
 	/// Class to handle Export
 	/// </summary>
-	public class ExportForm : IxdalinForm
+	public partial class ExportForm : IxdalinForm
 	{
 		#region LogRelated
 		private static readonly ILog m_Logger = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);

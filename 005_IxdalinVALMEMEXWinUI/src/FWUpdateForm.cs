@@ -8,7 +8,6 @@ using Ixdalin.MAP.Communication.Common;
 using Ixdalin.MAP.Communication.Protocol;
 
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Application.Session.ConnectionMgmnt;
 using System.Threading;
 using Ixdalin.MAP.Communication;
 

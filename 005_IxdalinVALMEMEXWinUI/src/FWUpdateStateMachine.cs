@@ -1,7 +1,6 @@
 using Ixdalin.MAP.Communication.Common;
 using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.Utilities.ExceptionHandling;
 using Ixdalin.Utilities.IO;
 using log4net;
 using System;

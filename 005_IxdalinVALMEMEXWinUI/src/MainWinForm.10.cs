@@ -10,7 +10,6 @@ using System.Globalization;
 
 using AMS.Profile;
 using log4net;
-using Syncfusion.Grid.Grouping.Windows;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
@@ -20,8 +19,6 @@ using Syncfusion.Grouping;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Domain.LED;
-using Ixdalin.VALMEMEX.Domain.IPAddrDevices;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
 using Ixdalin.VALMEMEX.Persistence;
 

@@ -13,9 +13,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
     using Ixdalin.MAP.Communication.Common;
     using Ixdalin.VALMEMEX.Application;
     using Ixdalin.VALMEMEX.Domain;
-    using Ixdalin.IO.AMSProfileProvider;
-    using Ixdalin.IO.FileManager;
-    using Ixdalin.VALMEMEX.Win.UI.Panels;
     using Ixdalin.Utilities;
     using Ixdalin.Utilities.Reflection;
     using log4net;
@@ -25,7 +22,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
     using log4net.Config;
     using log4net.Appender;
     using System.Windows.Forms.VisualStyles;
-    using CommandLine;
     using Ixdalin.VALMEMEX.Persistence;
 
     public partial class MainWinForm : RibbonForm

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.Application.ServiceProvider;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Win.UI.Properties;

@@ -29,7 +29,6 @@ using Ixdalin.VALMEMEX.MigrationLibrary;
 
 using System.Collections.Generic;
 using log4net;
-using SmartPropertyGrid;
 using System.Security.Principal;
 using static Ixdalin.VALMEMEX.Domain.DeviceModel;
 

@@ -21,7 +21,6 @@ using UserControl = System.Windows.Forms.UserControl;
 using DataTable = System.Data.DataTable;
 using System.Data.Common;
 using Ixdalin.VALMEMEX.MigrationLibrary;
-using Ixdalin.VALMEMEX.Win.UIControls;
 using System.Resources;
 using System.Data;
 using Syncfusion.Windows.Forms.Grid;

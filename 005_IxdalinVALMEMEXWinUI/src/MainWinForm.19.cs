@@ -21,21 +21,12 @@ using Ixdalin.VALMEMEX.Reporting;
 using CrystalDecisions.Shared;
 using Ixdalin.MAP.Communication.Common;
 using CrystalDecisions.CrystalReports.Engine;
-using Ixdalin.VALMEMEX.Domain.Reports.Installer_Reports;
 using System.Reflection;
-using Ixdalin.VALMEMEX.Domain.Reports.Programmer_Reports;
-using Syncfusion.Windows.Forms.Tools.CaptionBar;
-using Ixdalin.VALMEMEX.LicenseManager.Main;
-using Ixdalin.VALMEMEX.Domain.Background;
-using Ixdalin.VALMEMEX.Domain.ThirdPartyConfig;
-using Ixdalin.VALMEMEX.Domain.Reports.Installer_Reports.DataProviders;
 using static Ixdalin.VALMEMEX.Win.UI.SolutionExplorerView;
-using Syncfusion.Windows.Forms.Tools.PropertyGrid;
 using ComponentFactory.Krypton.Toolkit;
 using System.Linq;
 using Ixdalin.VALMEMEX.MigrationLibrary;
 using ICSharpCode.SharpZipLib.Zip;
-using Ixdalin.VALMEMEX.Domain.Reports.Installer_Reports.ServiceProviders;
 using Ixdalin.MAP.Core;
 namespace Ixdalin.VALMEMEX.Win.UI
 {

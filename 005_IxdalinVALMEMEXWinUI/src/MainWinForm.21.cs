@@ -8,25 +8,15 @@ using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;
 using Ixdalin.MAP.Core;
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.Communication.App.Common;
-using Ixdalin.VALMEMEX.Communication.Domain;
-using Ixdalin.VALMEMEX.Communication.Domain.Enums;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Reporting;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
 using log4net;
-using Ixdalin.VALMEMEX.Types;
 using Ixdalin.Utilities.Reflection;
 using AMS.Profile;
 using System.Management;
-using Ixdalin.VALMEMEX.Win.UI.HardwareTypes.Domain.UI;
-using Ixdalin.VALMEMEX.Win.UI.HardwareTypes.Controls;
-using Ixdalin.VALMEMEX.Win.UI.Controls;
-using Ixdalin.VALMEMEX.Win.UI.HardwareTypes.Resources;
-using Ixdalin.VALMEMEX.Domain.Enums.ApplicationEnums;
 using Ixdalin.VALMEMEX.Persistence;
-using Ixdalin.VALMEMEX.Persistence.Domain;
 using PanelData = Ixdalin.VALMEMEX.Domain.PanelData;
 
 namespace Ixdalin.VALMEMEX.Win.UI

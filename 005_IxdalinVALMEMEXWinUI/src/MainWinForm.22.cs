@@ -8,14 +8,11 @@ using System.Windows.Forms;
 
 using AMS.Profile;
 using Ixdalin.MAP.Communication;
-using Ixdalin.MAP.Communication.Common.Memory;
-using Ixdalin.VALMEMEX.Application.Helper;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Ixdalin.Utilities;
 using IPAddressControlLib;
-using IPAddressControlLib.Validation;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
 using Ixdalin.MAP.Core;

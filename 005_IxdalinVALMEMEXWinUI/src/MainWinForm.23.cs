@@ -2,13 +2,6 @@ using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.MAP.Core;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Win.UI.DataRetrieval;
-using Ixdalin.VALMEMEX.Win.UI.Help;
-using Ixdalin.VALMEMEX.Win.UI.Installation;
-using Ixdalin.VALMEMEX.Win.UI.Maintenance;
-using Ixdalin.VALMEMEX.Win.UI.Operations;
-using Ixdalin.VALMEMEX.Win.UI.Operations.IPPanelMenu;
-using Ixdalin.VALMEMEX.Win.UI.Reports;
 using NHibernate.Mapping;
 using NHibernate.Util;
 using Syncfusion.Drawing;
@@ -23,8 +16,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using VisualHint.SmartPropertyGrid;
-using VisualHint.SmartPropertyGrid.PropertyGridView;
-using VisualHint.SmartPropertyGrid.PropertyRenderers;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -10,7 +10,6 @@ using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Persistence;
-using Ixdalin.VALMEMEX.Win.UI.Common;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Ixdalin.Utilities;
 using Convert = Ixdalin.Utilities.Convert;

@@ -8,7 +8,6 @@ using System.IO.Ports;
 using System.Net.NetworkInformation;
 
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Schedule.WinForms;
 
 using log4net;
 

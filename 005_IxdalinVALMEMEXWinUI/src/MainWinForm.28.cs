@@ -5,7 +5,6 @@ using System.Text;
 using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
-using Syncfusion.SmartPropertyGrid;
 using Syncfusion.Windows.Forms.Tools;
 using Microsoft.Win32;
 using Ixdalin.VALMEMEX.Domain;
@@ -13,28 +12,17 @@ using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;
-using Ixdalin.MAP.Communication.Protocol.Exceptions;
-using Ixdalin.MAP.Communication.Protocol.Messages;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities;
 using Migrator;
 using System.Transactions;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Output.ReportProvider;
-using Ixdalin.MAP.Communication.Protocol.Utilities;
 using System.Deployment.Application;
 using System.Configuration;
 using ICSharpCode.SharpZipLib.Zip;
-using CRVCrypto;
 using System.Management;
 using System.Security.Cryptography;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
-using Ixdalin.VALMEMEX.Win.UI.ZalnoNexConfig;
-using GenericConfig;
-using Ixdalin.VALMEMEX.Win.UI.HistoryView;
-using System.ServiceProcess;
-using Ixdalin.VALMEMEX.Win.UI.SendRestoreStatusHandler;
-using Ixdalin.VALMEMEX.Win.UI.MAP4ConfigStatusHandler;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

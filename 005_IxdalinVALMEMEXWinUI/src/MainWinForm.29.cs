@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;
-using Ixdalin.MAP.Communication.Exceptions;
 using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
@@ -22,13 +21,10 @@ using Ixdalin.VALMEMEX.GenericConfig;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Win.UI.Dialogs;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Manifest;
-using Ixdalin.Utilities.Resources;
 using log4net;
 using Syncfusion.Schedule;
-using Syncfusion.Styles;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace Ixdalin.VALMEMEX.Win.UI

@@ -24,24 +24,14 @@ using Ixdalin.Utilities;
 using Ixdalin.Utilities.Cryptography;
 
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.SystemModel;
-using Ixdalin.MAP.Visualization;
-using Ixdalin.MAP.Visualization.Design;
-using Ixdalin.MAP.Visualization.Design.Tools;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Protocol;
-using Ixdalin.MAP.Communication.Protocol.PacketTypes;
 
 using Ixdalin.VALMEMEX.Reporting;
 
-using Ixdalin.VALMEMEX.Migrator;
 
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.RecordTypes;
 using Ixdalin.VALMEMEX.GenericConfig;
-using Ixdalin.VALMEMEX.PanelFilesReader;
-using Ixdalin.VALMEMEX.Communication;
-using Ixdalin.VALMEMEX.Communication.Session;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Persistence;
 

@@ -14,7 +14,6 @@ using Ixdalin.MAP.Communication.Common;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Win.CustomControls;
 
 using Syncfusion.Windows.Forms.Tools;
 
@@ -23,17 +22,13 @@ using AMS.Profile;
 using log4net;
 using log4net.Config;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.GridHelperClasses;
 using System.Data.Odbc;
-using Ixdalin.VALMEMEX.Utilities;
 using NHibernate;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms;
 using Silver = Ixdalin.VALMEMEX.SilverLining;
 using ICSharpCode.SharpZipLib.Zip;
 
-using Syncfusion.Windows.Forms.LicenseDialog;
-using Ixdalin.VALMEMEX.SilverLining.Win.ExceptionHandlers;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

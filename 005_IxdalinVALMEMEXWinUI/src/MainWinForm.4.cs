@@ -19,10 +19,8 @@ using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.Persistence;
-using Ixdalin.VALMEMEX.Reporting.CrystalReports;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.Utilities;
-using CommandLine;
 using System.Deployment.Application;
 
 namespace Ixdalin.VALMEMEX.Win.UI

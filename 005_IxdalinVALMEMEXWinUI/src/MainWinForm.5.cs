@@ -14,28 +14,19 @@ using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Schedule;
-using Syncfusion.Schedule.Base;
 
 using log4net;
 
 using Ixdalin.MAP.Communication;
-using Ixdalin.MAP.Communication.Configuration;
-using Ixdalin.MAP.Communication.Legacy;
 using Ixdalin.MAP.Communication.Protocol;
-using Ixdalin.Utilities.Configuration;
-using Ixdalin.Utilities.Logging;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Domain.CommunicationStatistics;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
-using Ixdalin.VALMEMEX.Domain.Reporting;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Win.UI.Views;
-using Ixdalin.VALMEMEX.Win.UI.Forms;
 using Ixdalin.VALMEMEX.GenericConfig;
 using System.Threading;
-using Ixdalin.VALMEMEX.Domain.ApiLcd;
 
 
 

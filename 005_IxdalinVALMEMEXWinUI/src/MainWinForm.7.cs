@@ -8,54 +8,28 @@ using System.Collections.Generic;
 
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Grid.Windows;
-using Syncfusion.Grid.Grouping.Windows;
 using Syncfusion.Schedule;
-using Syncfusion.Schedule.Windows;
-using Syncfusion.Schedule.Base;
 
 using log4net;
 using Skybound.VisualTips;
-using Ixdalin.VALMEMEX.Win.Printing;
-using Ixdalin.VALMEMEX.Win.UI.Status;
-using Ixdalin.VALMEMEX.Win.UI.Toolbox;
-using Ixdalin.VALMEMEX.Win.UI.UserControls;
 using Ixdalin.VALMEMEX.Win.UI.Views;
-using Ixdalin.VALMEMEX.Win.UI.Views.Backup;
 
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.Core.IOManager;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;
 
-using Ixdalin.VALMEMEX.Core;
-using Ixdalin.VALMEMEX.Core.CBA;
-using Ixdalin.VALMEMEX.Core.SBA;
-using Ixdalin.VALMEMEX.Core.BC;
-using Ixdalin.VALMEMEX.Core.CALDELIO;
-using Ixdalin.VALMEMEX.Core.Security;
-using Ixdalin.VALMEMEX.Core.Crestron;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.Application.Crestron;
-using Ixdalin.VALMEMEX.Application.Archive;
-using Ixdalin.VALMEMEX.Application.Security;
-using Ixdalin.VALMEMEX.Application.Backup;
-using Ixdalin.VALMEMEX.Application.Backup.Exceptions;
-using Ixdalin.VALMEMEX.Migration;
 
 using AMS.Profile;
 
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Misc;
 using Ixdalin.Utilities.Reflection;
-using Syncfusion.Tools.Windows;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.IO.Compression;
 using ComponentFactory.Krypton.Toolkit;
-using GenericConfig;
 
 using LSNGW = Ixdalin.VALMEMEX.Domain.ZalnoNex;
 

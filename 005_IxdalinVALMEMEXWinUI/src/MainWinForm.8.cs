@@ -5,17 +5,14 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Domain.Validation;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Ixdalin.VALMEMEX.Application;
-using Syndata.D2.Configurator.GenericConfig;
 using AMS.Profile;
 
 using log4net;
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Grid.Windows;
 using Syncfusion.Windows.Forms;
 
 namespace Ixdalin.VALMEMEX.Win.UI

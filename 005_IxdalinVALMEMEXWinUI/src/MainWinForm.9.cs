@@ -10,26 +10,18 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
-using Syncfusion.Windows.Forms.PerspectiveControls;
 
 using log4net;
 
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.DataAccess;
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.Win.UI.Dialogs;
-using Ixdalin.VALMEMEX.Win.UI.ExtenderProviders;
-using Ixdalin.VALMEMEX.Comm;
 using Ixdalin.Utilities.Reflection;
 using VisualHint.SmartPropertyGrid;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Core;
-using Ixdalin.VALMEMEX.Application.ApplicationSettings;
-using Ixdalin.VALMEMEX.Domain.StandALoneMode;
 using System.Collections.Concurrent;
 using System.Management;
-using CommandLine;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

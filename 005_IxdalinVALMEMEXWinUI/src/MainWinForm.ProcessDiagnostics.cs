@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Win.UI.Util;
-using Ixdalin.VALMEMEX.Win.UI.PropertyAssist.Editors;
-using Ixdalin.VALMEMEX.Win.UI.UserControls;
 
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;

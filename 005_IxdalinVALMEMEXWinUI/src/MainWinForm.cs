@@ -9,8 +9,6 @@ using Syncfusion.Windows.Forms.Tools;
 
 using VisualHint.SmartPropertyGrid;
 
-using Ixdalin.VALMEMEX.Win.UI.Resources;
-using Ixdalin.Utilities.Resources;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.MAP.Communication.Protocol;

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Syncfusion.Grouping;
-using Syncfusion.GroupingCommon.Implementation;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 

@@ -10,21 +10,16 @@ using System.Reflection;
 using System.Threading;
 
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Commission;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.MAP.Communication;
 using Ixdalin.MAP.Communication.Common;
-using Ixdalin.VALMEMEX.Win.Protocol;
-using Ixdalin.VALMEMEX.Win.Gateway;
 using Migrator;
 using System.CodeDom.Compiler;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.Utilities;
-using Ixdalin.VALMEMEX.GatewayConfig;
-using Ixdalin.VALMEMEX.Application.Migration;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -235,8 +235,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             // Nothing happens if the clipboard holds nothing pasteable or no handler is attached.
             if ( !Clipboard.CanPaste () ) return;
-            if ( this.qj != null )
-                this.qj ( this, Clipboard.Paste () as IPReceiver );
+            if ( this.CreateIPReceiverOnPaste != null )
+                this.CreateIPReceiverOnPaste ( this, Clipboard.Paste () as IPReceiver );
         }
 
         private void OnCopyDeviceToClipboardClick ( object sender, EventArgs e )

@@ -16,60 +16,22 @@ using System.Resources;
 using Ixdalin.VALMEMEX.Reporting;
 using System.Data;
 using System.Xml.Serialization;
-using Syncfusion.Collections;
 using Ixdalin.Utilities;
 using AMS.Profile;
-using Ixdalin.VALMEMEX.Win.Communication;
-using System.ServiceProcess;
-using SmartPropertyGrid.View.SmartPropertyGrid;
-using SmartPropertyGrid.ViewModel.Commands;
-using SmartPropertyGrid.ViewModel.Infos;
-using SmartPropertyGrid.ViewModel;
 using Ixdalin.VALMEMEX.Win;
-using Ixdalin.VALMEMEX.IcamSchedules;
-using Ixdalin.VALMEMEX.EasyInstall;
 using log4net;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Syncfusion.Windows.Forms.Tools;
-using Ixdalin.VALMEMEX.Win.UserMessageBox;
-using Ixdalin.VALMEMEX.Persistence.NHibernate;
 using Ixdalin.MAP.Core;
-using Ixdalin.MAP.Core.Interfaces;
-using InovonicsWpfUserControl.UI;
-using Syncfusion.Shared;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
     public partial class SolutionExplorerView : IxdalinUserControl
     {
         #region Constants
-        private const int CreateIconIndex = 91;
         #endregion Constants
-
         #region Fields
-        private IContainer components;
-        private GroupBar m_MainGroupBar;
-        private GroupBarItem m_HardwareGroupBarItem;
-        private GroupBarItem m_AreasGroupBarItem;
-        private GroupBarItem m_UsersGroupBarItem;
-        private GroupBarItem m_InputsGroupBarItem;
-        private GroupBarItem m_OutputsGroupBarItem;
-        private GroupBarItem m_SchedulesGroupBarItem;
-        private TreeView m_HardwareTreeView;
-        private TreeView m_AreasTreeView;
-        private TreeView m_UsersTreeView;
-        private TreeView m_InputsTreeView;
-        private TreeView m_OutputsTreeView;
-        private GroupBarItem m_LPRGroupBarItem;
-        private TreeView m_LPRTreeView;
-        private TreeView m_SchedulesTreeView;
-        private ImageList m_ImageList;
-        private MapSecurityPanel m_Panel;
-
         public event CreateLSPointTypesHandler CreateLSPointTypes;
-
-        private TreeNode m_SelectedNode;
-        private static readonly ILog m_Logger = LogManager.GetLogger(typeof(SolutionExplorerView));
         #endregion Fields
         
         #region Constructor
@@ -551,7 +513,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         #endregion Private Methods
 
-        public delegate void CreateLSPointTypesHandler(Object sender);
     }
 
 }

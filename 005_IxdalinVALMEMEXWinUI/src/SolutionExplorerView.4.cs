@@ -16,30 +16,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 {
     public partial class SolutionExplorerView : IxdalinUserControl
     {
-        private const int HardwareIconIndex = 97;
 
-        public TreeNode SelectedNode
-        {
-            get { return m_SelectedNode; }
-        }
-
-        private TreeView m_HardwareTreeView;
-        private TreeView m_AreasTreeView;
-        private TreeView m_UsersTreeView;
-        private TreeView m_InputsTreeView;
-        private TreeView m_OutputsTreeView;
-        private TreeView m_LPRTreeView;
-        private TreeView m_SchedulesTreeView;
-
-        private MapSecurityPanel m_Panel;
-        private TreeNode m_SelectedNode;
-
-        private bool m_bCreateLSPointType;
-        private bool m_bCreateVirtualPoint;
-        private bool m_bCreateVirtualOutput;
-        private bool m_bCreateVirtualKeySwitch;
-
-        private static readonly ILog m_Logger = LogFactory.Instance.GetLogger(MethodBase.GetCurrentMethod().ReflectedType);
 
         /// <summary>
         /// Builds the top-level nodes of one tree the first time it is shown; a tree that already

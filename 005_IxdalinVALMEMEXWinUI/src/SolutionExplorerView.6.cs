@@ -16,7 +16,6 @@ using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
-using Ixdalin.VALMEMEX.Win.UI.InformationReport;
 using Domain = Ixdalin.VALMEMEX.Domain;
 
 namespace Ixdalin.VALMEMEX.Win.UI

@@ -572,18 +572,5 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         #endregion
 
-        #region Event and Event Handler Delegates
-
-        /// <summary>
-        ///     Create IP Receiver
-        /// </summary>
-        private delegate void CreateIPReceiverHandler(object sender, EventArgs e);
-
-        /// <summary>
-        ///     Delete IP Receiver
-        /// </summary>
-        private delegate void DeleteIPReceiverHandler(object sender, IPReceiver iPReceiver);
-
-        #endregion
     }
 }

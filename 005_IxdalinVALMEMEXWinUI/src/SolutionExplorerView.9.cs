@@ -8,44 +8,19 @@ using System.Reflection.Emit;
 using System.Drawing;
 using log4net;
 using Migrator;
-using Syncfusion.Schedule.Base;
 using Skybound.VisualTips;
 
-using Ixdalin.VALMEMEX.ZalnoNexConfig.UI;
 using Ixdalin.VALMEMEX.Application;
-using Ixdalin.VALMEMEX.Snapins;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.Exceptions;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.BreakinDetection;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.Constants;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.StatusReporting;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.StatusReporting.EventLevel;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.StatusReporting.EventLogMessage;
-using Ixdalin.VALMEMEX.Domain.MovableAssignment.StatusReporting.Supervision;
 using Ixdalin.VALMEMEX.Persistence;
-using Ixdalin.VALMEMEX.Persistence.Exceptions;
-using Ixdalin.VALMEMEX.Persistence.FileBased.ConfigurationMigration;
-using Ixdalin.VALMEMEX.Persistence.FileBased;
-using Ixdalin.VALMEMEX.Migration.v2650;
-using Ixdalin.VALMEMEX.Persistence.FileBased.Custom.v1;
-using Ixdalin.VALMEMEX.Win.UI.KryptonWindow;
-using Ixdalin.VALMEMEX.Win.UI.Utilities;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
-using Ixdalin.VALMEMEX.Win.UI.Reporting;
 using Ixdalin.VALMEMEX.Reporting;
-using Ixdalin.VALMEMEX.Win.UI.Snapins;
-using Ixdalin.VALMEMEX.Win.UI.VisualStudioStyleTooltip;
-using Ixdalin.VALMEMEX.Win.UI.RulePropertyGrid;
-using Ixdalin.VALMEMEX.Win.UI.SolutionExplorerIconMapper;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.HardwareManagement;
-using Ixdalin.Utilities.Security;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using BreakinMap = System.Collections.Generic.Dictionary<string, Ixdalin.VALMEMEX.Domain.MovableAssignment.BreakinDetection.BreakinZoneAssociatedPointGroupConfiguration>;
-using Syncfusion.Schedule.Gregorian;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -6,22 +6,11 @@ using System.Windows.Forms;
 
 using AMS.Profile;
 
-using Ixdalin.VALMEMEX.Command;
 using Ixdalin.VALMEMEX.Domain;
-using Ixdalin.VALMEMEX.Mediator;
-using Ixdalin.VALMEMEX.Model.Core;
-using Ixdalin.VALMEMEX.Service;
-using Ixdalin.VALMEMEX.Service.Core;
-using Ixdalin.VALMEMEX.Service.View;
-using Ixdalin.VALMEMEX.Utilities;
-using Ixdalin.Utilities.Formatters;
-using Ixdalin.Utilities.MessageBox;
 using log4net;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;
-using Ixdalin.VALMEMEX.Lang;
-using Ixdalin.VALMEMEX.Events;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
@@ -89,54 +78,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         #region events
 
-        /// <summary>
-        /// The group and node selection events carry plain integer ids instead of the GroupBarItem
-        /// or TreeNode, so subscribers depend only on the id values.
-        /// </summary>
-        public delegate void GroupSelectedHandler(object sender, int groupId);
-        public delegate void NodeSelectedHandler(object sender, int nodeId);
-        public delegate void NodeAddedHandler(object sender, TreeNode parentNode);
-        public delegate void NodeRemovedHandler(object sender, TreeNode  node);
-        public delegate void DisconnectDeviceHandler(object sender, TreeNode node);
-        public delegate void DeleteDeviceHandler(object sender, TreeNode node);
-        public delegate void DeletePointTypeHandler(object sender, TreeNode node);
-        public delegate void DeleteAreaHandler(object sender, TreeNode node);
-        /// <summary>
-        /// Carries both the dragged node and the area node it is dropped on. The two must not be
-        /// swapped.
-        /// </summary>
-        public delegate void AssignDeviceToAreaHandler(object sender, TreeNode node, TreeNode areaToAssign);
-        public delegate void CreateOperationSetHandler(object sender, DataEntity operationSet);
-        public delegate void CopyOperationSetHandler(object sender, DataEntity operationSet);
-        public delegate void DeleteOperationSetHandler(object sender, DataEntity node);
-        public delegate void CreateDayModelHandler(object sender, DataEntity dayModel);
-        public delegate void DeleteDayModelHandler(object sender, DataEntity node);
-        public delegate void CreateTimeModelHandler(object sender, DataEntity timeModel);
-        public delegate void DeleteTimeModelHandler(object sender, DataEntity node);
-        public delegate void CreateHolidayHandler(object sender, DataEntity holiday);
-        public delegate void DeleteHolidayHandler(object sender, DataEntity node);
-        public delegate void CreateAreaTimeModelHandler(object sender, DataEntity room);
-        public delegate void DeleteAreaTimeModelHandler(object sender, DataEntity node);
-        public delegate void CreateAccessProfileHandler(object sender, DataEntity accessProfile);
-        public delegate void DeleteAccessProfileHandler(object sender, DataEntity node);
-        public delegate void CreateSmartkeyProfileHandler(object sender, DataEntity smartkeyProfile);
-        public delegate void DeleteSmartkeyProfileHandler(object sender, DataEntity node);
-        public delegate void CreateUserHandler(object sender, DataEntity user);
-        public delegate void CopyUserHandler(object sender, DataEntity user);
-        public delegate void DeleteUserHandler(object sender, DataEntity node);
-
-        public delegate void CreateScheduleHandler(object sender, DataEntity user);
-        public delegate void DeleteScheduleHandler(object sender, DataEntity node);
-
-
-        public delegate void CreateIPReceiverHandler(object sender, IPReceiver receiver);
-        /// <summary>
-        /// Unlike the plain create handler, the paste handler carries a name alongside the
-        /// receiver.
-        /// </summary>
-        public delegate void CreateIPReceiverOnPasteHandler(object sender, IPReceiver receiver, string name);
-        public delegate void DeleteIPReceiverHandler(object sender, TreeNode node);
-        public delegate void CreateLSPointTypesHandler(object sender);
 
         private bool m_bCreateLSPointType = false;
         private bool m_bCreateVirtualPoint = false;

@@ -5,18 +5,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing.Design;
-using Ixdalin.UI.Misc;
 
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Logging;
-using Ixdalin.Utilities.Validation;
-using Ixdalin.Utilities.WindowsForms;
-using Ixdalin.Utilities.WindowsForms.Validation;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.WindowsForms.Reflection;
 
 using Ixdalin.VALMEMEX.Domain;
 
