@@ -4,7 +4,6 @@ using System.Text;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
-using SmartPropertyGrid;
 using System.Threading;
 using System.Windows.Forms;
 using Ixdalin.VALMEMEX.Domain;
