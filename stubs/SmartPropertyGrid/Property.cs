@@ -238,9 +238,16 @@ namespace VisualHint.SmartPropertyGrid
             {
                 if (m_Converter == null)
                 {
+                    // The descriptor's own converter, unless SetAttribute/AppendProperty named another one.
                     TypeConverterAttribute attribute = GetAttribute(typeof(TypeConverterAttribute)) as TypeConverterAttribute;
-                    Type type = attribute != null && !string.IsNullOrEmpty(attribute.ConverterTypeName) ? Type.GetType(attribute.ConverterTypeName) : null;
-                    m_Converter = type != null ? (TypeConverter)Activator.CreateInstance(type) : PropertyDescriptor.Converter;
+                    Type type = attribute != null && !attribute.Equals(PropertyDescriptor.Attributes[typeof(TypeConverterAttribute)])
+                        && !string.IsNullOrEmpty(attribute.ConverterTypeName) ? Type.GetType(attribute.ConverterTypeName) : null;
+                    if (type == null)
+                        m_Converter = PropertyDescriptor.Converter;
+                    else if (type.GetConstructor(new[] { typeof(Type) }) != null)
+                        m_Converter = (TypeConverter)Activator.CreateInstance(type, UnderlyingType);
+                    else
+                        m_Converter = (TypeConverter)Activator.CreateInstance(type);
                 }
                 return m_Converter;
             }
