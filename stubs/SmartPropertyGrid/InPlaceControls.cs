@@ -37,6 +37,8 @@ namespace VisualHint.SmartPropertyGrid
         /// <summary>Writes the text typed in the text field; closes the editor when it was accepted.</summary>
         protected void CommitText(string text)
         {
+            if (Parent == null)
+                return;
             if (Grid.Commit(Property, text, true))
                 Grid.HideInPlaceControl();
         }

@@ -680,7 +680,11 @@ namespace VisualHint.SmartPropertyGrid
                 return;
             m_InPlaceControl = null;
             m_Rows.Controls.Remove(editor);
-            editor.Dispose();
+            // Disposed later: this may run inside one of the editor's own event handlers.
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(editor.Dispose));
+            else
+                editor.Dispose();
             m_Rows.Invalidate();
         }
 
