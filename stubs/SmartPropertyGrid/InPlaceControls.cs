@@ -270,7 +270,7 @@ namespace VisualHint.SmartPropertyGrid
             };
             picker.Leave += delegate
             {
-                if (!IsDisposed && !Equals(picker.Value, Property.Value.GetValue()))
+                if (Parent != null && !Equals(picker.Value, Property.Value.GetValue()))
                     Grid.Commit(Property, picker.Value, false);
             };
             Controls.Add(picker);
