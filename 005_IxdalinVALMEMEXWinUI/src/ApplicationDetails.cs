@@ -23,7 +23,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
     private static bool m_ClickOnceDeployment;
     private static Version m_Version;
 
-    private static System.Deployment.Application.ApplicationDeployment m_CurrentDeployment;
+    // dynamic: Mono's System.Deployment holds no ClickOnce types, and a field of a missing type
+    // would stop this class from loading.
+    private static dynamic m_CurrentDeployment;
 
     private static bool m_UpdateIsAvailable = false;
     private static bool m_UpdateIsRequired = false;
@@ -37,6 +39,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
     #endregion
 
     static ApplicationDetails()
+    {
+      // Without ClickOnce (Mono) the deployment can't be asked: the start goes on as on a machine
+      // where the program is not network deployed.
+      try { ReadDeployment(); }
+      catch (TypeLoadException) { m_ClickOnceDeployment = false; m_Version = Assembly.GetEntryAssembly().GetName().Version; }
+    }
+
+    private static void ReadDeployment()
     {
       // Decided once at type load; every later update call depends on this flag, and
       // InternalRelease is simply its negation.

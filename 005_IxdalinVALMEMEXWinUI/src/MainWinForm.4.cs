@@ -251,7 +251,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // setup, because creating or opening a panel needs ValmemexSession.Operator.
                 if (ApplicationDetails.LaunchByCMS == true)
                 {
-                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.OperationType.NewPanel)
+                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.New)
                     {
                         CreatePanel(MapSecurityPanelFactory.PanelType.CA600Series);
                         LoadCurrentPanel();
@@ -268,7 +268,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         ValmemexSession.CurrentPanel.ContactStreet = CMSCommandLineReader.CustomerStreet;
                         ValmemexSession.CurrentPanel.ContactPostalCode = CMSCommandLineReader.CustomerPostalCode;
                     }
-                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.OperationType.OpenPanel)
+                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.Open)
                     {
                         LoadPanel(CMSCommandLineReader.PanelID);
                         CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_OPENRPSACCOUNT, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
@@ -461,9 +461,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                     MessageBox.Show(errormessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.OperationType.NewPanel)
+                    if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.New)
                         CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_CREATERPSACCOUNT, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
-                    else if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.OperationType.OpenPanel)
+                    else if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.Open)
                         CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_OPENRPSACCOUNT, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                     // When started by the monitoring system, the failure (0x00) is reported for
                     // the requested operation and the application exits.

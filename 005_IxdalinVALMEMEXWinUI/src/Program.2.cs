@@ -296,7 +296,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
             // Delete is a one-shot operation: whether it succeeds or fails, StartCMSOperation
             // returns false so Main returns before the UI starts.
-            if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CmsOperations.DELETE)
+            if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.Delete)
             {
                
                 if (CMSCommandLineReader.DeletePanel())
@@ -461,11 +461,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         private static void StartMonitoringForIniFile()
         {
+            // A machine without a C:\ folder (Mono on Linux) watches the executable folder only.
+            if (Directory.Exists(@"C:\"))
+            {
             m_IniFileDir1Watcher = new FileSystemWatcher(@"C:\", "ValmemexMap.ini");
             m_IniFileDir1Watcher.Created += OnIniFileSystemWatcherChanged;
             m_IniFileDir1Watcher.Renamed += OnIniFileSystemWatcherRenamed;
 
             m_IniFileDir1Watcher.EnableRaisingEvents = true;
+            }
 
             var assemblyDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
@@ -502,17 +506,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
             bool result;
             //open connection
-            System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection();
-            System.Data.SqlClient.SqlCommand cmd = null;
+            // The configured database (the PostgreSQL stand-in) in place of System.Data.SqlClient.
+            System.Data.Common.DbConnection con = DatabaseManager.CreateConnection(sConn);
+            System.Data.Common.DbCommand cmd = null;
            
             try
             {
-                con.ConnectionString = sConn;
                 con.Open();
                 //Connection to check database is empty or not                  
-                cmd = new System.Data.SqlClient.SqlCommand("select Count(*) from ValmemexOperator", con);
+                cmd = con.CreateCommand();
+                cmd.CommandText = "select Count(*) from ValmemexOperator";
 
-                var val = (int)cmd.ExecuteScalar();
+                var val = Convert.ToInt32(cmd.ExecuteScalar());
                 if (val < 1)
                 {
                     result = false;
@@ -567,7 +572,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 const string microsoftSqlServerMSSQLDataFolder64BitVersion15 = @"\Microsoft SQL Server\MSSQL15.SQLEXPRESS\MSSQL\DATA\";
 
                 //To detect MS SQL Server  version 15, we need to find the program files from registry.
-                string programFilesPath = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion").GetValue("ProgramFilesDir").ToString();
+                string programFilesPath = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion")?.GetValue("ProgramFilesDir")?.ToString();
 
 				var defaultDatabaseMdfDirVersion15 = string.Format(@"{0}{1}", programFilesPath, microsoftSqlServerMSSQLDataFolder64BitVersion15);
 
