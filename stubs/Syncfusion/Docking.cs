@@ -130,6 +130,7 @@ namespace Syncfusion.Windows.Forms.Tools
         private readonly Dictionary<DockStyle, DockPane> m_Panes = new Dictionary<DockStyle, DockPane>();
         private ContainerControl m_Host;
         private bool m_Loaded;
+        private bool m_Initializing;
 
         public event EventHandler NewDockStateEndLoad;
         public event DockVisibilityChangedEventHandler DockVisibilityChanged;
@@ -180,10 +181,12 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public void BeginInit()
         {
+            m_Initializing = true;
         }
 
         public void EndInit()
         {
+            m_Initializing = false;
             foreach (Control c in m_Order)
                 Place(c);
             EnsureOrder();
@@ -205,7 +208,7 @@ namespace Syncfusion.Windows.Forms.Tools
             DockInfo info;
             if (!m_Infos.TryGetValue(c, out info))
             {
-                m_Infos[c] = info = new DockInfo { Label = c.Text, Side = DefaultSide(c) };
+                m_Infos[c] = info = new DockInfo { Label = c.Text, Side = DockStyle.None };
                 m_Order.Add(c);
             }
             return info;
@@ -341,8 +344,12 @@ namespace Syncfusion.Windows.Forms.Tools
         /// <summary>Puts the control into the pane of its side (or out of every pane when hidden).</summary>
         private void Place(Control control)
         {
-            if (m_Host == null)
+            if (m_Host == null || m_Initializing)
                 return;
+            // The side is chosen when the control is first placed, after the designer has sized it.
+            DockInfo placed = Info(control);
+            if (placed.Side == DockStyle.None)
+                placed.Side = DefaultSide(control);
             foreach (DockPane p in m_Panes.Values)
                 p.Rebuild();
             DockInfo info = Info(control);

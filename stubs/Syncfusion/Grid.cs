@@ -746,12 +746,6 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             Rebuild();
         }
 
-        public override void Refresh()
-        {
-            Rebuild();
-            base.Refresh();
-        }
-
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
             Rebuild();
@@ -881,7 +875,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 m_View.MultiSelect = TableOptions.ListBoxSelectionMode == SelectionMode.MultiSimple || TableOptions.ListBoxSelectionMode == SelectionMode.MultiExtended;
                 int keep = current != null ? m_Shown.FindIndex(r => r.Data == current.Data) : -1;
                 m_View.ClearSelection();
-                if (keep >= 0 && m_Columns.Count > 0)
+                if (keep >= 0 && m_Columns.Count > 0 && m_View.Visible && keep < m_View.Rows.Count)
                 {
                     int visibleCol = m_View.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible)?.Index ?? 0;
                     m_View.CurrentCell = m_View.Rows[keep].Cells[visibleCol];

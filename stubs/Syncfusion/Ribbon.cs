@@ -164,6 +164,8 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public bool Transparent { get; set; }
 
+        public bool CausesValidation { get; set; }
+
         public int RowCount { get; set; }
 
         public ToolStripLayoutStyle LayoutStyle { get; set; }
