@@ -378,7 +378,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                                                        && !String.IsNullOrEmpty(configItem.Value)
                                                                                        && d.ConnectedTo.ParentDevice.SIID == configItem.Value
                                                                                        && (d.ConnectedTo.StaticPosition.ToString() == staticPosition)
-                                                                                       && (d.ConnectedTo.Visible || (d.ConnectedTo.ParentDevice is SE3x0Device && d.ConnectedTo == ((d.ConnectedTo.ParentDevice as SE3x0Device).SecondPointPort as LocalPort)));
+                                                                                       && (d.ConnectedTo.Visible || (d.ConnectedTo.ParentDevice is SE3x0Device && d.ConnectedTo == ((d.ConnectedTo.ParentDevice as SE3x0Device).SecondPointPort)));
                                                                             });
                             if (device != null)
                             {
