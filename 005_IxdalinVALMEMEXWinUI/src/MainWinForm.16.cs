@@ -30,7 +30,6 @@ using Ixdalin.VALMEMEX.MigrationLibrary;
 using System.Collections.Generic;
 using log4net;
 using System.Security.Principal;
-using static Ixdalin.VALMEMEX.Domain.DeviceModel;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {   /// <summary>

@@ -16,7 +16,6 @@ using ComboBox = System.Windows.Forms.ComboBox;
 using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 using ListViewItem = System.Windows.Forms.ListViewItem;
 using MessageBoxDefaultButton = System.Windows.Forms.MessageBoxDefaultButton;
-using Points = Ixdalin.VALMEMEX.Domain.Points;
 using UserControl = System.Windows.Forms.UserControl;
 using DataTable = System.Data.DataTable;
 using System.Data.Common;

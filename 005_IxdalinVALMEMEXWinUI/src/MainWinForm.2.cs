@@ -30,7 +30,6 @@ using Ixdalin.MAP.Core;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using SortOrder = Syncfusion.Windows.Forms.Grid.SortOrder;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

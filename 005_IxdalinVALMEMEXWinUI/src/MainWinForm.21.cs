@@ -17,7 +17,6 @@ using Ixdalin.Utilities.Reflection;
 using AMS.Profile;
 using System.Management;
 using Ixdalin.VALMEMEX.Persistence;
-using PanelData = Ixdalin.VALMEMEX.Domain.PanelData;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

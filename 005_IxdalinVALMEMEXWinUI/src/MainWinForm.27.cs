@@ -25,7 +25,6 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
-using static Syncfusion.Windows.Forms.Grid.GridShortcutKeysAction;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
 using Ixdalin.VALMEMEX.MigrationLibrary;

@@ -529,7 +529,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 					this.ShowDockableControl(m_ErrorListView);
 				});
 
-				m_SendToPanelDlg.ValidationVdSFailed += m_SendToPanelDlg_ValidationVdSFailed;
+				m_SendToPanelDlg.ValidationVdSFailed += OnFailedVdSValidationHandler;
 
 				m_SendToPanelDlg.Reconnect += new SendToPanelForm.ReconnectHandler(
 					delegate(object sender2, EventArgs e2)

@@ -13,8 +13,6 @@ using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
 using NHibernate.Linq;
 using PanelType = Ixdalin.VALMEMEX.Domain.PanelType;
-using Region = Ixdalin.VALMEMEX.Domain.Region;
-using ReportsMenuItem = Ixdalin.VALMEMEX.Domain.ReportsMenuItem;
 using ReportViewerForm = Ixdalin.VALMEMEX.Reporting.ReportViewerForm;
 using Ixdalin.Utilities;
 using Syncfusion.Windows.Forms.Tools;

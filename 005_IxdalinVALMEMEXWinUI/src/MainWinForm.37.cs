@@ -26,7 +26,6 @@ using System.Data.Odbc;
 using NHibernate;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms;
-using Silver = Ixdalin.VALMEMEX.SilverLining;
 using ICSharpCode.SharpZipLib.Zip;
 
 

@@ -22,17 +22,9 @@ using log4net;
 using log4net.Core;
 using NHibernate;
 using Syncfusion.Windows.Forms.Tools;
-using AudioNotification = Ixdalin.VALMEMEX.Domain.AudioNotification;
-using BeepType = Ixdalin.VALMEMEX.Domain.BeepType;
-using GroupInfo = Ixdalin.VALMEMEX.Domain.GroupInfo;
-using HardwareInformation = Ixdalin.MAP.Communication.HardwareInformation;
-using KeypadInformation = Ixdalin.VALMEMEX.Domain.KeypadInformation;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using ValmemexOperator = Ixdalin.VALMEMEX.Domain.ValmemexOperator;
-using ShellInformation = Ixdalin.VALMEMEX.Domain.ShellInformation;
-using Volume = Ixdalin.VALMEMEX.Domain.Volume;
-using ZoneInfo = Ixdalin.VALMEMEX.Domain.ZoneInfo;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

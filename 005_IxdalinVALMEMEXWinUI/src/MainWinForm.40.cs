@@ -37,9 +37,7 @@ using log4net;
 using Action = Ixdalin.VALMEMEX.Domain.Action;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Color = System.Drawing.Color;
-using GridColumn = Syncfusion.Windows.Forms.Grid.GridColumn;
 using Label = System.Windows.Forms.Label;
-using TableAction = Syncfusion.Grouping.TableAction;
 using Timer = System.Windows.Forms.Timer;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
 

@@ -39,6 +39,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
 		public delegate void RebootHandler(object sender, EventArgs e);
 		public delegate void PppReconnectHandler(object sender, EventArgs e);
 		public delegate void ConfigFilesSendSuccessfullHandler(object sender, EventArgs e);
+		public delegate void ValidationCompleteHandler(object sender, System.Collections.Generic.List<ValidationError> errors);
+		public delegate void ValidationFailedHandler(object sender, EventArgs e);
+		public delegate void UserCancelHandler(object sender, EventArgs e);
+		public delegate void ValidationVdSFailedHandler(object sender, ref bool sendConfig);
+
+		public enum SendStatus
+		{
+			Success,
+			NoChangeDetected,
+			NoChangeMade,
+			Failure
+		}
 		
 		#endregion
 
@@ -222,9 +234,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						UpdateProgress(e, false);
 					}
 					// If no data provided, is it being called from remote connection, just raise status changed event
-					else if (!Visible && gr != null)
+					else if (!Visible && StatusChanged != null)
 					{
-						gr(this, null);
+						StatusChanged(this, null);
 					}
 				};
 				
@@ -271,8 +283,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						UploadNoChangeMade(false);
 
 					// Raise power supply turn off event
-					if (gu != null)
-						gu(this, new EventArgs());
+					if (PowerSupplyTurnOff != null)
+						PowerSupplyTurnOff(this, new EventArgs());
 				};
 
 				// This handler has no null-connection guard. ReconnectAfterReboot performs its own
@@ -280,8 +292,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 				m_FileProtocol.OnConfigurationUploadComplete += delegate(object sender, EventArgs e)
 				{
 					// Raise event to indicate panel configuration was sent successfully
-					if (gv != null)
-						gv(this, SendStatus.Success);
+					if (OperationComplete != null)
+						OperationComplete(this, SendStatus.Success);
 
 					// Reconnect to panel
 					ReconnectAfterReboot();
@@ -476,8 +488,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						m_CancelButton.Visible = false;
 						
 						// Raise reconnection complete event
-						if (gw != null)
-							gw(this, new EventArgs());
+						if (Reconnect != null)
+							Reconnect(this, new EventArgs());
 
 						Close();
 					}
@@ -528,11 +540,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 				{
 					// An exception in either event is shown as a status line so that Close still
 					// runs.
-					if (gy != null)
-						gy(this, new EventArgs());
+					if (PppReconnect != null)
+						PppReconnect(this, new EventArgs());
 
-					if (gw != null)
-						gw(this, new EventArgs());
+					if (Reconnect != null)
+						Reconnect(this, new EventArgs());
 				}
 				catch (Exception ex)
 				{
@@ -630,8 +642,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 				}
 
 				// Raise status changed event
-				if (gr != null)
-					gr(this, new StatusChangedEventArgs(StatusTypes.Information, text));
+				if (StatusChanged != null)
+					StatusChanged(this, new StatusChangedEventArgs(StatusTypes.Information, text));
 			}
 		}
 		
@@ -764,8 +776,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						m_ProgressBarAdv.Maximum / m_ProgressBarAdv.Step), showTimestamp);
 
 					// Raise configuration files sent successfully event
-					if (hb != null)
-						hb(this, new EventArgs());
+					if (ConfigFilesSendSuccessfull != null)
+						ConfigFilesSendSuccessfull(this, new EventArgs());
 				}
 				else
 				{
@@ -810,15 +822,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						m_PanelRebootInProgress = true;
 
 						// Raise reboot event
-						if (gx != null)
-							gx(this, new EventArgs());
+						if (Reboot != null)
+							Reboot(this, new EventArgs());
 
 						ReconnectAfterReboot();
 					}
 
 					// Raise event to indicate panel configuration send was unsuccessful
-					if (gv != null)
-						gv(this, sendStatus);
+					if (OperationComplete != null)
+						OperationComplete(this, sendStatus);
 				}
 
 				Cursor = Cursors.Default;
@@ -866,8 +878,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 				else
 				{
 					m_Connection.Reconnect();
-					if (gw != null)
-						gw(this, new EventArgs());
+					if (Reconnect != null)
+						Reconnect(this, new EventArgs());
 				}
 			}
 		}

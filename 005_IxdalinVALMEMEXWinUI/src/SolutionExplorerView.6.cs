@@ -724,9 +724,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             LoadGroupBarItem();
 
-            if (pe != null)
+            if (GroupSelected != null)
             {
-                pe(this, new EventArgs());
+                GroupSelected(this, new EventArgs());
             }
         }
 
@@ -737,9 +737,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnTreeViewAfterSelect(object sender, TreeViewEventArgs e)
         {
             m_SelectedNode = e.Node;
-            if (pf != null)
+            if (NodeSelected != null)
             {
-                pf(this, new NodeSelectedEventArgs(m_SelectedNode, true));
+                NodeSelected(this, new NodeSelectedEventArgs(m_SelectedNode, true));
             }
         }
 
@@ -749,9 +749,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// </summary>
         private void OnTreeViewGotFocus(object sender, System.EventArgs e)
         {
-            if ((pf != null) && (m_SelectedNode != null))
+            if ((NodeSelected != null) && (m_SelectedNode != null))
             {
-                pf(this, new NodeSelectedEventArgs(m_SelectedNode, false));
+                NodeSelected(this, new NodeSelectedEventArgs(m_SelectedNode, false));
             }
         }
         #endregion

@@ -362,9 +362,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnCreatePointTypeClick(object sender, EventArgs e)
         {
-            if (CreatePointType != null)
+            if (CreateLSPointTypes != null)
             {
-                CreatePointType(this, new EventArgs());
+                CreateLSPointTypes(this, new EventArgs());
             }
         }
         private void OnCreateInputClick(object sender, EventArgs e)
