@@ -12,7 +12,6 @@ using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
 using NHibernate.Linq;
-using PanelType = Ixdalin.VALMEMEX.Domain.PanelType;
 using ReportViewerForm = Ixdalin.VALMEMEX.Reporting.ReportViewerForm;
 using Ixdalin.Utilities;
 using Syncfusion.Windows.Forms.Tools;

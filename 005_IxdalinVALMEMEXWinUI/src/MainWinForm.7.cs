@@ -31,7 +31,6 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.IO.Compression;
 using ComponentFactory.Krypton.Toolkit;
 
-using LSNGW = Ixdalin.VALMEMEX.Domain.ZalnoNex;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -138,7 +138,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
             Points,
             Outputs,
             Schedules,
-            LPR
+            LPR,
+            // Groups that some MainWinForm pieces test for; no group bar item of this view carries them.
+            Devices,
+            Panel,
+            Network,
+            System,
+            None
         }
 
         /// <summary>

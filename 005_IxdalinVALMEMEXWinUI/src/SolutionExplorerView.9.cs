@@ -20,7 +20,6 @@ using Ixdalin.Utilities;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using BreakinMap = System.Collections.Generic.Dictionary<string, Ixdalin.VALMEMEX.Domain.MovableAssignment.BreakinDetection.BreakinZoneAssociatedPointGroupConfiguration>;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
