@@ -200,7 +200,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {
                             // Debug-level messages are shown only when ShowExtraOutputMessages is
                             // set.
-                            if (e.StatusType != StatusTypes.InformationTypeDebug || showExtraOutput)
+                            if (e.StatusType != StatusTypes.Detail || showExtraOutput)
                             {
                                 UpdateGeneralStatus(e.Message, e.GetStatusColor());
                             }

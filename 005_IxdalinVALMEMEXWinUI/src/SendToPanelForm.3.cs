@@ -643,7 +643,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
 				// Raise status changed event
 				if (StatusChanged != null)
-					StatusChanged(this, new StatusChangedEventArgs(StatusTypes.Information, text));
+					StatusChanged(this, new StatusChangedEventArgs(StatusTypes.Info, text));
 			}
 		}
 		
