@@ -121,11 +121,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
     public BrowsableLevelTypes BrowsableLevel
     {
-      // The checks run in priority order, so Development beats Engineering, which beats Operator;
-      // with none set the level is Partner.
+      // The checks run in priority order, so Development beats Engineering, which beats Troubleshoot;
+      // with none set the level is Normal.
       get
       {
-        BrowsableLevelTypes level = BrowsableLevelTypes.Partner;
+        BrowsableLevelTypes level = BrowsableLevelTypes.Normal;
         if (m_ShowDevelopmentProperties)
         {
           level = BrowsableLevelTypes.Development;
@@ -136,7 +136,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         else if (m_TroubleshootMode)
         {
-          level = BrowsableLevelTypes.Operator;
+          level = BrowsableLevelTypes.Troubleshoot;
         }
 
         return level;

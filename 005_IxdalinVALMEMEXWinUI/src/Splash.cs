@@ -35,7 +35,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_Form.Controls.Add(productLabel);
             m_Form.Controls.Add(m_StatusLabel);
             m_Form.Show();
-            m_Form.Refresh();
+            // Main has no message loop yet: the window is painted here.
+            Application.DoEvents();
         }
 
         public static string Status
@@ -45,7 +46,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 if (m_Form != null)
                 {
                     m_StatusLabel.Text = value;
-                    m_Form.Refresh();
+                    Application.DoEvents();
                 }
             }
         }
