@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using Ixdalin.Utilities;
 
 namespace Ixdalin.VALMEMEX.Persistence
@@ -25,7 +24,7 @@ namespace Ixdalin.VALMEMEX.Persistence
         {
             if(m_Connection == null)
             {
-                m_Connection = new SqlConnection(m_ConnectionString);
+                m_Connection = DatabaseManager.CreateConnection(m_ConnectionString);
                 m_Tx = null;
             }
             if(m_Tx != null)
@@ -37,7 +36,10 @@ namespace Ixdalin.VALMEMEX.Persistence
 
         IDataParameter GetParameter(string name, object value)
         {
-            return new SqlParameter(name, value);
+            IDataParameter parameter = GetConnection().CreateCommand().CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value;
+            return parameter;
         }
 
         IDbCommand GetCommand(string commandText)
@@ -123,7 +125,7 @@ namespace Ixdalin.VALMEMEX.Persistence
                 }
                 // Convert.ToInt32 turns a null result into 0 and throws if the value exceeds the
                 // int range.
-                int id = Convert.ToInt32(command.ExecuteScalar());
+                int id = System.Convert.ToInt32(command.ExecuteScalar());
                 // Outside a transaction each call opens and closes the connection itself; inside
                 // one, the connection stays open until Dispose.
                 if(command.Transaction == null)

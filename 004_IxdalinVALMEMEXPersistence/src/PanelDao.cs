@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.Utilities.Cryptography;
@@ -461,8 +461,8 @@ update MapPanel
 			cmd.Parameters.Add(prmMachineName);
 
 			SqlParameter prmSessionGuid = new SqlParameter("@LockGuid", SqlDbType.NVarChar);
-			// The guid is sent as text, in its default hyphenated form.
-			prmSessionGuid.Value = sessionGuid.ToString();
+			// The guid is sent as a guid, the type of the LockGuid column.
+			prmSessionGuid.Value = sessionGuid;
 			prmSessionGuid.Direction = ParameterDirection.Input;
 			cmd.Parameters.Add(prmSessionGuid);
 

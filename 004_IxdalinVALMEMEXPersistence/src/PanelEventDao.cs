@@ -6,7 +6,7 @@ using NHibernate.Criterion;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using System.Data;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 
 namespace Ixdalin.VALMEMEX.Persistence
 {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.Common;
+using NHibernate.Engine;
 using NHibernate.SqlTypes;
 using NHibernate.UserTypes;
 using System.Data.SqlClient;
@@ -37,7 +39,7 @@ namespace Ixdalin.VALMEMEX.Persistence.UserTypes
         /// <summary>
         /// Retrieve an instance of the mapped class from a ADO.NET IDataReader.
         /// </summary>
-        public object NullSafeGet(IDataReader rs, string[] names, object owner)
+        public object NullSafeGet(DbDataReader rs, string[] names, ISessionImplementor session, object owner)
         {
             object value = rs[names[0]];
             if (value == DBNull.Value)
@@ -52,7 +54,7 @@ namespace Ixdalin.VALMEMEX.Persistence.UserTypes
         /// making a tuple of column values. Implementors should handle possibility of null 
         /// values.
         /// </summary>
-        public void NullSafeSet(IDbCommand cmd, object value, int index)
+        public void NullSafeSet(DbCommand cmd, object value, int index, ISessionImplementor session)
         {
             //The default value is set to DBNull
             //If a value is provided, the default value is replaced
