@@ -992,7 +992,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 // Exit time
                 if (device is PointDevice)
                 {
-                    if (((device as PointDevice).Exit != PointDevice.ExitTypes.None)
+                    if (((device as PointDevice).Exit != PointExitDelayTypes.None)
                         && ((ExitDelay.FirstDelayTime == 0) || containsArmableCaldelioArmingUnit))
                     {
                         if (device.Area is ControlPanelArea)

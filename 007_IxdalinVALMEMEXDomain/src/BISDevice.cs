@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.Collections;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VisualHint.SmartPropertyGrid;
 using Ixdalin.Utilities;
 using System.Xml.Serialization;
-using Ixdalin.Utilities.Resources;
 using Ixdalin.MAP.Core;
 
 namespace Ixdalin.VALMEMEX.Domain

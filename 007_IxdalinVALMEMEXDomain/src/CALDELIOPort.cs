@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using log4net;
 using VisualHint.SmartPropertyGrid;
-using Ixdalin.Utilities.Diagnostics;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

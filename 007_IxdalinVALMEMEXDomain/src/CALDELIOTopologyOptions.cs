@@ -7,5 +7,11 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         Loop,
         Stub,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        ClassA = -1,
+        N4SIS_PR_Loop = -2,
+        N4SIS_PR_Loop_2A_2_2B_Stub = -3,
+        TwinTopology = -4
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Resources;
 using VisualHint.SmartPropertyGrid;
 using System.Drawing.Design;
 using Ixdalin.Utilities.Reflection;

@@ -23,5 +23,11 @@ namespace Ixdalin.VALMEMEX.Domain
         UserUnit,
         MainPowerFailure,
         BatteryPowerFailure,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AlarmRelay = -1,
+        Beacon = -2,
+        FaultRelay = -3,
+        SirenDriver = -4
     }
 }

@@ -420,7 +420,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 // Only output functions with panel scope count here. Area-scoped functions are
                 // left to the base check.
                 if (((OutputDevice)output).OutputFunctions.OutputFunctions.Exists(
-                    delegate(OutputFunction of) { return (of.Scope == OutputFunctionScopeTypes.Panel) && of.SingleRingEnabled; }))
+                    delegate(OutputFunction of) { return (of.Scope == OutputFunctionScopeTypes.PanelWide) && of.SingleRingEnabled; }))
                 {
                     if (m_Logger.IsDebugEnabled)
                     {

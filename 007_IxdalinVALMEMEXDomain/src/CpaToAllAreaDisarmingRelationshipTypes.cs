@@ -7,6 +7,11 @@ namespace Ixdalin.VALMEMEX.Domain
     public enum CpaToAllAreaDisarmingRelationshipTypes
     {
         None,
-        Manual
+        Manual,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AllAreaDisarmCpa = -1,
+        AllAreaDisarmNoConstraint = -2,
+        Off = -3
     }
 }

@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
 using NHibernate;
 using NHibernate.Criterion;
-using Ixdalin.Utilities.NH;
 using System.ComponentModel;
-using Ixdalin.Utilities.Controls;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

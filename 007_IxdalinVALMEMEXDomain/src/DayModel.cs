@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using System.Xml.Serialization;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.Resource;
 using log4net;
 using VisualHint.SmartPropertyGrid;
 

@@ -6,6 +6,9 @@ namespace Ixdalin.VALMEMEX.Domain
     public enum DefaultStateTypes
     {
         Low,
-        High
+        High,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        DEFSTATE_OPEN = -1
     }
 }

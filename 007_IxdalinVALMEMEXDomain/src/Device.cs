@@ -1314,7 +1314,7 @@ namespace Ixdalin.VALMEMEX.Domain
                             &&
                             (this.IsConnected() || this is VirtualKeySwitchDevice))
                         {
-                            if ((this as KeySwitchDevice).KeySwitchType == KeySwitchTypes.Fixed)
+                            if ((this as KeySwitchDevice).KeySwitchType == KeySwitchTypes.Static)
                             {
                                 string areaNamesWithRestriction = string.Empty;
                                 List<Device> blocklocks;
@@ -2236,7 +2236,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 // it.
                 if ((this as PointDevice).PointType == PointTypes.Unused
                     &&
-                    ((this as PointDevice).Entry != EntryTypes.NonEntry))
+                    ((this as PointDevice).Entry != PointEntryDelayTypes.None))
                 {
                     return false;
                 }
@@ -2472,7 +2472,30 @@ namespace Ixdalin.VALMEMEX.Domain
             OutputVirtual,
 
             TransmissionPathDevice,
-            UserSupervisionDevice
+            UserSupervisionDevice,
+
+            // Names that lines written for other versions compare against; no value of this version has them.
+            AT2000Communicator = -1,
+            AuxiliaryPowerSupply = -2,
+            BlocklockDoorController = -3,
+            BlocklockUnit = -4,
+            CALDELIOPoint = -5,
+            CALDELIOPowerSupply = -6,
+            CaldelioDevice_0x020c = -7,
+            DEVTYPE_OUTPUT = -8,
+            DEVTYPE_S1_RELAY_EXP = -9,
+            DEVTYPE_S1_ZONE_EXP = -10,
+            DeviceExpansionModule = -11,
+            KeyswitchGroup = -12,
+            LSNIOModule = -13,
+            Mra2Keyswitch = -14,
+            PeripheralDDIF = -15,
+            PowerSupplyBattery = -16,
+            SmartkeyDoorOpenerDevice = -17,
+            SupervisedLDPath = -18,
+            System = -19,
+            VirtualMCPin = -20,
+            VirtualMCPout = -21
         }
     }
 }

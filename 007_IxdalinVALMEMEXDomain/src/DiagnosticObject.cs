@@ -18,7 +18,7 @@ namespace Ixdalin.VALMEMEX.Domain
         {
         }
 
-        public DiagnosticObject(GlobalizedResourceManager defaultValuesResourceManager) : base(defaultValuesResourceManager)
+        public DiagnosticObject(Ixdalin.Utilities.GlobalizedResourceManager defaultValuesResourceManager) : base(defaultValuesResourceManager)
         {
         }
 

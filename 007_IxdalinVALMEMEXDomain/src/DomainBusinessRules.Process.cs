@@ -113,7 +113,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     PropertyEnumerator currentEnumerator = deepEnumerator.MoveFirst();
                     while (currentEnumerator != null && currentEnumerator.Property != null)
                     {
-                        ProcessReportingEvents(currentEnumerator);
+                        UIBusinessRules.ProcessReportingEvents(currentEnumerator);
                         currentEnumerator = deepEnumerator.MoveNext();
                     }
                 }
@@ -310,7 +310,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     OutputDevice outputDevice = propertyEnum.Property.Value.TargetInstance as OutputDevice;
 
                     // get a browsable level attribute
-                    if (outputDevice.ContainedDeviceType != ContainedDeviceTypes.None)
+                    if (outputDevice.ContainedDeviceType != ContainedDeviceTypes.NotContainedDevice)
                     {
                         Attribute browsableLevelAttribute = propertyEnum.Property.Value.GetAttribute(typeof(BrowsableLevelAttribute));
 
@@ -1215,7 +1215,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
                 // These names come from LogicalDevice members but are compared as strings against
                 // any device row. Any device exposing rows with these names is covered.
-                if (propertyEnum.Property.Name == Reflection.GetMemberName<LogicalDevice>(device => device.DeviceReportingNumber) || propertyEnum.Property.Name == Reflection.GetMemberName<LogicalDevice>(device => device.DeviceNameReported))
+                if (propertyEnum.Property.Name == Reflection.GetMemberName<GenericLogicalDevice>(device => device.DeviceReportingNumber) || propertyEnum.Property.Name == Reflection.GetMemberName<GenericLogicalDevice>(device => device.DeviceNameReported))
                 {
                     var isIncludeDevice = ConfigBusinessRules.IncludeDeviceReportingNumberInLD(dev);
                     propertyEnum.Property.ParentGrid.ShowProperty(propertyEnum, isIncludeDevice);
@@ -1578,7 +1578,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             // Applies only when the panel reports IPC as not available, and only while connected.
-            if (ValmemexSession.CurrentPanel.IsIPCEnabled == PanelFeatureState.FeatureNotAvailable)
+            if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.No)
             {
                 // In the cases when COM-Values set to "IsIpCEnabled = false", Device Name/ RemoteId/oniontamper/destinationCount ipreceiver
                 // it is not updated in the grid. Hence Refresh is required

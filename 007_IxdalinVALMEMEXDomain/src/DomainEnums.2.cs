@@ -35,7 +35,12 @@ namespace Ixdalin.VALMEMEX.Domain
         /// The numbers are stored values, so new standards must be added at the end without
         /// renumbering.
         /// </summary>
-        VDSSecureIP = 4
+        VDSSecureIP = 4,
+
+		// Names that lines written for other versions compare against; no value of this version has them.
+		None = -1,
+		ENGrade2b = -2,
+		VDS = -3
 	}
 
 	#region Back end connection
@@ -53,7 +58,10 @@ namespace Ixdalin.VALMEMEX.Domain
 		Master = 1,
 		Shared = 2,
 		Bank = 3,
-		PassThruDoor = 4
+		PassThruDoor = 4,
+
+		// Names that lines written for other versions compare against; no value of this version has them.
+		Master_None = -1
 	}
 
 	// For support of unified binding (LEDs as well as Button behavior item) for indications 
@@ -117,7 +125,10 @@ namespace Ixdalin.VALMEMEX.Domain
 	{
 		High = 0,
 		Low = 1,
-		No = 2
+		No = 2,
+
+		// Names that lines written for other versions compare against; no value of this version has them.
+		On = -1
 	}
 
    

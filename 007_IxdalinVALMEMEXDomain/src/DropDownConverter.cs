@@ -26,7 +26,11 @@ namespace Ixdalin.VALMEMEX.Domain
 
             foreach (Enum value in Enum.GetValues(converter.GetConvertingType()))
             {
-                values.Add(converter.ToString(value));
+                // Values below zero are names kept for lines of other versions, not choices.
+                if (Convert.ToInt64(value) >= 0)
+                {
+                    values.Add(converter.ToString(value));
+                }
             }
 
             return values;

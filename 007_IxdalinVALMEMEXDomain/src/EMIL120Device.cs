@@ -1422,7 +1422,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 if (ConnectedDeviceContainer is CaldelioArmingUnit)
                 {
                     // Exit delay is valid only when the arming unit uses no delay.
-                    isValid = (ConnectedDeviceContainer as CaldelioArmingUnit).ExitDelay == EntryExitDelayStateTypes.NoDelay;
+                    isValid = (ConnectedDeviceContainer as CaldelioArmingUnit).ExitDelay == ExitDelayTypes.NoDelay;
                 }
             }
             else if (propertyName.Equals("AlarmOverride"))

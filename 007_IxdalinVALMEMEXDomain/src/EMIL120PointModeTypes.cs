@@ -7,7 +7,10 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         IntrusionEol,
         ContactLine,
-        DualEol
+        DualEol,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Supervisor = -1
     }
 
 }

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using NHibernate;
 using NHibernate.Criterion;
-using Ixdalin.Utilities.NH;
 using System.ComponentModel;
-using Ixdalin.Utilities.Controls;
 using System.Text;
 
 namespace Ixdalin.VALMEMEX.Domain

@@ -11,5 +11,10 @@ namespace Ixdalin.VALMEMEX.Domain
         ArmDisarm,
         Operation,
         Maintenance,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        HoldupEvents = -1,
+        LowPriorityEvents = -2,
+        MonitoredSupervisoryEvents = -3
     }
 }

@@ -14,6 +14,11 @@ namespace Ixdalin.VALMEMEX.Domain
         SummaryPanelTrouble,
         SummaryPanelAllArm,
         ExternalFireAlarm,
-        AmokAlarm
+        AmokAlarm,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        First = -1,
+        Second = -2,
+        Third = -3
     }
 }

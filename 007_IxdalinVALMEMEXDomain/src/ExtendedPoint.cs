@@ -85,7 +85,10 @@ namespace Ixdalin.VALMEMEX.Domain
 
             VF41 = 29,
 
-            NEV3000 = 30
+            NEV3000 = 30,
+
+            // Names that lines written for other versions compare against; no value of this version has them.
+            GenericExtendedPoint = -1
         }
 
         /// <summary>

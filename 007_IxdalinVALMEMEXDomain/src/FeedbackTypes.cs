@@ -6,6 +6,9 @@ namespace Ixdalin.VALMEMEX.Domain
     public enum FeedbackTypes
     {
         Unmonitored,
-        MonitoredWithAck
+        MonitoredWithAck,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Input = -1
     }
 }

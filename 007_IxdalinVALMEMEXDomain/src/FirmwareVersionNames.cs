@@ -71,4 +71,9 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         public const PanelFirmwareVersionTypes V_2_6_Series = PanelFirmwareVersionTypes.Unknown;
     }
+
+    public static class PanelFirmwareVersionType
+    {
+        public const PanelFirmwareVersionTypes Version_18 = PanelFirmwareVersionTypes.Unknown;
+    }
 }

@@ -10,5 +10,8 @@ namespace Ixdalin.VALMEMEX.Domain
         MonitorUserControllable,
         LDInactivity,
         UnvacatedPremise,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        BISL_Configured = -1
     }
 }

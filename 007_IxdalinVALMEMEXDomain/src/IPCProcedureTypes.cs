@@ -8,5 +8,8 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         VDS2465s2,
         VdS2465s2_ST_BT,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        None = -1
     }
 }

@@ -8,6 +8,10 @@ namespace Ixdalin.VALMEMEX.Domain
         VdS2465_s2,
         SIA_DC_09,
         Contact_ID,
-        VdsSecureIP
+        VdsSecureIP,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        None = -1,
+        NFS2640 = -2
     }
 }

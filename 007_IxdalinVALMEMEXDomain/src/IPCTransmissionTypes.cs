@@ -8,5 +8,8 @@ namespace Ixdalin.VALMEMEX.Domain
         DualPath,
         SinglePathWithEthernet,
         SinglePathWithWireless,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        None = -1
     }
 }

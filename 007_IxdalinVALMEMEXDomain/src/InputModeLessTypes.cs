@@ -8,6 +8,9 @@ namespace Ixdalin.VALMEMEX.Domain
         Item3k9_Short,
         Open_Short,
         Short_3k9,
-        Short_Open
+        Short_Open,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Item3k9_Open = -1
     }
 }

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.CollectionsGeneric;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.DiagnosticsGeneric;
-using Ixdalin.Utilities.Runtime;
 using VisualHint.SmartPropertyGrid;
 using System.ComponentModel;
 

@@ -13,5 +13,8 @@ namespace Ixdalin.VALMEMEX.Domain
         InternalProgramOnOff,
         InternalProgramOnlyOff,
         Silence,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        ArmDisarmWithArea = -1
     }
 }

@@ -294,7 +294,7 @@ namespace Ixdalin.VALMEMEX.Domain
         {
             // Panel users are listed in the order of the sorted list. The combo holds PanelUser
             // objects, so stored users are found by IndexOf.
-            PanelUserSortedList sortedlist = ValmemexSession.CurrentPanel.GetPanelUserSortedList(true);
+            System.Collections.Generic.List<PanelUser> sortedlist = ValmemexSession.CurrentPanel.GetPanelUserSortedList(true);
             foreach (PanelUser user in sortedlist)
             {
                 this.m_PanelUsersComboBox.Items.Add(user);

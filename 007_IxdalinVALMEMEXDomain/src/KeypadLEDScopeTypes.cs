@@ -7,5 +7,9 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         PanelWide,
         KeypadScope,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Advanced = -1,
+        Area = -2
     }
 }

@@ -1468,7 +1468,7 @@ namespace Ixdalin.VALMEMEX.Domain {
 		{
 			if (ValmemexSession.CurrentPanel != null)
 			{
-				List<DEModuleDevice> deviceList = ValmemexSession.CurrentPanel.GetConnectedDEModuleList();
+				List<DEModuleDevice> deviceList = ValmemexSession.CurrentPanel.GetConnectedDEModuleList().ConvertAll(d => d as DEModuleDevice);
                 if (deviceList.Exists(delegate(DEModuleDevice de) { return (de != null &&
                                                                             de.CommunicatorPort != null &&
                                                                             de.CommunicatorPort.ConnectedDevice is CommunicationsDevice); }))

@@ -27,6 +27,20 @@ namespace Ixdalin.VALMEMEX.Domain
         FireFeedback,
         HoldupNonSilent,
         AmokSilent,
-        AmokNonSilent
+        AmokNonSilent,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        None = -1,
+        Amok_Non_Silent_alarm = -2,
+        CODetectionElement = -3,
+        FireFDCIO480Output = -4,
+        Hold_Up_Non_Silent = -5,
+        KeypadInput = -6,
+        Keyswitch = -7,
+        Smartkeypad = -8,
+        SmartkeypadInput = -9,
+        SystemMonitor = -10,
+        UniversalUserInputHoldupSilent = -11,
+        UserAmokSilentInput = -12
     }
 }

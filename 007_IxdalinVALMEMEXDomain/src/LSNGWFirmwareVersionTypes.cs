@@ -13,5 +13,17 @@ namespace Ixdalin.VALMEMEX.Domain
         GW_1_3_12,
         GW_1_3_16,
         GW_1_4_0,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AllVersions = -1,
+        Count = -2,
+        LSNGW100 = -3,
+        LSNGW200 = -4,
+        LSNGW300 = -5,
+        LSNGW400 = -6,
+        LSNGW500 = -7,
+        LSNGW600 = -8,
+        Type1_1_9_0 = -9,
+        Type1_1_9_31 = -10
     }
 }

@@ -7,5 +7,9 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         AutomaticPulse,
         Eventbased,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Disabled = -1,
+        REPORT_RESTORAL_YES = -2
     }
 }

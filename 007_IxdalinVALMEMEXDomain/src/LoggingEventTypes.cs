@@ -439,6 +439,16 @@ namespace Ixdalin.VALMEMEX.Domain
         MotionDetectorTestEnded = 386,
         InvalidPINCode = 387,
         MAPCPUTrouble = 388,
-        MAPCPUTroubleRestoral = 389
+        MAPCPUTroubleRestoral = 389,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        ClearPanelCPURestart = -1,
+        EvtBopTf = -2,
+        EvtBopTr = -3,
+        EvtBopr = -4,
+        EvtFt = -5,
+        EvtXcsftr = -6,
+        EvtXdftr = -7,
+        EvtXftr = -8
     }
 }

@@ -9,6 +9,11 @@ namespace Ixdalin.VALMEMEX.Domain
         /// The default value of this type is ActiveHigh.
         /// </summary>
         ActiveHigh = 0,
-        ActiveLow = 1
+        ActiveLow = 1,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Normal = -1,
+        NormallyLow = -2,
+        Reverse = -3
     }
 }

@@ -23,5 +23,8 @@ namespace Ixdalin.VALMEMEX.Domain
         ActiveOptical = 12,
         ActiveThermal = 13,
         ActiveChemical = 14,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        DrillButton = -1
     }
 }

@@ -1,4 +1,3 @@
-using Ixdalin.Utilities.Logging;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.Utilities.XML;
 using System;

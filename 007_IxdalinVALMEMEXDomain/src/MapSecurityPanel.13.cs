@@ -644,7 +644,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 string[] userid = usergroupstring.Split('"');
                 // Columns inside a record are tab separated, character 9: login id, then name,
                 // then password.
-                char delimiter = Convert.ToChar(9);
+                char delimiter = System.Convert.ToChar(9);
                 foreach (string s in userid)
                 {
                     string userloginid = "";

@@ -1,6 +1,5 @@
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Configuration;
 using Ixdalin.Utilities.Reflection;
 using log4net;
 using System;

@@ -436,7 +436,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 			if (device is SystemKeypadDevice)
 			{
-				if ((device as SystemKeypadDevice).KeypadType == KeypadTypes.SystemKeypad)
+				if ((device as SystemKeypadDevice).KeypadType == KeypadTypes.ControlCenter)
 					baseName = GlobalizedResourceManager.GetString("ObjectTypeName.SystemKeypad");
 				else if ((device as SystemKeypadDevice).KeypadType == KeypadTypes.TouchKeypad5000)
 					baseName = GlobalizedResourceManager.GetString("ObjectTypeName.TouchKeypad5000");

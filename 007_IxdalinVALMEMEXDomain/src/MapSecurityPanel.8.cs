@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Ixdalin.Utilities;
 using Ixdalin.MAP.Core;
 using log4net;
-using Ixdalin.Utilities.WMIHelper;
 using System.Windows.Forms;
 using System.ComponentModel;
 

@@ -540,7 +540,7 @@ namespace Ixdalin.VALMEMEX.Domain
             return DeviceListPP.FindAll(d => d is VirtualPointDevice || d is VirtualKeySwitchDevice);
         }
 
-        public virtual List<Device> GetAvailableForAreaAssignmentDeviceList(Area area)
+        public virtual List<Device> GetAvailableForAreaAssignmentDeviceList(Area area = null)
         {
             // Virtual points, outputs and key switches are offered even when CanAssignToArea
             // refuses them. A device already in an area is never offered. DDIF and CALDELIO output

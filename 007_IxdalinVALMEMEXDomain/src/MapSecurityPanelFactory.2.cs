@@ -1,4 +1,3 @@
-using Ixdalin.Utilities.Objects;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

@@ -10,6 +10,9 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         None = 0,
         AT2000 = 1,
-        Microlink = 2
+        Microlink = 2,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        ClassCMobilePhone = -1
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using log4net;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.Diagnostics;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

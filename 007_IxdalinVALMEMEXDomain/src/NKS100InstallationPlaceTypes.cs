@@ -13,5 +13,8 @@ namespace Ixdalin.VALMEMEX.Domain
         SteelModularVault = 2,
         ArmoredStrongboxGAA = 3,
         DayNightDeposit = 4,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Conventional = -1
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.Localization;
 
 
 namespace Ixdalin.VALMEMEX.Domain

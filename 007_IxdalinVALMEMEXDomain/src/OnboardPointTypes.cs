@@ -9,6 +9,9 @@ namespace Ixdalin.VALMEMEX.Domain
         /// Starts at 1. The default value 0 has no named member.
         /// </summary>
         ThreeState12K = 1,
-        FourState12K = 2
+        FourState12K = 2,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Supervisor = -1
     }
 }

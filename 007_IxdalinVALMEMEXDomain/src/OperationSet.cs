@@ -589,7 +589,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         /// <param name="bitSet">Bit Set values array</param>
         /// <returns>Decimal value of Bit Set</returns>
-        public static int BitSetToDecimal(bool[] bitSet)
+        public static int BitSetToDecimal(params bool[] bitSet)
         {
             // Element i sets bit i. For {true, false, true} the result is 1 + 4 = 5.
             int result = 0;

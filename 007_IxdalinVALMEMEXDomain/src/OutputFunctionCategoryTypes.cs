@@ -14,6 +14,13 @@ namespace Ixdalin.VALMEMEX.Domain
         Monitor = 3,
         Other = 4,
         ReportingFailure = 5,
-        Tamper = 6
+        Tamper = 6,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AlarmNonAlarm = -1,
+        Area = -2,
+        Behaviors = -3,
+        ControlPanel = -4,
+        ResetSilence = -5
     }
 }

@@ -13,6 +13,15 @@ namespace Ixdalin.VALMEMEX.Domain
         DeviceSpecific = 2,
         InternalProgramSpecific = 3,
         KeypadSpecific = 4,
-        UserSpecific = 5
+        UserSpecific = 5,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AreaLocalSinceV1374 = -1,
+        CPArea = -2,
+        PanelEquipment = -3,
+        PanelTriggeringDevice = -4,
+        PointMonitor = -5,
+        Summary = -6,
+        System = -7
     }
 }

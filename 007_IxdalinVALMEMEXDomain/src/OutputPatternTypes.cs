@@ -61,5 +61,11 @@ namespace Ixdalin.VALMEMEX.Domain
         US_LFPATTERN = 49,
         US_3HILO = 50,
         THYSSEN_KRUPP = 51,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Continuous = -1,
+        KeypadSounderLocalDA = -2,
+        LightAcousticPattern = -3,
+        VoicetoneChimeContinuousV110 = -4
     }
 }

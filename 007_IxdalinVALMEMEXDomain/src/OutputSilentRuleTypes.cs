@@ -14,5 +14,9 @@ namespace Ixdalin.VALMEMEX.Domain
         Ignore = 3,
         InhibitOffToOn = 4,
         InhibitOnToOff = 5,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AreaEfficient = -1,
+        Disabled = -2
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms.Design;
 using System.Xml.Serialization;
 using Ixdalin.Utilities;
 using VisualHint.SmartPropertyGrid;
-using BitProperties = Ixdalin.Utilities.BitProperties;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

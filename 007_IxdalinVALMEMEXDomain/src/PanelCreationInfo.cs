@@ -1,6 +1,5 @@
 using System;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Resources;
 
 namespace Ixdalin.VALMEMEX.Domain {
     /// <summary>

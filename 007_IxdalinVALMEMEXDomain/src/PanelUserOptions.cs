@@ -44,6 +44,15 @@ namespace Ixdalin.VALMEMEX.Domain
             m_SystemUserTypes.Add(UserTypes.IntelliKey);
             m_SystemUserTypes.Add(UserTypes.IxdalinEmployeeKey);
 
+            // The user types PanelUser itself works with (a new user is a User; the standard,
+            // temporary and one-time groups of PanelUser) are people too; the factory's default
+            // installer is the panel's own account.
+            m_HumanUserTypes.AddRange(new[] { UserTypes.User, UserTypes.Installer, UserTypes.NonDefaultInstaller, UserTypes.Service,
+                UserTypes.AccessOnlyUser, UserTypes.TemporaryUser, UserTypes.TemporaryInstaller, UserTypes.OneTimeUser, UserTypes.OneTimeInstaller,
+                UserTypes.DeOpenUser, UserTypes.DeOpenTemporaryUser, UserTypes.DeOpenOneTimeUser, UserTypes.DeTimerUser, UserTypes.DeTimerTemporaryUser,
+                UserTypes.DeTimerOneTimeUser, UserTypes.DeDoorUser, UserTypes.DeDoorTemporaryUser, UserTypes.DeDoorOneTimeUser });
+            m_SystemUserTypes.Add(UserTypes.IxdalinInstaller);
+
             // Every creatable type is also listed as human, so each one classifies as a Human
             // account.
             m_CreatableUserTypes.Add(UserTypes.KeypadCode);

@@ -32,6 +32,15 @@ namespace Ixdalin.VALMEMEX.Domain
         protected PanelUserPasscode() { }
 
         /// <summary>
+        /// A passcode without validity dates; both dates are the unset date 1970-01-01, as for the
+        /// installer's passcode.
+        /// </summary>
+        public PanelUserPasscode(string passcode, PanelUser panelUser)
+            : this(passcode, new DateTime(1970, 1, 1), new DateTime(1970, 1, 1), panelUser)
+        {
+        }
+
+        /// <summary>
         /// Both checks run before any field is set, so a rejected passcode leaves the object
         /// without stored values.
         /// </summary>

@@ -16,6 +16,17 @@ namespace Ixdalin.VALMEMEX.Domain
         Trouble,
         Fire,
         AmokSilent,
-        AmokNonSilent
+        AmokNonSilent,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Unused = -1,
+        Amok = -2,
+        Arming = -3,
+        Automatic = -4,
+        Event = -5,
+        KeySwitch = -6,
+        KeysSwitch = -7,
+        Manual = -8,
+        Supervisory = -9
     }
 }

@@ -8,6 +8,13 @@ namespace Ixdalin.VALMEMEX.Domain
         DoNotTest,
         Standard,
         Automatic,
-        Invalid
+        Invalid,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Bypass = -1,
+        None = -2,
+        Alarm = -3,
+        OneMinuteTest = -4,
+        NonWalkTest = -5
     }
 }

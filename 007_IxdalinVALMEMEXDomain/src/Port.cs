@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Ixdalin.Utilities;
 using VisualHint.SmartPropertyGrid;
-using Ixdalin.Utilities.Validation;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

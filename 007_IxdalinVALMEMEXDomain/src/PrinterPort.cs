@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using log4net;
 using VisualHint.SmartPropertyGrid;
-using Ixdalin.Utilities.Diagnostics;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

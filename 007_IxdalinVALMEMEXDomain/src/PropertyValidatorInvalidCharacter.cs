@@ -40,7 +40,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// Initializes PropertyValidatorInvalidCharacter
         /// </summary>
         /// <param name="invalidCharacters"></param>
-        public PropertyValidatorInvalidCharacter(char[] invalidCharacters)
+        public PropertyValidatorInvalidCharacter(params char[] invalidCharacters)
         {
             AssignInvalidChars(invalidCharacters);
         }

@@ -279,7 +279,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     PointDevice armingDevice = new PointDevice(GlobalizedResourceManager.GetString("DeviceTypeName.ArmingDevice"), panel, containedDeviceType);
                     // Only the arming device gets the device type, SI type and point type here;
                     // blocking element and user unit keep the PointDevice defaults.
-                    armingDevice.DeviceType = DeviceTypes.Smartkey;
+                    armingDevice.DeviceType = Device.DeviceTypes.Smartkey;
                     armingDevice.FirstTime = true;
                     armingDevice.SIType = "ArmingDevice";
                     armingDevice.PointType = PointTypes.ArmingDevice;

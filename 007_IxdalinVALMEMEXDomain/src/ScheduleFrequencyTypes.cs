@@ -12,7 +12,10 @@ namespace Ixdalin.VALMEMEX.Domain
         Weekly,
         Daily,
         Hourly,
-        EveryMinute
+        EveryMinute,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        RunContinuous = -1
     }
 }
 

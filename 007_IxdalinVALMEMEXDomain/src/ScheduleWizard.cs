@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.Exceptions;
-using Ixdalin.Utilities.Fnp;
 using log4net;
 
 namespace Ixdalin.VALMEMEX.Domain

@@ -710,7 +710,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     // pass this check.
                     if (TimeConstraint.FrequencyType == ScheduleFrequencyTypes.Weekly)
                     {
-                        isValid = (TimeConstraint.RunOnWeekdays != WeekdayFlags.None);
+                        isValid = (TimeConstraint.RunOnWeekdays != ScheduledActionsWeekdayTypes.None);
                     }
                     break;
 

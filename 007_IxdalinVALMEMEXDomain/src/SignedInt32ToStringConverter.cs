@@ -32,7 +32,7 @@ namespace Ixdalin.VALMEMEX.Domain
                             {
                                 // Values and Conversions are parallel arrays; index i in one pairs
                                 // with index i in the other.
-                                return Utilities.GlobalizedResourceManager.GetString(converter.Conversions[i]);
+                                return GlobalizedResourceManager.GetString(converter.Conversions[i]);
                             }
                         }
                     }
@@ -76,7 +76,7 @@ namespace Ixdalin.VALMEMEX.Domain
                                 {
                                     if (tempList.Contains(i))
                                     {
-                                        valuesList.Add(Utilities.GlobalizedResourceManager.GetString(convAttr.Conversions[tempList.IndexOf(i)]));
+                                        valuesList.Add(GlobalizedResourceManager.GetString(convAttr.Conversions[tempList.IndexOf(i)]));
                                     }
                                     else
                                     {

@@ -13,6 +13,12 @@ namespace Ixdalin.VALMEMEX.Domain
     /// </summary>
     public class TamperDevice : GenericLogicalDevice
     {
+        /// <summary>
+        /// The SIID under which the panel reports the user code tamper of the operator interface
+        /// (OII), shaped like the SIIDs of the panel's system supervision devices.
+        /// </summary>
+        public const string OIISiid = "1.1.OII.1.1";
+
         // Since the point devices no longer contain the tamper, return the mask of the connected point
         public override BinaryStateMaskBits BinaryStateMask
         {

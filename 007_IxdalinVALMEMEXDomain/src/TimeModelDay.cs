@@ -25,7 +25,7 @@ namespace Ixdalin.VALMEMEX.Domain
     }
 
     public TimeModelDay(int priority)
-      : base((GlobalizedResourceManager)null)
+      : base((Ixdalin.Utilities.GlobalizedResourceManager)null)
     {
       m_Priority = priority;
     }

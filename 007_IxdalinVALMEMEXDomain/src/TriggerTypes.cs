@@ -37,6 +37,9 @@ namespace Ixdalin.VALMEMEX.Domain
         ExternalFireSupervisoryTrouble,
         ExternalFireAlarm,
         InternalSystemTrouble,
-        ExternalIntrusionAmokAlarm
+        ExternalIntrusionAmokAlarm,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Latch = -1
     }
 }

@@ -6,10 +6,7 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Resources;
 using System.Xml.Schema;
-using Ixdalin.Utilities.Exceptions;
-using Ixdalin.Utilities.Helpers;
 using Ixdalin.Utilities.Reflection;
-using Ixdalin.Utilities.UI.UserControls;
 using Microsoft.Win32;
 using VisualHint.SmartPropertyGrid;
 using JetBrains.Annotations;
@@ -617,7 +614,7 @@ namespace Ixdalin.VALMEMEX.Domain {
         /// Enables the reporting-event fields that depend on IsReported. Null enumerators,
         /// properties or values are ignored.
         /// </summary>
-        private static void ProcessReportingEvents(PropertyEnumerator propertyEnum) {
+        internal static void ProcessReportingEvents(PropertyEnumerator propertyEnum) {
             if (propertyEnum == null || propertyEnum.Property == null || propertyEnum.Property.Value == null) {
                 return;
             }

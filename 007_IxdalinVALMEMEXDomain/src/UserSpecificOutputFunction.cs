@@ -9,7 +9,6 @@ using VisualHint.SmartPropertyGrid;
 using System.Xml.Serialization;
 
 using Ixdalin.Utilities;
-using Ixdalin.Utilities.CollectionsGeneric;
 
 namespace Ixdalin.VALMEMEX.Domain
 {

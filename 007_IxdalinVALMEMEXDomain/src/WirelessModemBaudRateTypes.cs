@@ -13,5 +13,8 @@ namespace Ixdalin.VALMEMEX.Domain
         ThirtyEightFour,
         FiftySevenSix,
         ElevenFiftyTwo,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Default = -1
     }    
 }
