@@ -517,7 +517,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 cmd = con.CreateCommand();
                 cmd.CommandText = "select Count(*) from ValmemexOperator";
 
-                var val = Convert.ToInt32(cmd.ExecuteScalar());
+                var val = System.Convert.ToInt32(cmd.ExecuteScalar());
                 if (val < 1)
                 {
                     result = false;
@@ -704,7 +704,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             try
             {
                 var executableFolder =
-                    new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+                    Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
                 var assembly = Assembly.LoadFrom(Path.Combine(executableFolder, "Ixdalin.VALMEMEX.MigrationLibrary.dll"));
 
