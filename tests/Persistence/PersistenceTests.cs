@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Ixdalin.Utilities;
+using Ixdalin.Utilities.Cryptography;
+using Ixdalin.VALMEMEX.Application;
+using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.Domain.DataInterfaces;
+using Ixdalin.VALMEMEX.Persistence;
+using Ixdalin.VALMEMEX.Tests.Migration;
+using NHibernate;
+using Xunit;
+
+namespace Ixdalin.VALMEMEX.Tests.Persistence
+{
+    /// <summary>
+    /// A migrated scratch database made the program's connection setting before NHibernate's
+    /// session factory (a process-wide singleton) is built; the setting is put back afterwards.
+    /// </summary>
+    public class PersistenceDatabase : IDisposable
+    {
+        public readonly MigratedDatabase Db = new MigratedDatabase();
+        private readonly string m_Setting = DatabaseManager.GetConnectionString();
+
+        public PersistenceDatabase()
+        {
+            DatabaseManager.SetConnectionString(Db.ConnectionString, null);
+            ConfigurationManager.RefreshSection("connectionStrings");
+        }
+
+        public void Dispose()
+        {
+            DatabaseManager.SetConnectionString(m_Setting, null);
+            Db.Dispose();
+        }
+    }
+
+    public class PersistenceTests : IClassFixture<PersistenceDatabase>
+    {
+        private readonly MigratedDatabase m_Db;
+        private readonly IDaoFactory m_Daos = new NHibernateDaoFactory();
+
+        public PersistenceTests(PersistenceDatabase database)
+        {
+            m_Db = database.Db;
+        }
+
+        private static ISession NewSession()
+        {
+            return NHibernateSessionManager.Instance.GetNewSession(new TimestampInterceptor());
+        }
+
+        private static Dictionary<string, string> ReadZip(string file)
+        {
+            var entries = new Dictionary<string, string>();
+            using (var zip = new ZipInputStream(File.OpenRead(file)))
+            {
+                for (ZipEntry entry = zip.GetNextEntry(); entry != null; entry = zip.GetNextEntry())
+                {
+                    var data = new MemoryStream();
+                    zip.CopyTo(data);
+                    entries[entry.Name] = Encoding.UTF8.GetString(data.ToArray());
+                }
+            }
+            return entries;
+        }
+
+        [Fact]
+        public void OperatorIsFoundByLoginNameOnlyWithItsPassword()
+        {
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                var op = new ValmemexOperator("jdoe", "s3cret", OperatorPrinterLanguageTypes.English);
+                op.Salt = CryptoHelper.GenerateSalt();
+                op.Hash = CryptoHelper.GenerateHash(op.Password + op.Salt);
+                op.Role = m_Daos.GetValmemexRoleDao().GetAll(session).Single(r => r.Name == "ACMSRole");
+                m_Daos.GetValmemexOperatorDao().Save(session, op);
+                tx.Commit();
+            }
+
+            using (ISession session = NewSession())
+            {
+                IValmemexOperatorDao dao = m_Daos.GetValmemexOperatorDao();
+                ValmemexOperator found = dao.GetOperatorByLoginnamePassword(session, "jdoe", "s3cret");
+                Assert.Equal("s3cret", found.Password);
+                Assert.True(found.Role.PanelCommunicationActions.SendToPanel);
+                Assert.False(found.Role.AccountActions.CreateAccount);
+                Assert.NotEqual(default(DateTime), found.CreatedDate);
+                Assert.Null(dao.GetOperatorByLoginnamePassword(session, "jdoe", "wrong"));
+                Assert.Null(dao.GetOperatorByLoginnamePassword(session, "nobody", "s3cret"));
+            }
+            // the password column holds the encrypted text
+            Assert.Equal(1, m_Db.Count("select count(*) from valmemexoperator where loginname = 'jdoe' and password <> 's3cret'"));
+        }
+
+        [Fact]
+        public void PanelEventsAreSavedReadByTheNamedQueriesAndDeleted()
+        {
+            var dao = new PanelEventDao();
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                for (int i = 1; i <= 3; i++)
+                {
+                    var panelEvent = new PanelEvent(4711, "SN1", i, i == 3 ? "WALKTEST_TEST_SUCCESS" : "ALARM", new DateTime(2024, 1, i), "1.2", "T", "A", "M", "R", "RM");
+                    panelEvent.AddParameter(new PanelEventParameter("Point", "P" + i));
+                    panelEvent.AddParameter(new PanelEventParameter("User", "U" + i));
+                    dao.Save(session, panelEvent);
+                }
+                tx.Commit();
+            }
+
+            using (ISession session = NewSession())
+            {
+                List<PanelEvent> events = dao.GetAllPanelEventsForPanel(session, 4711);
+                Assert.Equal(new[] { 1, 2, 3 }, events.Select(e => e.EventId));
+                Assert.Equal(new[] { "Point", "User" }, events[1].ParameterList.Select(p => p.Name));
+                Assert.Equal("U2", events[1].ParameterList[1].Value);
+                Assert.Equal(new[] { 3 }, dao.GetOnePanelsEventsAfterPanelEventId(session, 4711, events[1].PanelEventId).Select(e => e.EventId));
+                Assert.Equal(new[] { 2, 3 }, dao.GetOnePanelsEventsAfterDate(session, 4711, new DateTime(2024, 1, 2)).Select(e => e.EventId));
+                Assert.Equal(new[] { 3 }, dao.GetOnePanelsAllEventsAfterPanelEventIdWalkTest(session, 4711, -1).Select(e => e.EventId));
+                Assert.Equal(3, dao.GetLastEventForPanel(session, "SN1", 4711, false).EventId);
+                Assert.Null(dao.GetLastEventForPanel(session, "SN1", 4711, true));
+            }
+
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                dao.DeletePanelsEventsForPanel(session, 4711);
+                tx.Commit();
+            }
+            Assert.Equal(0, m_Db.Count("select count(*) from panelevent where panelid = 4711"));
+        }
+
+        [Fact]
+        public void PanelIsSavedLockedAndLoadedBackThroughPanelDao()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Site_A");
+            panel.SerialNumber = "123456";
+            panel.VALMEMEXPasscode = "9876";
+            IPanelDao dao = m_Daos.GetPanelDao();
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                dao.SaveOrUpdate(session, panel);
+                dao.LockPanel(session, panel, 1, "machine", ValmemexSession.SessionGuid);
+                tx.Commit();
+            }
+
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                MapSecurityPanel loaded = dao.GetById(session, panel.Id, false);
+                Assert.Equal("123456", loaded.SerialNumber);
+                Assert.Equal("9876", loaded.VALMEMEXPasscode);
+                Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
+                Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
+                Assert.Equal(panel.PanelUserList.Select(u => u.FirstName), loaded.PanelUserList.Select(u => u.FirstName));
+                Assert.True(dao.GetPanelLockInfo(session, loaded).IsPanelLocked);
+
+                PanelSummary summary = m_Daos.GetPanelSummaryDao().GetByPanelConfigurationName(session, "Site_A");
+                Assert.Equal(panel.Id, summary.Id);
+                // an underscore typed by the user matches only itself
+                Assert.Single(m_Daos.GetPanelSummaryDao().GetByPanelConfigurationsNamesStartsWith(session, "Site_"));
+                Assert.Empty(m_Daos.GetPanelSummaryDao().GetByPanelConfigurationsNamesStartsWith(session, "Sit_"));
+            }
+        }
+
+        [Fact]
+        public void PanelIsExportedWithAPasscodeAndImportedIntoTheDatabase()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Exported");
+            string zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip");
+            var exporter = new PanelExporter(zip, new Version(1, 2), string.Empty);
+            exporter.Salt = CryptoHelper.GenerateSalt();
+            exporter.Hash = CryptoHelper.GenerateHash("1234" + exporter.Salt);
+            exporter.AddPanel(panel);
+            exporter.Flush();
+
+            // the import form checks the passcode typed against the archive's salt and hash
+            Dictionary<string, string> entries = ReadZip(zip);
+            Assert.Equal(entries["hash"], CryptoHelper.GenerateHash("1234" + entries["salt"]));
+            Assert.NotEqual(entries["hash"], CryptoHelper.GenerateHash("4321" + entries["salt"]));
+            Assert.Throws<IncompatibleVersionException>(() => new PanelImporter(zip, new Version(1, 1)));
+
+            var importer = new PanelImporter(zip, new Version(1, 2));
+            Assert.Equal("Exported", Assert.Single(importer.LoadManifest()).PanelConfigurationName);
+            MapSecurityPanel imported = importer.LoadPanel(panel.Guid.ToString());
+            Assert.Equal(panel.DeviceList.Count, imported.DeviceList.Count);
+            File.Delete(zip);
+
+            using (ISession session = NewSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                m_Daos.GetPanelDao().SaveOrUpdate(session, imported);
+                tx.Commit();
+            }
+            Assert.Equal(1, m_Db.Count("select count(*) from mappanel where name = 'Exported'"));
+        }
+
+        [Fact]
+        public void DatabaseVersionIsReadAndWritten()
+        {
+            IDatabaseVersionDao dao = m_Daos.GetDatabaseVersionDao();
+            Assert.Equal(MigrationLibrary.State.CurrentDatabaseTag, dao.GetDatabaseTag());
+            dao.SetApplicationVersionOfDatabase(new Version(5, 6, 7, 8));
+            Assert.Equal(new Version(5, 6, 7, 8), dao.GetApplicationVersionOfDatabase());
+        }
+
+        [Fact]
+        public void BackupIsWrittenWithItsPasscodeAndRestored()
+        {
+            var manager = new DatabaseManager(m_Db.ConnectionString);
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string backup = Path.Combine(folder, "valmemex.bak");
+            manager.Backup(backup);
+            string salt = CryptoHelper.GenerateSalt();
+            new DatabaseBackupHandler().Flush(Path.Combine(folder, "valmemex.zip"), CryptoHelper.GenerateHash("1234" + salt), salt);
+
+            Dictionary<string, string> entries = ReadZip(Path.Combine(folder, "valmemex.zip"));
+            Assert.Equal(CryptoHelper.GenerateHash("1234" + salt), entries["hash"]);
+            Assert.Equal(salt, entries["salt"]);
+
+            long roles = m_Db.Count("select count(*) from valmemexrole");
+            m_Db.Count("with d as (delete from valmemexoperator where loginname = 'ACMSUser' returning 1) select count(*) from d");
+            Assert.True(manager.CheckDatabaseNameForRestoral(backup));
+            manager.Restore(backup);
+            Assert.Equal(1, m_Db.Count("select count(*) from valmemexoperator where loginname = 'ACMSUser'"));
+            Assert.Equal(roles, m_Db.Count("select count(*) from valmemexrole"));
+            Directory.Delete(folder, true);
+        }
+    }
+}
