@@ -1127,25 +1127,25 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
 
 
-                        case AuthenticationErrorCodeTypes.AnAreaIsArmedInPanel:
+                        case AuthenticationErrorCodeTypes.AreaArmed:
                             failedAuthMessage = Program.ResourceManager.GetString("Anareaisarmedinpanel");
                             break;
                         case AuthenticationErrorCodeTypes.KeypadAuthorizationFailed:
                             failedAuthMessage = string.Format(Program.ResourceManager.GetString("KeypadAuthorizationError"), GlobalizedResourceManager.GetString("MapSecurityPanel.AuthConnection.DisplayName")); ;
                             break;
-                        case AuthenticationErrorCodeTypes.LoginFailed:
+                        case AuthenticationErrorCodeTypes.InvalidLogin:
                             failedAuthMessage = Program.ResourceManager.GetString("InvalidLogin");
                             break;
-                        case AuthenticationErrorCodeTypes.InvalidTimeModel:                        
+                        case AuthenticationErrorCodeTypes.InvalidTimeModelID:                        
                             failedAuthMessage = Program.ResourceManager.GetString("InvalidTimeModelID");
                             break;
                         case AuthenticationErrorCodeTypes.InvalidUserType:
                             failedAuthMessage = Program.ResourceManager.GetString("InvalidUserType");
                             break;
-                        case AuthenticationErrorCodeTypes.LoginFailedReasonUnknown:                  
+                        case AuthenticationErrorCodeTypes.LoginFailed:                  
                             failedAuthMessage = Program.ResourceManager.GetString("LogInFailedReasonUnknown");
                             break;
-                        case AuthenticationErrorCodeTypes.NoModelsAssignedForDay:                       
+                        case AuthenticationErrorCodeTypes.NoTimeModelAssigned:                       
                             failedAuthMessage = Program.ResourceManager.GetString("NoModelAssignedForDay");
                             break;
                         case AuthenticationErrorCodeTypes.NotAuthorized:                       
@@ -1154,25 +1154,25 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         case AuthenticationErrorCodeTypes.OperationFailed:                      
                             failedAuthMessage = Program.ResourceManager.GetString("OperationFailedVALMEMEXProgrammingUserInfo");
                             break;
-                        case AuthenticationErrorCodeTypes.PanelStartupInProgress:                        
+                        case AuthenticationErrorCodeTypes.PanelBusy:                        
                             failedAuthMessage = Program.ResourceManager.GetString("PanelStartupIncompleteTryLater");
                             break;
-                        case AuthenticationErrorCodeTypes.Length_PasscodeExceeded:                 
+                        case AuthenticationErrorCodeTypes.PasscodeLengthExceeded:                 
                             failedAuthMessage = Program.ResourceManager.GetString("PasscodeLengthExceeded");
                             break;
-                        case AuthenticationErrorCodeTypes.Length_PasscodeZero:
+                        case AuthenticationErrorCodeTypes.PasscodeLengthZero:
                             failedAuthMessage = Program.ResourceManager.GetString("PasscodeLengthZero");
                             break;
                         case AuthenticationErrorCodeTypes.PasscodeNotFound:
                             failedAuthMessage = Program.ResourceManager.GetString("PasscodeNotFound");
                             break;
-                        case AuthenticationErrorCodeTypes.NonNumericInPasscode:                            
+                        case AuthenticationErrorCodeTypes.PasscodeNotNumeric:                            
                             failedAuthMessage = Program.ResourceManager.GetString("PasscodeNotNumeric");
                             break;
-                        case AuthenticationErrorCodeTypes.PasscodePartOfLongerPasscode:                           
+                        case AuthenticationErrorCodeTypes.PasscodeNotUnique:                           
                             failedAuthMessage = Program.ResourceManager.GetString("PasscodeNotUnique");
                             break;
-                        case AuthenticationErrorCodeTypes.TooManyFailedLoginAttempts:                            
+                        case AuthenticationErrorCodeTypes.TooManyInvalidLoginAttempts:                            
                             failedAuthMessage = Program.ResourceManager.GetString("TooManyInvalidLoginAttempts");
                             break;
                         case AuthenticationErrorCodeTypes.UserAlreadyLoggedIn:                           
@@ -1181,31 +1181,31 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         case AuthenticationErrorCodeTypes.UserDatabaseAlreadyLocked:                        
                             failedAuthMessage = Program.ResourceManager.GetString("UserDatabaseAlreadyLocked");
                             break;
-                        case AuthenticationErrorCodeTypes.UserDatabaseIsEmpty:                      
+                        case AuthenticationErrorCodeTypes.UserDatabaseEmpty:                      
                             failedAuthMessage = Program.ResourceManager.GetString("UserDatabaseEmpty");
                             break;
                         case AuthenticationErrorCodeTypes.UserDatabaseOperationFailed:                   
                             failedAuthMessage = Program.ResourceManager.GetString("UserDatabaseOperationFailed");
                             break;
-                        case AuthenticationErrorCodeTypes.UserExpiredOrNotActivated:                            
+                        case AuthenticationErrorCodeTypes.UserExpired:                            
                             failedAuthMessage = Program.ResourceManager.GetString("UserExpiredorNotActivated");
                             break;
-                        case AuthenticationErrorCodeTypes.Length_UserIdExceeded:                     
+                        case AuthenticationErrorCodeTypes.UserIDLengthExceeded:                     
                             failedAuthMessage = Program.ResourceManager.GetString("UserIDLengthExceeded");
                             break;
-                        case AuthenticationErrorCodeTypes.Length_UserIdZero:                           
+                        case AuthenticationErrorCodeTypes.UserIDLengthZero:                           
                             failedAuthMessage = Program.ResourceManager.GetString("UserIDLengthZero");
                             break;
-                        case AuthenticationErrorCodeTypes.UserLoginNotAllowed:                      
+                        case AuthenticationErrorCodeTypes.UserLoginnotallowedatthistime:                      
                             failedAuthMessage = Program.ResourceManager.GetString("UserLoginnotallowedatthistimeTrylater");
                             break;
-                        case AuthenticationErrorCodeTypes.UserNoLongerExists:                           
+                        case AuthenticationErrorCodeTypes.UserNotFound:                           
                             failedAuthMessage = Program.ResourceManager.GetString("UserNoLongerExists");
                             break;
-                        case AuthenticationErrorCodeTypes.VisibleDigitsExceeded:                          
+                        case AuthenticationErrorCodeTypes.VisibleNumbersExceeded:                          
                             failedAuthMessage = Program.ResourceManager.GetString("VisibleDigitsExceeded");
                             break;
-                        case AuthenticationErrorCodeTypes.VisibleDigitsZero:                     
+                        case AuthenticationErrorCodeTypes.VisibleNumber:                     
                             failedAuthMessage = Program.ResourceManager.GetString("VisibleNumberofDigitsofUserIDcannotbeZero");
                             break;
 

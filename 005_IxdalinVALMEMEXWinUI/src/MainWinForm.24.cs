@@ -208,7 +208,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // lock to take yet.
             if (ValmemexSession.CurrentPanel.PanelPersisted)
             {
-                PanelHelper.GetPanelLock(LockTypes.LockForEdit);
+                PanelHelper.GetPanelLock(LockTypes.Lock);
             }
             else
             {
@@ -225,7 +225,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 if (true == bWaitForConfirm)
                 {
                     // Only new panels get this release call after their first save.
-                    PanelHelper.GetPanelLock(LockTypes.UnlockForEdit);
+                    PanelHelper.GetPanelLock(LockTypes.DoNotLock);
                 }
                 // The lock check timer restarts with the panel's LockCheckInterval, expressed in
                 // milliseconds.
@@ -330,11 +330,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // The name handler is attached to the new panel so that the title follows
                     // renames of the copy.
                     ValmemexSession.CurrentPanel.PanelNameChanged += OnPanelNameChanged;
-                    // The copy is saved under the chosen name, and then UnlockForEdit is applied,
+                    // The copy is saved under the chosen name, and then the lock state is read back,
                     // as for any first save of a new panel.
                     SavePanel(strNewConfigurationName);
 
-                    PanelHelper.GetPanelLock(LockTypes.UnlockForEdit);
+                    PanelHelper.GetPanelLock(LockTypes.DoNotLock);
 
                     // Log Save as
                     ActivityLogger.PanelSaved();
@@ -393,7 +393,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             else
             {
                 SavePanel();
-                PanelHelper.GetPanelLock(LockTypes.UnlockForEdit);
+                PanelHelper.GetPanelLock(LockTypes.DoNotLock);
                 m_LockTimer.Interval = (int)MapSecurityPanel.LockCheckInterval.TotalMilliseconds;
                 m_LockTimer.Enabled = true;
             }

@@ -121,10 +121,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 ? ValmemexSession.CurrentPanel.PPPDatabaseTimeoutSeconds * 1000
                                 : ValmemexSession.CurrentPanel.DatabaseTimeoutSeconds * 1000;
                                 SystemUserPasscodeReceivedEventArgs bisUserPasscode =
-                                    m_Connection.GetSystemUserPasscode(SystemUserTypes.Installer, timeoutMilliseconds);
+                                    m_Connection.GetSystemUserPasscode(SystemUserTypes.SystemBISUser, timeoutMilliseconds);
                                 // The passcode is kept only on a positive acknowledgement. A null
                                 // result or any other ack leaves the stored passcode unchanged.
-                                if (bisUserPasscode != null && bisUserPasscode.AckType == AckTypes.PositiveAcknowledge)
+                                if (bisUserPasscode != null && bisUserPasscode.AckType == AckTypes.Success)
                                 {
                                     ValmemexSession.CurrentPanel.BISPasscode = bisUserPasscode.Passcode;
                                 }
@@ -148,10 +148,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 int timeoutMilliseconds = (m_ConnectionType == ConnectTypes.PPP)
                                 ? ValmemexSession.CurrentPanel.PPPDatabaseTimeoutSeconds * 1000
                                 : ValmemexSession.CurrentPanel.DatabaseTimeoutSeconds * 1000;
-                                UserStateTypes bisUserState = m_Connection.GetSystemUserState(SystemUserTypes.Installer, timeoutMilliseconds);
+                                UserStateTypes bisUserState = m_Connection.GetSystemUserState(SystemUserTypes.SystemBISUser, timeoutMilliseconds);
                                 // Any state other than Active, including an unknown one, turns BIS
                                 // programming off.
-                                ValmemexSession.CurrentPanel.BISProgramming = (bisUserState == UserStateTypes.Active);
+                                ValmemexSession.CurrentPanel.BISProgramming = (bisUserState == UserStateTypes.ActiveProgrammingEnabled);
                             }
 
                             catch (Exception ex)

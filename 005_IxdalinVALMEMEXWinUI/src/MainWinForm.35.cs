@@ -59,7 +59,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 m_Logger.InfoFormat("{0}: OnLockTimerTick", DateTime.Now);
 
             // Re try to get the edit lock
-            PanelHelper.GetPanelLock(LockTypes.EDIT_PANEL);
+            PanelHelper.GetPanelLock(LockTypes.Relock);
 
             // Edit still forbidden ? 
             if (!ValmemexSession.CurrentPanel.IsEditable)

@@ -154,11 +154,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             {
                                 // Operators without update rights take a read-only lock, never
                                 // prompt to override, and never start the lock timer.
-                                PanelHelper.GetPanelLock(LockTypes.ReadOnly);
+                                PanelHelper.GetPanelLock(LockTypes.DoNotLock);
                             }
                             else
                             {
-                                PanelHelper.GetPanelLock(LockTypes.Edit);
+                                PanelHelper.GetPanelLock(LockTypes.Lock);
                                 // IsLocked after asking for an edit lock means another operator
                                 // already holds the account. Only then is the operator offered an
                                 // override.
@@ -193,7 +193,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                         // Yes takes the lock by override and starts the periodic
                                         // lock check. No keeps the account open without the
                                         // override and without starting the timer.
-                                        PanelHelper.GetPanelLock(LockTypes.Override);
+                                        PanelHelper.GetPanelLock(LockTypes.ForceLock);
                                         m_LockTimer.Interval =
                                             (int)MapSecurityPanel.LockCheckInterval.TotalMilliseconds;
                                         m_LockTimer.Enabled = true;
