@@ -513,11 +513,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             switch (severity)
             {
-                case ActivitySeverityTypes.Normal:
+                case ActivitySeverityTypes.Info:
                     return 0;
                 case ActivitySeverityTypes.Warning:
                     return 1;
-                case ActivitySeverityTypes.Error:
+                case ActivitySeverityTypes.Critical:
                     return 2;
                 default:
                     return -1;

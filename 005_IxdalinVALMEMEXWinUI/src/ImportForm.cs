@@ -415,7 +415,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             var importFilePanelImplVersion = new Version("1.22.0.99");
                             if (panelImporter.ImportValmemexVersion < importFilePanelImplVersion)
                             {
-                                panel.SshKeySize = SshKeySize.KeySize1024;
+                                panel.SshKeySize = SshKeySize.OneZeroTwoFour;
                             }
 
                             using (ISession session = NHibernateSessionManager.Instance.GetNewSession())

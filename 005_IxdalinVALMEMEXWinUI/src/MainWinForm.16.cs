@@ -482,7 +482,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // Offline, references are always checked. Online, they are checked only when IPC
                 // is enabled on the panel. When connected with IPC disabled, the method goes
                 // straight to the final delete confirmation.
-                if ((ValmemexSession.Connected && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.YES) || (!ValmemexSession.Connected))
+                if ((ValmemexSession.Connected && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes) || (!ValmemexSession.Connected))
                 {
                     // Find all the references and bring up the FindResults screen to show the user the 
                     // reference(s) to this IPR before deleting it.

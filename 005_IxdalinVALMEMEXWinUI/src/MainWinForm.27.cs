@@ -566,7 +566,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             }
 
-                            m_LSNGWFirmwareVersionType = LSNGWFirmwareVersionTypes.Unknown;
+                            m_LSNGWFirmwareVersionType = LSNGWFirmwareVersionTypes.None;
 
                             #region CQ416080: Revert behavior for LSNGW detection on BDB as it is done for v4.64
 

@@ -395,7 +395,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // The file holds one character: "1" unless the panel uses a 2048-bit SSH key, in
                 // which case it holds "0".
                 string fileContent = "1"; //Setting default value of sshkey to 1024.
-                if(ValmemexSession.CurrentPanel.SshKeySize == SshKeySize.Bits2048)
+                if(ValmemexSession.CurrentPanel.SshKeySize == SshKeySize.TwoZeroFourEight)
                     fileContent = "0"; // SSH Key is 2048 bits
 
                 using (FileStream fs = File.Create(filename))

@@ -390,7 +390,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 m_LastBlockIds.Clear();
                                 m_LastBypassIds.Clear();
                                 m_bShowMultipleGWDLLWarning = true;
-                                m_LSNGWFirmwareVersionType = LSNGWFirmwareVersionTypes.VERSION_UNKNOWN;
+                                m_LSNGWFirmwareVersionType = LSNGWFirmwareVersionTypes.None;
                                 OnRefreshDiagToolStripButtonClick(null, null);
                                 // </*CALDELIO*>
                                 // </*IP Comm*>

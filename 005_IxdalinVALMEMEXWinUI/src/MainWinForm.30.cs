@@ -132,7 +132,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             LSNGWFirmwareVersionTypes updatedCALDELIOVersion = LSNGWFirmwareVersionOptions.ConvertFromString(updatedLSNGWver);
                             // Conversion needs both the current and the new gateway version to be
                             // known. If either is NONE, the files are sent unchanged.
-                            if (oldVerNum != LSNGWFirmwareVersionTypes.NONE && updatedCALDELIOVersion != LSNGWFirmwareVersionTypes.NONE)
+                            if (oldVerNum != LSNGWFirmwareVersionTypes.None && updatedCALDELIOVersion != LSNGWFirmwareVersionTypes.None)
                             {
                                 //look for gateway files 
                                 string[] files = Directory.GetFiles(configPath);

@@ -116,11 +116,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 var condition =  e.Status.DeactivateCondition;                
                 if(condition == DeactivateConditionTypes.Deactivated)
                 {
-                    status.Deactivated = YesNoTypes.YES;
+                    status.Deactivated = YesNoTypes.Yes;
                 }
                 else
                 {
-                    status.Deactivated = YesNoTypes.NO;
+                    status.Deactivated = YesNoTypes.No;
                 }
                 // The property grid only redraws when it is showing this exact status object.
                 // Invoke moves the refresh onto the UI thread, because these handlers run on the
@@ -170,7 +170,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             var status = kvPair.Value as DeviceStatusBase;
                             if (status.DisabledInAreaSiid == e.AreaSIID)
                             {
-                                status.Disabled = YesNoTypes.NO;
+                                status.Disabled = YesNoTypes.No;
                                 status.DisabledInAreaSiid = String.Empty;
                             }
                         }
@@ -234,7 +234,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // clear exactly these entries.
                 if (status != null)
                 {
-                    status.Disabled = YesNoTypes.YES;
+                    status.Disabled = YesNoTypes.Yes;
                     status.DisabledInAreaSiid = e.AreaSIID;
 
                     if (ReferenceEquals(m_DiagnosticsView.PropGrid.SelectedObject, status))
@@ -392,7 +392,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         case EventMessageTypes.Alarm:
                             // The alarm flag only sets or clears the general alarm. When the
                             // condition is cleared, an alarm of any other type is left as it is.
-                            if (e.Condition == (byte)YesNoTypes.YES)
+                            if (e.Condition == (byte)YesNoTypes.Yes)
                             {
                                 areaStatus.CurrentAlarm = AlarmTypes.General;
                             }
@@ -499,11 +499,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         case EventMessageTypes.Deactivate:
                             if (e.Condition == 0)
                             {
-                                deviceStatus.Deactivated = YesNoTypes.YES;
+                                deviceStatus.Deactivated = YesNoTypes.Yes;
                             }
                             else
                             {
-                                deviceStatus.Deactivated = YesNoTypes.NO;
+                                deviceStatus.Deactivated = YesNoTypes.No;
                             }
                             break;
                     }
@@ -543,11 +543,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             // Only a condition of 1 sets disabled. Any other value clears it.
                             if (e.Condition == 1)
                             {
-                                item2.Disabled = YesNoTypes.YES;
+                                item2.Disabled = YesNoTypes.Yes;
                             }
                             else
                             {
-                                item2.Disabled = YesNoTypes.NO;
+                                item2.Disabled = YesNoTypes.No;
                             }
                             break;
                         // The event types from here on are accepted but leave the status

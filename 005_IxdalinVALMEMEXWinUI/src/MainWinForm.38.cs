@@ -424,12 +424,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 zalnonex.LSNGWFirmwareVersionType = LSNGWFirmwareVersionOptions.ConvertFromString(m_softwareVersionZalnoNex);
                 // While the reference is still uninitialized, it takes this gateway's type and no
                 // comparison is made.
-                if (m_LSNGWFirmwareVersionType == LSNGWFirmwareVersionTypes.ZeroUnInitialized)
+                if (m_LSNGWFirmwareVersionType == LSNGWFirmwareVersionTypes.None)
                 {
                     m_LSNGWFirmwareVersionType = zalnonex.LSNGWFirmwareVersionType;
                 }
                 else if (m_LSNGWFirmwareVersionType != zalnonex.LSNGWFirmwareVersionType
-                    && zalnonex.LSNGWFirmwareVersionType != LSNGWFirmwareVersionTypes.ZeroUnInitialized
+                    && zalnonex.LSNGWFirmwareVersionType != LSNGWFirmwareVersionTypes.None
                     && m_bShowMultipleGWDLLWarning)
                 {
                     // The flag is cleared before the message is shown, so later mismatches stay
