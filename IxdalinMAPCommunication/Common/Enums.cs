@@ -47,7 +47,8 @@ namespace Ixdalin.MAP.Communication.Common
         UserLoginnotallowedatthistime = 24,
         UserNotFound = 25,
         VisibleNumber = 26,
-        VisibleNumbersExceeded = 27
+        VisibleNumbersExceeded = 27,
+        KeypadAuthorizationFailed = 28
     }
 
     public enum CaldelioDiagnosticDeviceTypes
