@@ -3,5 +3,5 @@ namespace Ixdalin.VALMEMEX.Application
     /// <summary>
     /// These are the severity levels carried by the status changed event.
     /// </summary>
-    public enum StatusTypes { Info, Warning, Failure };
+    public enum StatusTypes { Info, Warning, Failure, Detail };
 }
