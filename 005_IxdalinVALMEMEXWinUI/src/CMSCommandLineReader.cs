@@ -5,6 +5,7 @@ using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.Persistence;
 using NHibernate;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -10,6 +10,7 @@ using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.VALMEMEX.Domain;
 using System.Threading;
 using Ixdalin.MAP.Communication;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -23,6 +23,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
     using log4net.Appender;
     using System.Windows.Forms.VisualStyles;
     using Ixdalin.VALMEMEX.Persistence;
+    using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
     public partial class MainWinForm : RibbonForm
     {

@@ -22,6 +22,7 @@ using Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
 using Ixdalin.VALMEMEX.Reporting;
 using Point=System.Drawing.Point;
+using Convert = System.Convert;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

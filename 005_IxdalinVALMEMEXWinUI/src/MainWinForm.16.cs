@@ -30,6 +30,7 @@ using Ixdalin.VALMEMEX.MigrationLibrary;
 using System.Collections.Generic;
 using log4net;
 using System.Security.Principal;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {   /// <summary>

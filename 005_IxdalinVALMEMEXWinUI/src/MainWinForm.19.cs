@@ -28,6 +28,12 @@ using System.Linq;
 using Ixdalin.VALMEMEX.MigrationLibrary;
 using ICSharpCode.SharpZipLib.Zip;
 using Ixdalin.MAP.Core;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
 namespace Ixdalin.VALMEMEX.Win.UI
 {
     /// <summary>

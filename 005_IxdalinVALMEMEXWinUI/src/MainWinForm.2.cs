@@ -30,6 +30,14 @@ using Ixdalin.MAP.Core;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using SmartkeyDevice = Ixdalin.VALMEMEX.Domain.SmartkeyDevice;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -22,6 +22,13 @@ using Ixdalin.MAP.Communication.Common;
 using System.Drawing;
 using AMS.Profile;
 using System.Threading;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -16,6 +16,7 @@ using IPAddressControlLib;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
 using Ixdalin.MAP.Core;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 #pragma warning disable 618
 namespace Ixdalin.VALMEMEX.Win.UI

@@ -23,6 +23,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using System.Management;
 using System.Security.Cryptography;
 using Ixdalin.VALMEMEX.ZalnoNexConfig;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

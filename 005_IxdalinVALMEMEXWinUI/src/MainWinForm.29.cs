@@ -26,6 +26,7 @@ using Ixdalin.Utilities.Manifest;
 using log4net;
 using Syncfusion.Schedule;
 using Syncfusion.Windows.Forms.Tools;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

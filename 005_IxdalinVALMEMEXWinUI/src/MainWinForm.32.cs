@@ -11,6 +11,8 @@ using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using NHibernate;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

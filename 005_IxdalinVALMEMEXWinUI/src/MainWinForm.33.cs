@@ -7,6 +7,8 @@ using Ixdalin.MAP.Core;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using Syncfusion.Windows.Forms.Tools;
+using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
+using OutputPatternTypes = Ixdalin.MAP.Communication.Common.OutputPatternTypes;
 
 #endregion
 

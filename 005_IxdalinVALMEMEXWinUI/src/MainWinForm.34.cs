@@ -16,6 +16,9 @@ using Ixdalin.VALMEMEX.Win.UI;
 using log4net;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
+using OutputPatternTypes = Ixdalin.MAP.Communication.Common.OutputPatternTypes;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -27,6 +27,12 @@ using NHibernate;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
 
 
 namespace Ixdalin.VALMEMEX.Win.UI

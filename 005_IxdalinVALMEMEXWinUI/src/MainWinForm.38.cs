@@ -17,6 +17,7 @@ using NHibernate;
 using Syncfusion.Windows.Forms.Tools;
 using VisualHint.SmartPropertyGrid;
 using MessageBox = Ixdalin.VALMEMEX.Domain.MessageBox;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

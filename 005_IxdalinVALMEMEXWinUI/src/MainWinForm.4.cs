@@ -22,6 +22,7 @@ using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Reporting;
 using Ixdalin.Utilities;
 using System.Deployment.Application;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -35,11 +35,18 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using log4net;
 using Action = Ixdalin.VALMEMEX.Domain.Action;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Color = System.Drawing.Color;
 using Label = System.Windows.Forms.Label;
 using Timer = System.Windows.Forms.Timer;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using SmartkeyDevice = Ixdalin.VALMEMEX.Domain.SmartkeyDevice;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

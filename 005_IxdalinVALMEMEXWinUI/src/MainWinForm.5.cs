@@ -27,6 +27,7 @@ using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Win.UI.Views;
 using Ixdalin.VALMEMEX.GenericConfig;
 using System.Threading;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 
 

@@ -30,6 +30,13 @@ using Ixdalin.Utilities.Reflection;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.IO.Compression;
 using ComponentFactory.Krypton.Toolkit;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using Area = Ixdalin.VALMEMEX.Domain.Area;
+using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
 
 
 namespace Ixdalin.VALMEMEX.Win.UI

@@ -16,6 +16,7 @@ using Syncfusion.Windows.Forms.Tools;
 
 using log4net;
 using log4net.Core;
+using SmartkeyDevice = Ixdalin.VALMEMEX.Domain.SmartkeyDevice;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

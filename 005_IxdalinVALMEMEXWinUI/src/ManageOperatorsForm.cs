@@ -14,6 +14,7 @@ using System.Reflection;
 using log4net;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Cryptography;
+using GlobalizedResourceManager = Ixdalin.Utilities.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

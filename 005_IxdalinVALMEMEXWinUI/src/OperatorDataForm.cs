@@ -7,6 +7,7 @@ using NHibernate;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.Utilities;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -9,6 +9,7 @@ using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.Utilities;
 using NHibernate;
+using Convert = System.Convert;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -19,6 +19,7 @@ using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using GlobalizedResourceManager = Ixdalin.Utilities.GlobalizedResourceManager;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -13,6 +13,14 @@ using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
 using log4net;
+using AccessProfile = Ixdalin.VALMEMEX.Domain.AccessProfile;
+using AreaBlockingTimeModel = Ixdalin.VALMEMEX.Domain.AreaBlockingTimeModel;
+using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
+using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
+using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
+using KeyswitchDeviceUser = Ixdalin.VALMEMEX.Domain.KeyswitchDeviceUser;
+using SmartkeyDevice = Ixdalin.VALMEMEX.Domain.SmartkeyDevice;
+using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

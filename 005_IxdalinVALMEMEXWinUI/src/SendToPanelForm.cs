@@ -139,6 +139,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         private bool m_PanelRebootRequired = false;
 
+        private static readonly ILog m_Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
 		#endregion
 
         #region Controls
@@ -154,6 +156,51 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private System.Windows.Forms.Timer m_PppWaitTimer;
 
         #endregion
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.m_StatusListBox = new System.Windows.Forms.ListBox();
+            this.m_ProgressBarAdv = new Syncfusion.Windows.Forms.Tools.ProgressBarAdv();
+            this.m_ConfigSendWatchdogTimer = new System.Windows.Forms.Timer(this.components);
+            this.m_ReconnectTimer = new System.Windows.Forms.Timer(this.components);
+            this.m_ReconnectWatchdogTimer = new System.Windows.Forms.Timer(this.components);
+            this.m_PppWaitTimer = new System.Windows.Forms.Timer(this.components);
+            this.m_CancelButton = new System.Windows.Forms.Button();
+            this.m_PauseButton = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            this.m_StatusListBox.Location = new System.Drawing.Point(12, 12);
+            this.m_StatusListBox.Size = new System.Drawing.Size(460, 199);
+            this.m_StatusListBox.Name = "m_StatusListBox";
+            this.m_ProgressBarAdv.Location = new System.Drawing.Point(12, 220);
+            this.m_ProgressBarAdv.Size = new System.Drawing.Size(460, 20);
+            this.m_ProgressBarAdv.Name = "m_ProgressBarAdv";
+            this.m_ProgressBarAdv.Visible = false;
+            this.m_ConfigSendWatchdogTimer.Tick += new System.EventHandler(this.OnConfigSendWatchdogTimerTick);
+            this.m_ReconnectTimer.Tick += new System.EventHandler(this.OnReconnectTimerTick);
+            this.m_ReconnectWatchdogTimer.Tick += new System.EventHandler(this.OnReconnectWatchdogTimerTick);
+            this.m_PppWaitTimer.Tick += new System.EventHandler(this.OnPppWaitTimerTick);
+            this.m_PauseButton.Location = new System.Drawing.Point(316, 250);
+            this.m_PauseButton.Size = new System.Drawing.Size(75, 23);
+            this.m_PauseButton.Name = "m_PauseButton";
+            this.m_PauseButton.Click += new System.EventHandler(this.OnPauseButtonClick);
+            this.m_CancelButton.Location = new System.Drawing.Point(397, 250);
+            this.m_CancelButton.Size = new System.Drawing.Size(75, 23);
+            this.m_CancelButton.Name = "m_CancelButton";
+            this.m_CancelButton.Click += new System.EventHandler(this.OnCancelButtonClick);
+            this.ClientSize = new System.Drawing.Size(484, 285);
+            this.Controls.Add(this.m_StatusListBox);
+            this.Controls.Add(this.m_ProgressBarAdv);
+            this.Controls.Add(this.m_PauseButton);
+            this.Controls.Add(this.m_CancelButton);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SendToPanelForm";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+        }
 
         #region Utilities
 
@@ -329,6 +376,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
             //Thread Create
             Thread threadToPanel = new Thread(new ThreadStart(ThreadSendConfigFiles));
             threadToPanel.Start();
+        }
+
+        /// <summary>
+        /// The send thread: the user database first, then the configuration files.
+        /// </summary>
+        private void ThreadSendConfigFiles()
+        {
+            SendDatabase();
+            SendConfigurationFiles(string.Empty, false);
         }
 
         private void DeleteTemproryBlocklockUsers()

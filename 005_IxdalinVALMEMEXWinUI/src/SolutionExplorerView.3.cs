@@ -23,6 +23,7 @@ using log4net;
 using Ixdalin.VALMEMEX.Win.UI.Properties;
 using Syncfusion.Windows.Forms.Tools;
 using Ixdalin.MAP.Core;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -351,7 +351,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // to the same node for the test to match the item the operator sees.
                         if ((m_SelectedNode.Tag is List<IPReceiver>) || (m_SelectedNode.Tag is IPReceiver))
                         {
-                            qi.Invoke(sender, new EventArgs());
+                            CreateIPReceiver.Invoke(sender, new EventArgs());
                         }
                     }
                 }
@@ -359,7 +359,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     // When the selected node holds no IPReceiver, the value passed is null. Focus
                     // goes back to the tree afterwards.
-                    qk?.Invoke(this, m_SelectedNode.Tag as IPReceiver);
+                    DeleteIPReceiver?.Invoke(this, m_SelectedNode.Tag as IPReceiver);
                     SelectedTreeView.Focus();
                 }
             }

@@ -20,6 +20,7 @@ using Ixdalin.Utilities;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
+using GlobalizedResourceManager = Ixdalin.VALMEMEX.Domain.GlobalizedResourceManager;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
@@ -99,9 +100,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 (targetNode.Tag as List<Area>).Add(areaSource);
                             }
                             targetNode.Expand();
-                            if (MovingNode != null)
+                            if (NodeAdded != null)
                             {
-                                MovingNode(this, new NodeAddedEventArgs(shellTreeNode));
+                                NodeAdded(this, new NodeAddedEventArgs(shellTreeNode));
                             }
                         }
                     }
@@ -122,9 +123,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             shellTreeNode.Parent.Nodes.Remove(shellTreeNode);
                             targetNode.Nodes.Add(shellTreeNode);
                             targetNode.Expand();
-                            if (MovingNodeGeneric != null)
+                            if (NodeSelected != null)
                             {
-                                MovingNodeGeneric(this, new NodeSelectedEventArgs(targetNode, true/* doFireEvent*/));
+                                NodeSelected(this, new NodeSelectedEventArgs(targetNode, true/* doFireEvent*/));
                             }
                         }
                     }
@@ -353,9 +354,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 }
                 Device device = toolboxItem.CreateConnect((m_SelectedNode.Tag as PortedDevice).GetPeripheralBusPortList()[0]) as Device;
                 AddDevice(device);
-                if (MovingNode != null)
+                if (NodeAdded != null)
                 {
-                    MovingNode(this, new NodeAddedEventArgs(m_SelectedNode));
+                    NodeAdded(this, new NodeAddedEventArgs(m_SelectedNode));
                 }
             }
         }
@@ -518,23 +519,23 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnDisconnectDeviceClick(object sender, EventArgs e)
         {
-            if (RemoveDevice != null)
+            if (DisconnectDevice != null)
             {
-                RemoveDevice(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Device);
+                DisconnectDevice(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Device);
             }
         }
         private void OnRemoveDeviceClick(object sender, EventArgs e)
         {
-            if (RemoveDeviceCompletely != null)
+            if (DeleteDevice != null)
             {
-                RemoveDeviceCompletely(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Device);
+                DeleteDevice(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Device);
             }
         }
         private void OnRemovePointTypeClick(object sender, EventArgs e)
         {
-            if (RemovePointType != null)
+            if (DeletePointType != null)
             {
-                RemovePointType(this, ((((ToolStripItem)sender).Tag as TreeNode).Tag as LSPointTypes));
+                DeletePointType(this, ((((ToolStripItem)sender).Tag as TreeNode).Tag as LSPointTypes));
             }
         }
         /// <summary>
@@ -551,9 +552,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     node.Remove();
                     device.Area.RemoveDevice(device);
-                    if (DeviceUnassigned != null)
+                    if (NodeRemoved != null)
                     {
-                        DeviceUnassigned(this, new NodeRemovedEventArgs(null, device, node, true, isDeviceAssignment: true));
+                        NodeRemoved(this, new NodeRemovedEventArgs(null, device, node, true, isDeviceAssignment: true));
                     }
                     m_AreasTreeView.Select();
                 }
@@ -562,9 +563,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         private void OnAssignClick(object sender, EventArgs e)
         {
-            if (DeviceAssigned != null)
+            if (AssignDeviceToArea != null)
             {
-                DeviceAssigned(this, ((ToolStripItem)sender).Tag as AreaDevice);
+                AssignDeviceToArea(this, ((ToolStripItem)sender).Tag as AreaDevice);
             }
         }
         /// <summary>
@@ -701,9 +702,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                         TreeNode node = AppendArea(area, areasNode);
                         areasNode.Expand();
-                        if (MovingNode != null)
+                        if (NodeAdded != null)
                         {
-                            MovingNode(this, new NodeAddedEventArgs(node));
+                            NodeAdded(this, new NodeAddedEventArgs(node));
                         }
                     }
                 }
