@@ -47,6 +47,16 @@ namespace Ixdalin.VALMEMEX.Win.UI
       set { m_Timer.Interval = value; }
     }
 
+    /// <summary>
+    /// Gets the time since the form came up (the timer's start)
+    /// </summary>
+    public TimeSpan Elapsed
+    {
+      get { return DateTime.Now - m_LoadTime; }
+    }
+
+    private DateTime m_LoadTime;
+
     #endregion
 
     #region Constructors
@@ -72,6 +82,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
       base.OnLoad(e);
       // The timer starts only after the form has loaded, so the first callback never fires before
       // the form is on screen.
+      m_LoadTime = DateTime.Now;
       m_Timer.Enabled = true;
     }
 

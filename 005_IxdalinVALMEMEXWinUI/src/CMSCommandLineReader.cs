@@ -9,6 +9,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     public static class CMSCommandLineReader
     {
         #region Variables

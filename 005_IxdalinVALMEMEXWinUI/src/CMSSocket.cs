@@ -438,6 +438,22 @@ namespace Ixdalin.VALMEMEX.Win.UI
             VALMEMEXAccountOpened = 0x40,
             VALMEMEXStatusMessages = 0x32,
         }
+
+        /// <summary>
+        /// Result byte of an account operation sent to CMS (1 = done, 0 = failed).
+        /// </summary>
+        public enum CMSStatus : byte
+        {
+            CR_OK = 0x01
+        }
+
+        /// <summary>
+        /// Result byte of an account save sent to CMS (1 = saved).
+        /// </summary>
+        public enum CMSAccountSavedStatus : byte
+        {
+            Upadted = 0x01
+        }
         #endregion
     }
 }

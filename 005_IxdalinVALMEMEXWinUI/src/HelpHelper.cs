@@ -10,6 +10,7 @@ using Ixdalin.VALMEMEX.Win.UI.Properties;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     /// <summary>
     /// Resolves help topics from the help resource strings and opens them in a compiled help file
     /// chosen by the current UI culture.

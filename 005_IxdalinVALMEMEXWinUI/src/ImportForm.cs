@@ -20,6 +20,7 @@ using System.IO;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     public partial class ImportForm : IxdalinForm
     {
         private static readonly ILog m_Logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);

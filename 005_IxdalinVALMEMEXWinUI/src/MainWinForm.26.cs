@@ -629,7 +629,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                     if (ApplicationDetails.LaunchByCMS)
                     {
-                        CMSSocket.GetInstance().SendVALMEMEXLogs(CMSSocket.CMSStatusLog.PanelConnected, "Connected to Panel at" + DateTime.Now.ToString());
+                        CMSSocket.GetInstance().SendVALMEMEXLogs(CMSSocket.CMSStatusLog.CR_CONNECTION_ESTABLISHED, "Connected to Panel at" + DateTime.Now.ToString());
                     }
 
                     UpdateGeneralStatus(String.Format(Program.ResourceManager.GetString("Connected to PANEL_HOSTNAME"), m_ConnectionInfo.Hostname), Color.Black);

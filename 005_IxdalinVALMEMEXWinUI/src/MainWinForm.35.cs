@@ -41,6 +41,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     public partial class MainWinForm : RibbonForm
     {
         #region Event Handlers

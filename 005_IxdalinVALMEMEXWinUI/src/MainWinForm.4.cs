@@ -259,7 +259,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // Success (0x01) is reported before the customer fields are filled; a
                         // failure in LoadCurrentPanel reports 0x00 itself and exits the
                         // application.
-                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_CREATERPSACCOUNT, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountCreated, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                         ValmemexSession.CurrentPanel.ContactName = CMSCommandLineReader.CustomerName;
                         ValmemexSession.CurrentPanel.ContactEmailAddress = CMSCommandLineReader.CustomerEmail;
                         ValmemexSession.CurrentPanel.ContactPhoneNumber = CMSCommandLineReader.CustomerTelephone;
@@ -272,7 +272,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.Open)
                     {
                         LoadPanel(CMSCommandLineReader.PanelID);
-                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_OPENRPSACCOUNT, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountOpened, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                     }
                     // When started by the monitoring system, logout is disabled for the whole
                     // session.
@@ -463,9 +463,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     MessageBox.Show(errormessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.New)
-                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_CREATERPSACCOUNT, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountCreated, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                     else if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.Open)
-                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_OPENRPSACCOUNT, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                        CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountOpened, (byte)0x00, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                     // When started by the monitoring system, the failure (0x00) is reported for
                     // the requested operation and the application exits.
                     System.Windows.Forms.Application.Exit();

@@ -324,12 +324,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 int operation = CMSCommandLineReader.Operation;
                                 if (operation == 0)
                                 {
-                                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_CREATE, 0, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountCreated, 0, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
 
                                 }
                                 else if (operation == 1)
                                 {
-                                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.CR_OPEN, 0, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountOpened, 0, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                                 }
                                 System.Windows.Forms.Application.Exit();
                             }

@@ -23,6 +23,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     public static class Program
     {
         #region Fields
@@ -304,7 +305,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     CMSSocket.GetInstance()
                         .SendVALMEMEXLogs(CMSSocket.CMSStatusLog.CR_LOGTEXT, "Panel deleted" + CMSCommandLineReader.PanelID);
-                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation((byte)CMSSocket.MessageTypes.ASCII_DELETE_ACCOUNT, (byte)CMSSocket.CMSStatus.CR_OK, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
+                    CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountDeleted, (byte)CMSSocket.CMSStatus.CR_OK, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                 }
                 else
                 {

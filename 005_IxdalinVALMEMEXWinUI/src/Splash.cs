@@ -36,7 +36,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_Form.Controls.Add(m_StatusLabel);
             m_Form.Show();
             // Main has no message loop yet: the window is painted here.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         public static string Status
@@ -46,7 +46,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 if (m_Form != null)
                 {
                     m_StatusLabel.Text = value;
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
             }
         }

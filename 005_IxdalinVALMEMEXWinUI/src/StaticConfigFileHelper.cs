@@ -8,6 +8,7 @@ using System.IO;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
+    using Application = System.Windows.Forms.Application;
     /// <summary>
     /// Wrapper to handle file paths
     /// </summary>
@@ -260,6 +261,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
         public static bool LprFileExists(MapSecurityPanel panel)
         {
             return File.Exists(LprFilePath(panel));
+        }
+
+        /// <summary>
+        /// Tells whether the panel has power supplies connected; the send turns them off, so the
+        /// reconnect afterwards waits for them (SendToPanelForm's PPP wait).
+        /// </summary>
+        public static bool PowerSupplyReplacementRequired(MapSecurityPanel panel)
+        {
+            return panel.GetConnectedPowerSupplyList().Count > 0;
         }
 
         /// <summary>

@@ -759,9 +759,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                 if (device != null && device.ConnectedTo is CALDELIOPort)
                 {
-                    // LevelUp moves toward index 0, and any other direction moves toward the end
+                    // Up moves toward index 0, and any other direction moves toward the end
                     // of the port list.
-                    int addend = ((direction == MoveDirection.LevelUp) ? -1 : 1);
+                    int addend = ((direction == MoveDirection.Up) ? -1 : 1);
                     CALDELIOPort port = device.ConnectedTo as CALDELIOPort;
                     int originalIndex = port.ConnectedDeviceList.IndexOf(device);
 
