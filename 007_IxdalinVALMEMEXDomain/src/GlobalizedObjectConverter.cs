@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Ixdalin.VALMEMEX.Domain
+{
+    /// <summary>
+    /// Shows an object's properties in the property grid with the translated category, display
+    /// name and description of <see cref="GlobalizedPropertyDescriptor"/>.
+    /// </summary>
+    public class GlobalizedObjectConverter : ExpandableObjectConverter
+    {
+        public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
+        {
+            List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
+
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(value, attributes, true))
+            {
+                properties.Add(new GlobalizedPropertyDescriptor(property));
+            }
+
+            return new PropertyDescriptorCollection(properties.ToArray());
+        }
+    }
+}

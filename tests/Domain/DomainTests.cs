@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using Ixdalin.VALMEMEX.Domain;
+using Xunit;
+
+namespace Ixdalin.VALMEMEX.Tests.Domain
+{
+    /// <summary>
+    /// Editing hardware, areas and users of a new panel (jobs 9, 12, 13) and the rules that keep a
+    /// configuration valid (job 17), through the domain classes as the program uses them.
+    /// </summary>
+    public class PanelTests
+    {
+        private static MapSecurityPanel NewPanel()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            return panel;
+        }
+
+        private static Port FreePointPort(MapSecurityPanel panel)
+        {
+            OnboardDDIFDevice onboard = panel.PanelRootDevice.OnboardDDIFPort.ConnectedDevice as OnboardDDIFDevice;
+            return onboard.GetPointPortList().Find(p => p.ConnectedDeviceList.Count == 0);
+        }
+
+        [Fact]
+        public void PanelFromTheFactoryTakesADeviceAnAreaAndAUser()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Assert.NotEmpty(panel.AreaListPP);
+
+            // A new area registers itself with its panel.
+            Level2Area area = new Level2Area("[Lobby]", panel);
+            Assert.Contains(area, panel.AreaListPP);
+
+            PointDevice door = new PointDevice("Door contact", panel);
+            Port port = FreePointPort(panel);
+            door.ConnectTo(port);
+            door.Area = area;
+            Assert.Same(port, door.ConnectedTo);
+            Assert.Contains(door, port.ConnectedDeviceList);
+            Assert.Contains(door, panel.GetConnectedPointList());
+            Assert.Same(area, door.Area);
+
+            int users = panel.PanelUserListPP.Count;
+            PanelUser user = panel.AddUser(new PanelUser("123", panel.AccessProfileListPP[0], panel));
+            Assert.Equal(users + 1, panel.PanelUserListPP.Count);
+            Assert.Same(panel, user.BelongsTo);
+        }
+
+        [Fact]
+        public void APortTakesOneDeviceAndTheLicenceLimitsTheAreas()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Port port = FreePointPort(panel);
+            new PointDevice("First", panel).ConnectTo(port);
+            PointDevice second = new PointDevice("Second", panel);
+
+            Assert.Throws<OverloadedPortException>(() => second.ConnectTo(port));
+            Assert.Null(second.ConnectedTo);
+            Assert.Single(port.ConnectedDeviceList);
+
+            while (panel.AllAreaList.Count < panel.LicensedFeatures.MaxNumberOfAreas)
+            {
+                new Level2Area("[Area " + panel.AllAreaList.Count + "]", panel);
+            }
+            int areas = panel.AllAreaList.Count;
+            Assert.Throws<Ixdalin.VALMEMEX.Domain.Exceptions.MaximumAreaCountExceededException>(() => new Level2Area("[One too many]", panel));
+            Assert.Equal(areas, panel.AllAreaList.Count);
+        }
+
+        [Fact]
+        public void DeviceReportingNumbersRunFromOneTo1500AndAreNotTakenTwice()
+        {
+            MapSecurityPanel panel = NewPanel();
+            PropertyValidatorDeviceReportingNumber validator = new PropertyValidatorDeviceReportingNumber();
+
+            Assert.False(validator.Check(null, 0, false));
+            Assert.False(validator.Check(null, 1501, false));
+            Assert.True(validator.Check(null, 1500, false));
+
+            PointDevice door = new PointDevice("Door contact", panel);
+            door.ConnectTo(FreePointPort(panel));
+            door.DeviceReportingNumber = 7;
+            Assert.False(validator.Check(null, door.DeviceReportingNumber, false));
+        }
+    }
+}
