@@ -141,6 +141,30 @@ namespace Ixdalin.VALMEMEX.Tests.Utilities
     }
 
     /// <summary>
+    /// Saving a panel loaded from the database (job 11): a deep copy is written in place of the
+    /// lazily loaded one, and must hold its own objects in the same shape.
+    /// </summary>
+    public class ObjectCopyTests
+    {
+        [Fact]
+        public void DeepCopyHoldsNewObjectsWithTheirSharedReferencesKept()
+        {
+            ReferenceSearchTests.Area area = new ReferenceSearchTests.Area();
+            ReferenceSearchTests.Panel panel = new ReferenceSearchTests.Panel
+            {
+                AreaList = new List<ReferenceSearchTests.Area> { area },
+                DeviceList = new List<ReferenceSearchTests.Device> { new ReferenceSearchTests.Device { Area = area } }
+            };
+
+            ReferenceSearchTests.Panel copy = (ReferenceSearchTests.Panel)ObjectCopy.Copy(panel, true);
+
+            Assert.NotSame(panel.AreaList, copy.AreaList);
+            Assert.NotSame(area, copy.AreaList[0]);
+            Assert.Same(copy.AreaList[0], copy.DeviceList[0].Area);
+        }
+    }
+
+    /// <summary>
     /// Connect and send (jobs 24, 26): the program's configuration and the panel's are in step when
     /// the manifest the panel keeps gives the same checksum as the files built here.
     /// </summary>
