@@ -16,5 +16,8 @@ namespace Ixdalin.VALMEMEX.Domain
         Coupler,
         Smartkey,
         Universal,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Control = -1
     }
 }

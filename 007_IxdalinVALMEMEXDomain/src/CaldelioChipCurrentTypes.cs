@@ -73,5 +73,9 @@ namespace Ixdalin.VALMEMEX.Domain
         ChipCurrentIndex61 = 61,
         ChipCurrentIndex62 = 62,
         ChipCurrentIndex63 = 63,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        NoChip = -1,
+        Undecided = -2
     }
 }

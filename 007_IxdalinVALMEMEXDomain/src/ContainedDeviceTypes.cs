@@ -28,6 +28,7 @@ namespace Ixdalin.VALMEMEX.Domain
         AlarmRelay = -1,
         Beacon = -2,
         FaultRelay = -3,
-        SirenDriver = -4
+        SirenDriver = -4,
+        None = NotContainedDevice
     }
 }

@@ -23,6 +23,9 @@ namespace Ixdalin.VALMEMEX.Domain
 		Troubleshoot = 1,
 		Engineering = 10,
 		Development = 99,
+
+		// Names that lines written for other versions compare against; no value of this version has them.
+		IntegratorServiceMsg = -1
 	}
 
 	public enum AgencyStandardTypes
@@ -40,7 +43,9 @@ namespace Ixdalin.VALMEMEX.Domain
 		// Names that lines written for other versions compare against; no value of this version has them.
 		None = -1,
 		ENGrade2b = -2,
-		VDS = -3
+		VDS = -3,
+		ANSI = -4,
+		Regular = -5
 	}
 
 	#region Back end connection

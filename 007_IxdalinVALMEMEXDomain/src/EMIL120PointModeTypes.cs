@@ -10,7 +10,8 @@ namespace Ixdalin.VALMEMEX.Domain
         DualEol,
 
         // Names that lines written for other versions compare against; no value of this version has them.
-        Supervisor = -1
+        Supervisor = -1,
+        OpenCircut = -2
     }
 
 }

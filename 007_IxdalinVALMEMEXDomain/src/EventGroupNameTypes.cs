@@ -15,6 +15,11 @@ namespace Ixdalin.VALMEMEX.Domain
         // Names that lines written for other versions compare against; no value of this version has them.
         HoldupEvents = -1,
         LowPriorityEvents = -2,
-        MonitoredSupervisoryEvents = -3
+        MonitoredSupervisoryEvents = -3,
+        AlarmCountEvents = -4,
+        AlarmEventGroup = -5,
+        Alarms = -6,
+        General = -7,
+        NonGroupEvent = -8
     }
 }

@@ -12,6 +12,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
         // Names that lines written for other versions compare against; no value of this version has them.
         None = -1,
-        NFS2640 = -2
+        NFS2640 = -2,
+        Slc3 = -3
     }
 }

@@ -15,6 +15,14 @@ namespace Ixdalin.VALMEMEX.Domain
         Silence,
 
         // Names that lines written for other versions compare against; no value of this version has them.
-        ArmDisarmWithArea = -1
+        ArmDisarmWithArea = -1,
+        ArmArea = -2,
+        ArmDisarmArea = -3,
+        Disarm = -4,
+        DisarmArea = -5,
+        InternalProgramOff = -6,
+        InternalProgramOn = -7,
+        SilenceAlarms = -8,
+        SilentKey = -9
     }
 }

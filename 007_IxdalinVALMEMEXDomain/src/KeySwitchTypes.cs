@@ -7,5 +7,9 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         Static,
         Dynamic,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        ArmDisarm = -1,
+        TwoPositionSwitch = -2
     }
 }

@@ -41,6 +41,24 @@ namespace Ixdalin.VALMEMEX.Domain
         SmartkeypadInput = -9,
         SystemMonitor = -10,
         UniversalUserInputHoldupSilent = -11,
-        UserAmokSilentInput = -12
+        UserAmokSilentInput = -12,
+        Bolt = -13,
+        BusDevice = -14,
+        CALDELIO_AuxPower = -15,
+        CALDELIO_Loop = -16,
+        Communicator = -17,
+        Dual = -18,
+        MonPowerACFail = -19,
+        MonitoredPower = -20,
+        NB_24Hour = -21,
+        NB_Bolt = -22,
+        NotBypassable = -23,
+        Output = -24,
+        Power = -25,
+        PowerACFail = -26,
+        Printer = -27,
+        Standard = -28,
+        Tamper = -29,
+        Trouble = -30
     }
 }

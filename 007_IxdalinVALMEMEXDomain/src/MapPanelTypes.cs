@@ -10,6 +10,9 @@ namespace Ixdalin.VALMEMEX.Domain
         /// directly.
         /// </summary>
         Map5000 = 0,
-        Map5001 = 1
+        Map5001 = 1,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Unknown = -1
     }
 }

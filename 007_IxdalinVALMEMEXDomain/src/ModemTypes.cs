@@ -13,6 +13,7 @@ namespace Ixdalin.VALMEMEX.Domain
         Microlink = 2,
 
         // Names that lines written for other versions compare against; no value of this version has them.
-        ClassCMobilePhone = -1
+        ClassCMobilePhone = -1,
+        UsrPpp = -2
     }
 }

@@ -22,6 +22,16 @@ namespace Ixdalin.VALMEMEX.Domain
         Latvian = 11,
         Romanian = 12,
         Lithuanian = 13,
-        Ukrainian = 14
+        Ukrainian = 14,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        DE = -1,
+        EN = -2,
+        GreekAscii = -3,
+        GreekLatin = -4,
+        RussianCyrillic = -5,
+        SerbianCyrillic = -6,
+        TurkishDotLessI = -7,
+        UkranianCyrillic = -8
     }
 }

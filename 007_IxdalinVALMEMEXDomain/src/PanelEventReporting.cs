@@ -30,6 +30,7 @@ namespace Ixdalin.VALMEMEX.Domain
         ReportLDWithIP = -14,
         S1S = -15,
         SERIES_1 = -16,
-        Standard = -17
+        Standard = -17,
+        TWO = -18
     }
 }

@@ -175,6 +175,14 @@ namespace Ixdalin.VALMEMEX.Domain
         PanelFirmwareVersion_1_22 = -115,
         PanelFirmwareVersion_1_26_SK6 = -116,
         PanelFirmwareVersion_1_3_PLM4 = -117,
-        PanelFirmwareVersion_1_6 = -118
+        PanelFirmwareVersion_1_6 = -118,
+        Gen6_V4_xx = -119,
+        MAP4_23 = -120,
+        MAP4_40 = -121,
+        P1 = -122,
+        Panel_v6 = -123,
+        Version6 = -124,
+        v34firmware = -125,
+        v744 = MAP1_2_744
     }
 }

@@ -11,6 +11,9 @@ namespace Ixdalin.VALMEMEX.Domain
         None = 0,
         Delay1 = 1,
         Delay2 = 2,
-        Follower = 3
+        Follower = 3,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        Confirmed = -1
     }
 }

@@ -27,6 +27,13 @@ namespace Ixdalin.VALMEMEX.Domain
         KeySwitch = -6,
         KeysSwitch = -7,
         Manual = -8,
-        Supervisory = -9
+        Supervisory = -9,
+        ConventionalSmokePoint = -10,
+        Input = -11,
+        PhotoelectricHeatPoint = -12,
+        Presence = -13,
+        PresenceWireless = -14,
+        SmokeDetector = -15,
+        ThermalDetector = -16
     }
 }

@@ -7,6 +7,9 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         KeypadOnly,
         TagOnly,
-        Both
+        Both,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        TagIdCodeApp = -1
     }
 }

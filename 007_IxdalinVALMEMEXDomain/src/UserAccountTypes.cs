@@ -7,6 +7,12 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         Blocklock,
         Human,
-        System
+        System,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        AdminAccess = -1,
+        InPanel = -2,
+        User = Human,
+        UserAccess = -3
     }
 }

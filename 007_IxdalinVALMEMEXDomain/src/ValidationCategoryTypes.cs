@@ -12,6 +12,10 @@ namespace Ixdalin.VALMEMEX.Domain
         CE,
         UK,
         EN50131Grade3,
-        DuplicateNames
+        DuplicateNames,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        DIDD00_CATEGORY = -1,
+        VDS_CATEGORY = VdS
     }
 }

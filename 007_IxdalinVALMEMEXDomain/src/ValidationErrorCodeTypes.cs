@@ -328,6 +328,14 @@ namespace Ixdalin.VALMEMEX.Domain
         UserPasscodeRetryCountValidation,
         UserPasscodeLockoutTimeKPValidation,
         UserPasscodeLockoutMinBackCompatibility,
-        HistoryLogCapacityValidation
+        HistoryLogCapacityValidation,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        BISPasscodeMissing = -1,
+        EntryTagChangeBisPasscode = -2,
+        EntryTagSmartKeyUserNameCannotBeMitBureauSignSchemeOpType = -3,
+        IPCommunicatorHasNoIPAddress = -4,
+        RSAKEYIsTooLow = -5,
+        ValmemexPasscodeOnlyForAdminPermission = -6
     }
 }

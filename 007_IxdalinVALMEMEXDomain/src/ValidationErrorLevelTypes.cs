@@ -9,6 +9,17 @@ namespace Ixdalin.VALMEMEX.Domain
         Warning,
         Info,
         En50131Grade3,
-        DuplicateNames        
+        DuplicateNames,
+
+        // Names that lines written for other versions compare against; no value of this version has them.
+        CSA_SIU_Advisory = -1,
+        Critical = -2,
+        Done = -3,
+        Fault = -4,
+        Information = Info,
+        Note = -5,
+        Off = -6,
+        Start = -7,
+        Syntax = -8        
     }
 }
