@@ -100,6 +100,16 @@ namespace Ixdalin.VALMEMEX.Win.UI
             RefreshControls(null);
         }
 
+        /// <summary>
+        /// Shows the gateway's current consumption against its allowed current.
+        /// </summary>
+        public abstract void UpdateStatistics();
+
+        /// <summary>
+        /// Fills the port lists from the gateway and selects the device (null: none).
+        /// </summary>
+        protected abstract void RefreshControls(Device selectedDevice);
+
         #endregion
 
         #region Private/Protected Methods
