@@ -702,7 +702,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // The flag array is indexed one below the enum value, so program value i
                         // is read at index i-1. Only true flags are set; false ones keep whatever
                         // Make produced.
-                        for (int i = (int)InternalPrograms.A; i <= (int)InternalPrograms.N; i++) 
+                        for (int i = (int)InternalProgramTypes.InternalProgram1; i <= (int)InternalProgramTypes.InternalProgram14; i++) 
                         {
                             if ((keySwitchAction as KeySwitchIPOnOffAction).InternalProgramsOnOff.InternalProgram[i-1]) 
                             {
@@ -713,7 +713,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     case KeySwitchOperationTypes.InternalProgramOff:
                         // This uses the same index offset as the on/off case, applied to the
                         // only-off flag set.
-                        for (int i = (int)InternalPrograms.A; i <= (int)InternalPrograms.N; i++) 
+                        for (int i = (int)InternalProgramTypes.InternalProgram1; i <= (int)InternalProgramTypes.InternalProgram14; i++) 
                         {
                             if ((keySwitchAction as KeySwitchIPOnlyOffAction).InternalProgramsOnlyOff.InternalProgram[i-1]) 
                             {

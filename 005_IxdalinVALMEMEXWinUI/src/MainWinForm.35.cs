@@ -275,7 +275,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // passcode stays empty if the user cancels, and then no backup is made.
                     MethodInvoker methodInvoker = delegate
                       {
-                          using (m_ChangePasscodeForm_Backup = new ChangePasscodeFormExport(PasscodeState.ReEnterPasscode))
+                          using (m_ChangePasscodeForm_Backup = new ChangePasscodeFormExport(2))
                           {
                               if (m_ChangePasscodeForm_Backup.ShowDialog(this) == DialogResult.OK)
                                   passcode = m_ChangePasscodeForm_Backup.NewPasscode;
@@ -440,7 +440,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {
                             MethodInvoker methodInvoker = delegate
                               {
-                                  using (m_ChangePasscodeForm_Restore = new ChangePasscodeFormImport(salt, hash, PasscodeState.ReEnterPasscode))
+                                  using (m_ChangePasscodeForm_Restore = new ChangePasscodeFormImport(salt, hash, 2))
                                   {
                                       if (m_ChangePasscodeForm_Restore.ShowDialog(this) == DialogResult.OK)
                                           pwdMatch = m_ChangePasscodeForm_Restore.PasswordMatch;
@@ -633,7 +633,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 reportSelForm.Panel = ValmemexSession.CurrentPanel;
                 if (reportSelForm.ShowDialog(this) == DialogResult.OK)
                 {
-                    if (reportSelForm.ReportType == ReportTypeEnum.REPORT_PANEL_SUMMARY)
+                    if (reportSelForm.ReportType == ReportSelectionForm.ReportTypes.Summary)
                         this.ShowPanelSummaryReport(reportSelForm.ReportObjects);
                     else
                         this.ShowPanelDetailsReport(reportSelForm.ReportObjects);

@@ -744,7 +744,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // EventId, oldest first.
                 if (idlist != null)
                 {
-                    idlist.Sort(new GenericComparer<PanelEvent>("EventId", SortDirection.Ascending));
+                    idlist.Sort(new GenericComparer<PanelEvent>("EventId", Ixdalin.VALMEMEX.Domain.SortOrder.Ascending));
                 }
 
                 reportViewerForm.SetDataSource(idlist);

@@ -226,7 +226,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// Localized "NotReceived" text, read once when the form is built. Changing the language
         /// after that does not update this field.
         /// </summary>
-        private string m_NotReceived = AppStrings.ResourceManager.GetString("NotReceived");
+        private string m_NotReceived = Program.ResourceManager.GetString("NotReceived");
         /// <summary>
         /// Dialogs kept in fields so that only one instance of each is open at a time and it can be
         /// reached from other handlers. Null means not open.
