@@ -40,7 +40,8 @@ namespace Ixdalin.MAP.Communication.Common
     public class PanelVersion
     {
         public string Version { get; set; }
-        public DateTime Date { get; set; }
+        /// <summary>The build date as the panel writes it, "month/day/year".</summary>
+        public string Date { get; set; }
     }
 
     /// <summary>Progress of a device firmware download the panel runs.</summary>

@@ -129,7 +129,7 @@ namespace PanelStandIn
                                     {
                                         ["PanelStatus"] = new JObject { ["Status"] = "running", ["DisplayStatus"] = "Running", ["ConfigPath"] = "config" },
                                         ["PanelSerialNumber"] = ((string)m_State["SerialNumber"]).Insert(5, "."), ["PanelDescription"] = "Panel stand-in",
-                                        ["OSVersion"] = Environment.OSVersion.ToString(), ["PanelVersion"] = new JObject { ["Version"] = (string)m_State["FirmwareNumber"], ["Date"] = DateTime.Today },
+                                        ["OSVersion"] = Environment.OSVersion.ToString(), ["PanelVersion"] = new JObject { ["Version"] = (string)m_State["FirmwareNumber"], ["Date"] = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) },
                                         ["DownloadItemStatusList"] = new JArray()
                                     };
                                 }
