@@ -407,9 +407,9 @@ namespace Ixdalin.VALMEMEX.Domain
                     // in place.
                     if (Panel != null)
                     {
-                        // A master area cannot have children, so switching to master is refused
-                        // while children exist. Nothing is changed before the throw.
-                        if (value == AreaParentTypes.Master && ContainedAreaList.Count > 0)
+                        // An area that is no parent cannot have children, so switching to None is
+                        // refused while children exist. Nothing is changed before the throw.
+                        if (value == AreaParentTypes.None && ContainedAreaList.Count > 0)
                         {
                             throw new ApplicationException("Invalid setting - area has children areas");
                         }
@@ -462,8 +462,8 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <param name="area"></param>
         public virtual void AddArea(Level2Area area)
         {
-            // The check is on this area, the parent. Adding to a master area throws even when the
-            // area passed in is null.
+            // The check is on this area, the parent. Adding to an area that is no parent throws
+            // even when the area passed in is null.
             if (CanHaveChildren)
             {
                 if (area != null && !m_ContainedAreaList.Contains(area))
@@ -515,7 +515,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// Does the area have children areas.
         /// </summary>
         [Browsable(false), XmlIgnore]
-        public override bool CanHaveChildren => AreaType != AreaParentTypes.Master;
+        public override bool CanHaveChildren => AreaType != AreaParentTypes.None;
 
         [PropertyFeel(PropertyFeels.Checkbox), PropertyValueDisplayedAs("", ""), PropertyLook(typeof(PropertyCheckboxLook))]
         public override bool UserArmable
