@@ -267,7 +267,8 @@ namespace Ixdalin.MAP.Communication.Protocol
             if (m_DatabaseLink == null)
             {
                 m_DatabaseLink = new PanelLink(Hostname, GetPort(SocketTypes.Rest), ConnectionTimeoutMilliseconds);
-                m_DatabaseLink.Request("Authenticate", timeoutMilliseconds, m_UserId, m_Passcode);
+                // The database socket joins the session the real-time login opened.
+                m_DatabaseLink.Request("Authenticate", timeoutMilliseconds, null, null);
             }
             m_DatabaseLink.Request("Open" + database, timeoutMilliseconds, owner);
         }
