@@ -70,6 +70,21 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         }
 
         [Fact]
+        public void AMasterAreaTakesChildAreasAndAnAreaThatIsNoParentDoesNot()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Level2Area master = new Level2Area("[Master]", panel);
+            master.AreaType = AreaParentTypes.Master;
+            Level2Area child = new Level2Area("[Child]", panel);
+            master.AddArea(child);
+            Assert.Same(master, child.ParentArea);
+            Assert.Throws<System.ApplicationException>(() => master.AreaType = AreaParentTypes.None);
+
+            Level2Area plain = new Level2Area("[Plain]", panel);
+            Assert.Throws<System.ApplicationException>(() => plain.AddArea(new Level2Area("[Other]", panel)));
+        }
+
+        [Fact]
         public void DeviceReportingNumbersRunFromOneTo1500AndAreNotTakenTwice()
         {
             MapSecurityPanel panel = NewPanel();
