@@ -49,6 +49,7 @@ namespace PanelStandIn
         private readonly JObject m_State;
         private readonly Dictionary<string, byte[]> m_Staged = new Dictionary<string, byte[]>();
         private string m_LockKey;
+        private bool m_LoggedIn;
 
         public Panel(string dataFolder, string user, string passcode, string serialNumber)
         {
@@ -117,9 +118,9 @@ namespace PanelStandIn
                                 {
                                     // The real-time login checks VALMEMEX's id and passcode (as last set by
                                     // SetSystemUserPasscode); the file and database links follow a login made before.
-                                    bool ok = a[0].Type == JTokenType.Null ? (bool?)m_State["LoggedIn"] == true : (string)a[0] == m_User && (string)a[1] == ((string)m_State["SystemUsers"]["VALMEMEXPasscode"] ?? m_Passcode);
+                                    bool ok = a[0].Type == JTokenType.Null ? m_LoggedIn : (string)a[0] == m_User && (string)a[1] == ((string)m_State["SystemUsers"]["VALMEMEXPasscode"] ?? m_Passcode);
                                     loggedIn = ok;
-                                    m_State["LoggedIn"] = ok || (bool?)m_State["LoggedIn"] == true;
+                                    m_LoggedIn = ok || m_LoggedIn;
                                     answer["Result"] = ok ? null : "InvalidLogin";
                                     if (ok) Record("Login", null);
                                 }
