@@ -47,7 +47,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
             }
 
             //Add the logical layer for the external port 1
-            if (zalnoNex.Topology == CALDELIOTopologyOptions.Loop && zalnoNex.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
+            if (zalnoNex.Topology == CALDELIOTopologyOptions.Stub && zalnoNex.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
             {
                 AddLogicalLayer(config, zalnoNex.GetCALDELIOPortList()[1], 2, 0);
             }
@@ -60,17 +60,17 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
             // deviceAddress is passed by ref and shared between both ports, so numbering on the
             // second port continues after the first.
             AddLoopDevices(config, zalnoNex.GetCALDELIOPortList()[0], 1, ref deviceAddress, physicalAdress);
-            if (zalnoNex.Topology == CALDELIOTopologyOptions.Loop)
+            if (zalnoNex.Topology == CALDELIOTopologyOptions.Stub)
             {
                 AddLoopDevices(config, zalnoNex.GetCALDELIOPortList()[1], 2, ref deviceAddress, physicalAdress);
-                // In loop topology the loop end is written as byte.MaxValue. CreateDevice reads
+                // Two stubs have no loop end, which is written as byte.MaxValue. CreateDevice reads
                 // this marker back to decide between loop and stub topology, so the two must stay
                 // in step.
                 config.physicalLayer.loopEndDeviceAddress = byte.MaxValue;
             }
             else
             {
-                // In stub topology the loop end is the last address handed out. For example, three
+                // In loop topology the loop end is the last address handed out. For example, three
                 // devices get addresses 1 to 3, deviceAddress ends at 4, and 3 is written.
                 config.physicalLayer.loopEndDeviceAddress = deviceAddress - 1;
             }
@@ -131,18 +131,18 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
             zalnoNex.IntrusionFunctionality = (config.physicalLayer.intrusionFunctionality == PhysicalLayerBooleanYesNoType.yes);
 
             uint loopEnd = config.physicalLayer.loopEndDeviceAddress;
-            // The topology is rebuilt only from the loop end marker. byte.MaxValue means loop and
-            // any other value means stub. The topology is changed only when it differs from the
+            // The topology is rebuilt only from the loop end marker. byte.MaxValue means stub and
+            // any other value means loop. The topology is changed only when it differs from the
             // current one.
-            if (loopEnd == byte.MaxValue && zalnoNex.Topology != CALDELIOTopologyOptions.Loop)
+            if (loopEnd == byte.MaxValue && zalnoNex.Topology != CALDELIOTopologyOptions.Stub)
             {
                 zalnoNex.ChangeToStubTopology(0);
             }
-            else if (loopEnd != byte.MaxValue && zalnoNex.Topology == CALDELIOTopologyOptions.Loop)
+            else if (loopEnd != byte.MaxValue && zalnoNex.Topology == CALDELIOTopologyOptions.Stub)
             {
                 zalnoNex.ChangeToLoopTopology();
             }
-            if (zalnoNex.Topology == CALDELIOTopologyOptions.Stub)
+            if (zalnoNex.Topology == CALDELIOTopologyOptions.Loop)
             {
                 // Stored names are applied only when non-empty, so an empty name keeps the
                 // default.
