@@ -507,7 +507,7 @@ namespace Ixdalin.VALMEMEX.Application
                                                                                            Guid = (smartkeyProfile.LimitedByTimeModel != null) ? SmartkeyTimeGroupIdToGuid(smartkeyProfile.LimitedByTimeModel.TimeGroupId) : SmartkeyTimeGroupIdToGuid(0),
                                                                                            Name = smartkeyProfile.LimitedByTimeModelString,
                                                                                            RestrictedByTime = !(smartkeyProfile.LimitedByTimeModel == null),
-                                                                                           TimeModelGuid = (smartkeyProfile.LimitedByTimeModel != null) ? smartkeyProfile.LimitedByTimeModel.Guid : NullGuid.Null
+                                                                                           TimeModelGuid = (smartkeyProfile.LimitedByTimeModel != null) ? smartkeyProfile.LimitedByTimeModel.Guid : Guid.Empty
                                                                                        };
 
             return smartkeyTimeGroupToSend;
@@ -539,7 +539,7 @@ namespace Ixdalin.VALMEMEX.Application
             // Convert.ToInt32 with base 16 parses them. For example, "001A" gives 26. If the text
             // is not hex there, Convert.ToInt32 throws FormatException.
             string base64String = Base64Encoder.ConvertGuidToBase64(guid).Substring(17, 4);
-            int intValue = Convert.ToInt32(base64String, 16);
+            int intValue = System.Convert.ToInt32(base64String, 16);
             return intValue;
         }
 
