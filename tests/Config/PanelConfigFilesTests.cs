@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Xml;
+using Ixdalin.MAP.Core;
+using Ixdalin.Utilities.Cryptography;
+using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.GenericConfig;
+using Xunit;
+
+namespace Ixdalin.VALMEMEX.Tests.Config
+{
+    /// <summary>
+    /// A panel built through the domain, written by the config managers into the files a panel
+    /// receives (sending a configuration).
+    /// </summary>
+    public class PanelConfigFilesTests
+    {
+        [Fact]
+        public void AreaUserDeviceAndScheduleAreWrittenIntoThePanelFiles()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            Level2Area area = new Level2Area("[Lobby]", panel);
+            panel.AddArea(area);
+            OnboardDDIFDevice onboard = panel.PanelRootDevice.OnboardDDIFPort.ConnectedDevice as OnboardDDIFDevice;
+            PointDevice door = new PointDevice("Door contact", panel);
+            door.ConnectTo(onboard.GetPointPortList().Find(p => p.ConnectedDeviceList.Count == 0));
+            door.Area = area;
+            panel.UserPasscodeLength = 6;
+            PanelUser user = panel.AddUser(new PanelUser(panel.GenerateNewUserLoginId(), panel.AccessProfileListPP[0], panel));
+            user.UserType = UserTypes.KeypadCode;
+            user.Pin = new PanelUserPasscode("1234", user);
+            ScheduledAction schedule = panel.AddScheduledAction(new ScheduledAction("Night arming", panel));
+            schedule.TimeConstraint = new ScheduledActionTimeConstraint(ScheduleFrequencyTypes.Daily);
+
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Version version = new Version(1, 0);
+            AreaCfgManager.WriteConfigFile(panel, folder, Path.Combine(folder, "none.bpf"), version);
+            UserCfgManager.WriteConfigFile(panel, folder, version);
+            SkedCfgManager.WriteConfigFile(panel, folder, version);
+            LDCfgManager.WriteConfigFile(panel, folder, "1.0.0", "1.0.0", "1.0.0", "1.0.0", version);
+
+            Assert.NotNull(Load(folder, AreaCfgManager.OutputFile).SelectSingleNode("//Config_Package[@Name='[Lobby]']"));
+            XmlNode passcode = Load(folder, UserCfgManager.OutputFile).SelectSingleNode(
+                "//Config_Package[Config_Item[@Item='LoginID' and @Value='" + user.UserLoginIdString + "']]/Config_Item[@Item='Passcode']/@Value");
+            // the passcode goes out hashed, padded to the panel's passcode length
+            Assert.Equal(PasswordHashing.HashPassword("001234"), passcode.Value);
+            Assert.NotNull(Load(folder, SkedCfgManager.OutputFile).SelectSingleNode("//Config_Package[@Name='Night arming']"));
+            Assert.NotNull(Load(folder, LDCfgManager.OutputFile).SelectSingleNode("//Config_Package[@SIID='" + door.SIID + "']"));
+            Directory.Delete(folder, true);
+        }
+
+        private static XmlDocument Load(string folder, string file)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(Path.Combine(folder, file));
+            return document;
+        }
+    }
+}
