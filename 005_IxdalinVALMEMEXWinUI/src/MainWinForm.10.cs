@@ -388,10 +388,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
 									{
 										assignMenu.DropDownItems.Add(ValmemexSession.CurrentPanel.ControlPanelArea.ToString(), null, OnAssignClick).Tag = ValmemexSession.CurrentPanel.ControlPanelArea;
 										//Then add top-level areas tree.
-										foreach (Level2Area area in ValmemexSession.CurrentPanel.GetTopLevelAreaList())
+										foreach (Level2Area topLevelArea in ValmemexSession.CurrentPanel.GetTopLevelAreaList())
 										{
-											if (device2.CanAssignToArea(area))
-												AddAreasToContextSubMenu(area, assignMenu);
+											if (device2.CanAssignToArea(topLevelArea))
+												AddAreasToContextSubMenu(topLevelArea, assignMenu);
 										}
 									}
 									m_WorkArea.ContextMenuStrip.Items.Add(assignMenu);

@@ -566,7 +566,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                                     // Cancelling the dialog creates nothing.
                                                     retVal = toolboxItem.CreateConnect(this.m_PanelExplorerView.SelectedNode.Tag);
 
-                                                    ((retVal as LEDTableDevice).ConnectTo((m_PanelExplorerView.SelectedNode.Tag as EMIL120Device), frm.SelectedPanelUser, frm.SelectedArea));
+                                                    (retVal as LEDTableDevice).ConnectTo((m_PanelExplorerView.SelectedNode.Tag as EMIL120Device), frm.SelectedPanelUser, frm.SelectedArea);
                                                 }
                                                 else
                                                 {
@@ -680,7 +680,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                             // connected. A created switch is connected to the
                                             // selected port, and identifiers are then generated on
                                             // the nearest CALDELIO gateway.
-                                            if (this.CreateKeySwitchDevice(ref retVal, false))
+                                            if (CreateKeySwitchDevice(ref retVal, false))
                                             {
                                                 (retVal as Device).ConnectTo(m_WorkArea.SelectedItems[0].Tag as Port);
                                                 
@@ -761,7 +761,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                                         if (toolboxItem.Type == typeof(VirtualKeySwitchDevice))
                                         {
-                                            this.CreateKeySwitchDevice(ref retVal, true);
+                                            CreateKeySwitchDevice(ref retVal, true);
                                         }
                                         else
                                         {

@@ -5,6 +5,7 @@ using System.Text;
 using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
+using System.ServiceProcess;
 using Syncfusion.Windows.Forms.Tools;
 using Microsoft.Win32;
 using Ixdalin.VALMEMEX.Domain;
@@ -236,14 +237,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (Program.ApplicationOverrides.ShowExtraOutputMessages)
             {
                 AddOutputMessage(string.Format("Received panel status for Refresh command : {0}", e.EventType.ToString()),
-                    output: true);
+                    true);
             }
          
             if (e.EventType == EventMessageNoSiidTypes.PanelPrivilegedCondition)
             {
                 if (e.Condition == 0)
                 {
-                    AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshBusy"), output: true);
+                    AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshBusy"), true);
                     EnableToolStipItem(m_RefreshDiagToolStripButton, false);
                     if (m_ActionButtonView != null)
                     {
@@ -252,7 +253,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 }
                 else
                 {
-                    AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshNotBusy"), output: true);
+                    AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshNotBusy"), true);
                     EnableToolStipItem(m_RefreshDiagToolStripButton, true);
                     if (m_ActionButtonView != null)
                     {
@@ -293,32 +294,32 @@ namespace Ixdalin.VALMEMEX.Win.UI
             {
                 AddOutputMessage(
                     string.Format("Received panel status for Refresh command : {0}", e.Status.ToString()),
-                    output: true);
+                    true);
             }
             if (e.Status == PanelStatusTypes.RefreshBusy)
             {
-                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshBusy"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshBusy"), true);
                 EnableDisableToolStripButtons(false);
             }
             else if (e.Status == PanelStatusTypes.RefreshReqInProgress)
             {
-                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqInProgress"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqInProgress"), true);
                 EnableDisableToolStripButtons(false);
             }
             else if (e.Status == PanelStatusTypes.RefreshReqAccepted)
             {
-                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqAccepted"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqAccepted"), true);
                 EnableDisableToolStripButtons(false);
             }
             else if (e.Status == PanelStatusTypes.RefreshReqCompleted)
             {
-                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqCompleted"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqCompleted"), true);
                 EnableDisableToolStripButtons(true);
                 EnableDisableToolStripButtonsForOperator();
             }
             else
             {
-                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqError"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("PanelRefreshReqError"), true);
                 EnableDisableToolStripButtons(true);
                 EnableDisableToolStripButtonsForOperator();
             }
@@ -335,7 +336,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // name exists to put in the formatted text.
             if (ipReceiver == null)
             {
-                AddOutputMessage(Program.ResourceManager.GetString("TestAlarmIncorrectReceiverSIID"), output: true);
+                AddOutputMessage(Program.ResourceManager.GetString("TestAlarmIncorrectReceiverSIID"), true);
                 return;
             }
 
@@ -346,27 +347,27 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
             if (e.Status.TestAlarmRequestStatusTypes == TestAlarmRequestStatusTypes.Accepted)
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmSuccessMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmSuccessMsg"), ipReceiver.Name), true);
             }
             else if (e.Status.TestAlarmRequestStatusTypes == TestAlarmRequestStatusTypes.UnknownIPReceiver)
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmUnknownIPReceiverMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmUnknownIPReceiverMsg"), ipReceiver.Name), true);
             }
             else if (e.Status.TestAlarmRequestStatusTypes == TestAlarmRequestStatusTypes.ConnectionTimeout)
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmConnectionFailedMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmConnectionFailedMsg"), ipReceiver.Name), true);
             }
             else if (e.Status.TestAlarmRequestStatusTypes == TestAlarmRequestStatusTypes.CommunicationFailed)
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmCommunicationFailedMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmCommunicationFailedMsg"), ipReceiver.Name), true);
             }
             else if (e.Status.TestAlarmRequestStatusTypes == TestAlarmRequestStatusTypes.ResponseTimeout)
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmReqResponseTimeoutMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmReqResponseTimeoutMsg"), ipReceiver.Name), true);
             }
             else
             {
-                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmReqErrorMsg"), ipReceiver.Name), output: true);
+                AddOutputMessage(string.Format(Program.ResourceManager.GetString("TestAlarmReqErrorMsg"), ipReceiver.Name), true);
             }
         }
 

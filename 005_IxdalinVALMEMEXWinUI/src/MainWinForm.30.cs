@@ -15,6 +15,7 @@ using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.Utilities;
 using NHibernate;
 using Syncfusion.Windows.Forms.Tools;
+using Ixdalin.Utilities.Manifest;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

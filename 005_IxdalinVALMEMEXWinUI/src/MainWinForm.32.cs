@@ -13,6 +13,10 @@ using Ixdalin.VALMEMEX.Domain;
 using NHibernate;
 using Area = Ixdalin.VALMEMEX.Domain.Area;
 using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
+using ArmingDeviceStatus = Ixdalin.VALMEMEX.Domain.ArmingDeviceStatus;
+using DeviceStatus = Ixdalin.VALMEMEX.Domain.DeviceStatus;
+using OutputStatus = Ixdalin.VALMEMEX.Domain.OutputStatus;
+using PointStatus = Ixdalin.VALMEMEX.Domain.PointStatus;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

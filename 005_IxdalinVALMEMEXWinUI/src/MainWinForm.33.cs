@@ -9,6 +9,10 @@ using Ixdalin.VALMEMEX.Domain;
 using Syncfusion.Windows.Forms.Tools;
 using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
 using OutputPatternTypes = Ixdalin.MAP.Communication.Common.OutputPatternTypes;
+using ArmingDeviceStatus = Ixdalin.VALMEMEX.Domain.ArmingDeviceStatus;
+using DeviceStatus = Ixdalin.VALMEMEX.Domain.DeviceStatus;
+using OutputStatus = Ixdalin.VALMEMEX.Domain.OutputStatus;
+using PointStatus = Ixdalin.VALMEMEX.Domain.PointStatus;
 
 #endregion
 

@@ -19,6 +19,7 @@ using VisualHint.SmartPropertyGrid;
 using Area = Ixdalin.VALMEMEX.Domain.Area;
 using AreaStatus = Ixdalin.VALMEMEX.Domain.AreaStatus;
 using OutputPatternTypes = Ixdalin.MAP.Communication.Common.OutputPatternTypes;
+using OutputStatus = Ixdalin.VALMEMEX.Domain.OutputStatus;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

@@ -676,7 +676,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // panel's full history.
                 List<PanelEvent> panelEventList = (new NHibernateDaoFactory()).GetPanelEventDao().GetOnePanelsAllEventsAfterPanelEventId(session, ValmemexSession.CurrentPanel.Id, -1);
                 if (panelEventList != null)
-                    panelEventList.Sort(new GenericComparer<PanelEvent>("EventId", SortOrder.None));
+                    panelEventList.Sort(new GenericComparer<PanelEvent>("EventId", GenericComparer<PanelEvent>.SortOrder.Ascending));
                 // The list may be null here; it is handed to the viewer unsorted in that case.
                 reportViewerForm.SetDataSource(panelEventList);
             }
@@ -707,7 +707,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // Same -1 start as the full history, but limited to the panel's IPC events.
                 List<PanelEvent> panelEventList = (new NHibernateDaoFactory()).GetPanelEventDao().GetOnePanelsIPCEventsAfterPanelEventId(session, ValmemexSession.CurrentPanel.Id, -1);
                 if (panelEventList != null)
-                    panelEventList.Sort(new GenericComparer<PanelEvent>("EventId", SortOrder.None));
+                    panelEventList.Sort(new GenericComparer<PanelEvent>("EventId", GenericComparer<PanelEvent>.SortOrder.Ascending));
                 reportViewerForm.SetDataSource(panelEventList);
             }
 

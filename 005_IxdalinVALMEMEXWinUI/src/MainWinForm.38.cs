@@ -744,7 +744,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // EventId, oldest first.
                 if (idlist != null)
                 {
-                    idlist.Sort(new GenericComparer<PanelEvent>("EventId", Ixdalin.VALMEMEX.Domain.SortOrder.Ascending));
+                    idlist.Sort(new GenericComparer<PanelEvent>("EventId", GenericComparer<PanelEvent>.SortOrder.Ascending));
                 }
 
                 reportViewerForm.SetDataSource(idlist);

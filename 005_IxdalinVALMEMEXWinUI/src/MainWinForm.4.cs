@@ -353,7 +353,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // this operator holds.
                 if (ValmemexSession.CurrentPanel.LockInfo == null || ValmemexSession.CurrentPanel.LockInfo.IsPanelLockedByMe)
                 {
-                    if (ValmemexSession.CurrentPanel.IsDirty())
+                    if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
                     {
                         DialogResult result = ShowMessageBox(Program.ResourceManager.GetString("SavePanelAccountBeforeCreatingNewQuestionText"),
                             Program.ResourceManager.GetString("SaveQuestionCaption"),

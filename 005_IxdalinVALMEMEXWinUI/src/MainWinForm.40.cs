@@ -117,7 +117,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             }
             catch (FileNotFoundException fnex)
             {
-                MainWinForm.ShowMessageBox(string.Format(Program.ResourceManager.GetString("HelpFileNotFound FILE_LOCATION"), fnex.FileName), Program.ResourceManager.GetString("FileNotFoundCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                ShowMessageBox(string.Format(Program.ResourceManager.GetString("HelpFileNotFound FILE_LOCATION"), fnex.FileName), Program.ResourceManager.GetString("FileNotFoundCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     m_Logger.Error("Error diplaying help", ex);
                 }
-                MainWinForm.ShowMessageBox(string.Format(Program.ResourceManager.GetString("ShowHelpError MESSAGE"), ex.Message), Program.ResourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                ShowMessageBox(string.Format(Program.ResourceManager.GetString("ShowHelpError MESSAGE"), ex.Message), Program.ResourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             }
             catch (FileNotFoundException fnex)
             {
-                MainWinForm.ShowMessageBox(string.Format(Program.ResourceManager.GetString("HelpFileNotFound FILE_LOCATION"), fnex.FileName), Program.ResourceManager.GetString("FileNotFoundCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                ShowMessageBox(string.Format(Program.ResourceManager.GetString("HelpFileNotFound FILE_LOCATION"), fnex.FileName), Program.ResourceManager.GetString("FileNotFoundCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
             catch (Exception ex)
             {
@@ -148,7 +148,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     m_Logger.Error("Error diplaying help", ex);
                 }
-                MainWinForm.ShowMessageBox(String.Format(Program.ResourceManager.GetString("ShowHelpError MESSAGE"), ex.Message), Program.ResourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                ShowMessageBox(String.Format(Program.ResourceManager.GetString("ShowHelpError MESSAGE"), ex.Message), Program.ResourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
         }
 

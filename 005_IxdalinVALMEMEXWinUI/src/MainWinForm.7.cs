@@ -37,6 +37,7 @@ using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
 using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
 using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
 using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
+using OutputStatus = Ixdalin.VALMEMEX.Domain.OutputStatus;
 
 
 namespace Ixdalin.VALMEMEX.Win.UI

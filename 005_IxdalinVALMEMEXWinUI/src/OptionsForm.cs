@@ -19,6 +19,7 @@ using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.MAP.Communication.Protocol;
 using System.Data.Common;
+using Ixdalin.Utilities;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {

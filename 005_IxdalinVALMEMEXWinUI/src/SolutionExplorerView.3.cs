@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using System.ServiceProcess;
 using Syncfusion.Windows.Forms.Tools;
 using Ixdalin.VALMEMEX.Persistence;
 using System.Collections;

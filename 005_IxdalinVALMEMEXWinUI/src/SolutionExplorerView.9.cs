@@ -181,11 +181,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                 if (e.KeyCode == Keys.Delete)
                 {
-                    if (RemoveArea != null)
+                    if (DeleteArea != null)
                     {
                         // The selected tag is passed as Level2Area. For a node that holds
                         // something else, subscribers receive null.
-                        RemoveArea(this, m_SelectedNode.Tag as Level2Area);
+                        DeleteArea(this, m_SelectedNode.Tag as Level2Area);
                     }
                     SelectedTreeView.Focus();
                 }
@@ -204,58 +204,58 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     if (m_SelectedNode.Tag is OperationSet)
                     {
-                        if (RemoveOperationSet != null)
+                        if (DeleteOperationSet != null)
                         {
-                            RemoveOperationSet(this, (OperationSet)m_SelectedNode.Tag);
+                            DeleteOperationSet(this, (OperationSet)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is DayModel)
                     {
-                        if (RemoveDayModel != null)
+                        if (DeleteDayModel != null)
                         {
-                            RemoveDayModel(this, (DayModel)m_SelectedNode.Tag);
+                            DeleteDayModel(this, (DayModel)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is TimeModel)
                     {
-                        if (RemoveTimeModel != null)
+                        if (DeleteTimeModel != null)
                         {
-                            RemoveTimeModel(this, (TimeModel)m_SelectedNode.Tag);
+                            DeleteTimeModel(this, (TimeModel)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is Holiday)
                     {
-                        if (RemoveHoliday != null)
+                        if (DeleteHoliday != null)
                         {
-                            RemoveHoliday(this, (Holiday)m_SelectedNode.Tag);
+                            DeleteHoliday(this, (Holiday)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is AreaTimeModel)
                     {
-                        if (RemoveAreaTimeModel != null)
+                        if (DeleteAreaTimeModel != null)
                         {
-                            RemoveAreaTimeModel(this, (AreaTimeModel)m_SelectedNode.Tag);
+                            DeleteAreaTimeModel(this, (AreaTimeModel)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is AccessProfile)
                     {
-                        if (RemoveAccessProfile != null)
+                        if (DeleteAccessProfile != null)
                         {
-                            RemoveAccessProfile(this, (AccessProfile)m_SelectedNode.Tag);
+                            DeleteAccessProfile(this, (AccessProfile)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is SmartkeyProfile)
                     {
-                        if (RemoveSmartkeyProfile != null)
+                        if (DeleteSmartkeyProfile != null)
                         {
-                            RemoveSmartkeyProfile(this, (SmartkeyProfile)m_SelectedNode.Tag);
+                            DeleteSmartkeyProfile(this, (SmartkeyProfile)m_SelectedNode.Tag);
                         }
                     }
                     else if (m_SelectedNode.Tag is PanelUser)
                     {
-                        if (RemoveUser != null)
+                        if (DeleteUser != null)
                         {
-                            RemoveUser(this, (PanelUser)m_SelectedNode.Tag);
+                            DeleteUser(this, (PanelUser)m_SelectedNode.Tag);
                         }
                     }
                     SelectedTreeView.Focus();
@@ -554,7 +554,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     device.Area.RemoveDevice(device);
                     if (NodeRemoved != null)
                     {
-                        NodeRemoved(this, new NodeRemovedEventArgs(null, device, node, true, isDeviceAssignment: true));
+                        NodeRemoved(this, new NodeRemovedEventArgs(null, device, node, true, true));
                     }
                     m_AreasTreeView.Select();
                 }
@@ -712,9 +712,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveAreaClick(object sender, EventArgs e)
         {
-            if (RemoveArea != null)
+            if (DeleteArea != null)
             {
-                RemoveArea(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Level2Area);
+                DeleteArea(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Level2Area);
             }
         }
         private void OnCreateOperationSetClick(object sender, EventArgs e)
@@ -733,9 +733,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveOperationSetClick(object sender, EventArgs e)
         {
-            if (RemoveOperationSet != null)
+            if (DeleteOperationSet != null)
             {
-                RemoveOperationSet(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as OperationSet);
+                DeleteOperationSet(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as OperationSet);
             }
         }
         private void OnCreateDayModelClick(object sender, EventArgs e)
@@ -747,9 +747,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveDayModelClick(object sender, EventArgs e)
         {
-            if (RemoveDayModel != null)
+            if (DeleteDayModel != null)
             {
-                RemoveDayModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as DayModel);
+                DeleteDayModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as DayModel);
             }
         }
         private void OnCreateTimeModelClick(object sender, EventArgs e)
@@ -761,9 +761,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveTimeModelClick(object sender, EventArgs e)
         {
-            if (RemoveTimeModel != null)
+            if (DeleteTimeModel != null)
             {
-                RemoveTimeModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as TimeModel);
+                DeleteTimeModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as TimeModel);
             }
         }
         private void OnCreateHolidayClick(object sender, EventArgs e)
@@ -775,9 +775,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveHolidayClick(object sender, EventArgs e)
         {
-            if (RemoveHoliday != null)
+            if (DeleteHoliday != null)
             {
-                RemoveHoliday(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Holiday);
+                DeleteHoliday(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as Holiday);
             }
         }
         private void OnCreateAreaTimeModelClick(object sender, EventArgs e)
@@ -789,9 +789,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveAreaTimeModelClick(object sender, EventArgs e)
         {
-            if (RemoveAreaTimeModel != null)
+            if (DeleteAreaTimeModel != null)
             {
-                RemoveAreaTimeModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as AreaTimeModel);
+                DeleteAreaTimeModel(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as AreaTimeModel);
             }
         }
         private void OnCreateAccessProfileClick(object sender, EventArgs e)
@@ -803,9 +803,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveAccessProfileClick(object sender, EventArgs e)
         {
-            if (RemoveAccessProfile != null)
+            if (DeleteAccessProfile != null)
             {
-                RemoveAccessProfile(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as AccessProfile);
+                DeleteAccessProfile(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as AccessProfile);
             }
         }
         private void OnCreateSmartkeyProfileClick(object sender, EventArgs e)
@@ -817,9 +817,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveSmartkeyProfileClick(object sender, EventArgs e)
         {
-            if (RemoveSmartkeyProfile != null)
+            if (DeleteSmartkeyProfile != null)
             {
-                RemoveSmartkeyProfile(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as SmartkeyProfile);
+                DeleteSmartkeyProfile(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as SmartkeyProfile);
             }
         }
         private void OnCreateUserClick(object sender, EventArgs e)
@@ -838,9 +838,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveUserClick(object sender, EventArgs e)
         {
-            if (RemoveUser != null)
+            if (DeleteUser != null)
             {
-                RemoveUser(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as PanelUser);
+                DeleteUser(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as PanelUser);
             }
         }
         private void OnCreateScheduleClick(object sender, EventArgs e)
@@ -852,9 +852,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveScheduleClick(object sender, EventArgs e)
         {
-            if (RemoveSchedule != null)
+            if (DeleteSchedule != null)
             {
-                RemoveSchedule(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as ScheduledAction);
+                DeleteSchedule(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as ScheduledAction);
             }
         }
 
@@ -869,9 +869,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private void OnRemoveIPReceiverClick(object sender, EventArgs e)
         {
-            if (RemoveIPReceiver != null)
+            if (DeleteIPReceiver != null)
             {
-                RemoveIPReceiver(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as IPReceiver);
+                DeleteIPReceiver(this, (((ToolStripItem)sender).Tag as TreeNode).Tag as IPReceiver);
             }
         }
         #endregion
