@@ -26,13 +26,19 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
             reportViewerForm.ReportName = "Panel History";
             reportViewerForm.SetDataSource(events);
             reportViewerForm.DisplayGroupTree = false;
-            reportViewerForm.Show();
+            Show(reportViewerForm);
+            return reportViewerForm;
+        }
+
+        /// <summary>Shows the form and lets the viewer's status bar thread finish before the test goes on.</summary>
+        private static void Show(Form form)
+        {
+            form.Show();
             for (int i = 0; i < 30; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            return reportViewerForm;
         }
 
         private static IEnumerable<Control> All(Control control)
@@ -76,6 +82,38 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
                 string exported = File.ReadAllText(fileName);
                 Assert.True(exported.IndexOf("Burglary alarm") < exported.IndexOf("Alarm reset"));
                 Assert.Contains("Site A", exported);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// The panel details report of the object selected in the properties (MainWinForm.36
+        /// ShowPanelDetailsReport): one row for each property the grid shows, in the object's section.
+        /// </summary>
+        [Fact]
+        public void PanelDetailsListTheSelectedAreasPropertiesInTheAreasSection()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Site A");
+            ValmemexSession.CurrentPanel = panel;
+            ValmemexSession.Operator = new ValmemexOperator("installer", "", default(OperatorPrinterLanguageTypes));
+            Level2Area area = new Level2Area("[Lobby]", panel);
+
+            ReportViewerForm form = new ReportViewerForm();
+            form.Panel = panel;
+            form.ReportName = "Panel Details";
+            form.SetDataSource(area);
+            form.DisplayGroupTree = false;
+            Show(form);
+            try
+            {
+                ListView rows = All(form).OfType<ListView>().Single();
+                List<string[]> cells = rows.Items.Cast<ListViewItem>().Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray()).ToList();
+                Assert.NotEmpty(cells);
+                Assert.All(cells, row => Assert.Equal(GlobalizedResourceManager.GetString("AreasReportingSectionName"), row[0]));
+                Assert.Contains(cells, row => row[5] == "[Lobby]");
             }
             finally
             {
