@@ -36,7 +36,7 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
             form.Show();
             for (int i = 0; i < 30; i++)
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
         }
