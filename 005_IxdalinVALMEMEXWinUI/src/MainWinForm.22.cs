@@ -357,7 +357,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // Perform VdS Panel Validation
                 if (e.PropertyEnum.Property.Name == "AreaTypeString"
                     && ValmemexSession.CurrentPanel != null &&
-                    ValmemexSession.CurrentPanel.VdSPanelValidate && (ValmemexSession.CurrentPanel as IPanel).DefaultSettingsSet
+                    ValmemexSession.CurrentPanel.VdSPanelValidate && (ValmemexSession.CurrentPanel as UserStorage).DefaultSettingsSet
                     == DefaultSettingsSetTypes.VdsClassB)
                 {
                     // Panel validation runs on its own thread so the edit does not wait for it.
@@ -391,7 +391,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     if (ValmemexSession.CurrentPanel != null &&
                         ValmemexSession.CurrentPanel.VdSPanelValidate &&
-                        (ValmemexSession.CurrentPanel as IPanel).DefaultSettingsSet == DefaultSettingsSetTypes.VdsClassB)
+                        (ValmemexSession.CurrentPanel as UserStorage).DefaultSettingsSet == DefaultSettingsSetTypes.VdsClassB)
                     {
                         ThreadStart startPointer = delegate { ValidatePanel(); };
 
@@ -403,7 +403,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // Perform VdS Panel Validation for IPGW
                 if (e.PropertyEnum.Property.Name == "PointTypeString" &&
                     ValmemexSession.CurrentPanel != null &&
-                    ValmemexSession.CurrentPanel.VdSPanelValidate && (ValmemexSession.CurrentPanel as IPanel).DefaultSettingsSet
+                    ValmemexSession.CurrentPanel.VdSPanelValidate && (ValmemexSession.CurrentPanel as UserStorage).DefaultSettingsSet
                     == DefaultSettingsSetTypes.Security)
                 {
                     ThreadStart startPointer = delegate { ValidatePanel(); };

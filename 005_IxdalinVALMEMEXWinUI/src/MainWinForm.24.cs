@@ -176,7 +176,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         private void OnNewButtonClick(object sender, EventArgs e)
         {
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewEmptyPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.Empty);
             LoadCurrentPanel();
         }
 
@@ -619,7 +619,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewPopulatedPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewPopulatedPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.LoadTestDefault);
             // Each preset panel gets a fixed configuration name, which replaces the one chosen by
             // the factory.
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Populated Panel";
@@ -630,7 +630,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewSsiPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewSoftSourcePanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.SSI);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Soft Source Panel";
             LoadCurrentPanel();
             Cursor = Cursors.Default;
@@ -639,7 +639,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewIgorPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewIgorPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.Igor);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Igor";
             LoadCurrentPanel();
             Cursor = Cursors.Default;
@@ -648,7 +648,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewSimonPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewSimonPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.Simon);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Simon";
             LoadCurrentPanel();
             Cursor = Cursors.Default;
@@ -656,7 +656,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewBerthaPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewBerthaPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.Bertha);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Bertha";
             LoadCurrentPanel();
             Cursor = Cursors.Default;
@@ -665,7 +665,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewOtPanelButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewOtPanel);
+            CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"OT Panel";
             LoadCurrentPanel();
             Cursor = Cursors.Default;
@@ -674,7 +674,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnNewPanelOnlyButtonClick(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            CreatePanel(MapSecurityPanelFactory.PanelType.NewPanelOnly);
+            CreatePanel(MapSecurityPanelFactory.PanelType.PanelOnly);
             ValmemexSession.CurrentPanel.PanelConfigurationName = @"Panel Only";
             LoadCurrentPanel();
             Cursor = Cursors.Default;

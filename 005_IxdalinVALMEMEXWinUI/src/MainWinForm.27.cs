@@ -700,6 +700,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         #region DisconnectFromPanel method
 
+        /// <summary>
+        /// Disconnects from the panel as the Disconnect button does (FWUpdateForm before an update).
+        /// </summary>
+        public void DisconnectFromPanel()
+        {
+            DisconnectFromPanel(DisconnectTypes.Disconnect);
+        }
 
         private void DisconnectFromPanel(DisconnectTypes disconnectType)
         {

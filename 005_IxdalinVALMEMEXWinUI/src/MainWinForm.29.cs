@@ -262,7 +262,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     PanelSession.Instance.Close();
 
                                     // 4. clear
-                                    ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.MODE4,
+                                    ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Empty,
                                                                                        UntitledConfigurationName(),
                                                                                        new PanelCreationInfo(ApplicationDetails.ProductVersion,
                                                                                                              ApplicationDetails.DatabaseVersion));

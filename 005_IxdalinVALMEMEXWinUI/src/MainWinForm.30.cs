@@ -45,7 +45,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel
                 (
-                    MapSecurityPanelFactory.PanelType.Receiver,
+                    MapSecurityPanelFactory.PanelType.Empty,
                     UntitledConfigurationName(),
                     new PanelCreationInfo(ApplicationDetails.ProductVersion, ApplicationDetails.DatabaseVersion)
                 );
@@ -186,7 +186,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     ConfigManager.WriteFirmwareFiles(configPath, m_FirmwareSelectionDlg.DeModuleFileName, m_FirmwareSelectionDlg.KeypadFileName, m_FirmwareSelectionDlg.PowerSupplyFileName, m_FirmwareSelectionDlg.ZalnoNexFileName); 
                     // The read-only flag is cleared first because FileInfo.Delete throws on a
                     // read-only file. A missing manifest is ignored.
-                    try { new FileInfo(Path.Combine(configPath, Manifest.PanelPaths.ManifestFilename)) { IsReadOnly = false }.Delete(); } catch { }
+                    try { new FileInfo(Path.Combine(configPath, PanelPaths.ManifestFilename)) { IsReadOnly = false }.Delete(); } catch { }
                     #endregion
 
                 using (m_SendToPanelDlg = new SendToPanelForm())

@@ -254,7 +254,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.New)
                     {
-                        CreatePanel(MapSecurityPanelFactory.PanelType.CA600Series);
+                        CreatePanel(MapSecurityPanelFactory.PanelType.Empty);
                         LoadCurrentPanel();
                         // Success (0x01) is reported before the customer fields are filled; a
                         // failure in LoadCurrentPanel reports 0x00 itself and exits the

@@ -82,7 +82,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             Normal = 0,
             Local = 1,
-            PPP = 2
+            PPP = 2,
+            // no connection made yet
+            NOT_DEFINED = -1
         }
 
         private enum DisconnectTypes

@@ -213,6 +213,39 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
 
         /// <summary>
+        /// Rows of the devices connected beneath a device (on its ports), addressed after it: the
+        /// second device under the third gives "3.2". A device without ports gives no rows.
+        /// </summary>
+        private static string GetChildInfo(Device device)
+        {
+            StringBuilder childList = new StringBuilder();
+            PortedDevice portedDevice = device as PortedDevice;
+            if (portedDevice != null)
+            {
+                int address = (device.ConnectedTo as CALDELIOPort).ConnectedDeviceListPP.IndexOf(device) + 1;
+                int child = 0;
+                foreach (Port port in portedDevice.PortList)
+                {
+                    foreach (Device childDevice in port.ConnectedDeviceList)
+                    {
+                        child++;
+                        string deviceType = string.Format("0x{0:x2}", GetDeviceType(childDevice));
+                        deviceType = deviceType.Remove(deviceType.Length - 2);
+                        childList.Append("\r\n"
+                        + string.Format("{0}.{1}", address, child) + "\t"
+                        + childDevice.DeviceTypeName + "\t"
+                        + deviceType + "\t"
+                        + address + "\t\t"
+                        + GetSubType(childDevice) + "\t\t\t"
+                        + 255 + "\t"
+                        + childDevice.Name);
+                    }
+                }
+            }
+            return childList.ToString();
+        }
+
+        /// <summary>
         /// Writes a header and then one tab-separated line per device on its CALDELIO port. Every device
         /// must be connected to an CALDELIOPort, or the lookup below fails and the error is only logged.
         /// Exceptions are caught and logged, not rethrown, so the caller cannot tell whether the

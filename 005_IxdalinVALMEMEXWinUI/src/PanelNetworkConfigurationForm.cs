@@ -86,8 +86,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_AlternateDNSServerLabel.Text = Program.ResourceManager.GetString("AlternateDNSServer");
             // The DNS fields can only be edited on TI863 firmware and later. The request and
             // update paths check the same version to choose the DNS-aware calls.
-            m_PrefferedDNSServerTextBox.Enabled = ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863 ? true : false;
-            m_AlternateDNSServerTextBox.Enabled = ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863 ? true : false;
+            m_PrefferedDNSServerTextBox.Enabled = ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863 ? true : false;
+            m_AlternateDNSServerTextBox.Enabled = ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863 ? true : false;
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_Connection.RealTimeSocket.NetworkConfigurationReceived += OnNetworkConfigurationReceived;
 
             // Send ascii request
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863)
                 m_Connection.RealTimeSocket.RequestNetworkConfigurationforDNS();
             else m_Connection.RealTimeSocket.RequestNetworkConfiguration();
 
@@ -203,7 +203,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // so a first static setup always sends all three.
                     actions = (NetworkConfigurationActionBits)((byte)actions | 0x07);
                     // TI863 and above also configure the DNS servers
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863)
                     {
                         PrefferedDNSServer = m_PrefferedDNSServerTextBox.Blank ? "0.0.0.0" : m_PrefferedDNSServerTextBox.Text;
                         AlternateDNSServer = m_AlternateDNSServerTextBox.Blank ? "0.0.0.0" : m_AlternateDNSServerTextBox.Text;
@@ -218,7 +218,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     actions = (NetworkConfigurationActionBits)((byte)actions | 0x07);
                     // TI863 and above also configure the DNS servers
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863)
                     {
                         actions = (NetworkConfigurationActionBits)((byte)actions | 0x60);
                     }
@@ -241,7 +241,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         defaultGateway = m_DefaultGatewayTextBox.Blank ? ipAddress : m_DefaultGatewayTextBox.Text;
                         actions = (NetworkConfigurationActionBits)((byte)actions | 0x04);
                     }
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863)
                     {
                         if ((m_PrefferedDNSServerTextBox.Blank ? "0.0.0.0" : m_PrefferedDNSServerTextBox.Text) != m_Config.PreferredDNS)
                         {
@@ -297,7 +297,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // 0x10 is added only after the user answers Yes, so it is never part of the
                     // change check above.
                     actions = (NetworkConfigurationActionBits)((byte)actions | 0x10);
-                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= MAP.Communication.TSPByte.PanelFirmwareVersionType.TI863)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.TI863)
                     {
                         m_Connection.RealTimeSocket.UpdateNetworkConfigurationforDNS(actions, ipAddress, defaultGateway, subnetMask, serialNumber, PrefferedDNSServer, AlternateDNSServer);
                     }

@@ -497,7 +497,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             if (LSpoint != null)
             {
-                string baseType = LSpoint.LSBaseName;
+                string baseType = LSpoint.LSBaseName.ToString();
                 LSpoint.Name = m_Panel.GenerateNewPointTypeName();
                 try
                 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
+using MapPanelFirmwareVersion = Ixdalin.VALMEMEX.Domain.PanelFirmwareVersionTypes;
 
 namespace Ixdalin.VALMEMEX.Win.UI
 {
