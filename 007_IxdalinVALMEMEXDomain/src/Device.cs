@@ -2495,7 +2495,13 @@ namespace Ixdalin.VALMEMEX.Domain
             SupervisedLDPath = -18,
             System = -19,
             VirtualMCPin = -20,
-            VirtualMCPout = -21
+            VirtualMCPout = -21,
+            Helios = -22,
+            PainelCALDELIOArmUnit = -23,
+            SmartKey = Smartkey,
+            ExpanderInputOutput = -24,
+            ArmingSABDevice = -25,
+            CaldelioArmingUnit = -26
         }
     }
 }

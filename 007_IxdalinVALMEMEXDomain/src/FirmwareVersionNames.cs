@@ -6,6 +6,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
     public static class FirmwareVersionTypes
     {
+        public const PanelFirmwareVersionTypes V_1_60 = PanelFirmwareVersionTypes.Unknown;
         public const PanelFirmwareVersionTypes I9_0_20 = PanelFirmwareVersionTypes.Unknown;
         public const PanelFirmwareVersionTypes I9_0_21 = PanelFirmwareVersionTypes.Unknown;
         public const PanelFirmwareVersionTypes I9_0_22 = PanelFirmwareVersionTypes.Unknown;
@@ -75,5 +76,10 @@ namespace Ixdalin.VALMEMEX.Domain
     public static class PanelFirmwareVersionType
     {
         public const PanelFirmwareVersionTypes Version_18 = PanelFirmwareVersionTypes.Unknown;
+    }
+
+    public static class FirmwareVersions
+    {
+        public const PanelFirmwareVersionTypes Jupiter2_9_0_0 = PanelFirmwareVersionTypes.Unknown;
     }
 }

@@ -22,6 +22,7 @@ namespace Ixdalin.VALMEMEX.Domain
         PanelTriggeringDevice = -4,
         PointMonitor = -5,
         Summary = -6,
-        System = -7
+        System = -7,
+        CommonMapping = -8
     }
 }

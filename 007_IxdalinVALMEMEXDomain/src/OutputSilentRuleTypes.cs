@@ -17,6 +17,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
         // Names that lines written for other versions compare against; no value of this version has them.
         AreaEfficient = -1,
-        Disabled = -2
+        Disabled = -2,
+        None = -3
     }
 }

@@ -14,6 +14,7 @@ namespace Ixdalin.VALMEMEX.Domain
         // Names that lines written for other versions compare against; no value of this version has them.
         Model_1010 = -1,
         Model_428 = -2,
-        v2_1_310 = -3
+        v2_1_310 = -3,
+        AllegroFirmwareVersion3p4 = -4
     }
 }

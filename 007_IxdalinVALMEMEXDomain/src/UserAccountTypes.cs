@@ -13,6 +13,7 @@ namespace Ixdalin.VALMEMEX.Domain
         AdminAccess = -1,
         InPanel = -2,
         User = Human,
-        UserAccess = -3
+        UserAccess = -3,
+        Technician = -4
     }
 }
