@@ -612,7 +612,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     }
                 }
             }
-            else if (category == OutputFunctionCategoryTypes.Area)
+            else if (category == OutputFunctionCategoryTypes.Arming)
             {
                 if (functionType == OutputFunctionType.AreaArmedFunctionType.Name)
                 {
@@ -986,7 +986,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         string.Format("Configuration writer doesn't know how to create a behavior item with category {0} and functionType {1}", category, functionType));
                 }
             }
-            else if (category == OutputFunctionCategoryTypes.ControlPanel)
+            else if (category == OutputFunctionCategoryTypes.Monitor)
             {
                 if (functionType == OutputFunctionType.SystemMonitorFunctionType.Name)
                 {
