@@ -156,7 +156,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             using (ITransaction tx = session.BeginTransaction())
             {
                 MapSecurityPanel loaded = dao.GetById(session, panel.Id, false);
-                Assert.Equal("123456", loaded.SerialNumber);
+                Assert.Equal(panel.SerialNumber, loaded.SerialNumber);
                 Assert.Equal("9876", loaded.VALMEMEXPasscode);
                 Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
                 Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
