@@ -27,7 +27,8 @@ namespace Ixdalin.MAP.Communication.Common
     public class DiagnosticComplexValue
     {
         public CaldelioDiagnosticValueID ComplexValueID { get; set; }
-        public List<DiagnosticValue> Values { get; set; } = new List<DiagnosticValue>();
+        /// <summary>The blocks the complex value is made of, each shown under it.</summary>
+        public List<DiagnosticBlock> Values { get; set; } = new List<DiagnosticBlock>();
     }
 
     public class DiagnosticFunction
