@@ -645,7 +645,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 }
                 // Port 1 is read only for the stub topology, where the gateway has a second bus.
                 // Other topologies write at most one bus entry.
-                if (gateway.Topology == CALDELIOTopologyOptions.N4SIS_PR_Loop_2A_2_2B_Stub && gateway.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
+                if (gateway.Topology == CALDELIOTopologyOptions.Stub && gateway.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
                 {
                     XmlNode deviceConfigurationNode = CreateNewConfigNode(panelConfigurationDocument);
                     deviceParentNode.AppendChild(deviceConfigurationNode);
@@ -1163,11 +1163,11 @@ namespace Ixdalin.VALMEMEX.GenericConfig
         /// </summary>
         public static string GetDeviceTypeAndSubtypeOfLSNBUS(ZalnoNexDevice device)
         {
-            if (device.Topology == CALDELIOTopologyOptions.N4SIS_PR_Loop)
+            if (device.Topology == CALDELIOTopologyOptions.Loop)
             {
                 return ConfigConstants.CaldelioLoopTypeValue;
             }
-            else if (device.Topology == CALDELIOTopologyOptions.N4SIS_PR_Loop_2A_2_2B_Stub)
+            else if (device.Topology == CALDELIOTopologyOptions.Stub)
             {
                 return ConfigConstants.CaldelioStubTypeValue;
             }

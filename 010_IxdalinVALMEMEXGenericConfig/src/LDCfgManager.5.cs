@@ -424,19 +424,19 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                     ((pd.GetCALDELIOPortList())[0] as Domain.CALDELIOPort).SIID,
                                     zalnoNex.SerialNumberPanelFormat,
                                     "0000",
-                                    new DeviceInfo(Domain.Device.DeviceTypes.DEModule, zalnoNex)));
+                                    new DeviceInfo(Domain.Device.DeviceTypes.CaldelioDevice_0x020c, zalnoNex)));
                             }
 
-                            // The second CALDELIO port is read only for twin topology, so other
+                            // The second CALDELIO port is read only for stub topology, so other
                             // topologies must not rely on a second port existing.
-                            if (zalnoNex.Topology == Domain.CALDELIOTopologyOptions.TwinTopology && (pd.GetCALDELIOPortList())[1].ConnectedDeviceList.Count > 0)
+                            if (zalnoNex.Topology == Domain.CALDELIOTopologyOptions.Stub && (pd.GetCALDELIOPortList())[1].ConnectedDeviceList.Count > 0)
                             {
                                 package.AddItem(CreateDevicePackage(thisPanel, Domain.Device.DeviceTypes.DEModule,
                                     string.Format("{0}: {1}", zalnoNex, (pd.GetCALDELIOPortList())[1]),
                                     ((pd.GetCALDELIOPortList())[1] as Domain.CALDELIOPort).SIID,
                                     zalnoNex.SerialNumberPanelFormat,
                                     "0000",
-                                    new DeviceInfo(Domain.Device.DeviceTypes.DEModule, zalnoNex)));
+                                    new DeviceInfo(Domain.Device.DeviceTypes.CaldelioDevice_0x020c, zalnoNex)));
                             }
                         }
 

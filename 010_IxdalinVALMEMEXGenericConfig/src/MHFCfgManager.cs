@@ -713,8 +713,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         loopPackage.DeviceID = "0x050001";
                         ourPackage.AddItem(loopPackage);
                     }
-                    // If CALDELIO gateway is Class A, do DCLPort2
-                    if (gateway.Topology == CALDELIOTopologyOptions.ClassA && gateway.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
+                    // If the CALDELIO gateway has two stubs, do DCLPort2
+                    if (gateway.Topology == CALDELIOTopologyOptions.Stub && gateway.GetCALDELIOPortList()[1].ConnectedDeviceList.Count > 0)
                     {
                         ConfigPackage loopPackage = new ConfigPackage(
                             GetMHFType(Device.DeviceTypes.CALDELIOLoop),
