@@ -430,7 +430,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         using (ISession session = NHibernateSessionManager.Instance.GetNewSession())
                         {
                             // get persistor
-                            ActivityLogDao dao =
+                            Ixdalin.VALMEMEX.Domain.DataInterfaces.IActivityLogDao dao =
                                 new NHibernateDaoFactory().GetActivityLogDao();
 
                             // load activities greater than or equal to last activity Id...

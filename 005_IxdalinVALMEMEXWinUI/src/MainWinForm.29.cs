@@ -420,7 +420,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void OnPanelFirmwareUpdateToolStripMenuItemClick(object sender, EventArgs e)
         {
             // check if allowed
-            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Ixdalin.VALMEMEX.Domain.LSNGWFirmwareVersionTypes.VERSION_2_0_OR_LATER &&
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Ixdalin.VALMEMEX.Domain.PanelFirmwareVersionTypes.VERSION_2_0_OR_LATER &&
                 ValmemexSession.Connected &&
                 ManufactureUserStatusType.LoggedOut == m_ManufactureUserStatusType)
             {
@@ -586,7 +586,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (m_Connection != null)
             {
                 // check if allowed
-                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Ixdalin.VALMEMEX.Domain.LSNGWFirmwareVersionTypes.VERSION_2_0_OR_LATER &&
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= Ixdalin.VALMEMEX.Domain.PanelFirmwareVersionTypes.VERSION_2_0_OR_LATER &&
                     ValmemexSession.Connected &&
                     ManufactureUserStatusType.LoggedOut == m_ManufactureUserStatusType)
                 {

@@ -19,7 +19,7 @@ using AreaTimeModel = Ixdalin.VALMEMEX.Domain.AreaTimeModel;
 using DayModel = Ixdalin.VALMEMEX.Domain.DayModel;
 using Holiday = Ixdalin.VALMEMEX.Domain.Holiday;
 using KeyswitchDeviceUser = Ixdalin.VALMEMEX.Domain.KeyswitchDeviceUser;
-using SmartkeyDevice = Ixdalin.VALMEMEX.Domain.SmartkeyDevice;
+using SmartkeyDevice = Ixdalin.MAP.Communication.Common.SmartkeyDevice;
 using TimeModel = Ixdalin.VALMEMEX.Domain.TimeModel;
 
 namespace Ixdalin.VALMEMEX.Win.UI
