@@ -128,6 +128,16 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.Null(dao.GetLastEventForPanel(session, "SN1", 4711, true));
             }
 
+            // the activity log (written by ActivityLogger's log appender) is read for the activity report
+            m_Db.Count("with i as (insert into activitylog (categorygroup, severity, activitycategory, paneltype, panelserialnumber, valmemexuserdata, messagekey)" +
+                       " values (1, 1, 1, 1, 'SN1', '1;admin', 'PanelSaved') returning 1) select count(*) from i");
+            using (ISession session = NewSession())
+            {
+                ActivityEvent activity = Assert.Single(m_Daos.GetActivityLogDao().GetAllActivityForPanel(session, "SN1"));
+                Assert.Equal("admin", activity.ValmemexUserName);
+                Assert.Single(m_Daos.GetActivityLogDao().GetAllActivityAfterActivityId(session, activity.Id - 1));
+            }
+
             using (ISession session = NewSession())
             using (ITransaction tx = session.BeginTransaction())
             {
