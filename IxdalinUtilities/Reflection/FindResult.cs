@@ -33,11 +33,17 @@ namespace Ixdalin.Utilities.Reflection
         public string DisplayName { get; set; }
 
         /// <summary>
+        /// Gets or sets the text shown for the object in place of its own (e.g. the owner of the
+        /// part where the reference sits).
+        /// </summary>
+        public string FoundObjectDisplayName { get; set; }
+
+        /// <summary>
         /// Shows the result as "object: property".
         /// </summary>
         public override string ToString()
         {
-            return string.Format("{0}: {1}", FoundObject, DisplayName ?? PropertyName);
+            return string.Format("{0}: {1}", FoundObjectDisplayName ?? (object)FoundObject, DisplayName ?? PropertyName);
         }
     }
 }
