@@ -818,6 +818,13 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <param name="port">the port to connect to.</param>
         protected void ConnectToPort(Port port)
         {
+            // A device already on this port stays as it is: reconnecting it is a no-op, as in
+            // SingleDevicePort.AddDevice.
+            if (port == ConnectedTo)
+            {
+                return;
+            }
+
             if (m_Logger.IsInfoEnabled)
             {
                 m_Logger.InfoFormat("Connecting {0} to port {1} on {2}", this, port, port.ParentDevice);

@@ -537,7 +537,16 @@ namespace Ixdalin.VALMEMEX.Domain
         [ReflectionIgnore(true)]
         public virtual LPRMiscOptions LPRMiscOptions
         {
-            get => m_LPRMiscOptions;
+            // A panel that has none yet gets its default options and reporting on first read,
+            // as the setter does for null.
+            get
+            {
+                if (m_LPRMiscOptions == null)
+                {
+                    LPRMiscOptions = null;
+                }
+                return m_LPRMiscOptions;
+            }
             set
             {
                 // Assigning null never leaves the options null: a fresh LPRMiscOptions is created

@@ -540,9 +540,9 @@ namespace Ixdalin.VALMEMEX.Domain
                 point.Name = this.Panel.GenerateNewDeviceName(point);
             }
 
-            // The first non-custom IntrusionNonBypassable point type of the current session panel
-            // is used. This relies on the session panel, not this.Panel.
-            point.PointTypeString = ValmemexSession.CurrentPanel.PointTypesListPP.FindAll(delegate (LSPointTypes ls) { return ls.LSBaseName == LSBaseNameTypes.IntrusionNonBypassable && !ls.Custom; })[0];
+            // The first non-custom IntrusionNonBypassable point type of this coupler's panel is
+            // used.
+            point.PointTypeString = this.Panel.PointTypesListPP.FindAll(delegate (LSPointTypes ls) { return ls.LSBaseName == LSBaseNameTypes.IntrusionNonBypassable && !ls.Custom; })[0];
             point.ConnectTo(this.FirstPointPort);
         }
 

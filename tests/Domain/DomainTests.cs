@@ -53,12 +53,18 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         {
             MapSecurityPanel panel = NewPanel();
             Port port = FreePointPort(panel);
-            new PointDevice("First", panel).ConnectTo(port);
+            PointDevice first = new PointDevice("First", panel);
+            first.ConnectTo(port);
             PointDevice second = new PointDevice("Second", panel);
 
             Assert.Throws<OverloadedPortException>(() => second.ConnectTo(port));
             Assert.Null(second.ConnectedTo);
             Assert.Single(port.ConnectedDeviceList);
+
+            // Reading a configuration back connects each device to the port it is on again.
+            port.Locked = true;
+            first.ConnectTo(port);
+            Assert.Same(first, port.ConnectedDeviceList[0]);
 
             while (panel.AllAreaList.Count < panel.LicensedFeatures.MaxNumberOfAreas)
             {
