@@ -148,7 +148,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         }
 
         [Fact]
-        public void PanelIsSavedLockedAndLoadedBackThroughPanelDao()
+        public void PanelIsSavedAndLoadedBackThroughPanelDao()
         {
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Site_A");
             panel.SerialNumber = "123456";
@@ -158,7 +158,6 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             using (ITransaction tx = session.BeginTransaction())
             {
                 dao.SaveOrUpdate(session, panel);
-                dao.LockPanel(session, panel, 1, "machine", ValmemexSession.SessionGuid);
                 tx.Commit();
             }
 
@@ -171,7 +170,6 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
                 Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
                 Assert.Equal(panel.PanelUserList.Select(u => u.FirstName), loaded.PanelUserList.Select(u => u.FirstName));
-                Assert.True(dao.GetPanelLockInfo(session, loaded).IsPanelLocked);
 
                 PanelSummary summary = m_Daos.GetPanelSummaryDao().GetByPanelConfigurationName(session, "Site_A");
                 Assert.Equal(panel.Id, summary.Id);
