@@ -170,6 +170,10 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
                 Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
                 Assert.Equal(panel.PanelUserList.Select(u => u.FirstName), loaded.PanelUserList.Select(u => u.FirstName));
+                // each device is connected to the same port of the same parent
+                Func<MapSecurityPanel, IEnumerable<string>> connections = p => p.DeviceList
+                    .Select(d => d.Name + "@" + (d.ConnectedTo == null ? "" : d.ConnectedTo.Name + "/" + d.ConnectedTo.ParentDevice.Name)).OrderBy(c => c);
+                Assert.Equal(connections(panel), connections(loaded));
 
                 PanelSummary summary = m_Daos.GetPanelSummaryDao().GetByPanelConfigurationName(session, "Site_A");
                 Assert.Equal(panel.Id, summary.Id);
