@@ -174,6 +174,10 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Func<MapSecurityPanel, IEnumerable<string>> connections = p => p.DeviceList
                     .Select(d => d.Name + "@" + (d.ConnectedTo == null ? "" : d.ConnectedTo.Name + "/" + d.ConnectedTo.ParentDevice.Name)).OrderBy(c => c);
                 Assert.Equal(connections(panel), connections(loaded));
+                Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
+                Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
+                             loaded.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))));
+                Assert.Equal(panel.HolidayList.Select(h => h.Name + h.ValidFrom), loaded.HolidayList.Select(h => h.Name + h.ValidFrom));
 
                 PanelSummary summary = m_Daos.GetPanelSummaryDao().GetByPanelConfigurationName(session, "Site_A");
                 Assert.Equal(panel.Id, summary.Id);
