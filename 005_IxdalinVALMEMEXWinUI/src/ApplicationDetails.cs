@@ -152,7 +152,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
       set { m_DatabaseMigrationInfo = value; }
     }
 
-    public static ApplicationDeployment CurrentDeployment
+    public static dynamic CurrentDeployment
     {
       get { return m_CurrentDeployment; }
     }

@@ -253,7 +253,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             {
                 // The handler unsubscribes itself in every outcome, so each update check reports
                 // at most once, and a later check must subscribe again.
-                ApplicationDetails.CurrentDeployment.CheckForUpdateCompleted -= OnCheckForUpdateCompleted;
+                ApplicationDetails.CurrentDeployment.CheckForUpdateCompleted -= new CheckForUpdateCompletedEventHandler(OnCheckForUpdateCompleted);
             }
         }
 

@@ -271,6 +271,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             this.m_DockingManager.SetCustomCaptionButtons(this.m_AreaArmingView, CaptionButtonsCollection11);
             // m_SmallImageList
             this.m_SmallImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_SmallImageList.ImageStream")));
+            BlankImages.Fill(this.m_SmallImageList, 144);
             this.m_SmallImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.m_SmallImageList.Images.SetKeyName(0, "");
             this.m_SmallImageList.Images.SetKeyName(1, "");
@@ -1779,6 +1780,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             this.m_WorkArea.View = System.Windows.Forms.View.Details;
             // m_LargeImageList
             this.m_LargeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_LargeImageList.ImageStream")));
+            BlankImages.Fill(this.m_LargeImageList, 144);
             this.m_LargeImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.m_LargeImageList.Images.SetKeyName(0, "");
             this.m_LargeImageList.Images.SetKeyName(1, "");

@@ -125,7 +125,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         #endregion Protected Fields
         #endregion AppBuilder Generated Section
         #region Private Properties
-        private System.Timers.Timer certificateTimer;
+        private System.Timers.Timer certificateTimer = new System.Timers.Timer();
         private Process getCertificateProcess;
         #endregion Private Properties
         #region Fields
@@ -149,7 +149,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// Saved column widths, keyed by list view type, one entry per column in order. It stays
         /// null until widths are first stored.
         /// </summary>
-        private Dictionary<Type, List<int>> m_ColumnWidth = null;
+        private Dictionary<Type, List<int>> m_ColumnWidth = new Dictionary<Type, List<int>>();
         private List<Ixdalin.VALMEMEX.Domain.MessageBox> m_MessageBoxList = null;
 
         /// <summary>

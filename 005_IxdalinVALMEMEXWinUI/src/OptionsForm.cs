@@ -63,7 +63,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private int m_PPPFirmwareUpdateTimeoutSeconds = 300; // default value in seconds
         private int m_PPPHeartbeatTimeoutSeconds = 120; // default value in seconds
         private ActionButtonType m_SelectedActionButton = ActionButtonType.None;
-        private ApplicationDeployment m_ApplicationDeployment = ApplicationDetails.CurrentDeployment;
+        private dynamic m_ApplicationDeployment = ApplicationDetails.CurrentDeployment;
         private bool m_IncludePanelAccount;
         private Connection m_Connection;
         private string m_DebugFileFolder = string.Empty;
@@ -225,10 +225,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                 // These handlers are never detached, so the deployment object holds a reference to
                 // this form after it closes.
+                // A method of its own: on Mono (no ClickOnce types) this form must load without it.
+                SubscribeDeploymentEvents();
+                void SubscribeDeploymentEvents()
+                {
                 m_ApplicationDeployment.UpdateCompleted += new AsyncCompletedEventHandler(OnUpdateCompleted);
                 m_ApplicationDeployment.CheckForUpdateCompleted += new System.Deployment.Application.CheckForUpdateCompletedEventHandler(OnCheckForUpdateCompleted);
                 m_ApplicationDeployment.UpdateProgressChanged += new System.Deployment.Application.DeploymentProgressChangedEventHandler(OnUpdateProgressChanged);
                 m_ApplicationDeployment.CheckForUpdateProgressChanged += new System.Deployment.Application.DeploymentProgressChangedEventHandler(OnCheckForUpdateProgressChanged);
+                }
             }
 
             m_AboutInfoLabel.Text = string.Format("{0} {1}", ApplicationDetails.ProductName, resourcesInfo);

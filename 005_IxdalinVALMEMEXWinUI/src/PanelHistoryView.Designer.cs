@@ -60,6 +60,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // m_ImageList
             // 
             this.m_ImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_ImageList.ImageStream")));
+            BlankImages.Fill(this.m_ImageList, 6);
             this.m_ImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.m_ImageList.Images.SetKeyName(0, "");
             this.m_ImageList.Images.SetKeyName(1, "");
