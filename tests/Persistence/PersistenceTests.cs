@@ -148,7 +148,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         }
 
         [Fact]
-        public void PanelIsSavedAndLoadedBackThroughPanelDao()
+        public void PanelIsSavedLockedAndLoadedBackThroughPanelDao()
         {
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Site_A");
             panel.SerialNumber = "123456";
@@ -167,6 +167,8 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 MapSecurityPanel loaded = dao.GetById(session, panel.Id, false);
                 Assert.Equal(panel.SerialNumber, loaded.SerialNumber);
                 Assert.Equal("9876", loaded.VALMEMEXPasscode);
+                dao.LockPanel(session, loaded, 1, "machine", ValmemexSession.SessionGuid);
+                Assert.True(dao.GetPanelLockInfo(session, loaded).IsPanelLocked);
                 Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
                 Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
                 Assert.Equal(panel.PanelUserList.Select(u => u.FirstName), loaded.PanelUserList.Select(u => u.FirstName));
