@@ -43,7 +43,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
       // Without ClickOnce (Mono) the deployment can't be asked: the start goes on as on a machine
       // where the program is not network deployed.
       try { ReadDeployment(); }
-      catch (TypeLoadException) { m_ClickOnceDeployment = false; m_Version = Assembly.GetEntryAssembly().GetName().Version; }
+      catch (TypeLoadException) { m_ClickOnceDeployment = false; m_Version = typeof(ApplicationDetails).Assembly.GetName().Version; }
     }
 
     private static void ReadDeployment()

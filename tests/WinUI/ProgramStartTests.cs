@@ -33,7 +33,7 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (form is DatabasePathForm)
                     {
@@ -102,7 +102,7 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
                 using (var connection = new NpgsqlConnection("Host=127.0.0.1;Username=valmemex;Password=valmemex;Database=postgres"))
                 {
                     connection.Open();
-                    new NpgsqlCommand("DROP DATABASE IF EXISTS " + name, connection).ExecuteNonQuery();
+                    new NpgsqlCommand("DROP DATABASE IF EXISTS " + name + " WITH (FORCE)", connection).ExecuteNonQuery();
                 }
                 if (configBefore == null)
                 {
