@@ -141,7 +141,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private bool m_FormStateLoaded = false, m_OkToSelectObject = false, m_InitialLogin = false, m_StopOfficeMenuFromClosing;
         private bool m_ShowHolidaysInCalendar = false;
         private SolutionExplorerView.GroupBarTypes m_LastSelectedGroup;
-        private List<KeyValuePair<int, string>> m_RecentPanels;
+        private List<KeyValuePair<int, string>> m_RecentPanels = new List<KeyValuePair<int, string>>();
         private Ixdalin.VALMEMEX.Domain.ValidationError m_ValidationError = null;
         private FindResult m_FindResult = null;
         private PropertyEnumerator m_PropertyToSelect = null, m_PropertyToExpand = null, m_SmartkeyTagProperty = null;
@@ -150,7 +150,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// null until widths are first stored.
         /// </summary>
         private Dictionary<Type, List<int>> m_ColumnWidth = new Dictionary<Type, List<int>>();
-        private List<Ixdalin.VALMEMEX.Domain.MessageBox> m_MessageBoxList = null;
+        private List<Ixdalin.VALMEMEX.Domain.MessageBox> m_MessageBoxList = new List<Ixdalin.VALMEMEX.Domain.MessageBox>();
 
         /// <summary>
         /// NOT_DEFINED means no connection type has been chosen yet. It is the value while
@@ -169,7 +169,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// Zero seconds between history downloads; the interval starts unset and is assigned later.
         /// </summary>
         private int m_SecondsBetweenHistoryDownload = 0;
-        private Dictionary<string, object> m_Status = null;
+        private Dictionary<string, object> m_Status = new Dictionary<string, object>();
         /// <summary>
         /// Diagnostic functions available for each CALDELIO device, keyed by its string identifier.
         /// </summary>
@@ -178,8 +178,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// Pairs of device key and function still to request. A list is used instead of a
         /// dictionary so that one key can appear more than once and the request order is kept.
         /// </summary>
-        private List<KeyValuePair<string, MCC.CaldelioDiagnosticFunctionID>> m_CaldelioDiagFunctionsToRequest;
-        private List<string> m_DiagSIIDsToRefresh, m_AutoDetectionSIIDs;
+        private List<KeyValuePair<string, MCC.CaldelioDiagnosticFunctionID>> m_CaldelioDiagFunctionsToRequest = new List<KeyValuePair<string, MCC.CaldelioDiagnosticFunctionID>>();
+        private List<string> m_DiagSIIDsToRefresh = new List<string>(), m_AutoDetectionSIIDs = new List<string>();
         /// <summary>
         /// Last block id seen for each key, one byte per entry. These two dictionaries are created
         /// up front so lookups never have to check for null.
