@@ -150,9 +150,15 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         [Fact]
         public void PanelIsSavedLockedAndLoadedBackThroughPanelDao()
         {
-            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Site_A");
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Site_A");
             panel.SerialNumber = "123456";
             panel.VALMEMEXPasscode = "9876";
+            // each device type's own settings (plain, yes/no in a boolean column, by property, flag in a smallint)
+            PointDevice point = panel.DeviceList.OfType<PointDevice>().First();
+            point.Bypassable = YesNoTypes.No;
+            point.InternalProgram3 = YesNoTypes.Yes;
+            panel.DeviceList.OfType<SystemKeypadDevice>().First().KeypadAlarmVolume = 3;
+            panel.DeviceList.OfType<SystemKeypadDevice>().First().PublicKeypad = true;
             IPanelDao dao = m_Daos.GetPanelDao();
             using (ISession session = NewSession())
             using (ITransaction tx = session.BeginTransaction())
@@ -176,6 +182,11 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Func<MapSecurityPanel, IEnumerable<string>> connections = p => p.DeviceList
                     .Select(d => d.Name + "@" + (d.ConnectedTo == null ? "" : d.ConnectedTo.Name + "/" + d.ConnectedTo.ParentDevice.Name)).OrderBy(c => c);
                 Assert.Equal(connections(panel), connections(loaded));
+                PointDevice loadedPoint = loaded.DeviceList.OfType<PointDevice>().Single(d => d.Name == point.Name);
+                Assert.Equal(new[] { YesNoTypes.No, YesNoTypes.Yes }, new[] { loadedPoint.Bypassable, loadedPoint.InternalProgram3 });
+                SystemKeypadDevice keypad = loaded.DeviceList.OfType<SystemKeypadDevice>().First();
+                Assert.Equal(3, keypad.KeypadAlarmVolume);
+                Assert.True(keypad.PublicKeypad);
                 Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
                 Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
                              loaded.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))));
