@@ -181,6 +181,12 @@ namespace Syncfusion.Grouping
             Conditions.AddRange(conditions);
         }
 
+        /// <summary>A filter named after the field it reads.</summary>
+        public RecordFilterDescriptor(string fieldName, FilterLogicalOperator logicalOperator, FilterCondition[] conditions)
+            : this(fieldName, fieldName, logicalOperator, conditions)
+        {
+        }
+
         public string Name { get; set; }
         public string FieldName { get; set; }
         public FilterLogicalOperator LogicalOperator { get; set; }
