@@ -15,9 +15,19 @@ using Xunit;
 namespace Ixdalin.VALMEMEX.Tests.WinUI
 {
     /// <summary>
+    /// Run alone, after the others: the start reads the connection setting other tests change,
+    /// and the CMS path ends the application's forms.
+    /// </summary>
+    [CollectionDefinition("Program start", DisableParallelization = true)]
+    public class ProgramStartCollection
+    {
+    }
+
+    /// <summary>
     /// The program's start (Program.Main and the steps it takes): where the ini file is looked
     /// for, the database step of a first and a later start, and the monitoring-centre (CMS) switch.
     /// </summary>
+    [Collection("Program start")]
     public class ProgramStartTests
     {
         private static string GetIniFile(params string[] args)
