@@ -159,6 +159,17 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             point.InternalProgram3 = YesNoTypes.Yes;
             panel.DeviceList.OfType<SystemKeypadDevice>().First().KeypadAlarmVolume = 3;
             panel.DeviceList.OfType<SystemKeypadDevice>().First().PublicKeypad = true;
+            // parts made as the navigation menus make them
+            MapSecurityPanel current = ValmemexSession.CurrentPanel;
+            ValmemexSession.CurrentPanel = panel;
+            var receiver = new IPReceiver("Receiver 1");
+            panel.IPCommunicator.AddIPReceiver(receiver, true);
+            ValmemexSession.CurrentPanel = current;
+            panel.IPCommunicator.PrimaryIPReceiver = receiver;
+            var schedule = new ScheduledAction("Schedule 1", panel) { TimeConstraint = new ScheduledActionTimeConstraint(ScheduleFrequencyTypes.Daily) };
+            ((ArmAreaAction)schedule.AddAction(new ArmAreaAction("Arm"))).AddArea(panel.AllAreaList.Last());
+            panel.AddSmartkeyProfile(new SmartkeyProfile("Smartkey 1", panel)).AddAreaToScope(panel.AllAreaList.Last());
+            panel.AddMumUserGroup(new Mumuser("Group 1", panel), true);
             IPanelDao dao = m_Daos.GetPanelDao();
             using (ISession session = NewSession())
             using (ITransaction tx = session.BeginTransaction())
@@ -187,6 +198,11 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 SystemKeypadDevice keypad = loaded.DeviceList.OfType<SystemKeypadDevice>().First();
                 Assert.Equal(3, keypad.KeypadAlarmVolume);
                 Assert.True(keypad.PublicKeypad);
+                // the panel's other parts
+                Func<MapSecurityPanel, string> parts = p => string.Join(";", p.PointTypesList.Count, p.EventGroupsList.Sum(g => g.AllEvent.Count), p.MUMUserList.Single().Name,
+                    p.ScheduledActionList.Single().ActionList.OfType<ArmAreaAction>().Single().AreaList.Single().Name, p.SmartkeyProfileList.Single().AreaScopeList.Single().Name,
+                    p.IPCommunicator.PrimaryIPReceiver.Name, p.LPRMiscOptions.ReportingEvents1.LoggingEventType, p.DeviceList.OfType<PointDevice>().Count(d => d.PointTypeString != null));
+                Assert.Equal(parts(panel), parts(loaded));
                 Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
                 Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
                              loaded.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))));
