@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ixdalin.Utilities;
+using Ixdalin.Utilities.Reflection;
+using Ixdalin.VALMEMEX.Domain;
+using Ixdalin.VALMEMEX.Win.UI;
+using Xunit;
+
+namespace Ixdalin.VALMEMEX.Tests.Jobs
+{
+    /// <summary>
+    /// The main window's jobs that run on a panel configuration alone (no panel device, no window
+    /// shown), through the calls its handlers make (MainWinForm.N.cs named at each test).
+    /// </summary>
+    [CollectionDefinition("Current panel", DisableParallelization = true)]
+    public class CurrentPanelCollection
+    {
+    }
+
+    /// <summary>Run alone: each job works on ValmemexSession.CurrentPanel, which other tests set too.</summary>
+    [Collection("Current panel")]
+    public class JobTests
+    {
+        private static MapSecurityPanel CreatePanel(MapSecurityPanelFactory.PanelType type, string name)
+        {
+            // MWF.4 CreatePanel, then the preset's fixed name (MWF.24)
+            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(type, "Untitled",
+                new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
+            ValmemexSession.CurrentPanel.PanelConfigurationName = name;
+            return ValmemexSession.CurrentPanel;
+        }
+
+        /// <summary>Job 9: app menu New Predefined (MWF.24 OnNew*PanelButtonClick).</summary>
+        [Fact]
+        public void EachPredefinedPanelIsCreated()
+        {
+            var presets = new Dictionary<MapSecurityPanelFactory.PanelType, string>
+            {
+                { MapSecurityPanelFactory.PanelType.LoadTestDefault, "Populated Panel" },
+                { MapSecurityPanelFactory.PanelType.SSI, "Soft Source Panel" },
+                { MapSecurityPanelFactory.PanelType.Igor, "Igor" },
+                { MapSecurityPanelFactory.PanelType.Bertha, "Bertha" },
+                { MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel" },
+                { MapSecurityPanelFactory.PanelType.PanelOnly, "Panel Only" },
+            };
+            foreach (var preset in presets)
+            {
+                MapSecurityPanel panel = CreatePanel(preset.Key, preset.Value);
+                Assert.Equal(preset.Value, panel.PanelConfigurationName);
+                Assert.NotEmpty(panel.GetConnectedDeviceList());
+                if (preset.Key != MapSecurityPanelFactory.PanelType.PanelOnly)
+                {
+                    Assert.NotEmpty(panel.PanelUserListPP);
+                }
+            }
+        }
+
+        /// <summary>Job 13: Navigation › Access profile create, User copy (MWF.15 CreateAccessProfile, CopyUser).</summary>
+        [Fact]
+        public void AccessProfileIsCreatedWithItsAreaTimeModelsAndAUserIsCopied()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            string name = panel.GenerateNewAccessProfileName("Access Profile");
+            Assert.DoesNotContain(panel.AccessProfileListPP, p => p.Name == name);
+
+            // the list offered in the ListManagementForm: the converter of AccessProfile.AreaTimeModelListPP
+            PropertyDescriptor property = new GlobalizedObjectConverter().GetProperties(Activator.CreateInstance(typeof(AccessProfile), true))["AreaTimeModelListPP"];
+            List<object> available = property.Converter.GetStandardValues().Cast<object>().ToList();
+            Assert.NotEmpty(available);
+            AccessProfile profile = new AccessProfile(name, panel);
+            panel.AddAccessProfile(profile);
+            profile.AddAreaTimeModel(available[0] as AreaTimeModel);
+            Assert.Contains(profile, panel.AccessProfileListPP);
+            Assert.Same(available[0], profile.AreaTimeModelListPP.Single());
+
+            PanelUser user = panel.PanelUserListPP.First(u => u.Pin != null);
+            PanelUser copy = new PanelUser(panel.GenerateNewUserLoginId(), user.CurrentAccessProfile, panel);
+            copy.UserType = user.UserType;
+            copy.Pin = new PanelUserPasscode(user.Pin.Passcode, copy);
+            copy.Pin.Passcode = user.Pin.Passcode;
+            panel.AddUser(copy);
+            Assert.Contains(copy, panel.PanelUserListPP);
+            Assert.Single(panel.PanelUserListPP, u => u.UserLoginIdValue == copy.UserLoginIdValue);
+            Assert.Equal(user.Pin.Passcode, copy.Pin.Passcode);
+        }
+
+        /// <summary>Job 14: Schedule Manager › Create permission set, day model, time model, holiday (MWF.13, MWF.14).</summary>
+        [Fact]
+        public void PermissionSetDayModelTimeModelAndHolidayJoinThePanel()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            OperationSet operationSet = new OperationSet(panel.GenerateNewOperationSetName("Permission Set"), panel);
+            panel.AddOperationSet(operationSet);
+            DayModel dayModel = new DayModel(panel.GenerateNewDayModelName("Day Model"), panel);
+            panel.AddDayModel(dayModel);
+            Assert.Contains(operationSet, panel.OperationSetList);
+            Assert.Contains(dayModel, panel.DayModelList);
+            Assert.NotEqual(dayModel.Name, panel.GenerateNewDayModelName("Day Model"));
+
+            // TimeModelWizard.OnFinishButtonClick builds the model; CreateTimeModel adds it
+            TimeModel timeModel = new TimeModel(panel.GenerateNewTimeModelName("Time Model"), panel);
+            timeModel.AddTimeModelDay(new TimeModelDay(dayModel, 1));
+            panel.AddTimeModel(timeModel);
+            Assert.Contains(timeModel, panel.TimeModelList);
+            Assert.Same(dayModel, timeModel.TimeModelDayListPP.Single().DayModel);
+
+            // CreateHoliday: the wizard's special day fills a holiday made for the panel
+            SpecialDay specialDay = new SpecialDay(panel.GenerateNewHolidayName("Holiday"), new DateTime(2026, 12, 25));
+            Holiday holiday = new Holiday(panel);
+            specialDay.UpdateHoliday(holiday);
+            Assert.Contains(holiday, panel.HolidayList);
+            Assert.Equal(specialDay.Name, holiday.Name);
+        }
+
+        /// <summary>Job 15: Navigation › Create IP receiver (MWF.16 CreateIPReceiver).</summary>
+        [Fact]
+        public void IPReceiverIsCreatedUnderANewName()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Assert.True(panel.IPCommunicator.CanAddAnotherIPReceiver());
+            IPReceiver receiver = new IPReceiver(panel.GenerateNewIPReceiverName("IP Receiver"));
+            panel.IPCommunicator.AddIPReceiver(receiver, true);
+            Assert.Contains(receiver, panel.IPCommunicator.IPReceiverListPP);
+            Assert.NotEqual(receiver.Name, panel.GenerateNewIPReceiverName("IP Receiver"));
+        }
+
+        /// <summary>Job 16: gateway node › Generate MID File (SolutionExplorerView.10.cs OnMIDFileGenerateClick, stub gateway).</summary>
+        [Fact]
+        public void MidFileListsTheDevicesOfAStub()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel");
+            ZalnoNexDevice gateway = panel.GetConnectedZalnoNexList().OfType<ZalnoNexDevice>().First(g => g.Topology == CALDELIOTopologyOptions.Stub);
+            string file = Path.GetTempFileName();
+            MidFileInfo.WriteToMIDFile(gateway.FirstStub.ConnectedDeviceListPP, file);
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+
+            Assert.Equal("##HEADER", lines[0]);
+            Device first = gateway.FirstStub.ConnectedDeviceListPP[0];
+            // address, type, high byte of the type code, address, sub type, 255, name
+            Assert.Contains("1.0\t" + first.DeviceTypeName + "\t0x51\t1\t\t0xc0\t\t\t255\t" + first.Name, lines);
+            Assert.Equal(gateway.FirstStub.ConnectedDeviceListPP.Count, lines.Count(l => l.Contains(".0\t")));
+        }
+
+        /// <summary>Job 17: Review › Panel Validate, Duplicate Names (MWF.32 → MWF.6 ValidatePanel, ValidatePanelUniqueNames).</summary>
+        [Fact]
+        public void ValidationFindsTwoAreasOfOneName()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Assert.NotNull(panel.ValidateAll());
+            Level2Area first = new Level2Area("[Lobby]", panel);
+            Assert.DoesNotContain(panel.ValidateAllUniqueNames(), e => e.ErrorObject == first);
+
+            new Level2Area("[Lobby]", panel);
+            Assert.Contains(panel.ValidateAllUniqueNames(), e => e.ErrorObject == first && e.ErrorCode == ValidationErrorCodeTypes.DuplicateName);
+        }
+
+        /// <summary>Job 18: Review › Search (MWF.39 OnSearchToolStripButtonClick → frmSearchFromName).</summary>
+        [Fact]
+        public void SearchFindsTheItemsWhoseNameHoldsTheText()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel");
+            using (frmSearchFromName search = new frmSearchFromName())
+            {
+                ((TextBox)typeof(frmSearchFromName).GetField("txtSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search)).Text = "ir270 (1";
+                typeof(frmSearchFromName).GetMethod("btnSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+
+                List<Device> expected = panel.GetConnectedDeviceList().FindAll(d => d.Name.StartsWith("IR270 (1"));
+                Assert.NotEmpty(expected);
+                Assert.Equal(expected.Cast<object>(), search.foundResults.Select(r => r.FoundObject));
+                Assert.All(search.foundResults, r => Assert.False(string.IsNullOrEmpty(r.DisplayName)));
+            }
+        }
+    }
+}
