@@ -1330,7 +1330,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             {
                 //Check whether VALMEMEX DB is created in the Server
                 //The new database connection going to overwrite the existing connection.
-                SqlConnection conLocal = null;
+                System.Data.Common.DbConnection conLocal = null;
                 bool bValidConnection = false;
                 Cursor = Cursors.WaitCursor;
 
@@ -1360,7 +1360,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 }
                 else
                 {
-                    conLocal = new SqlConnection(sConnectionString);
+                    conLocal = DatabaseManager.CreateConnection(sConnectionString);
 
                     try
                     {
@@ -2314,12 +2314,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_Builder.ConnectionString = m_ConnectionString;
 
             object objvalue = "";
+            // The stored string is the database stand-in's (Host, Database, Username, Password).
             // TryGetValue sets objvalue to null when the key is missing, so a stored string
-            // without Data Source or Initial Catalog makes ToString throw.
-            m_Builder.TryGetValue("Data Source", out objvalue);
+            // without Host or Database makes ToString throw.
+            m_Builder.TryGetValue("Host", out objvalue);
             m_txtServer.Text = objvalue.ToString();
 
-            m_Builder.TryGetValue("Initial Catalog", out objvalue);
+            m_Builder.TryGetValue("Database", out objvalue);
             m_txtDatabase.Text = objvalue.ToString();
 
             // Any Integrated Security key counts as Windows authentication, even Integrated
@@ -2335,19 +2336,21 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 m_cmbAuthentication.SelectedIndex = 1; // SQL Authentication
                 EnableSQLControls(true);
 
-                // Only the literal keys Uid and Pwd are read. A stored string that uses "User ID"
-                // or "Password" leaves these fields empty and keeps OK disabled.
-                if (m_Builder.ContainsKey("Uid"))
+                // Only the literal keys Username and Password are read. A stored string that uses
+                // other names leaves these fields empty and keeps OK disabled.
+                if (m_Builder.ContainsKey("Username"))
                 {
-                    m_Builder.TryGetValue("Uid", out objvalue);
+                    m_Builder.TryGetValue("Username", out objvalue);
                     m_txtUser.Text = objvalue.ToString();
                 }
-                if (m_Builder.ContainsKey("Pwd"))
+                if (m_Builder.ContainsKey("Password"))
                 {
-                    m_Builder.TryGetValue("Pwd", out objvalue);
+                    m_Builder.TryGetValue("Password", out objvalue);
                     m_txtPassword.Text = objvalue.ToString();
                 }
             }
+            // OK compares the string it composes from the fields with this one: both in that form.
+            m_ConnectionString = CreateConnectionString();
 
         }
         /// <summary>

@@ -42,8 +42,11 @@ namespace Syncfusion.Windows.Forms.Tools
         Up
     }
 
-    public class CheckBoxAdv : CheckBox
+    public class CheckBoxAdv : CheckBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public bool ThemesEnabled { get; set; }
         public bool AutoHeight { get; set; }
         public Size ImageCheckBoxSize { get; set; }
@@ -63,8 +66,11 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 
-    public class RadioButtonAdv : RadioButton
+    public class RadioButtonAdv : RadioButton, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public bool ThemesEnabled { get; set; }
         public bool AutoHeight { get; set; }
         public Size ImageCheckBoxSize { get; set; }

@@ -317,8 +317,11 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A Windows Forms tree view with the extra look settings kept as values.</summary>
-    public class TreeViewAdv : TreeView
+    public class TreeViewAdv : TreeView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private BrushInfo m_SelectedNodeBackground;
 
         public TreeViewAdv()
