@@ -437,7 +437,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 ZalnoNexDevice panel = node.Tag as ZalnoNexDevice;
                 if ( panel != null )
                 {
-                    if ( panel.Topology == CALDELIOTopologyOptions.LOOP_TOPOLOGY && panel.Loop != null )
+                    if ( panel.Topology == CALDELIOTopologyOptions.Loop && panel.Loop != null )
                     {
                         string fileName = MidFileInfo.ShowSaveFileDialog ( panel.Name, panel.Loop.Name, String.Format ( Program.ResourceManager.GetString ( "SelectFile" ), panel.Loop.Name ) );
                         // An empty file name means the dialog was cancelled, so no file is
