@@ -201,7 +201,8 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 // the panel's other parts
                 Func<MapSecurityPanel, string> parts = p => string.Join(";", p.PointTypesList.Count, p.EventGroupsList.Sum(g => g.AllEvent.Count), p.MUMUserList.Single().Name,
                     p.ScheduledActionList.Single().ActionList.OfType<ArmAreaAction>().Single().AreaList.Single().Name, p.SmartkeyProfileList.Single().AreaScopeList.Single().Name,
-                    p.IPCommunicator.PrimaryIPReceiver.Name, p.LPRMiscOptions.ReportingEvents1.LoggingEventType, p.DeviceList.OfType<PointDevice>().Count(d => d.PointTypeString != null));
+                    p.IPCommunicator.PrimaryIPReceiver.Name, p.LPRMiscOptions.ReportingEvents1.LoggingEventType, p.DeviceList.OfType<PointDevice>().Count(d => d.PointTypeString != null),
+                    string.Concat(p.DeviceContainerList.Select(c => c.Name + c.DeviceList.Count + c.ConnectedTo.Name)));
                 Assert.Equal(parts(panel), parts(loaded));
                 Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
                 Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
