@@ -245,9 +245,8 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // Add SE1x0 to CALDELIO GW 1
             var se1x0_1 = new SE1x0Device("SE1x0 Coupler #1", panel);
-            se1x0_1.PopulateDefaultPorts();
-            // The coupler's ports are populated before it joins the loop, so FirstPointPort and
-            // SecondPointPort exist when points connect to them.
+            // The coupler's constructor makes its ports, so FirstPointPort and SecondPointPort
+            // exist and stay free for the points added below.
             se1x0_1.ConnectTo(caldelio_gateway_1.Loop);
 
             var se100 = new SE1x0Smartkey("SE100", panel);
@@ -423,7 +422,6 @@ namespace Ixdalin.VALMEMEX.Domain
 
             // Add SE3x0 #2 to CALDELIO GW 2
             var se3x0_2 = new SE3x0Device("SE3x0 Coupler #2", panel);
-            se3x0_2.PopulateDefaultPorts();
             se3x0_2.ConnectTo(caldelio_gateway_2.Loop);
 
             var se3x0_2_smartKey = new SE3x0Smartkey("SE320", panel);
@@ -781,7 +779,6 @@ namespace Ixdalin.VALMEMEX.Domain
             // Add SE2x0 to CALDELIO GW 7
             area = panel.FindLevel2Area("Area 13");
             var se2x0 = new SE2x0Device("SE2x0 Coupler #1", panel);
-            se2x0.PopulateDefaultPorts();
             se2x0.ConnectTo(caldelio_gateway_7.Loop);
 
             var se2x0_smartKey = new SE2x0Smartkey("SE210", panel);
@@ -803,7 +800,6 @@ namespace Ixdalin.VALMEMEX.Domain
             // Add SE3x0 #1 to CALDELIO GW 7
             area = panel.FindLevel2Area("Area 13");
             var se3x0 = new SE3x0Device("SE3x0 Coupler #1", panel);
-            se3x0.PopulateDefaultPorts();
             se3x0.ConnectTo(caldelio_gateway_7.Loop);
 
             var se3x0_smartKey = new SE3x0Smartkey("SE320", panel);
