@@ -153,6 +153,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Site_A");
             panel.SerialNumber = "123456";
             panel.VALMEMEXPasscode = "9876";
+            panel.InternalProgram01 = "Doors";
             // each device type's own settings (plain, yes/no in a boolean column, by property, flag in a smallint)
             PointDevice point = panel.DeviceList.OfType<PointDevice>().First();
             point.Bypassable = YesNoTypes.No;
@@ -199,10 +200,10 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.Equal(3, keypad.KeypadAlarmVolume);
                 Assert.True(keypad.PublicKeypad);
                 // the panel's other parts
-                Func<MapSecurityPanel, string> parts = p => string.Join(";", p.PointTypesList.Count, p.EventGroupsList.Sum(g => g.AllEvent.Count), p.MUMUserList.Single().Name,
+                Func<MapSecurityPanel, string> parts = p => string.Join(";", p.PointTypesList.Sum(t => t.LogicalStateTriggerList.Count), p.EventGroupsList.Sum(g => g.AllEvent.Count), p.MUMUserList.Single().Name,
                     p.ScheduledActionList.Single().ActionList.OfType<ArmAreaAction>().Single().AreaList.Single().Name, p.SmartkeyProfileList.Single().AreaScopeList.Single().Name,
                     p.IPCommunicator.PrimaryIPReceiver.Name, p.LPRMiscOptions.ReportingEvents1.LoggingEventType, p.DeviceList.OfType<PointDevice>().Count(d => d.PointTypeString != null),
-                    string.Concat(p.DeviceContainerList.Select(c => c.Name + c.DeviceList.Count + c.ConnectedTo.Name)));
+                    string.Concat(p.DeviceContainerList.Select(c => c.Name + c.DeviceList.Count + c.ConnectedTo.Name)), p.InternalProgram01);
                 Assert.Equal(parts(panel), parts(loaded));
                 Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
                 Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
