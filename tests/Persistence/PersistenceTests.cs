@@ -154,6 +154,8 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             panel.SerialNumber = "123456";
             panel.VALMEMEXPasscode = "9876";
             panel.InternalProgram01 = "Doors";
+            ArmCategoryOperationSet arming = panel.AreaTimeModelList.First().AlwaysAllowedOperationSet.ArmCategoryOperations;
+            arming.MayDisarmArea = !arming.MayDisarmArea;
             // each device type's own settings (plain, yes/no in a boolean column, by property, flag in a smallint)
             PointDevice point = panel.DeviceList.OfType<PointDevice>().First();
             point.Bypassable = YesNoTypes.No;
@@ -203,7 +205,8 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Func<MapSecurityPanel, string> parts = p => string.Join(";", p.PointTypesList.Sum(t => t.LogicalStateTriggerList.Count), p.EventGroupsList.Sum(g => g.AllEvent.Count), p.MUMUserList.Single().Name,
                     p.ScheduledActionList.Single().ActionList.OfType<ArmAreaAction>().Single().AreaList.Single().Name, p.SmartkeyProfileList.Single().AreaScopeList.Single().Name,
                     p.IPCommunicator.PrimaryIPReceiver.Name, p.LPRMiscOptions.ReportingEvents1.LoggingEventType, p.DeviceList.OfType<PointDevice>().Count(d => d.PointTypeString != null),
-                    string.Concat(p.DeviceContainerList.Select(c => c.Name + c.DeviceList.Count + c.ConnectedTo.Name)), p.InternalProgram01);
+                    string.Concat(p.DeviceContainerList.Select(c => c.Name + c.DeviceList.Count + c.ConnectedTo.Name)), p.InternalProgram01,
+                    string.Concat(p.AreaTimeModelList.Select(m => m.Name + m.AlwaysAllowedOperationSet.Name + m.AreaList.Count + m.AlwaysAllowedOperationSet.ArmCategoryOperations.MayDisarmArea)));
                 Assert.Equal(parts(panel), parts(loaded));
                 Assert.Equal(panel.PanelUserList.Select(u => u.CurrentAccessProfileName), loaded.PanelUserList.Select(u => u.CurrentAccessProfileName));
                 Assert.Equal(panel.TimeModelList.Select(t => t.Name + string.Concat(t.TimeModelDayList.Select(d => d.DayModel.Name + d.DayModel.FirstInterval))),
