@@ -2,11 +2,13 @@ namespace Ixdalin.MAP.Core
 {
     /// <summary>
     /// Type of a panel user, in the order PanelUserOptions lists them (blocklock, human, system), then the rest.
+    /// ActivatePanelOutputs and DisarmArmNoDelay are authorities that combine: a blocklock's user is made as
+    /// None | ActivatePanelOutputs | DisarmArmNoDelay (CaldelioArmingUnit), which is the MasterKey type.
     /// </summary>
     public enum UserTypes
     {
-        MasterKey,
-        CardKey,
+        MasterKey = ActivatePanelOutputs | DisarmArmNoDelay,
+        CardKey = 1,
         KeypadCode,
         CardPlusCode,
         CardOrCode,
@@ -19,8 +21,8 @@ namespace Ixdalin.MAP.Core
         IntelliKey,
         IxdalinEmployeeKey,
         Unused,
-        None,
-        User,
+        None = 0,
+        User = 14,
         Duress,
         DuressArmOnly,
         DuressStay,
@@ -41,9 +43,9 @@ namespace Ixdalin.MAP.Core
         GuardTour,
         UserWithAccessAndGuardTour,
         EmergencyMedicalUser,
-        ActivatePanelOutputs,
-        DisarmArmNoDelay,
-        DeDoorUser,
+        ActivatePanelOutputs = 0x100,
+        DisarmArmNoDelay = 0x200,
+        DeDoorUser = 35,
         DeDoorOneTimeUser,
         DeDoorTemporaryUser,
         DeOpenUser,
