@@ -554,8 +554,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                             deviceType = new DeviceType(TypeIntrusionString, SubtypeNotBypassableBoltString);
                         }
                         break;
-                    case PointTypes.KeysSwitch:
-                        // Key switch points ignore PointTypeString and the bypass flag.
+                    case PointTypes.ArmingDevice:
+                        // Arming device (key switch) points ignore PointTypeString and the bypass flag.
                         deviceType = new DeviceType(TypeIntrusionString, SubtypeArmingDeviceString);
                         break;
                     case PointTypes.Trouble:
