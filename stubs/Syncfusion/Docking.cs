@@ -236,11 +236,6 @@ namespace Syncfusion.Windows.Forms.Tools
             Pane(control)?.Refresh(control);
         }
 
-        public string GetDockLabel(Control control)
-        {
-            return Info(control).Label;
-        }
-
         public void SetDockIcon(Control control, int imageIndex)
         {
             Info(control).Icon = imageIndex;
