@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -6,11 +7,18 @@ using System.Text;
 using System.Threading;
 using Ixdalin.MAP.Communication.Common;
 using Ixdalin.MAP.Communication.Protocol;
+using Ixdalin.MAP.Core;
+using MapSecurityPanelFactory = Ixdalin.VALMEMEX.Domain.MapSecurityPanelFactory;
+using PanelCreationInfo = Ixdalin.VALMEMEX.Domain.PanelCreationInfo;
+using ValmemexSession = Ixdalin.VALMEMEX.Domain.ValmemexSession;
+using Ixdalin.VALMEMEX.GenericConfig;
+using Ixdalin.VALMEMEX.Win.UI;
 using Xunit;
 
 namespace Ixdalin.VALMEMEX.Tests.Communication
 {
     /// <summary>The panel client against the panel stand-in, started here on free ports of this machine.</summary>
+    [Collection("Current panel")]
     public class PanelConnectionTests
     {
         private static int FreePort()
@@ -42,19 +50,40 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             // A panel whose host key is not the accepted one is refused until the user accepts it.
             var ex = Assert.ThrowsAny<Exception>(() => connection.Open("2", "999999"));
             connection.FingerPrint = ex.Data["PanelFingerPrint"].ToString();
+            // A wrong passcode is refused with the panel's error.
+            AuthenticationResponseReceivedEventArgs refused = null;
+            connection.AuthenticationFailed += (s, e) => refused = e;
+            connection.Open("2", "123456");
+            Assert.Equal(AuthenticationErrorCodeTypes.InvalidLogin, refused.AuthenticationErrorCodeType);
+            Assert.False(connection.IsAuthenticated);
             connection.Open("2", "999999");
             Assert.True(connection.IsAuthenticated);
             return connection;
         }
 
+        /// <summary>A small panel's configuration as 010 writes it for the send form (SendToPanelForm.3) is sent and read back.</summary>
         [Fact]
         public void SentConfigurationIsReadBackAndAnUnchangedOneIsNotSentAgain()
         {
             int sshPort;
             var connection = Login(StartPanel(out sshPort));
+            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",
+                new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(StaticConfigFileHelper).Assembly
+                .GetType("Ixdalin.VALMEMEX.Win.UI.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["StaticConfigFilePath"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportFilesForMAP1500");
+            settings["OverrideStaticConfigFilePath"] = true;
             string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid());
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "panel.cfg"), "AREA 1 = Office");
+            try
+            {
+                new ConfigManager().WriteConfigFiles(ValmemexSession.CurrentPanel, folder, StaticConfigFileHelper.BehaviorProfileFilePath(),
+                    StaticConfigFileHelper.LprFilePath(ValmemexSession.CurrentPanel), string.Empty, string.Empty, string.Empty, string.Empty, ApplicationDetails.ProductVersion);
+            }
+            finally
+            {
+                settings["OverrideStaticConfigFilePath"] = false;
+            }
 
             string result = null;
             var protocol = new FileReconciliationProtocol(connection);
@@ -65,14 +94,56 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             Assert.Equal("reboot", result);
 
             byte[] read = null;
-            var done = new ManualResetEvent(false);
+            var done = new AutoResetEvent(false);
             connection.RealTimeSocket.FileReadResponseReceived += (s, e) => { read = e.FileData; done.Set(); };
-            connection.RealTimeSocket.FileReadRequest("config/panel.cfg");
-            Assert.True(done.WaitOne(5000));
-            Assert.Equal("AREA 1 = Office", Encoding.UTF8.GetString(read));
+            string[] files = Directory.GetFiles(folder);
+            Assert.NotEmpty(files);
+            foreach (string file in files)
+            {
+                connection.RealTimeSocket.FileReadRequest("config/" + Path.GetFileName(file));
+                Assert.True(done.WaitOne(5000), file);
+                Assert.Equal(File.ReadAllBytes(file), read);
+            }
 
             protocol.UploadAllConfigurationFiles(folder, null);
             Assert.Equal("no changes", result);
+            connection.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void PanelTellsTheTimeItWasSet()
+        {
+            int sshPort;
+            var connection = Login(StartPanel(out sshPort));
+            DateTime time = DateTime.Now.AddHours(-3);
+            DateTime told = DateTime.MinValue;
+            var done = new ManualResetEvent(false);
+            connection.RealTimeSocket.SystemTimeReceived += (s, e) => { told = e.Timestamp; done.Set(); };
+            connection.RealTimeSocket.SetSystemTime(time);
+            connection.RealTimeSocket.RequestSystemTime();
+            Assert.True(done.WaitOne(5000));
+            Assert.InRange((told.ToUniversalTime() - time.ToUniversalTime()).TotalSeconds, -1, 5);
+            connection.Close();
+        }
+
+        [Fact]
+        public void AreaStatusTellsTheAreaAndItsArmingState()
+        {
+            int sshPort;
+            var connection = Login(StartPanel(out sshPort));
+            AreaStatus status = null;
+            var done = new AutoResetEvent(false);
+            connection.RealTimeSocket.AreaStatusReceived += (s, e) => { status = e.Status; done.Set(); };
+            connection.RealTimeSocket.RequestAreaStatus("1.1.Area.1");
+            Assert.True(done.WaitOne(5000));
+            Assert.Equal("1.1.Area.1", status.AreaSiid);
+            Assert.Equal(ArmingStateTypes.disarmed, status.ArmingState);
+
+            connection.RealTimeSocket.Arm(ArmConditionTypes.Firebell, "1.1.Area.1");
+            connection.RealTimeSocket.RequestAreaStatus("1.1.Area.1");
+            Assert.True(done.WaitOne(5000));
+            Assert.Equal(ArmingStateTypes.NotApplicable, status.ArmingState);
             connection.Close();
         }
 
