@@ -85,7 +85,8 @@ namespace VisualHint.SmartPropertyGrid
         public PropInPlaceMaskedTextbox(PropertyGrid grid, Property property) : base(grid, property)
         {
             PropertyMaskedEditLook look = property.Look as PropertyMaskedEditLook;
-            MaskedTextBox box = new MaskedTextBox { BorderStyle = BorderStyle.None, Dock = DockStyle.Fill };
+            // The value is kept without the mask's literals (a serial number "00000.00000000000" is 16 digits).
+            MaskedTextBox box = new MaskedTextBox { BorderStyle = BorderStyle.None, Dock = DockStyle.Fill, TextMaskFormat = MaskFormat.ExcludePromptAndLiterals };
             if (look != null)
                 box.Mask = look.Mask;
             box.Text = property.Value.DisplayStringWithoutLook;
