@@ -85,10 +85,12 @@ namespace VisualHint.SmartPropertyGrid
         public PropInPlaceMaskedTextbox(PropertyGrid grid, Property property) : base(grid, property)
         {
             PropertyMaskedEditLook look = property.Look as PropertyMaskedEditLook;
-            // The value is kept without the mask's literals (a serial number "00000.00000000000" is 16 digits).
-            MaskedTextBox box = new MaskedTextBox { BorderStyle = BorderStyle.None, Dock = DockStyle.Fill, TextMaskFormat = MaskFormat.ExcludePromptAndLiterals };
+            MaskedTextBox box = new MaskedTextBox { BorderStyle = BorderStyle.None, Dock = DockStyle.Fill };
             if (look != null)
                 box.Mask = look.Mask;
+            // The value is kept without the mask's literals (a serial number "00000.00000000000" is 16
+            // digits); set after the mask, which resets it under Mono.
+            box.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
             box.Text = property.Value.DisplayStringWithoutLook;
             box.KeyDown += delegate(object sender, KeyEventArgs e)
             {
