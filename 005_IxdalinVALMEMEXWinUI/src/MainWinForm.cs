@@ -130,10 +130,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
         #endregion Private Properties
         #region Fields
         /// <summary>
-        /// TimeSpan.MinValue marks the threshold as not yet set. Any comparison against a real
-        /// duration treats it as smaller than everything.
+        /// Zero while no threshold is set: it is smaller than any real duration, so any difference
+        /// from the panel's clock counts. (TimeSpan.MinValue overflowed DateTime.Now - threshold.)
         /// </summary>
-        private System.TimeSpan m_TimestampThreshold = TimeSpan.MinValue;
+        private System.TimeSpan m_TimestampThreshold = TimeSpan.Zero;
         /// <summary>
         /// Form state flags. m_FormStateLoaded, m_OkToSelectObject and m_InitialLogin start false,
         /// and m_StopOfficeMenuFromClosing takes the bool default of false.

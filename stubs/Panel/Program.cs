@@ -57,11 +57,14 @@ namespace PanelStandIn
             m_User = user;
             m_Passcode = passcode;
             Directory.CreateDirectory(Path.Combine(m_Data, "config"));
+            // A panel that was never sent a configuration lists no files in its manifest.
+            if (!File.Exists(Path.Combine(m_Data, "config", "manifest.txt")))
+                File.WriteAllText(Path.Combine(m_Data, "config", "manifest.txt"), string.Empty);
             string statePath = Path.Combine(m_Data, "state.json");
             m_State = File.Exists(statePath) ? JObject.Parse(File.ReadAllText(statePath)) : new JObject
             {
                 ["FingerPrint"] = string.Join(":", Guid.NewGuid().ToByteArray().Select(b => b.ToString("x2"))),
-                ["FirmwareNumber"] = "1.5.290",
+                ["FirmwareNumber"] = "1.4.290", // the program reads 1.4.281-300 as firmware MAP 1.5.7, the newest it supports
                 ["MapPanelType"] = "PanelType=MAP5000;IPC=0",
                 ["SystemUsers"] = new JObject(), ["Database"] = new JObject(), ["Outputs"] = new JObject(), ["Areas"] = new JObject(),
                 ["Bypassed"] = new JObject(), ["Blocked"] = new JObject(), ["History"] = new JArray(), ["Network"] = new JObject(),
