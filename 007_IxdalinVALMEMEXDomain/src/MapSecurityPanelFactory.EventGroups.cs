@@ -6,7 +6,8 @@ namespace Ixdalin.VALMEMEX.Domain
     {
         /// <summary>
         /// Gives the panel one event group of each kind and puts every logging event in the group
-        /// its name belongs to; each event is logged and printed, nothing is reported yet.
+        /// its name belongs to; each event is logged and printed, nothing is reported yet, except
+        /// the system-alarm events whose logging LoggingEvent's validation refuses.
         /// </summary>
         public static void CreateDefaultEventGroups(MapSecurityPanel panel)
         {
@@ -26,8 +27,11 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
 
                 LoggingEvent loggingEvent = new LoggingEvent(eventType);
-                loggingEvent.IsLogged = true;
-                loggingEvent.IsPrinted = true;
+                bool refused = eventType == LoggingEventTypes.ExternalSystemAlarm || eventType == LoggingEventTypes.InternalSystemAlarm ||
+                    eventType == LoggingEventTypes.ExternalSystemAlarmCleared || eventType == LoggingEventTypes.InternalSystemAlarmCleared ||
+                    eventType == LoggingEventTypes.PanelSummaryIntrusionTroubleCleared;
+                loggingEvent.IsLogged = !refused;
+                loggingEvent.IsPrinted = !refused;
                 EventGroupNameTypes groupType = GetDefaultEventGroup(eventType);
                 foreach (EventGroups eventGroups in panel.EventGroupsListPP)
                 {
