@@ -97,6 +97,10 @@ namespace Ixdalin.MAP.Communication.Protocol
             try
             {
                 int timeout = m_Connection.ConnectionTimeoutMilliseconds;
+                // The folder's manifest, as the panel keeps it: "<md5>  <file>" a line, itself left out.
+                File.WriteAllLines(Path.Combine(localFolder, PanelPaths.ManifestFilename), Directory.GetFiles(localFolder)
+                    .Where(f => Path.GetFileName(f) != PanelPaths.ManifestFilename).OrderBy(f => f, StringComparer.Ordinal)
+                    .Select(f => Checksum(File.ReadAllBytes(f)).ToLowerInvariant() + "  " + Path.GetFileName(f)));
                 Status("Comparing configuration files with the panel", 0, 0);
                 var panelChecksums = Link.Request<Dictionary<string, string>>("GetConfigurationChecksums", timeout) ?? new Dictionary<string, string>();
                 var changed = new List<string>();
@@ -118,20 +122,22 @@ namespace Ixdalin.MAP.Communication.Protocol
                     Link.Request("PutConfigurationFile", timeout, Path.GetFileName(changed[i]), File.ReadAllBytes(changed[i]));
                 }
                 bool rebootRequired = Link.Request<bool>("CommitConfiguration", timeout, purgeInstructions);
-                if (OnConfigurationUploadComplete != null)
-                    OnConfigurationUploadComplete(this, EventArgs.Empty);
                 if (rebootRequired)
                 {
                     var reboot = new RebootEventArgs { Reboot = true };
                     if (OnSuccessRebootRequired != null)
                         OnSuccessRebootRequired(this, reboot);
-                    if (reboot.Reboot)
+                    // The caller may have restarted the panel itself in the handler, ending the session.
+                    if (reboot.Reboot && m_Connection.IsAuthenticated)
                         m_Connection.RealTimeSocket.Reboot();
                 }
                 else if (OnSuccessNoRebootRequired != null)
                 {
                     OnSuccessNoRebootRequired(this, EventArgs.Empty);
                 }
+                // Last: its handlers reconnect to the panel the restart above disconnected.
+                if (OnConfigurationUploadComplete != null)
+                    OnConfigurationUploadComplete(this, EventArgs.Empty);
             }
             catch (Exception ex)
             {
