@@ -97,6 +97,14 @@ namespace Ixdalin.MAP.Communication.Protocol
             try
             {
                 int timeout = m_Connection.ConnectionTimeoutMilliseconds;
+                // The panel keeps each file but the .bin ones BZip2-compressed (level 9), as
+                // ConfigManager.CalcChecksum expects; the original is replaced.
+                foreach (var file in Directory.GetFiles(localFolder).Where(f => Path.GetFileName(f) != PanelPaths.ManifestFilename
+                    && !f.EndsWith(".bin", StringComparison.OrdinalIgnoreCase) && !f.EndsWith(".bz2", StringComparison.OrdinalIgnoreCase)))
+                {
+                    ICSharpCode.SharpZipLib.BZip2.BZip2.Compress(File.OpenRead(file), File.Create(file + ".bz2"), true, 9);
+                    File.Delete(file);
+                }
                 // The folder's manifest, as the panel keeps it: "<md5>  <file>" a line, itself left out.
                 File.WriteAllLines(Path.Combine(localFolder, PanelPaths.ManifestFilename), Directory.GetFiles(localFolder)
                     .Where(f => Path.GetFileName(f) != PanelPaths.ManifestFilename).OrderBy(f => f, StringComparer.Ordinal)

@@ -8,6 +8,7 @@ using System.Threading;
 using Ixdalin.MAP.Communication.Common;
 using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.MAP.Core;
+using Ixdalin.Utilities.Manifest;
 using MapSecurityPanelFactory = Ixdalin.VALMEMEX.Domain.MapSecurityPanelFactory;
 using PanelCreationInfo = Ixdalin.VALMEMEX.Domain.PanelCreationInfo;
 using ValmemexSession = Ixdalin.VALMEMEX.Domain.ValmemexSession;
@@ -75,10 +76,13 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             settings["OverrideStaticConfigFilePath"] = true;
             string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid());
             Directory.CreateDirectory(folder);
+            string checksum;
             try
             {
                 new ConfigManager().WriteConfigFiles(ValmemexSession.CurrentPanel, folder, StaticConfigFileHelper.BehaviorProfileFilePath(),
                     StaticConfigFileHelper.LprFilePath(ValmemexSession.CurrentPanel), string.Empty, string.Empty, string.Empty, string.Empty, ApplicationDetails.ProductVersion);
+                checksum = new ConfigManager().CalcChecksum(ValmemexSession.CurrentPanel, StaticConfigFileHelper.BehaviorProfileFilePath(),
+                    StaticConfigFileHelper.LprFilePath(ValmemexSession.CurrentPanel), ApplicationDetails.ProductVersion, false);
             }
             finally
             {
@@ -104,6 +108,8 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
                 Assert.True(done.WaitOne(5000), file);
                 Assert.Equal(File.ReadAllBytes(file), read);
             }
+            // Check Sync (MWF.26/27) compares the panel's manifest with the checksum 010 calculates.
+            Assert.Equal(checksum, Manifest.CalculateChecksum(Manifest.LoadManifest(folder)));
 
             protocol.UploadAllConfigurationFiles(folder, null);
             Assert.Equal("no changes", result);
