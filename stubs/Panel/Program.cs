@@ -132,7 +132,7 @@ namespace PanelStandIn
                                     answer["Result"] = new JObject
                                     {
                                         ["PanelStatus"] = new JObject { ["Status"] = "running", ["DisplayStatus"] = "Running", ["ConfigPath"] = "config" },
-                                        ["PanelSerialNumber"] = ((string)m_State["SerialNumber"]).Insert(5, "."), ["PanelDescription"] = "Panel stand-in",
+                                        ["PanelSerialNumber"] = ((string)m_State["SerialNumber"]).Insert(5, "."), ["PanelDescription"] = PanelDescription(),
                                         ["OSVersion"] = Environment.OSVersion.ToString(), ["PanelVersion"] = new JObject { ["Version"] = (string)m_State["FirmwareNumber"], ["Date"] = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) },
                                         ["DownloadItemStatusList"] = new JArray()
                                     };
@@ -167,6 +167,16 @@ namespace PanelStandIn
                 {
                 }
             }
+        }
+
+        /// <summary>The description in the configuration last sent (panel_cfg_001.xml, BZip2-compressed as uploaded); none before.</summary>
+        private string PanelDescription()
+        {
+            string path = FilePath("config/panel_cfg_001.xml.bz2");
+            if (!File.Exists(path))
+                return string.Empty;
+            using (var xml = new ICSharpCode.SharpZipLib.BZip2.BZip2InputStream(File.OpenRead(path)))
+                return (string)System.Xml.Linq.XDocument.Load(xml).Descendants("VALMEMEX_Item").FirstOrDefault(e => (string)e.Attribute("Item") == "PanelDescription")?.Attribute("Value") ?? string.Empty;
         }
 
         private static bool IsPost(string command)
