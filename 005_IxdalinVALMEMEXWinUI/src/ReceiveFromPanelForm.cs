@@ -203,7 +203,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     m_Connection.RealTimeSocket.FileReadResponseReceived -= handler;
                 }
             }
-            File.WriteAllBytes(Path.Combine(localFolder, fileName), data);
+            // The panel keeps the configuration files BZip2-compressed; they are read as plain files.
+            if (fileName.EndsWith(".bz2", StringComparison.OrdinalIgnoreCase))
+                ICSharpCode.SharpZipLib.BZip2.BZip2.Decompress(new MemoryStream(data), File.Create(Path.Combine(localFolder, fileName.Substring(0, fileName.Length - 4))), true);
+            else
+                File.WriteAllBytes(Path.Combine(localFolder, fileName), data);
         }
 
         private void Status(StatusTypes statusType, string message)
