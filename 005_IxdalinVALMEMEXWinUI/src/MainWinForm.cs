@@ -173,7 +173,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// <summary>
         /// Diagnostic functions available for each CALDELIO device, keyed by its string identifier.
         /// </summary>
-        private Dictionary<string, List<MCC.CaldelioDiagnosticFunctionID>> m_AvailableCaldelioFunctions;
+        private Dictionary<string, List<MCC.CaldelioDiagnosticFunctionID>> m_AvailableCaldelioFunctions = new Dictionary<string, List<MCC.CaldelioDiagnosticFunctionID>>();
         /// <summary>
         /// Pairs of device key and function still to request. A list is used instead of a
         /// dictionary so that one key can appear more than once and the request order is kept.
