@@ -4,7 +4,7 @@
 // what it is sent (configuration files, user database, network settings, outputs, history) under
 // its data folder, so that what was sent can be read back.
 // Usage: mono PanelStandIn.exe [--port 6792] [--ssh-port 8022] [--user 2] [--passcode 999999] [--data panel-data]
-//        [--serial 0000000000000000] (the 16-digit serial number as the program shows it for the panel)
+//        [--serial 6543210000000001] (16 digits, the last the sum of the others mod 10, as the program checks)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,7 @@ namespace PanelStandIn
     {
         public static void Main(string[] args)
         {
-            var options = new Dictionary<string, string> { { "port", "6792" }, { "ssh-port", "8022" }, { "user", "2" }, { "passcode", "999999" }, { "data", "panel-data" }, { "serial", "0000000000000000" } };
+            var options = new Dictionary<string, string> { { "port", "6792" }, { "ssh-port", "8022" }, { "user", "2" }, { "passcode", "999999" }, { "data", "panel-data" }, { "serial", "6543210000000001" } };
             for (int i = 0; i + 1 < args.Length; i += 2)
                 options[args[i].TrimStart('-')] = args[i + 1];
             var panel = new Panel(options["data"], options["user"], options["passcode"], options["serial"]);
