@@ -14,7 +14,7 @@ namespace Ixdalin.VALMEMEX.Tests.Migration
     /// </summary>
     public class MigratedDatabase : IDisposable
     {
-        public const string Server = "Host=127.0.0.1;Username=valmemex;Password=valmemex;Database=valmemex;Pooling=false";
+        public const string Server = "Host=127.0.0.1;Username=valmemex;Password=valmemex;Database=postgres;Pooling=false";
         public readonly string Name = "valmemex_test_" + Guid.NewGuid().ToString("N");
         public readonly string ConnectionString;
         public readonly int VersionBefore;
