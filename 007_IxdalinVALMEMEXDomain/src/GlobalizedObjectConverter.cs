@@ -10,6 +10,15 @@ namespace Ixdalin.VALMEMEX.Domain
     /// </summary>
     public class GlobalizedObjectConverter : ExpandableObjectConverter
     {
+        /// <summary>
+        /// All of the object's properties, browsable or not: the callers look one up by name (a
+        /// panel user's "Name", ...) for its display name.
+        /// </summary>
+        public new PropertyDescriptorCollection GetProperties(object value)
+        {
+            return GetProperties(null, value, null);
+        }
+
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
             List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
