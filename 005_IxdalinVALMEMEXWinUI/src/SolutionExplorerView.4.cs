@@ -826,7 +826,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                     }
                     
-                    addTo.Nodes.Insert(nInsertIndex, node);
+                    // An index past either end puts the node at that end, as Windows Forms on .NET
+                    // does (Mono's Insert throws).
+                    addTo.Nodes.Insert(Math.Max(0, Math.Min(nInsertIndex, addTo.Nodes.Count)), node);
 
                     // A ported device gets a placeholder so its ports load only when expanded.
                     if (device is PortedDevice && (device as PortedDevice).GetVisiblePortsWithConnectedDevices().Count > 0)
