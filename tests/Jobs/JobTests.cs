@@ -165,16 +165,54 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
         public void SearchFindsTheItemsWhoseNameHoldsTheText()
         {
             MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel");
-            using (frmSearchFromName search = new frmSearchFromName())
+            using (frmSearchFromName search = Search("ir270 (1"))
             {
-                ((TextBox)typeof(frmSearchFromName).GetField("txtSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search)).Text = "ir270 (1";
-                typeof(frmSearchFromName).GetMethod("btnSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
-
                 List<Device> expected = panel.GetConnectedDeviceList().FindAll(d => d.Name.StartsWith("IR270 (1"));
                 Assert.NotEmpty(expected);
                 Assert.Equal(expected.Cast<object>(), search.foundResults.Select(r => r.FoundObject));
                 Assert.All(search.foundResults, r => Assert.False(string.IsNullOrEmpty(r.DisplayName)));
             }
+        }
+
+        /// <summary>Job 18: Review › Search for a panel user's name: the user is found by its Name, which the grid does not show.</summary>
+        [Fact]
+        public void SearchFindsAPanelUserByName()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel");
+            PanelUser user = panel.PanelUserListPP.First(u => !string.IsNullOrEmpty(u.Name));
+            using (frmSearchFromName search = Search(user.Name))
+            {
+                FindResult found = search.foundResults.Single(r => r.FoundObject == user);
+                Assert.Equal("Name", found.PropertyName);
+                Assert.False(string.IsNullOrEmpty(found.DisplayName));
+            }
+        }
+
+        /// <summary>Jobs 13, 14: the Domain's forms that Create opens (MWF.14-16) and the day model's control read their designer resources.</summary>
+        [Fact]
+        public void TheDomainFormsOfCreateAreMadeWithTheirResources()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            using (ListManagementForm form = new ListManagementForm("Area/Time Models", 1))
+            {
+                Assert.NotNull(((Button)form.Controls["m_AddButton"]).Image);
+            }
+            using (new TimeModelWizard(panel.GenerateNewTimeModelName("Time Model")))
+            using (new HolidayWizard(new SpecialDay(panel.GenerateNewHolidayName("Holiday"), DateTime.Now.Date)))
+            using (new AreaTimeModelWizard(panel.GenerateNewAreaTimeModelName("Area Time Model")))
+            using (new ScheduleWizard(panel.GenerateNewScheduleName("Schedule")))
+            using (new DayModelControl())
+            {
+            }
+        }
+
+        /// <summary>Types the text into the search form and presses its Search button.</summary>
+        private static frmSearchFromName Search(string text)
+        {
+            frmSearchFromName search = new frmSearchFromName();
+            ((TextBox)typeof(frmSearchFromName).GetField("txtSearch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search)).Text = text;
+            typeof(frmSearchFromName).GetMethod("btnSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+            return search;
         }
     }
 }
