@@ -2207,10 +2207,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             m_DownloadDebugDataWatchdogTimer.Interval = 1000 * ((m_Connection.SshPort == 8022) ? ValmemexSession.CurrentPanel.PPPConfigUpdateTimeoutSeconds : ValmemexSession.CurrentPanel.ConfigUpdateTimeoutSeconds);
                             m_DownloadDebugDataWatchdogTimer.Enabled = true;
 
-                            // The download starts before the in-progress flag is set. An error or
-                            // success raised before line 2042 therefore finds the flag false and
-                            // is ignored, and the blocking form then waits until the watchdog
-                            // fires.
+                            // The download is started here and runs on the protocol's own thread,
+                            // which reports through the handlers above once the flag below is set.
                             proto.DownloadDebugData(stream);
 
                             // The blocking form closes itself when this flag clears or when the

@@ -218,23 +218,29 @@ namespace Ixdalin.MAP.Communication.Protocol
             }
         }
 
-        /// <summary>Has the panel collect its support data and copies it into the stream.</summary>
+        /// <summary>
+        /// Starts the panel collecting its support data and returns; on a thread of its own the data
+        /// is then copied into the stream and the outcome reported through the events.
+        /// </summary>
         public void DownloadDebugData(Stream target)
         {
-            try
+            new System.Threading.Thread(delegate()
             {
-                Status("Collecting support data on the panel", 0, 1);
-                var file = Link.Request<string>("CreateDebugData", m_Connection.ConnectionTimeoutMilliseconds);
-                var data = Link.Request<byte[]>("GetFile", m_Connection.ConnectionTimeoutMilliseconds, file);
-                target.Write(data, 0, data.Length);
-                Status("Support data received", 1, 1);
-                if (OnSuccessfulDebugDiagnosticsDownload != null)
-                    OnSuccessfulDebugDiagnosticsDownload(this, file);
-            }
-            catch (Exception ex)
-            {
-                Fail(ex);
-            }
+                try
+                {
+                    Status("Collecting support data on the panel", 0, 1);
+                    var file = Link.Request<string>("CreateDebugData", m_Connection.ConnectionTimeoutMilliseconds);
+                    var data = Link.Request<byte[]>("GetFile", m_Connection.ConnectionTimeoutMilliseconds, file);
+                    target.Write(data, 0, data.Length);
+                    Status("Support data received", 1, 1);
+                    if (OnSuccessfulDebugDiagnosticsDownload != null)
+                        OnSuccessfulDebugDiagnosticsDownload(this, file);
+                }
+                catch (Exception ex)
+                {
+                    Fail(ex);
+                }
+            }) { IsBackground = true, Name = "DownloadDebugData" }.Start();
         }
 
         public void Dispose()
