@@ -85,7 +85,7 @@ namespace Ixdalin.MAP.Communication.DHCP
                 byte[] type;
                 if (dhcp == null || !dhcp.D_options.TryGetValue(53, out type))
                     continue;
-                string macId = string.Join(":", dhcp.D_chaddr.Take(6).Select(b => b.ToString("X2")));
+                string macId = string.Join("-", dhcp.D_chaddr.Take(6).Select(b => b.ToString("X2")));
                 var handler = type[0] == (byte)DhcpMsgTypes.DHCPDISCOVER ? DhcpDiscoverReceived
                     : type[0] == (byte)DhcpMsgTypes.DHCPREQUEST ? DhcpRequestReceived
                     : type[0] == (byte)DhcpMsgTypes.DHCPINFORM ? DhcpInformReceived : null;
