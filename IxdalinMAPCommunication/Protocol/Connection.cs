@@ -144,7 +144,6 @@ namespace Ixdalin.MAP.Communication.Protocol
 
         private void OnEventReceived(string name, Newtonsoft.Json.Linq.JToken args)
         {
-            ResetInactivityWatchdog();
             if (name == "HeartbeatAck")
             {
                 m_LastHeartbeatAck = DateTime.Now;
@@ -206,7 +205,7 @@ namespace Ixdalin.MAP.Communication.Protocol
             }
         }
 
-        /// <summary>Starts the inactivity time over; the panel's messages and the user's commands call it.</summary>
+        /// <summary>Starts the inactivity time over; the commands the user's work sends call it (not the heartbeat, nor the panel's messages).</summary>
         public void ResetInactivityWatchdog()
         {
             if (m_InactivityTimer != null)
