@@ -123,8 +123,11 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     #region on board DDIF
                     case (OnboardDDIFDeviceType):
                         // The onboard DDIF is always initialized fresh from the panel rather than
-                        // looked up by SIID.
-                        OnboardDDIFDevice onboardDDIFDevice = thisPanel.PanelRootDevice.InitializeOnboardDDIF(thisPanel, true);
+                        // looked up by SIID. Its ports get no default devices: the received tamper
+                        // and aux devices are connected to them below; only the BIS device, which the
+                        // device file does not hold, is added.
+                        OnboardDDIFDevice onboardDDIFDevice = thisPanel.PanelRootDevice.InitializeOnboardDDIF(thisPanel, false);
+                        onboardDDIFDevice.AddBISDevice();
                         onboardDDIFDevice.Name = configPackage.Name;
 
                         foreach (Item item in configPackage.Items)
