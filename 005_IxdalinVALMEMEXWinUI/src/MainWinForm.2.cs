@@ -388,7 +388,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         ShowMessageBox(GlobalizedResourceManager.GetString("UserPermissionVALMEMEXPasscodeMessage"), GlobalizedResourceManager.GetString(
                                     "MapSecurityPanel.VALMEMEXPasscode.DisplayName"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                else if (e.ErrorCode == ValidationErrorCodeTypes.EntryTagChangeBisPasscode)
+                else if (e.ErrorCode == ValidationErrorCodeTypes.BISPasscodeSpecificValidation || e.ErrorCode == ValidationErrorCodeTypes.BISPasscodeNumericValidation
+                    || e.ErrorCode == ValidationErrorCodeTypes.BISPasscodeSpecificValidation151)
                 {
                     // The using block disposes the dialog when it closes. The field still refers
                     // to the disposed form afterwards.
