@@ -87,10 +87,15 @@ namespace PanelStandIn
             return path;
         }
 
-        private void Record(string eventName, string siid)
+        /// <summary>
+        /// Logs an event with the trigger action it stands for: TA_OCCUR when something happens,
+        /// TA_RESTORAL when a command takes it back (disarm, unbypass, unblock, output off),
+        /// TA_ACKNOWLEDGE when event memory is cleared.
+        /// </summary>
+        private void Record(string eventName, string siid, string triggerAction = "TA_OCCUR")
         {
             var history = (JArray)m_State["History"];
-            history.Add(new JObject { ["EventId"] = history.Count + 1, ["EventName"] = eventName, ["EventTime"] = DateTime.Now, ["SourceSIID"] = siid, ["Parameters"] = new JArray() });
+            history.Add(new JObject { ["EventId"] = history.Count + 1, ["EventName"] = eventName, ["EventTime"] = DateTime.Now, ["SourceSIID"] = siid, ["TriggerAction"] = triggerAction, ["Parameters"] = new JArray() });
         }
 
         public void Serve(TcpClient client)
@@ -179,6 +184,26 @@ namespace PanelStandIn
                 return (string)System.Xml.Linq.XDocument.Load(xml).Descendants("VALMEMEX_Item").FirstOrDefault(e => (string)e.Attribute("Item") == "PanelDescription")?.Attribute("Value") ?? string.Empty;
         }
 
+        /// <summary>
+        /// The areas, points and outputs in the configuration last sent, each SIID (as the program writes it in its
+        /// requests: no leading zeros in the last two parts) with the request that reports its state.
+        /// </summary>
+        private Dictionary<string, string> ConfiguredItems()
+        {
+            var items = new Dictionary<string, string>();
+            foreach (string path in Directory.GetFiles(FilePath("config"), "*.xml.bz2"))
+                using (var xml = new ICSharpCode.SharpZipLib.BZip2.BZip2InputStream(File.OpenRead(path)))
+                    foreach (var package in System.Xml.Linq.XDocument.Load(xml).Descendants("Config_Package"))
+                    {
+                        string[] siid = ((string)package.Attribute("SIID") ?? string.Empty).Split('.');
+                        string request = siid.Length != 5 ? null : ((string)package.Attribute("Type")).EndsWith("_Area") ? "RequestAreaStatus"
+                            : siid[2] == "Point" ? "RequestPointStatus" : siid[2] == "Output" ? "RequestOutputStatus" : null;
+                        if (request != null)
+                            items[string.Join(".", siid[0], siid[1], siid[2], int.Parse(siid[3]), int.Parse(siid[4]))] = request;
+                    }
+            return items;
+        }
+
         private static bool IsPost(string command)
         {
             return new[] { "Heartbeat", "ResetPersistentData", "SetSystemTime", "SetHeartbeatPeriod", "FileReadRequest", "ConfigurationFileTransferComplete", "TestAlarmRequest", "Arm", "BlockPoint", "BypassPoint", "ChangeOutputState", "SetPeripheralBusDeviceOperatingState", "CALDELIODiagnosticRequest", "CancelCALDELIODiagnosticCommand", "UpdateNetworkConfiguration" }.Contains(command);
@@ -213,7 +238,11 @@ namespace PanelStandIn
                 case "RequestMapPanelType": raise("MapPanelTypeReceived", new { MapPanelType = (string)m_State["MapPanelType"] }); return null;
                 case "RequestRsakeySize": raise("RsaKeysizeReceived", new { RsaKeySize = "2048" }); return null;
                 case "RequestCurrentConfigurationPath": raise("ConfigPathReceived", new { ConfigPath = "config" }); return null;
-                case "RequestPanelStatus": raise("PanelStatusReceived", new { Status = "RefreshReqCompleted" }); return null;
+                case "RequestPanelStatus":
+                    // A refresh: the panel reports the state of each area, point and output of the configuration last sent, then that it is done.
+                    foreach (var item in ConfiguredItems())
+                        Handle(item.Value, new JArray(item.Key), raise);
+                    raise("PanelStatusReceived", new { Status = "RefreshReqCompleted" }); return null;
                 case "RequestSystemTime": raise("SystemTimeReceived", new { Timestamp = DateTime.UtcNow.AddSeconds((double)m_State["TimeOffsetSeconds"]) }); return null;
                 case "SetSystemTime": m_State["TimeOffsetSeconds"] = ((DateTime)a[0]).ToUniversalTime().Subtract(DateTime.UtcNow).TotalSeconds; Record("SystemTimeSet", null); return null;
                 case "SetHeartbeatPeriod": m_State["HeartbeatPeriod"] = a[0]; raise("SetHeartbeatPeriodResponseReceived", null); return null;
@@ -224,18 +253,18 @@ namespace PanelStandIn
                     m_State["Network"] = new JObject { ["IpAddress"] = a[1], ["Gateway"] = a[2], ["NetMask"] = a[3], ["PreferredDNS"] = a[5], ["AlternateDNS"] = a[6] }; Record("NetworkConfigurationChanged", null); return null;
                 case "FileReadRequest": raise("FileReadResponseReceived", new { FileData = File.ReadAllBytes(FilePath((string)a[0])) }); return null;
                 case "Arm":
-                    m_State["Areas"][(string)a[1]] = (string)a[0] == "NoAlarm" ? "disarmed" : "NotApplicable"; Record("Arm", (string)a[1]);
+                    m_State["Areas"][(string)a[1]] = (string)a[0] == "NoAlarm" ? "disarmed" : "NotApplicable"; Record("Arm", (string)a[1], (string)a[0] == "NoAlarm" ? "TA_RESTORAL" : "TA_OCCUR");
                     raise("ArmingStateChangeReceived", new { AreaSIID = (string)a[1], Condition = (string)m_State["Areas"][(string)a[1]], ReadyToArmState = 1 }); return null;
-                case "RequestAreaStatus": raise("AreaStatusReceived", new { Status = new { AreaSiid = (string)a[0], ArmingState = (string)m_State["Areas"][(string)a[0]] ?? "disarmed", ReadyToArmState = 1, AreaMode = 0, SummaryState = 0 } }); return null;
+                case "RequestAreaStatus": raise("AreaStatusReceived", new { Status = new { AreaSiid = (string)a[0], ArmingState = (string)m_State["Areas"][(string)a[0]] ?? "disarmed", ReadyToArmState = 1, NumDeviceBypassed = ((JArray)m_State["Bypassed"][(string)a[0]] ?? new JArray()).Count, AreaMode = 0, SummaryState = 0 } }); return null;
                 case "BypassPoint": case "BlockPoint":
                     var set = (JObject)m_State[command == "BypassPoint" ? "Bypassed" : "Blocked"];
                     var list = (JArray)(set[(string)a[1]] ?? (set[(string)a[1]] = new JArray()));
                     foreach (var item in list.Where(x => (string)x == (string)a[2]).ToList()) item.Remove();
                     if ((string)a[0] == "Alarm") list.Add(a[2]);
-                    Record(command, (string)a[2]); return null;
-                case "RequestBypassStatus": raise("BypassStatusReceived", new { AreaSIID = (string)a[0], BypassId = 1, BypassInfos = ((JArray)m_State["Bypassed"][(string)a[0]] ?? new JArray()).Select(s => new { SIID = (string)s }) }); return null;
+                    Record(command, (string)a[2], (string)a[0] == "Alarm" ? "TA_OCCUR" : "TA_RESTORAL"); return null;
+                case "RequestBypassStatus": raise("BypassStatusReceived", new { AreaSIID = (string)a[0], BypassId = 1, BypassInfos = ((JArray)m_State["Bypassed"][(string)a[0]] ?? new JArray()).Select(s => new { SIID = (string)s, BypassType = "BypassTrue" }) }); return null;
                 case "RequestBlockStatus": raise("BlockStatusReceived", new { AreaSIID = (string)a[0], BlockId = 1, PointSIIDs = m_State["Blocked"][(string)a[0]] ?? new JArray() }); return null;
-                case "ChangeOutputState": m_State["Outputs"][(string)a[1]] = a[0]; Record("OutputChanged", (string)a[1]); return null;
+                case "ChangeOutputState": m_State["Outputs"][(string)a[1]] = a[0]; Record("OutputChanged", (string)a[1], (string)a[0] == "Off" ? "TA_RESTORAL" : "TA_OCCUR"); return null;
                 case "RequestOutputStatus": raise("OutputStatusReceived", new { Status = new { SIID = (string)a[0], OutputPattern = (string)m_State["Outputs"][(string)a[0]] ?? "Off" } }); return null;
                 case "RequestPointStatus": raise("PointStatusReceived", new { Status = new { SIID = (string)a[0], LastWalkTestTime = DateTime.Now } }); return null;
                 case "RequestDeviceStatus": raise("DeviceStatusReceived", new { Status = new { SIID = (string)a[0] } }); return null;
@@ -243,7 +272,7 @@ namespace PanelStandIn
                 case "RequestDeactivateStatus": raise("DeactivateStatusReceived", new { Status = new { SIID = (string)a[0] } }); return null;
                 case "RequestSimPinStatus": raise("SimPinStatusReceived", new { Status = new { SIID = (string)a[0] } }); return null;
                 case "TestAlarmRequest": raise("TestAlarmRequestStatusReceived", new { Status = new { SIID = (string)a[0], TestAlarmRequestStatusTypes = "Accepted" } }); Record("TestAlarm", (string)a[0]); return null;
-                case "RequestClearEventMemory": Record("EventMemoryCleared", (string)a[0]); return null;
+                case "RequestClearEventMemory": Record("EventMemoryCleared", (string)a[0], "TA_ACKNOWLEDGE"); return null;
                 case "RequestBDBDeviceInformation": return null;
                 case "CALDELIODiagnosticRequest": raise("CALDELIODiagnosticDataReceived", new { DeviceSiid = (string)a[0], Status = "DiagnosticsStopped" }); return null;
 
@@ -341,10 +370,39 @@ namespace PanelStandIn
             foreach (var list in lists)
             {
                 var items = (JArray)db[list[0]] ?? new JArray();
-                root.Add(new System.Xml.Linq.XElement(list[1], items.Select(item => new System.Xml.Linq.XElement(list[2],
+                root.Add(new System.Xml.Linq.XElement(list[1], items.Select(item => list[0] == "User" ? UserXml(item, db) : new System.Xml.Linq.XElement(list[2],
                     new System.Xml.Linq.XElement("Guid", (string)item["Guid"]), new System.Xml.Linq.XElement(list[4], (string)item[list[3]] ?? string.Empty)))));
             }
             return root.ToString();
+        }
+
+        /// <summary>A user record in the elements a panel user is read from (its field as sent, the element's name), with its passcodes.</summary>
+        private static System.Xml.Linq.XElement UserXml(JToken user, JObject db)
+        {
+            var fields = new[]
+            {
+                "Guid", "Guid", "UserID", "UserLoginId", "FirstName", "FirstName", "LastName", "LastName", "UserType", "UserType", "IsActive", "Active",
+                "AutoActivateDate", "AutoActivateDate", "AutoInactivateDate", "AutoInactivateDate", "InactivateOnNextLogin", "InactivateOnNextLogin",
+                "PasscodeChangeNextLogin", "ForcePasscodeChangeOnNextLogin", "UsesExitDelay2", "UseExit2Delay", "IsDeadman", "IsDeadman",
+                "WasDeleted", "Deleted", "IsOIIUser", "IsOIIUser", "IsKeypadLoginAllowed", "IsKeypadLoginAllowed"
+            };
+            var element = new System.Xml.Linq.XElement("PanelUser");
+            for (int i = 0; i < fields.Length; i += 2)
+                if (user[fields[i]] != null && user[fields[i]].Type != JTokenType.Null)
+                    element.Add(new System.Xml.Linq.XElement(fields[i + 1], XmlValue(user[fields[i]])));
+            foreach (var passcode in ((JArray)db["Password"] ?? new JArray()).Where(p => JToken.DeepEquals(p["UserGuid"], user["Guid"])))
+            {
+                string name = (string)passcode["PasscodeType"] == "User" ? "Pin" : (string)passcode["PasscodeType"] == "Duress" ? "DuressPin" : null;
+                if (name != null)
+                    element.Add(new System.Xml.Linq.XElement(name, new[] { "Passcode", "ValidDate", "ExpiryDate", "Guid" }.Select(f => new System.Xml.Linq.XElement(f, XmlValue(passcode[f])))));
+            }
+            return element;
+        }
+
+        private static string XmlValue(JToken value)
+        {
+            return value.Type == JTokenType.Boolean ? System.Xml.XmlConvert.ToString((bool)value)
+                : value.Type == JTokenType.Date ? System.Xml.XmlConvert.ToString((DateTime)value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind) : (string)value;
         }
     }
 }

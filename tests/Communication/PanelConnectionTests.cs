@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -10,6 +12,9 @@ using Ixdalin.MAP.Communication.Protocol;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities.Manifest;
 using MapSecurityPanelFactory = Ixdalin.VALMEMEX.Domain.MapSecurityPanelFactory;
+using OutputDevice = Ixdalin.VALMEMEX.Domain.OutputDevice;
+using PanelHelper = Ixdalin.VALMEMEX.Application.PanelHelper;
+using TamperDevice = Ixdalin.VALMEMEX.Domain.TamperDevice;
 using PanelCreationInfo = Ixdalin.VALMEMEX.Domain.PanelCreationInfo;
 using ValmemexSession = Ixdalin.VALMEMEX.Domain.ValmemexSession;
 using Ixdalin.VALMEMEX.GenericConfig;
@@ -62,32 +67,37 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             return connection;
         }
 
-        /// <summary>A small panel's configuration as 010 writes it for the send form (SendToPanelForm.3) is sent and read back.</summary>
-        [Fact]
-        public void SentConfigurationIsReadBackAndAnUnchangedOneIsNotSentAgain()
+        /// <summary>Writes the "Panel Only" preset's configuration as 010 does for the send form (SendToPanelForm.3); gives its checksum.</summary>
+        private static string WriteConfiguration(string folder)
         {
-            int sshPort;
-            var connection = Login(StartPanel(out sshPort));
             ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",
                 new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
             ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(StaticConfigFileHelper).Assembly
                 .GetType("Ixdalin.VALMEMEX.Win.UI.Properties.Settings").GetProperty("Default").GetValue(null, null);
             settings["StaticConfigFilePath"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportFilesForMAP1500");
             settings["OverrideStaticConfigFilePath"] = true;
-            string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid());
             Directory.CreateDirectory(folder);
-            string checksum;
             try
             {
                 new ConfigManager().WriteConfigFiles(ValmemexSession.CurrentPanel, folder, StaticConfigFileHelper.BehaviorProfileFilePath(),
                     StaticConfigFileHelper.LprFilePath(ValmemexSession.CurrentPanel), string.Empty, string.Empty, string.Empty, string.Empty, ApplicationDetails.ProductVersion);
-                checksum = new ConfigManager().CalcChecksum(ValmemexSession.CurrentPanel, StaticConfigFileHelper.BehaviorProfileFilePath(),
+                return new ConfigManager().CalcChecksum(ValmemexSession.CurrentPanel, StaticConfigFileHelper.BehaviorProfileFilePath(),
                     StaticConfigFileHelper.LprFilePath(ValmemexSession.CurrentPanel), ApplicationDetails.ProductVersion, false);
             }
             finally
             {
                 settings["OverrideStaticConfigFilePath"] = false;
             }
+        }
+
+        /// <summary>A small panel's configuration is sent and read back.</summary>
+        [Fact]
+        public void SentConfigurationIsReadBackAndAnUnchangedOneIsNotSentAgain()
+        {
+            int sshPort;
+            var connection = Login(StartPanel(out sshPort));
+            string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid());
+            string checksum = WriteConfiguration(folder);
 
             string result = null;
             var protocol = new FileReconciliationProtocol(connection);
@@ -169,6 +179,64 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             connection.RealTimeSocket.RequestOutputStatus("1.1.Output.1.1");
             Assert.True(done.WaitOne(5000));
             Assert.Equal(OutputPatternTypes.On, status.OutputPattern);
+            connection.Close();
+        }
+
+        /// <summary>
+        /// Diagnostics › Refresh on firmware 1.5.7 (MWF.32) asks for the panel status only: the panel reports the state of the
+        /// sent panel's areas, points and outputs by itself, then that the refresh is done.
+        /// </summary>
+        [Fact]
+        public void RefreshReportsTheSentPanelsAreasPointsAndOutputs()
+        {
+            int sshPort;
+            var connection = Login(StartPanel(out sshPort));
+            string folder = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid());
+            WriteConfiguration(folder);
+            var protocol = new FileReconciliationProtocol(connection);
+            protocol.OnSuccessRebootRequired += (s, e) => e.Reboot = false;
+            protocol.UploadAllConfigurationFiles(folder, null);
+            Directory.Delete(folder, true);
+            var panel = ValmemexSession.CurrentPanel;
+            string output = panel.GetSiidForDatabase(panel.GetConnectedDeviceList().OfType<OutputDevice>().First().SIID);
+            connection.RealTimeSocket.ChangeOutputState(OutputPatternTypes.On, output);
+
+            var areas = new List<string>();
+            var points = new List<string>();
+            var outputs = new Dictionary<string, OutputPatternTypes>();
+            var done = new ManualResetEvent(false);
+            connection.RealTimeSocket.AreaStatusReceived += (s, e) => areas.Add(panel.GetSiidForDatabase(e.Status.AreaSiid));
+            connection.RealTimeSocket.PointStatusReceived += (s, e) => points.Add(panel.GetSiidForDatabase(e.Status.SIID));
+            connection.RealTimeSocket.OutputStatusReceived += (s, e) => outputs[panel.GetSiidForDatabase(e.Status.SIID)] = e.Status.OutputPattern;
+            connection.RealTimeSocket.PanelStatusReceived += (s, e) => { if (e.Status == PanelStatusTypes.RefreshReqCompleted) done.Set(); };
+            connection.RealTimeSocket.RequestPanelStatus();
+            Assert.True(done.WaitOne(5000));
+            Assert.NotEmpty(panel.GetAllAreaList());
+            Assert.All(panel.GetAllAreaList(), a => Assert.Contains(panel.GetSiidForDatabase(a.SIID), areas));
+            // The preset's one point is its onboard tamper switch.
+            Assert.Contains(panel.GetSiidForDatabase(panel.GetConnectedDeviceList().OfType<TamperDevice>().Single().SIID), points);
+            Assert.Equal(OutputPatternTypes.On, outputs[output]);
+            connection.Close();
+        }
+
+        /// <summary>Get Current (MWF.30) reads the panel's history; each event carries the trigger action the history list shows.</summary>
+        [Fact]
+        public void HistoryEventsCarryTheirTriggerAction()
+        {
+            int sshPort;
+            var connection = Login(StartPanel(out sshPort));
+            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",
+                new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
+            connection.RealTimeSocket.ChangeOutputState(OutputPatternTypes.On, "1.1.Output.1.1");
+            connection.RealTimeSocket.ChangeOutputState(OutputPatternTypes.Off, "1.1.Output.1.1");
+            var done = new ManualResetEvent(false);
+            connection.RealTimeSocket.OutputStatusReceived += (s, e) => done.Set();
+            connection.RealTimeSocket.RequestOutputStatus("1.1.Output.1.1");
+            Assert.True(done.WaitOne(5000));
+
+            connection.OpenHistoryDatabase("VALMEMEX", 5000);
+            var events = connection.HistoryDBSocket.GetNumberOfHistoryEventsSinceEventID(0, 100).Where(h => h.SourceSIID == "1.1.Output.1.1");
+            Assert.Equal(new[] { "TA_OCCUR", "TA_RESTORAL" }, events.Select(h => PanelHelper.CreatePanelEvent(h).TriggerAction));
             connection.Close();
         }
     }
