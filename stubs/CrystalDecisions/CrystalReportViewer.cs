@@ -1,7 +1,8 @@
 // Stand-in for Crystal Reports (CrystalDecisions.Windows.Forms), which no registry serves: a plain report
 // viewer. A tool strip (page buttons, print, group tree, ...), a page view whose "Main Report" tab shows the
 // report's parameters above a list of its rows (a page at a time), a group tree and a status bar
-// ("Current Page No.: n", "Total Page No.: n", "Zoom Factor: n%").
+// ("Current Page No.: n", "Total Page No.: n", "Zoom Factor: n%"). The tool strip is enabled once a report
+// is shown; a print that fails is reported in a message box.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -86,6 +87,9 @@ namespace CrystalDecisions.Windows.Forms
                     SelectRow((int)e.Node.Tag);
                 }
             };
+
+            // Like the viewer it stands in for, it offers its commands only once it shows a report.
+            m_ToolStrip.Enabled = false;
 
             Controls.Add(m_PageView);
             Controls.Add(m_GroupTree);
@@ -198,6 +202,7 @@ namespace CrystalDecisions.Windows.Forms
 
             m_Page = 0;
             ShowPage(1);
+            m_ToolStrip.Enabled = true;
         }
 
         private int PageCount
@@ -318,7 +323,15 @@ namespace CrystalDecisions.Windows.Forms
                     }
                     e.HasMorePages = next < lines.Count;
                 };
-                document.Print();
+                try
+                {
+                    document.Print();
+                }
+                catch (Exception ex)
+                {
+                    // A failed print (no printer, say) is reported to the user; the viewer goes on.
+                    MessageBox.Show(this, ex.Message, "Print Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
     }

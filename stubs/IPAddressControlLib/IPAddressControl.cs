@@ -1,6 +1,7 @@
 // Stand-in for IPAddressControlLib (third-party): an IPv4 address entry control of four number fields,
 // built on Windows Forms. Text is "a.b.c.d" ("..." when blank); each field takes up to three digits, '.'
-// or a full field moves on to the next one; TextChanged is raised on every change. Range checks are left
+// after a field's digits or a full field moves on to the next one with its digits selected (typing replaces
+// them); TextChanged is raised on every change. Range checks are left
 // to the callers (they read GetLowerFieldRange/GetUpperFieldRange in their TextChanged handlers).
 using System;
 using System.Drawing;
@@ -145,13 +146,15 @@ namespace IPAddressControlLib
 
         private void OnFieldKeyPress(int index, KeyPressEventArgs e)
         {
+            TextBox field = m_Fields[index];
             if (e.KeyChar == '.' || e.KeyChar == ' ')
             {
+                // A separator after a field's digits moves on; one typed into a field just entered (all selected) does not.
                 e.Handled = true;
-                if (index + 1 < FieldCount && m_Fields[index].Text.Length > 0)
-                    SetFieldCursor(index + 1, FieldCursorPos.FirstChar);
+                if (index + 1 < FieldCount && field.Text.Length > 0 && field.SelectionLength == 0 && field.SelectionStart > 0)
+                    SelectField(index + 1);
             }
-            else if (e.KeyChar == '\b' && m_Fields[index].SelectionStart == 0 && m_Fields[index].SelectionLength == 0 && index > 0)
+            else if (e.KeyChar == '\b' && field.SelectionStart == 0 && field.SelectionLength == 0 && index > 0)
             {
                 e.Handled = true;
                 SetFieldCursor(index - 1, FieldCursorPos.LastChar);
@@ -169,12 +172,20 @@ namespace IPAddressControlLib
             OnTextChanged(EventArgs.Empty);
             TextBox field = m_Fields[index];
             if (field.Focused && field.Text.Length == field.MaxLength && field.SelectionStart == field.MaxLength && index + 1 < FieldCount)
-                SetFieldCursor(index + 1, FieldCursorPos.FirstChar);
+                SelectField(index + 1);
         }
 
-        protected override void OnResize(EventArgs e)
+        /// <summary>Moves on to a field with its digits selected, so that what is typed next replaces them.</summary>
+        private void SelectField(int index)
         {
-            base.OnResize(e);
+            m_Fields[index].Focus();
+            m_Fields[index].SelectAll();
+        }
+
+        // The fields are laid out on every layout pass, so that they fit again after the form scales the control's children.
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
             LayoutFields();
         }
 
