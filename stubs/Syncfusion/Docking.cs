@@ -3,6 +3,7 @@
 // host form (a caption with the dock label, a hide button and a menu button); panes can be shown,
 // hidden, auto-hidden (collapsed to their caption), floated and docked to another side. The manager
 // raises DockVisibilityChanged, DockContextMenu and, when the host form loads, NewDockStateEndLoad.
+// The theme shows as the colours of the panes' captions.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -131,6 +132,7 @@ namespace Syncfusion.Windows.Forms.Tools
         private ContainerControl m_Host;
         private bool m_Loaded;
         private bool m_Initializing;
+        private Office2007Theme m_Theme;
 
         public event EventHandler NewDockStateEndLoad;
         public event DockVisibilityChangedEventHandler DockVisibilityChanged;
@@ -174,7 +176,18 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color MetroCaptionColor { get; set; }
         public Color MetroColor { get; set; }
         public Color MetroSplitterBackColor { get; set; }
-        public Office2007Theme Office2007Theme { get; set; }
+        /// <summary>The theme shows as the colours of the panes' captions and splitters.</summary>
+        public Office2007Theme Office2007Theme
+        {
+            get { return m_Theme; }
+            set
+            {
+                m_Theme = value;
+                foreach (DockPane p in m_Panes.Values)
+                    p.ShowTheme(value);
+            }
+        }
+
         public bool ReduceFlickeringInRtl { get; set; }
         public bool ThemesEnabled { get; set; }
         public VisualStyle VisualStyle { get; set; }
@@ -353,6 +366,7 @@ namespace Syncfusion.Windows.Forms.Tools
             if (!m_Panes.ContainsKey(info.Side))
             {
                 var pane = new DockPane(this, info.Side);
+                pane.ShowTheme(m_Theme);
                 m_Panes[info.Side] = pane;
                 pane.Rebuild();
                 EnsureOrder();
@@ -501,6 +515,20 @@ namespace Syncfusion.Windows.Forms.Tools
             Controls.Add(m_Caption);
             Leave += delegate { UpdateCollapse(false); };
             m_Splitter.SplitterMoved += delegate { if (m_Expanded || !AllAutoHide()) m_Extent = Horizontal ? Width : Height; };
+        }
+
+        public void ShowTheme(Office2007Theme theme)
+        {
+            ThemeColors colors = ThemeColors.Of(theme);
+            m_Caption.BackColor = colors.Band;
+            m_Splitter.BackColor = colors.Band;
+            BackColor = colors.Body;
+            m_Title.ForeColor = colors.BandText;
+            foreach (Button button in m_Caption.Controls.OfType<Button>())
+            {
+                button.BackColor = colors.Band;
+                button.ForeColor = colors.BandText;
+            }
         }
 
         private static Button CaptionButton(string text)

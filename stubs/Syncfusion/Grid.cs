@@ -699,7 +699,20 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public bool AllowSetCurrentRecordOnFocus { get; set; }
         public bool AutoPopulateRelations { get; set; }
         public string VersionInfo { get; set; }
-        public GridVisualStyles GridVisualStyles { get; set; }
+        /// <summary>The style shows as the colours of the caption.</summary>
+        public GridVisualStyles GridVisualStyles
+        {
+            get { return m_Style; }
+            set
+            {
+                m_Style = value;
+                ThemeColors colors = ThemeColors.Of(value);
+                m_Caption.BackColor = colors.Band;
+                m_Caption.ForeColor = colors.BandText;
+            }
+        }
+
+        private GridVisualStyles m_Style;
         public Office2007Theme Office2007Theme { get; set; }
         public bool ThemesEnabled { get; set; }
         public Size BeforeTouchSize { get; set; }

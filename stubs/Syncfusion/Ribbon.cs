@@ -2,7 +2,8 @@
 // the items the ribbon hosts): a small Windows Forms replacement written from this program's callers.
 // The ribbon shows a menu button that opens the office menu (main, system and recent-items panels),
 // a quick access toolbar with a customise drop-down, a row of tabs and, below them, the panel of the
-// selected tab with its tool strip groups. Colour schemes and other look settings are kept as values.
+// selected tab with its tool strip groups. The colour scheme shows as the colours of the header, tab row and
+// panels; other look settings are kept as values.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -210,25 +211,30 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 
-    /// <summary>A check box on a tool strip.</summary>
-    public class ToolStripCheckBox : ToolStripControlHost
+    /// <summary>A check box on a tool strip: a button that a click ticks or unticks, drawn as a check box and its text.</summary>
+    public class ToolStripCheckBox : ToolStripButton
     {
-        public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
+        private const int BoxSize = 13;
 
-        public ToolStripCheckBox() : base(new CheckBox { AutoSize = true, BackColor = Color.Transparent })
+        public ToolStripCheckBox()
         {
-            Box.CheckedChanged += delegate { CheckedChanged?.Invoke(this, EventArgs.Empty); };
-            Box.CheckStateChanged += delegate { CheckStateChanged?.Invoke(this, EventArgs.Empty); };
+            CheckOnClick = true;
+            DisplayStyle = ToolStripItemDisplayStyle.Text;
         }
 
-        private CheckBox Box { get { return (CheckBox)Control; } }
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            Size size = base.GetPreferredSize(constrainingSize);
+            return new Size(size.Width + BoxSize + 4, Math.Max(size.Height, BoxSize + 4));
+        }
 
-        public bool Checked { get { return Box.Checked; } set { Box.Checked = value; } }
-
-        public CheckState CheckState { get { return Box.CheckState; } set { Box.CheckState = value; } }
-
-        public override string Text { get { return Box.Text; } set { Box.Text = value; } }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle box = new Rectangle(2, (Height - BoxSize) / 2, BoxSize, BoxSize);
+            ControlPaint.DrawCheckBox(e.Graphics, box, (Checked ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat | (Enabled ? 0 : ButtonState.Inactive));
+            Rectangle text = new Rectangle(box.Right + 3, 0, Math.Max(0, Width - box.Right - 3), Height);
+            TextRenderer.DrawText(e.Graphics, Text, Font, text, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
     }
 
     public class OfficeButton : ToolStripButton
@@ -238,6 +244,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
     public class OfficeSplitButton : ToolStripSplitButton
     {
+        /// <summary>Pressed while its list is shown (Mono also counts the mouse button held on it).</summary>
+        public override bool Pressed { get { return DropDown.Visible; } }
+
         public string DropDownText { get; set; }
         public Font DropDownFont { get; set; }
     }
@@ -412,7 +421,10 @@ namespace Syncfusion.Windows.Forms.Tools
             m_Body.Size = new Size(500, 400);
             base.Items.Add(new ToolStripControlHost(m_Body) { AutoSize = false, Size = m_Body.Size });
             foreach (ToolStrip strip in new ToolStrip[] { MainPanel, AuxPanel, SystemPanel })
+            {
                 strip.ItemClicked += OnPanelItemClicked;
+                strip.ItemAdded += OnPanelItemAdded;
+            }
         }
 
         public OfficeMenuPanel MainPanel { get; } = new OfficeMenuPanel(true);
@@ -422,9 +434,25 @@ namespace Syncfusion.Windows.Forms.Tools
         /// <summary>The main panel's items.</summary>
         public new ToolStripItemCollection Items { get { return MainPanel.Items; } }
 
+        /// <summary>A click on an item closes the menu; Closing lets the program keep it open (for a split button's list).</summary>
         private void OnPanelItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             OnItemClicked(e);
+            Close(ToolStripDropDownCloseReason.ItemClicked);
+        }
+
+        /// <summary>A click in the list of an item of the menu closes the menu too.</summary>
+        private void OnPanelItemAdded(object sender, ToolStripItemEventArgs e)
+        {
+            if (e.Item is ToolStripDropDownItem item)
+            {
+                item.DropDown.ItemClicked -= OnListItemClicked;
+                item.DropDown.ItemClicked += OnListItemClicked;
+            }
+        }
+
+        private void OnListItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
             if (!(e.ClickedItem is ToolStripDropDownItem dd && dd.HasDropDownItems))
                 Close(ToolStripDropDownCloseReason.ItemClicked);
         }
@@ -450,6 +478,7 @@ namespace Syncfusion.Windows.Forms.Tools
         private readonly List<ToolStripTabItem> m_Tabs = new List<ToolStripTabItem>();
         private ToolStripTabItem m_Selected;
         private bool m_Minimized;
+        private ToolStripEx.ColorScheme m_ColorScheme;
 
         public event DropDownEventHandler BeforeCustomizeDropDownPopup;
         public event ContextMenuEventHandler BeforeContextMenuOpen;
@@ -496,7 +525,11 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color MenuColor { get { return m_MenuButton.BackColor; } set { m_MenuButton.BackColor = value; } }
         public Office2013ColorScheme Office2013ColorScheme { get; set; }
         public Office2013ColorTable Office2013ColorTable { get; set; }
-        public ToolStripEx.ColorScheme OfficeColorScheme { get; set; }
+        public ToolStripEx.ColorScheme OfficeColorScheme
+        {
+            get { return m_ColorScheme; }
+            set { m_ColorScheme = value; ShowColorScheme(); }
+        }
         public PictureBoxSizeMode QuickPanelImageLayout { get; set; }
         public RibbonHeaderImage RibbonHeaderImage { get; set; }
         public bool Show2010CustomizeQuickItemDialog { get; set; }
@@ -519,6 +552,24 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             if (m_Selected == null)
                 Select(m_Tabs.FirstOrDefault(t => t.Visible));
+            ShowColorScheme();
+        }
+
+        /// <summary>Shows the colour scheme plainly: the header and the tab row take its band colour, the tab panels and
+        /// their groups its body colour. The Black and Access schemes both show dark.</summary>
+        private void ShowColorScheme()
+        {
+            ThemeColors colors = ThemeColors.Of(m_ColorScheme == ToolStripEx.ColorScheme.Blue ? Office2007Theme.Blue
+                : m_ColorScheme == ToolStripEx.ColorScheme.Silver ? Office2007Theme.Silver : Office2007Theme.Black);
+            BackColor = colors.Band;
+            ThemeColors.Paint(QuickStrip, colors.Band, colors.BandText);
+            ThemeColors.Paint(m_TabStrip, colors.Band, colors.BandText);
+            foreach (ToolStripTabItem tab in m_Tabs)
+            {
+                tab.Panel.BackColor = colors.Body;
+                foreach (ToolStrip group in tab.Panel.Controls.OfType<ToolStrip>())
+                    ThemeColors.Paint(group, colors.Body, group.ForeColor);
+            }
         }
 
         internal void AddTab(ToolStripTabItem tab)

@@ -166,7 +166,19 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public Bar Bar { get; } = new Bar();
         public ArrayList SeparatorIndices { get; } = new ArrayList();
-        public Office2007Theme Office2007Theme { get; set; }
+        /// <summary>The theme shows as the toolbar's colour.</summary>
+        public Office2007Theme Office2007Theme
+        {
+            get { return m_Theme; }
+            set
+            {
+                m_Theme = value;
+                ThemeColors colors = ThemeColors.Of(value);
+                ThemeColors.Paint(this, colors.Band, colors.BandText);
+            }
+        }
+
+        private Office2007Theme m_Theme;
         public VisualStyle Style { get; set; }
         public bool ThemesEnabled { get; set; }
 
