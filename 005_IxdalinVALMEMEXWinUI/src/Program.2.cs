@@ -153,6 +153,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // soon as it is created or renamed there.
                 StartMonitoringForIniFile();
             }
+            InterpretCommandLineArgs(m_CommandLineParser);
 
             Splash.Show();
 
@@ -420,9 +421,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (commandLineArgs["debugLevel"] != null || commandLineArgs["d"] != null)
             {
                 var debugLevel = 0;
-                // The key is looked up as "DebugLevel" even when only "d" was given, so the short
-                // form parses nothing and leaves debugLevel at 0, which clears all three flags.
-                int.TryParse(commandLineArgs["DebugLevel"], out debugLevel);
+                // The value is read under the switch that was given, the long form or the short one.
+                int.TryParse(commandLineArgs["DebugLevel"] ?? commandLineArgs["d"], out debugLevel);
 
                 // debugLevel is a bit mask, for example 5 (binary 101) turns on development
                 // properties and extra output messages but not solution-explorer debugging.

@@ -85,6 +85,29 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
         }
 
         [Fact]
+        public void DebugLevelSwitchAndItsShortFormTurnOnDevelopmentPropertiesAndExtraMessagesForBits1And4()
+        {
+            ApplicationOverrides overrides = Program.ApplicationOverrides;
+            try
+            {
+                foreach (string arg in new[] { "-debugLevel=5", "-d=5" })
+                {
+                    Program.ApplicationOverrides = new ApplicationOverrides();
+                    typeof(Program).GetMethod("InterpretCommandLineArgs", BindingFlags.NonPublic | BindingFlags.Static)
+                        .Invoke(null, new object[] { new CommandLineParser(new[] { arg }) });
+
+                    Assert.True(Program.ApplicationOverrides.ShowDevelopmentProperties, arg);
+                    Assert.False(Program.ApplicationOverrides.DebugSolutionExplorer, arg);
+                    Assert.True(Program.ApplicationOverrides.ShowExtraOutputMessages, arg);
+                }
+            }
+            finally
+            {
+                Program.ApplicationOverrides = overrides;
+            }
+        }
+
+        [Fact]
         public void FirstStartCreatesAndMigratesTheDatabaseAndTheNextStartFindsItMigrated()
         {
             string configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
