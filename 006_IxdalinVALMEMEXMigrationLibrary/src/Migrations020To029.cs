@@ -353,8 +353,8 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
     {
         public override void Up()
         {
-            // LogDate is a Date column filled by the SQL Server GetUtcDate() default, which keeps
-            // only the UTC day and drops the time of day.
+            // LogDate is filled by the SQL Server GetUtcDate() default; the provider creates a Date
+            // column as datetime, so it keeps the UTC day and time of day.
             Database.AddTable("ActivityLog",
                 new Column("Id", DbType.Int32, ColumnProperty.PrimaryKeyWithIdentity),
                 new Column("LogDate", DbType.Date, ColumnProperty.NotNull, "GetUtcDate()"),

@@ -201,7 +201,8 @@ namespace Migrator.Framework
                 case DbType.Int64: sql += identity ? "bigserial" : "bigint"; break;
                 case DbType.Decimal: sql += "numeric(19,5)"; break;
                 case DbType.Guid: sql += "uuid"; break;
-                case DbType.Date: sql += "date"; break;
+                // Migrator.NET's SQL Server provider makes DbType.Date a datetime, with the time of day.
+                case DbType.Date:
                 case DbType.DateTime: sql += "timestamp"; break;
                 case DbType.String: sql += "varchar(" + (column.Size > 0 ? column.Size : 255) + ")"; break;
                 default: throw new NotSupportedException("Column type " + column.Type);

@@ -148,6 +148,45 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         }
 
         [Fact]
+        public void ActivityIsWrittenThroughTheProgramsLogConfigurationWithItsTimeWhateverTheDebugOptions()
+        {
+            // the program's config file, pointed at the scratch database, read as the program reads it: as its application domain's
+            string folder = Path.Combine(Path.GetTempPath(), "activity_" + Guid.NewGuid().ToString("N"));
+            string configFile = Path.Combine(folder, "Ixdalin.VALMEMEX.Win.UI.exe.config");
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixdalin.VALMEMEX.Win.UI.exe.config"), configFile);
+            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configFile }, ConfigurationUserLevel.None);
+            config.ConnectionStrings.ConnectionStrings["ValmemexDatabase"].ConnectionString = m_Db.ConnectionString;
+            config.Save();
+            AppDomain program = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
+            try
+            {
+                program.SetData("LoggingFolder", folder);
+                program.DoCallBack(LogAPanelExportWithDebuggingOff);
+            }
+            finally
+            {
+                AppDomain.Unload(program);
+                Directory.Delete(folder, true);
+            }
+
+            using (ISession session = NewSession())
+            {
+                ActivityEvent activity = Assert.Single(m_Daos.GetActivityLogDao().GetAllActivityForPanel(session, "SN22"));
+                Assert.Equal(ActivityCategoryTypes.PanelExported, activity.Category);
+                Assert.Equal("Exported", activity.PanelName);
+                Assert.InRange(activity.LogDate, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
+            }
+        }
+
+        private static void LogAPanelExportWithDebuggingOff()
+        {
+            Ixdalin.VALMEMEX.Win.UI.LoggerConfiguration.Initialize((string)AppDomain.CurrentDomain.GetData("LoggingFolder"), false, false);
+            ActivityLogger.PanelExported("Exported", "SN22");
+            Ixdalin.VALMEMEX.Win.UI.LoggerConfiguration.Shutdown();
+        }
+
+        [Fact]
         public void PanelIsSavedLockedAndLoadedBackThroughPanelDao()
         {
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Site_A");
