@@ -61,6 +61,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
       // Writes through to persisted user settings, so even the default constructor turns
       // SmartConnect off for later runs.
       Settings.Default.SmartConnect = false;
+      // Mono saves a setting still at its default as empty; set to its own value, each is saved as it is.
+      foreach (System.Configuration.SettingsPropertyValue value in Settings.Default.PropertyValues)
+      {
+        value.PropertyValue = value.PropertyValue;
+      }
       Settings.Default.Save();
     }
 

@@ -294,6 +294,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         string encrptPasscode = CryptoHelper.GenerateHash(passcode + salt);
 
                         string folder = Settings.Default.BackupFolder;
+                        Directory.CreateDirectory(folder);
                         // The name has the form
                         // "{database}_{version}({revision})_{timestamp}.bak"; restore depends on
                         // the three characters after '(' holding the revision and on the .zip
@@ -302,13 +303,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // The success box below is shown before the archive is written, so a
                         // failure while writing the zip is reported after the backup was already
                         // announced as successful.
-                        dbManager.Backup(string.Format(@"{0}\{1}", folder, file));
+                        dbManager.Backup(Path.Combine(folder, file));
                         ShowMessageBox(string.Format(Program.ResourceManager.GetString("BackupSuccessfulText"), folder, file), Program.ResourceManager.GetString("BackupSuccessCaption"),
                                                MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
                         //Build zip file name
                         encryptedFileName = file.Substring(0, file.Length - 4) + ".zip";
-                        zipFileName = string.Format(@"{0}\{1}", folder, encryptedFileName);
+                        zipFileName = Path.Combine(folder, encryptedFileName);
 
                         //Zip bak file and password file
                         dbbackUphandler.Flush(zipFileName, encrptPasscode, salt);

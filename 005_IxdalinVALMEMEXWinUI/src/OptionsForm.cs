@@ -182,7 +182,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
             Localize();
             FillDatabase();
 
-            m_ConnectionString = DatabaseManager.GetConnectionString();
             m_DatabaseGradientPanel.Visible = true;
             m_ConnectionStringTextBoxExt.Text = m_ConnectionString;
 
@@ -288,8 +287,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_PPPHeartbeatPanelTimeoutSeconds = Ixdalin.VALMEMEX.Win.UI.Properties.Settings.Default.PPPHeartbeatPanelTimeoutSeconds;
 
             // These are attached only after FillDatabase has run, so loading the saved fields does
-            // not trigger validation. OK therefore starts enabled even when the saved fields are
-            // incomplete.
+            // not trigger validation; FillDatabase checks them once they are all filled.
             m_txtServer.TextChanged += new EventHandler(DatabaseSettings_TextChanged);
             m_txtPassword.TextChanged += new EventHandler(DatabaseSettings_TextChanged);
             m_txtUser.TextChanged += new EventHandler(DatabaseSettings_TextChanged);
@@ -2334,7 +2332,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
             else
             {
                 m_cmbAuthentication.SelectedIndex = 1; // SQL Authentication
-                EnableSQLControls(true);
 
                 // Only the literal keys Username and Password are read. A stored string that uses
                 // other names leaves these fields empty and keeps OK disabled.
@@ -2348,6 +2345,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     m_Builder.TryGetValue("Password", out objvalue);
                     m_txtPassword.Text = objvalue.ToString();
                 }
+                EnableSQLControls(true);
             }
             // OK compares the string it composes from the fields with this one: both in that form.
             m_ConnectionString = CreateConnectionString();

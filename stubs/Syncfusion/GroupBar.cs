@@ -1,7 +1,8 @@
 // Stand-in for Syncfusion's GroupBar, GroupView, TreeViewAdv and FlowLayout: small Windows Forms
 // replacements written from this program's callers. A group bar stacks a header button per group
 // and shows the client control of the selected group between the headers; a tree view is a Windows
-// Forms tree view; a flow layout places its container's controls in rows or columns.
+// Forms tree view that selects a clicked node before raising Click; a flow layout places its
+// container's controls in rows or columns.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -337,6 +338,17 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             get { return base.SelectedNode as TreeNodeAdv; }
             set { base.SelectedNode = value; }
+        }
+
+        /// <summary>The clicked node is selected before Click is raised (Windows Forms' tree selects it after).</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            TreeNode node = GetNodeAt(PointToClient(MousePosition));
+            if (node != null)
+            {
+                base.SelectedNode = node;
+            }
+            base.OnClick(e);
         }
         public Border3DStyle Border3DStyle { get; set; }
         public Label HelpTextControl { get; } = new Label();

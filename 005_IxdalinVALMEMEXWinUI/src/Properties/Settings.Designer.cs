@@ -99,7 +99,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Backup")]
         public string BackupFolder {
             get {
                 return ((string)(this["BackupFolder"]));
@@ -135,7 +135,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("60")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public int DatabaseTimeoutSeconds {
             get {
                 return ((int)(this["DatabaseTimeoutSeconds"]));
@@ -147,7 +147,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("120")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public int ConfigUpdateTimeoutSeconds {
             get {
                 return ((int)(this["ConfigUpdateTimeoutSeconds"]));
@@ -159,7 +159,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("600")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public int FirmwareUpdateTimeoutSeconds {
             get {
                 return ((int)(this["FirmwareUpdateTimeoutSeconds"]));
@@ -183,7 +183,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
         public int HeartbeatIntervalSeconds {
             get {
                 return ((int)(this["HeartbeatIntervalSeconds"]));
@@ -195,7 +195,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        [global::System.Configuration.DefaultSettingValueAttribute("60")]
         public int HeartbeatPanelTimeoutSeconds {
             get {
                 return ((int)(this["HeartbeatPanelTimeoutSeconds"]));
@@ -207,7 +207,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("60")]
+        [global::System.Configuration.DefaultSettingValueAttribute("120")]
         public int PPPConnectionTimeoutSeconds {
             get {
                 return ((int)(this["PPPConnectionTimeoutSeconds"]));
@@ -231,7 +231,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("240")]
+        [global::System.Configuration.DefaultSettingValueAttribute("300")]
         public int PPPConfigUpdateTimeoutSeconds {
             get {
                 return ((int)(this["PPPConfigUpdateTimeoutSeconds"]));
@@ -243,7 +243,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1200")]
+        [global::System.Configuration.DefaultSettingValueAttribute("300")]
         public int PPPFirmwareUpdateTimeoutSeconds {
             get {
                 return ((int)(this["PPPFirmwareUpdateTimeoutSeconds"]));
@@ -255,7 +255,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("60")]
+        [global::System.Configuration.DefaultSettingValueAttribute("120")]
         public int PPPHeartbeatTimeoutSeconds {
             get {
                 return ((int)(this["PPPHeartbeatTimeoutSeconds"]));
@@ -279,7 +279,7 @@ namespace Ixdalin.VALMEMEX.Win.UI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("60")]
+        [global::System.Configuration.DefaultSettingValueAttribute("150")]
         public int PPPHeartbeatPanelTimeoutSeconds {
             get {
                 return ((int)(this["PPPHeartbeatPanelTimeoutSeconds"]));
