@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -18,9 +19,12 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
         public void BackupWritesItsBakAndZipSideBySideInTheBackupFolder()
         {
             string setting = DatabaseManager.GetConnectionString();
-            string workingFolder = Directory.GetCurrentDirectory();
             string folder = Path.Combine(Path.GetTempPath(), "winui_backup_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            // The program's user settings (Properties.Settings): the backup folder, not made yet.
+            var settings = (ApplicationSettingsBase)typeof(Program).Assembly.GetType("Ixdalin.VALMEMEX.Win.UI.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            object backupFolder = settings["BackupFolder"];
             // The backup passcode form is answered, the message boxes closed.
             var answers = new Timer { Interval = 200 };
             answers.Tick += (sender, e) =>
@@ -46,7 +50,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                 try
                 {
                     DatabaseManager.SetConnectionString(db.ConnectionString, null);
-                    Directory.SetCurrentDirectory(folder);
+                    settings["BackupFolder"] = Path.Combine(folder, "Backup");
                     Program.ResourceManager = new GlobalizedResourceManager("Languages.UI");
                     answers.Start();
                     using (var main = new MainWinForm())
@@ -65,7 +69,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                 finally
                 {
                     answers.Dispose();
-                    Directory.SetCurrentDirectory(workingFolder);
+                    settings["BackupFolder"] = backupFolder;
                     DatabaseManager.SetConnectionString(setting, null);
                     Directory.Delete(folder, true);
                 }
