@@ -10,8 +10,10 @@ using Ixdalin.Utilities.Cryptography;
 using Ixdalin.VALMEMEX.Application;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Domain.DataInterfaces;
+using Ixdalin.VALMEMEX.GenericConfig;
 using Ixdalin.VALMEMEX.Persistence;
 using Ixdalin.VALMEMEX.Tests.Migration;
+using Ixdalin.VALMEMEX.Win.UI;
 using NHibernate;
 using Xunit;
 
@@ -39,6 +41,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         }
     }
 
+    [Collection("Current panel")]
     public class PersistenceTests : IClassFixture<PersistenceDatabase>
     {
         private readonly MigratedDatabase m_Db;
@@ -219,6 +222,73 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.Single(m_Daos.GetPanelSummaryDao().GetByPanelConfigurationsNamesStartsWith(session, "Site_"));
                 Assert.Empty(m_Daos.GetPanelSummaryDao().GetByPanelConfigurationsNamesStartsWith(session, "Sit_"));
             }
+        }
+
+        /// <summary>The configuration files that Publish (MWF.35 OnPublishButtonClick) writes for the panel, offline.</summary>
+        private static Dictionary<string, string> Publish(MapSecurityPanel panel)
+        {
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(StaticConfigFileHelper).Assembly
+                .GetType("Ixdalin.VALMEMEX.Win.UI.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["StaticConfigFilePath"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportFilesForMAP1500");
+            settings["OverrideStaticConfigFilePath"] = true;
+            string outputPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(outputPath);
+            try
+            {
+                var manager = new ConfigManager();
+                manager.WriteConfigFiles(panel, outputPath, StaticConfigFileHelper.BehaviorProfileFilePath(), StaticConfigFileHelper.LprFilePath(panel),
+                    string.Empty, string.Empty, string.Empty, string.Empty, true, ApplicationDetails.ProductVersion);
+                manager.WriteConfigFilesForOII(panel, outputPath, ApplicationDetails.ProductVersion);
+                return Directory.GetFiles(outputPath, "*", SearchOption.AllDirectories)
+                    .ToDictionary(f => f.Substring(outputPath.Length), f => System.Convert.ToBase64String(File.ReadAllBytes(f)));
+            }
+            finally
+            {
+                settings["OverrideStaticConfigFilePath"] = false;
+                Directory.Delete(outputPath, true);
+            }
+        }
+
+        /// <summary>
+        /// Jobs 9-12, 17, 20, 28: each preset the factory makes, saved (PanelHelper.SavePanel's PanelDao.SaveOrUpdate) and
+        /// opened again, validates with the same errors and warnings and publishes the same files (the panel's checksum
+        /// that Check Sync compares) as before it was saved.
+        /// </summary>
+        [Fact]
+        public void PresetsSavedAndOpenedAgainValidateAndPublishAsBefore()
+        {
+            var differences = new List<string>();
+            MapSecurityPanel current = ValmemexSession.CurrentPanel;
+            // Validation and publishing read the current panel, as they do in the program.
+            Func<MapSecurityPanel, List<string>> errors = p => (ValmemexSession.CurrentPanel = p).ValidateAll()
+                .Select(e => e.Severity + " " + e.ErrorCode + " " + e.ErrorObjectString + " " + e.PropertyName).OrderBy(e => e).ToList();
+            foreach (MapSecurityPanelFactory.PanelType type in new[] { MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, MapSecurityPanelFactory.PanelType.LoadTestDefault,
+                MapSecurityPanelFactory.PanelType.SSI, MapSecurityPanelFactory.PanelType.Igor, MapSecurityPanelFactory.PanelType.Simon, MapSecurityPanelFactory.PanelType.Bertha,
+                MapSecurityPanelFactory.PanelType.OtGermany, MapSecurityPanelFactory.PanelType.PanelOnly })
+            {
+                MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(type, "Preset " + type, new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
+                List<string> errorsBefore = errors(panel);
+                Dictionary<string, string> filesBefore = Publish(panel);
+                using (ISession session = NewSession())
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    m_Daos.GetPanelDao().SaveOrUpdate(session, panel);
+                    tx.Commit();
+                }
+                using (ISession session = NewSession())
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    MapSecurityPanel loaded = m_Daos.GetPanelDao().GetById(session, panel.Id, false);
+                    List<string> errorsAfter = errors(loaded);
+                    differences.AddRange(errorsBefore.Except(errorsAfter).Select(e => type + " lost: " + e));
+                    differences.AddRange(errorsAfter.Except(errorsBefore).Select(e => type + " gained: " + e));
+                    Dictionary<string, string> filesAfter = Publish(loaded);
+                    differences.AddRange(filesBefore.Keys.Union(filesAfter.Keys)
+                        .Where(f => !filesBefore.ContainsKey(f) || !filesAfter.ContainsKey(f) || filesBefore[f] != filesAfter[f]).Select(f => type + " differs: " + f));
+                }
+            }
+            ValmemexSession.CurrentPanel = current;
+            Assert.True(differences.Count == 0, string.Join("\n", differences));
         }
 
         [Fact]
