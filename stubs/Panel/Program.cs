@@ -322,7 +322,8 @@ namespace PanelStandIn
 
         /// <summary>
         /// The user database as the panel exports it: a UserDatabase element with one list per
-        /// record kind, each record named by its Guid (and its name or SIID where it has one).
+        /// record kind, each record named by its Guid (and its name or SIID where it has one); a
+        /// smartkey device also with its type, area and gateway.
         /// </summary>
         private static string ExportXml(JObject db)
         {
@@ -332,7 +333,7 @@ namespace PanelStandIn
                 new[] { "SmartkeyUserPermission", "SmartkeyProfiles", "SmartkeyProfile", "Name", "Name" }, new[] { "AllowedOperation", "OperationSets", "OperationSet", "PermissionName", "Name" },
                 new[] { "DayModel", "DayModels", "DayModel", "Name", "Name" }, new[] { "TimeModel", "TimeModels", "TimeModel", "Name", "Name" },
                 new[] { "AreaTimeModel", "AreaTimeModels", "AreaTimeModel", "AreaTimeModelName", "Name" }, new[] { "Holiday", "Holidays", "Holiday", "Name", "Name" },
-                new[] { "Area", "Areas", "Area", "AreaSiid", "SIID" }, new[] { "SmartkeyDevice", "SmartkeyDevices", "SmartkeyDevice", "DeviceSiid", "SIID" },
+                new[] { "Area", "Areas", "Area", "AreaSiid", "SIID" }, new[] { "SmartkeyDevice", "SmartkeyDevices", "SmartkeyDevice", "DeviceSiid", "SIID", "DeviceType", "DeviceType", "AreaSiid", "Area", "ZalnoNexSiid", "ZalnoNex" },
                 new[] { "KeyswitchDeviceUser", "KeyswitchDeviceUsers", "KeyswitchDeviceUser", "KeyswitchDeviceSiid", "SIID" },
                 new[] { "AreaBlockingTimeModel", "AreaBlockingTimeModels", "AreaBlockingTimeModel", "AreaSiid", "SIID" },
                 new[] { "BlockLockUserData", "BlocklockUserAreas", "BlocklockUserArea", "AreaSiid", "SIID" }
@@ -341,8 +342,10 @@ namespace PanelStandIn
             foreach (var list in lists)
             {
                 var items = (JArray)db[list[0]] ?? new JArray();
+                // further pairs: a field the record keeps and the element it is exported as
                 root.Add(new System.Xml.Linq.XElement(list[1], items.Select(item => new System.Xml.Linq.XElement(list[2],
-                    new System.Xml.Linq.XElement("Guid", (string)item["Guid"]), new System.Xml.Linq.XElement(list[4], (string)item[list[3]] ?? string.Empty)))));
+                    new System.Xml.Linq.XElement("Guid", (string)item["Guid"]), new System.Xml.Linq.XElement(list[4], (string)item[list[3]] ?? string.Empty),
+                    Enumerable.Range(0, (list.Length - 5) / 2).Select(i => new System.Xml.Linq.XElement(list[6 + 2 * i], (string)item[list[5 + 2 * i]] ?? string.Empty))))));
             }
             return root.ToString();
         }
