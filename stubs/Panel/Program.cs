@@ -185,8 +185,9 @@ namespace PanelStandIn
         }
 
         /// <summary>
-        /// The areas, points and outputs in the configuration last sent, each SIID (as the program writes it in its
-        /// requests: no leading zeros in the last two parts) with the request that reports its state.
+        /// The areas, points and outputs in the configuration last sent (packages of type *_Area, Point and Output), each
+        /// SIID (as the program writes it in its requests: no leading zeros in the last two parts) with the request that
+        /// reports its state.
         /// </summary>
         private Dictionary<string, string> ConfiguredItems()
         {
@@ -196,10 +197,12 @@ namespace PanelStandIn
                     foreach (var package in System.Xml.Linq.XDocument.Load(xml).Descendants("Config_Package"))
                     {
                         string[] siid = ((string)package.Attribute("SIID") ?? string.Empty).Split('.');
-                        string request = siid.Length != 5 ? null : ((string)package.Attribute("Type")).EndsWith("_Area") ? "RequestAreaStatus"
-                            : siid[2] == "Point" ? "RequestPointStatus" : siid[2] == "Output" ? "RequestOutputStatus" : null;
+                        string type = (string)package.Attribute("Type") ?? string.Empty;
+                        string request = siid.Length != 5 ? null : type.EndsWith("_Area") ? "RequestAreaStatus"
+                            : type == "Point" ? "RequestPointStatus" : type == "Output" ? "RequestOutputStatus" : null;
+                        int n;
                         if (request != null)
-                            items[string.Join(".", siid[0], siid[1], siid[2], int.Parse(siid[3]), int.Parse(siid[4]))] = request;
+                            items[string.Join(".", siid.Select((part, i) => i >= 3 && int.TryParse(part, out n) ? n.ToString() : part))] = request;
                     }
             return items;
         }
