@@ -190,6 +190,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 dao.LockPanel(session, loaded, 1, "machine", ValmemexSession.SessionGuid);
                 Assert.True(dao.GetPanelLockInfo(session, loaded).IsPanelLocked);
                 Assert.Equal(panel.AllAreaList.Select(a => a.Name), loaded.AllAreaList.Select(a => a.Name));
+                Assert.Equal(panel.AllAreaList.Select(a => a.DeviceList.Count), loaded.AllAreaList.Select(a => a.DeviceList.Count));
                 Assert.Equal(panel.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name), loaded.DeviceList.Select(d => d.GetType()).OrderBy(t => t.Name));
                 Assert.Equal(panel.PanelUserList.Select(u => u.FirstName), loaded.PanelUserList.Select(u => u.FirstName));
                 // each device is connected to the same port of the same parent
