@@ -1022,6 +1022,9 @@ namespace Ixdalin.VALMEMEX.Application
         {
             switch (outputPattern)
             {
+                case Ixdalin.MAP.Communication.Common.OutputPatternTypes.On:
+                    return Domain.OutputPatternTypes.Steady;
+
                 case Ixdalin.MAP.Communication.Common.OutputPatternTypes.Output4Hz:
                     return Domain.OutputPatternTypes.HighSteady;
 

@@ -215,7 +215,8 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             Assert.All(panel.GetAllAreaList(), a => Assert.Contains(panel.GetSiidForDatabase(a.SIID), areas));
             // The preset's one point is its onboard tamper switch.
             Assert.Contains(panel.GetSiidForDatabase(panel.GetConnectedDeviceList().OfType<TamperDevice>().Single().SIID), points);
-            Assert.Equal(OutputPatternTypes.On, outputs[output]);
+            // The output turned on shows steady on (MWF.32 OnOutputStatusReceived).
+            Assert.Equal(Ixdalin.VALMEMEX.Domain.OutputPatternTypes.Steady, PanelHelper.ConvertOutputPattern(outputs[output]));
             connection.Close();
         }
 
