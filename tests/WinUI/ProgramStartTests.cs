@@ -11,6 +11,9 @@ using Ixdalin.VALMEMEX.Win.UI;
 using Npgsql;
 using Parser;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("Ixdalin.VALMEMEX.Tests.WinUI.ProgramStartLast", "Ixdalin.VALMEMEX.Tests")]
 
 namespace Ixdalin.VALMEMEX.Tests.WinUI
 {
@@ -21,6 +24,15 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
     [CollectionDefinition("Program start", DisableParallelization = true)]
     public class ProgramStartCollection
     {
+    }
+
+    /// <summary>Runs the "Program start" collection after the others, whatever order xunit would give them.</summary>
+    public class ProgramStartLast : ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(collection => collection.DisplayName.EndsWith("Program start"));
+        }
     }
 
     /// <summary>
