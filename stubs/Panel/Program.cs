@@ -402,6 +402,11 @@ namespace PanelStandIn
                 if (name != null)
                     element.Add(new System.Xml.Linq.XElement(name, new[] { "Passcode", "ValidDate", "ExpiryDate", "Guid" }.Select(f => new System.Xml.Linq.XElement(f, XmlValue(passcode[f])))));
             }
+            // the access profile last assigned to the user, by its name
+            var link = ((JArray)db["UserAccessProfile"] ?? new JArray()).LastOrDefault(l => JToken.DeepEquals(l["UserGuid"], user["Guid"]));
+            var profile = link == null ? null : ((JArray)db["AccessProfile"] ?? new JArray()).FirstOrDefault(p => JToken.DeepEquals(p["Guid"], link["AccessProfileGuid"]));
+            if (profile != null)
+                element.Add(new System.Xml.Linq.XElement("CurrentAccessProfile", (string)profile["AccessProfileName"]));
             return element;
         }
 
