@@ -43,6 +43,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 Localize();
                 RefreshQuickItems();
                 ClearControls();
+                m_OkToSelectObject = true;
             }
         }
 
