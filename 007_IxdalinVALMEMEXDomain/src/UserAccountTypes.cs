@@ -9,9 +9,10 @@ namespace Ixdalin.VALMEMEX.Domain
         Human,
         System,
 
-        // Names that lines written for other versions compare against; no value of this version has them.
+        // Names that lines written for other versions compare against: InPanel and User are this version's
+        // human users, the others no value of this version has.
         AdminAccess = -1,
-        InPanel = -2,
+        InPanel = Human,
         User = Human,
         UserAccess = -3,
         Technician = -4

@@ -206,6 +206,26 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>Job 42: Reports › Custom › Summary with Users (ReportSelectionForm's users → MWF.37 GetReportingSummaryList).</summary>
+        [Fact]
+        public void SummaryWithUsersListsThePanelsUsers()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            // MWF.15 CreateUser: a keypad user beside the preset's own accounts
+            PanelUser keypadUser = new PanelUser(panel.GenerateNewUserLoginId(), panel.AccessProfileListPP.First(), panel);
+            keypadUser.UserType = Ixdalin.MAP.Core.UserTypes.KeypadCode;
+            panel.AddUser(keypadUser);
+            List<PanelUser> users = panel.PanelUserList.Where(u => u.AccountType == UserAccountTypes.User).ToList();
+            Assert.Contains(keypadUser, users);
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            // no window is made: the users' rows read no state of the main window
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainWinForm));
+            GC.SuppressFinalize(main);
+            var rows = (List<Ixdalin.VALMEMEX.Reporting.ReportingSummary>)typeof(MainWinForm)
+                .GetMethod("GetReportingSummaryList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { users });
+            Assert.Equal(users.Select(u => u.UserLoginIdString), rows.Select(r => r.Column2Value));
+        }
+
         /// <summary>Types the text into the search form and presses its Search button.</summary>
         private static frmSearchFromName Search(string text)
         {
