@@ -135,10 +135,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// </summary>
         private System.TimeSpan m_TimestampThreshold = TimeSpan.Zero;
         /// <summary>
-        /// Form state flags. m_FormStateLoaded, m_OkToSelectObject and m_InitialLogin start false,
-        /// and m_StopOfficeMenuFromClosing takes the bool default of false.
+        /// Form state flags. m_FormStateLoaded and m_OkToSelectObject start false, m_InitialLogin is true
+        /// until the first login after the start, and m_StopOfficeMenuFromClosing takes the bool default of false.
         /// </summary>
-        private bool m_FormStateLoaded = false, m_OkToSelectObject = false, m_InitialLogin = false, m_StopOfficeMenuFromClosing;
+        private bool m_FormStateLoaded = false, m_OkToSelectObject = false, m_InitialLogin = true, m_StopOfficeMenuFromClosing;
         private bool m_ShowHolidaysInCalendar = false;
         private SolutionExplorerView.GroupBarTypes m_LastSelectedGroup;
         private List<KeyValuePair<int, string>> m_RecentPanels = new List<KeyValuePair<int, string>>();
