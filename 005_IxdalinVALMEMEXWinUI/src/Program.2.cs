@@ -179,7 +179,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 if (DeveloperOverrides.ClearLog)
                 {
                     LoggerConfiguration.Shutdown();
-                    File.Delete(string.Format(@"{0}\{1}", Settings.Default.LoggingFolderPath, @"Application.Log"));
+                    File.Delete(Path.Combine(Settings.Default.LoggingFolderPath, @"Application.Log"));
                 }
 
                 // (re)start logging
