@@ -287,9 +287,9 @@ namespace PanelStandIn
                     foreach (var file in m_Staged) File.WriteAllBytes(Path.Combine(FilePath("config"), file.Key), file.Value);
                     bool changed = m_Staged.Count > 0;
                     m_Staged.Clear();
-                    // The panel lists what it holds in manifest.txt: "<md5>  <file>" a line, the manifest itself left out.
-                    File.WriteAllLines(Path.Combine(FilePath("config"), "manifest.txt"), Directory.GetFiles(FilePath("config")).Where(f => Path.GetFileName(f) != "manifest.txt")
-                        .OrderBy(f => f, StringComparer.Ordinal).Select(f => Md5(File.ReadAllBytes(f)).ToLowerInvariant() + "  " + Path.GetFileName(f)));
+                    // The panel's configuration is what the manifest.txt it was sent lists ("<md5>  <file>" a line): the files it does not list are dropped.
+                    var listed = File.ReadAllLines(Path.Combine(FilePath("config"), "manifest.txt"));
+                    foreach (string f in Directory.GetFiles(FilePath("config")).Where(f => Path.GetFileName(f) != "manifest.txt" && !listed.Any(l => l.EndsWith("  " + Path.GetFileName(f))))) File.Delete(f);
                     Record("ConfigurationChanged", null);
                     return changed;
                 case "GetFile": return File.ReadAllBytes(FilePath((string)a[0]));
