@@ -187,7 +187,7 @@ namespace Syncfusion.Windows.Forms.Tools
             var bar = new Rectangle(1, 1, width, r.Height - 2);
             if (bar.Width > 0)
             {
-                new BrushInfo(GradientStyle.Vertical, GradientStartColor, GradientEndColor).Fill(e.Graphics, bar);
+                new BrushInfo(GradientStyle.Vertical, GradientStartColor.IsEmpty ? ForeColor : GradientStartColor, GradientEndColor.IsEmpty ? ForeColor : GradientEndColor).Fill(e.Graphics, bar);
                 if (ProgressStyle == ProgressBarStyles.Segments && SegmentWidth > 0)
                 {
                     using (var pen = new Pen(BackColor, 2))
