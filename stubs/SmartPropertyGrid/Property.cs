@@ -384,7 +384,7 @@ namespace VisualHint.SmartPropertyGrid
     /// <summary>A cursor over a list of sibling rows; MoveFirst/MoveNext move it and return it (Property is null past the end).</summary>
     public class PropertyEnumerator
     {
-        internal readonly List<Property> Items;
+        internal List<Property> Items;
         internal int Index;
 
         internal PropertyEnumerator(List<Property> items, int index)

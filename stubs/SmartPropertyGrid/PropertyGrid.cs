@@ -294,6 +294,9 @@ namespace VisualHint.SmartPropertyGrid
             if (IsWithin(m_Selected, property))
                 SelectRow(null);
             (property.Parent != null ? property.Parent.Children : Roots).Remove(property);
+            // The cursor stays on the deleted row (a PropertyCreated handler reads the row on after deleting it).
+            propEnum.Items = new List<Property> { property };
+            propEnum.Index = 0;
             m_Rows.UpdateLayout();
         }
 
