@@ -645,7 +645,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             m_View.BackgroundColor = SystemColors.Window;
             m_View.CellValueNeeded += OnCellValueNeeded;
             m_View.CellFormatting += OnCellFormatting;
-            m_View.SelectionChanged += delegate { if (!m_Building) SelectedRecordsChanged?.Invoke(this, new SelectedRecordsChangedEventArgs(CurrentRecord != null ? new SelectedRecord(CurrentRecord) : null)); };
+            m_View.SelectionChanged += delegate { if (!m_Building && m_View.ContainsFocus) SelectedRecordsChanged?.Invoke(this, new SelectedRecordsChangedEventArgs(CurrentRecord != null ? new SelectedRecord(CurrentRecord) : null)); };
             m_View.MouseDown += delegate(object s, MouseEventArgs e) { TableControlMouseDown?.Invoke(this, new GridTableControlMouseEventArgs(m_View, e)); };
             m_View.CellMouseClick += delegate(object s, DataGridViewCellMouseEventArgs e) { TableControlCellClick?.Invoke(this, CellArgs(e)); };
             m_View.CellMouseDoubleClick += delegate(object s, DataGridViewCellMouseEventArgs e) { TableControlCellDoubleClick?.Invoke(this, CellArgs(e)); };
