@@ -592,6 +592,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             this.m_MainRibbon.Text = "VALMEMEX for MAP";
             this.m_MainRibbon.TitleAlignment = Syncfusion.Windows.Forms.Tools.TextAlignment.Near;
             this.m_MainRibbon.TitleColor = System.Drawing.Color.Black;
+            this.m_MainRibbon.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.RibbonControlAdvHelpRequested);
             // m_CommStripTab.Panel
             this.m_CommStripTab.Name = "m_CommStripTab";
             this.m_CommStripTab.Panel.Controls.Add(this.m_ConnectionActionsToolStrip);

@@ -669,6 +669,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 }
             };
             m_View.CellMouseUp += delegate { m_HeaderDragColumn = -1; };
+            // F1 in the table is F1 on the grid, one control in the original (Mono passes HelpRequested to no parent).
+            m_View.HelpRequested += delegate(object s, HelpEventArgs e) { OnHelpRequested(e); };
             Controls.Add(m_View);
             Controls.Add(m_Caption);
             Controls.Add(GridGroupDropArea);

@@ -490,6 +490,8 @@ namespace Syncfusion.Windows.Forms.Tools
             m_Customize.DropDownOpening += OnCustomizeOpening;
             m_Customize.DropDownItems.Add(new ToolStripMenuItem());
             m_MenuButton.Click += delegate { ShowOfficeMenu(); };
+            // F1 on the menu button is F1 on the ribbon, one control in the original (Mono passes HelpRequested to no parent).
+            m_MenuButton.HelpRequested += delegate(object sender, HelpEventArgs e) { OnHelpRequested(e); };
             Controls.Add(m_MenuButton);
             Controls.Add(QuickStrip);
             Controls.Add(m_Title);
