@@ -105,5 +105,25 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             door.DeviceReportingNumber = 7;
             Assert.False(validator.Check(null, door.DeviceReportingNumber, false));
         }
+
+        /// <summary>Jobs 12-14: the Properties rows, List Management headers and drop-down members read as texts, not as code names.</summary>
+        [Fact]
+        public void PropertyRowsAndDropDownMembersShowPlainTexts()
+        {
+            MapSecurityPanel panel = NewPanel();
+            PanelUser user = panel.AddUser(new PanelUser("123", panel.AccessProfileListPP[0], panel));
+            GlobalizedObjectConverter converter = new GlobalizedObjectConverter();
+            Assert.Equal("Scoping control center list", converter.GetProperties(new Level2Area("[Lobby]", panel))["ScopingControlCenterListPP"].DisplayName);
+            Assert.Equal("Area type", converter.GetProperties(new Level2Area("[Hall]", panel))["AreaTypeString"].DisplayName);
+            Assert.Equal("Bypassable", converter.GetProperties(new PointDevice("Door contact", panel))["BypassableString"].DisplayName);
+            Assert.Equal("User type", converter.GetProperties(user)["UserTypeString"].DisplayName);
+            Assert.Equal("Area time model list", converter.GetProperties(panel.AccessProfileListPP[0])["AreaTimeModelListPP"].DisplayName);
+            Assert.Equal("Area scope list", converter.GetProperties(new SmartkeyProfile("[Profile]", panel))["AreaScopeListPP"].DisplayName);
+
+            Assert.Equal("Keypad code", PanelUserOptions.ConvertToString(Ixdalin.MAP.Core.UserTypes.KeypadCode));
+            Assert.Equal("Continuous", ScheduleFrequencyOptions.ConvertToString(ScheduleFrequencyTypes.RunContinuous));
+            Assert.Equal("Send arm area as defaults", SmartkeyArmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyArmAuthorityTypes.SendArmAreaAsDefaults));
+            Assert.Equal("Issue silent panic alarm", SmartkeyDisarmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyDisarmAuthorityTypes.IssueSilentPanicAlarm));
+        }
     }
 }
