@@ -206,6 +206,21 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>Job 14: the day model's labels leave its time pickers whole (one that covered a stop picker's hour took a click there to the minutes, so 08:00 to "17" made no interval).</summary>
+        [Fact]
+        public void TheDayModelControlsLabelsLeaveItsTimePickersWhole()
+        {
+            using (DayModelControl control = new DayModelControl())
+            {
+                Control panel = control.Controls["m_Panel"];
+                foreach (string time in new[] { "Start", "End" })
+                {
+                    Control label = panel.Controls["m_FirstInterval" + time + "TimeLabel"];
+                    Assert.True(label.Right <= panel.Controls["m_FirstInterval" + time + "TimePicker"].Left, label.Text);
+                }
+            }
+        }
+
         /// <summary>Types the text into the search form and presses its Search button.</summary>
         private static frmSearchFromName Search(string text)
         {
