@@ -143,12 +143,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// </summary>
         /// <param name="valmemexOperator"></param>
         /// <returns></returns>
-		private DialogResult SaveOperator(ValmemexOperator valmemexOperator)
+		private DialogResult SaveOperator(ValmemexOperator valmemexOperator, int openedHashCode)
         {
             var operatorDao = new NHibernateDaoFactory().GetValmemexOperatorDao();
 
-            // Associate the operator's id with the hash code of the operator
-            var operatorIdHashCode = new Dictionary<int, int> { { valmemexOperator.OperatorId, valmemexOperator.GetHashCode() } };
+            // Associate the operator's id with the hash code of the operator as it was opened
+            var operatorIdHashCode = new Dictionary<int, int> { { valmemexOperator.OperatorId, openedHashCode } };
 
             if (m_Logger.IsInfoEnabled) m_Logger.InfoFormat("Begin Save Operator {0}", valmemexOperator);
             var operators = new List<ValmemexOperator>();

@@ -302,13 +302,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     using (OperatorDataForm form = new OperatorDataForm())
                     {
                         form.Operator = ValmemexSession.Operator;
+                        int openedHashCode = ValmemexSession.Operator.GetHashCode();
                         // The operator may only change their own data here, not their role.
                         form.DisableRolesCombo = true;
                         if (form.ShowDialog(this) == DialogResult.OK)
                         {
                             // A cancelled save leaves the restricted state in place; the operator
                             // is not logged in again and the commands stay disabled.
-                            saved = SaveOperator(form.Operator) != DialogResult.Cancel;
+                            saved = SaveOperator(form.Operator, openedHashCode) != DialogResult.Cancel;
                             if (saved)
                             {
                                 // After a successful change the panel is closed and the culture
