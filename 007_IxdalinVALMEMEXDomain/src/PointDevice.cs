@@ -349,11 +349,12 @@ namespace Ixdalin.VALMEMEX.Domain
         public virtual string SubType { get; set; } = string.Empty;
 
         /// <summary>
-        /// Set on a point just created, before its first connection.
+        /// Set on a point just created, before its first connection. A field: it is not stored, so it stays out
+        /// of the hash that tells whether the panel changed.
         /// </summary>
         [Browsable(false)]
         [XmlIgnore]
-        public virtual bool FirstTime { get; set; }
+        public bool FirstTime;
 
         /// <summary>
         /// Set while a point type link is restored on loading, so the link is not treated as an

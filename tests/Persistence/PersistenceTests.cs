@@ -331,6 +331,47 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             Assert.True(differences.Count == 0, string.Join("\n", differences));
         }
 
+        /// <summary>
+        /// Job 11: a panel saved (PanelHelper.SavePanel) and opened again (as MainWinForm.LoadPanel) counts as
+        /// unchanged, so Close asks to save only after a change, and no more once that change is saved.
+        /// </summary>
+        [Fact]
+        public void PanelCountsAsChangedOnlyBetweenAChangeAndItsSave()
+        {
+            MapSecurityPanel current = ValmemexSession.CurrentPanel;
+            ValmemexOperator currentOperator = ValmemexSession.Operator;
+            using (ISession session = NewSession())
+            {
+                ValmemexSession.Operator = m_Daos.GetValmemexOperatorDao().GetById(session, 1, false);
+            }
+            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Saved and closed");
+            PanelHelper.SavePanel();
+            Func<MapSecurityPanel> open = () =>
+            {
+                PanelSession.Instance.Close();
+                ValmemexSession.CurrentPanel = m_Daos.GetPanelDao().GetById(PanelSession.Instance.GetSession(), ValmemexSession.CurrentPanel.Id, false);
+                PanelHelper.GetPanelLock(LockTypes.Lock);
+                return ValmemexSession.CurrentPanel;
+            };
+            try
+            {
+                Assert.False(DomainObject.IsDirty(open()));
+                ValmemexSession.CurrentPanel.ContactName = "Changed";
+                Assert.True(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
+                PanelHelper.SavePanel();
+                Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
+                Assert.False(DomainObject.IsDirty(open()));
+                Assert.Equal("Changed", ValmemexSession.CurrentPanel.ContactName);
+            }
+            finally
+            {
+                PanelHelper.ReleasePanelLock();
+                PanelSession.Instance.Close();
+                ValmemexSession.CurrentPanel = current;
+                ValmemexSession.Operator = currentOperator;
+            }
+        }
+
         [Fact]
         public void PanelIsExportedWithAPasscodeAndImportedIntoTheDatabase()
         {
