@@ -95,10 +95,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_ReconnectWatchdogTimer.Interval = SendToPanelForm.m_PppReconnectWaitSeconds * 1000 / 2;
             m_ReconnectTimer.Interval = 5 * 1000;
             // The send starts on a separate thread so OnLoad returns and the form can show;
-            // AutoStartSend marshals itself back onto the UI thread.
+            // AutoStartSend marshals itself back onto the UI thread. The start is posted: Mono raises
+            // Load while it creates the handle, before InvokeRequired can answer true on another thread.
             ThreadStart autoStartAction = new ThreadStart( () => { AutoStartSend(); });
             Thread autoStart = new Thread(autoStartAction);
-            autoStart.Start();
+            BeginInvoke(new MethodInvoker(autoStart.Start));
         }
 
         protected override void OnClosed(EventArgs e)
