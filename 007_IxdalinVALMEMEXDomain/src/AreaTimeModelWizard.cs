@@ -455,7 +455,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AreasValueLabel.Location = new System.Drawing.Point(240, 157);
             this.m_AreasValueLabel.Name = "m_AreasValueLabel";
-            this.m_AreasValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_AreasValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_AreasValueLabel.TabIndex = 14;
             this.m_AreasValueLabel.Text = "N/A";
             // 
@@ -463,7 +463,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_TimeModelValueLabel.Location = new System.Drawing.Point(240, 134);
             this.m_TimeModelValueLabel.Name = "m_TimeModelValueLabel";
-            this.m_TimeModelValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_TimeModelValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_TimeModelValueLabel.TabIndex = 13;
             this.m_TimeModelValueLabel.Text = "[Time Model]";
             // 
@@ -471,7 +471,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_TimeModelSummaryLabel.Location = new System.Drawing.Point(12, 134);
             this.m_TimeModelSummaryLabel.Name = "m_TimeModelSummaryLabel";
-            this.m_TimeModelSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_TimeModelSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_TimeModelSummaryLabel.TabIndex = 12;
             this.m_TimeModelSummaryLabel.Text = "Time Model";
             this.m_TimeModelSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -479,6 +479,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // m_AreasSummaryListBox
             // 
             this.m_AreasSummaryListBox.FormattingEnabled = true;
+            this.m_AreasSummaryListBox.ForeColor = System.Drawing.SystemColors.WindowText;
             this.m_AreasSummaryListBox.ItemHeight = 15;
             this.m_AreasSummaryListBox.Location = new System.Drawing.Point(240, 157);
             this.m_AreasSummaryListBox.Name = "m_AreasSummaryListBox";
@@ -492,7 +493,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByAreaAndTimeValueLabel.Location = new System.Drawing.Point(240, 110);
             this.m_RestrictedByAreaAndTimeValueLabel.Name = "m_RestrictedByAreaAndTimeValueLabel";
-            this.m_RestrictedByAreaAndTimeValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_RestrictedByAreaAndTimeValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_RestrictedByAreaAndTimeValueLabel.TabIndex = 10;
             this.m_RestrictedByAreaAndTimeValueLabel.Text = "[Restricted By Area and Time Permissions Set]";
             // 
@@ -500,7 +501,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByTimeValueLabel.Location = new System.Drawing.Point(240, 86);
             this.m_RestrictedByTimeValueLabel.Name = "m_RestrictedByTimeValueLabel";
-            this.m_RestrictedByTimeValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_RestrictedByTimeValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_RestrictedByTimeValueLabel.TabIndex = 9;
             this.m_RestrictedByTimeValueLabel.Text = "[Restricted By Time Permissions Set]";
             // 
@@ -508,7 +509,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByAreaValueLabel.Location = new System.Drawing.Point(240, 62);
             this.m_RestrictedByAreaValueLabel.Name = "m_RestrictedByAreaValueLabel";
-            this.m_RestrictedByAreaValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_RestrictedByAreaValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_RestrictedByAreaValueLabel.TabIndex = 8;
             this.m_RestrictedByAreaValueLabel.Text = "[Restricted By Area Permissions Set]";
             // 
@@ -516,7 +517,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AlwaysAllowedValueLabel.Location = new System.Drawing.Point(240, 37);
             this.m_AlwaysAllowedValueLabel.Name = "m_AlwaysAllowedValueLabel";
-            this.m_AlwaysAllowedValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_AlwaysAllowedValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_AlwaysAllowedValueLabel.TabIndex = 7;
             this.m_AlwaysAllowedValueLabel.Text = "[Always Allowed Permissions Set]";
             // 
@@ -524,7 +525,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AreaTimeModelValueLabel.Location = new System.Drawing.Point(240, 15);
             this.m_AreaTimeModelValueLabel.Name = "m_AreaTimeModelValueLabel";
-            this.m_AreaTimeModelValueLabel.Size = new System.Drawing.Size(300, 13);
+            this.m_AreaTimeModelValueLabel.Size = new System.Drawing.Size(300, 15);
             this.m_AreaTimeModelValueLabel.TabIndex = 6;
             this.m_AreaTimeModelValueLabel.Text = "[Name]";
             // 
@@ -532,7 +533,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AreasSummaryLabel.Location = new System.Drawing.Point(10, 157);
             this.m_AreasSummaryLabel.Name = "m_AreasSummaryLabel";
-            this.m_AreasSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_AreasSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_AreasSummaryLabel.TabIndex = 5;
             this.m_AreasSummaryLabel.Text = "Areas";
             this.m_AreasSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -541,7 +542,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByAreaAndTimeSummaryLabel.Location = new System.Drawing.Point(10, 110);
             this.m_RestrictedByAreaAndTimeSummaryLabel.Name = "m_RestrictedByAreaAndTimeSummaryLabel";
-            this.m_RestrictedByAreaAndTimeSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_RestrictedByAreaAndTimeSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_RestrictedByAreaAndTimeSummaryLabel.TabIndex = 4;
             this.m_RestrictedByAreaAndTimeSummaryLabel.Text = "Restricted By Area and Time";
             this.m_RestrictedByAreaAndTimeSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -550,7 +551,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByTimeSummaryLabel.Location = new System.Drawing.Point(12, 86);
             this.m_RestrictedByTimeSummaryLabel.Name = "m_RestrictedByTimeSummaryLabel";
-            this.m_RestrictedByTimeSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_RestrictedByTimeSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_RestrictedByTimeSummaryLabel.TabIndex = 3;
             this.m_RestrictedByTimeSummaryLabel.Text = "Restricted By Time";
             this.m_RestrictedByTimeSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -559,7 +560,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_RestrictedByAreaSummaryLabel.Location = new System.Drawing.Point(12, 62);
             this.m_RestrictedByAreaSummaryLabel.Name = "m_RestrictedByAreaSummaryLabel";
-            this.m_RestrictedByAreaSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_RestrictedByAreaSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_RestrictedByAreaSummaryLabel.TabIndex = 2;
             this.m_RestrictedByAreaSummaryLabel.Text = "Restricted By Area";
             this.m_RestrictedByAreaSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -568,7 +569,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AlwaysAllowedSummaryLabel.Location = new System.Drawing.Point(12, 38);
             this.m_AlwaysAllowedSummaryLabel.Name = "m_AlwaysAllowedSummaryLabel";
-            this.m_AlwaysAllowedSummaryLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_AlwaysAllowedSummaryLabel.Size = new System.Drawing.Size(224, 15);
             this.m_AlwaysAllowedSummaryLabel.TabIndex = 1;
             this.m_AlwaysAllowedSummaryLabel.Text = "Always Allowed";
             this.m_AlwaysAllowedSummaryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -577,7 +578,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // 
             this.m_AreaTimeModelSummayLabel.Location = new System.Drawing.Point(12, 15);
             this.m_AreaTimeModelSummayLabel.Name = "m_AreaTimeModelSummayLabel";
-            this.m_AreaTimeModelSummayLabel.Size = new System.Drawing.Size(224, 13);
+            this.m_AreaTimeModelSummayLabel.Size = new System.Drawing.Size(224, 15);
             this.m_AreaTimeModelSummayLabel.TabIndex = 0;
             this.m_AreaTimeModelSummayLabel.Text = "Area and Time Model Name";
             this.m_AreaTimeModelSummayLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -241,6 +241,23 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>Job 14: the area time model wizard's summary labels are as tall as their text (Mono draws no line that a label cuts, so the page read empty) and its areas list's text stands out from the list.</summary>
+        [Fact]
+        public void TheAreaTimeModelWizardsSummaryCanBeRead()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            using (AreaTimeModelWizard wizard = new AreaTimeModelWizard(panel.GenerateNewAreaTimeModelName("Area Time Model")))
+            {
+                Control page = wizard.Controls.Find("m_ControlPageSummary", true).Single();
+                foreach (Label label in page.Controls.OfType<Label>())
+                {
+                    Assert.True(TextRenderer.MeasureText(label.Text, label.Font).Height <= label.Height, label.Name);
+                }
+                ListBox areas = page.Controls.OfType<ListBox>().Single();
+                Assert.True(Math.Abs(areas.ForeColor.GetBrightness() - areas.BackColor.GetBrightness()) > 0.5f);
+            }
+        }
+
         /// <summary>Types the text into the search form and presses its Search button.</summary>
         private static frmSearchFromName Search(string text)
         {
