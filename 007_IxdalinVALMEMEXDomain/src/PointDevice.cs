@@ -437,7 +437,11 @@ namespace Ixdalin.VALMEMEX.Domain
             List<string> strings = new List<string>();
             foreach (Enum value in Enum.GetValues(enumType))
             {
-                strings.Add(converter.ToString(value));
+                // Values below zero are names kept for lines of other versions, not choices.
+                if (Convert.ToInt64(value) >= 0)
+                {
+                    strings.Add(converter.ToString(value));
+                }
             }
             return strings;
         }

@@ -124,6 +124,7 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.Equal("Continuous", ScheduleFrequencyOptions.ConvertToString(ScheduleFrequencyTypes.RunContinuous));
             Assert.Equal("Send arm area as defaults", SmartkeyArmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyArmAuthorityTypes.SendArmAreaAsDefaults));
             Assert.Equal("Issue silent panic alarm", SmartkeyDisarmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyDisarmAuthorityTypes.IssueSilentPanicAlarm));
+            Assert.DoesNotContain("NonWalkTest", new PointDevice("Door contact", panel).GetSupportedWalkTestCategoryEnumerationStrings(new PointWalktestCategoryOptions()));
         }
     }
 }
