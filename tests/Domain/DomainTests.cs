@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Ixdalin.VALMEMEX.Domain;
 using Xunit;
 
@@ -125,6 +129,14 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.Equal("Send arm area as defaults", SmartkeyArmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyArmAuthorityTypes.SendArmAreaAsDefaults));
             Assert.Equal("Issue silent panic alarm", SmartkeyDisarmAuthorityOptions.ConvertToString(Ixdalin.MAP.Core.SmartkeyDisarmAuthorityTypes.IssueSilentPanicAlarm));
             Assert.DoesNotContain("NonWalkTest", new PointDevice("Door contact", panel).GetSupportedWalkTestCategoryEnumerationStrings(new PointWalktestCategoryOptions()));
+
+            // Every row the Properties pane shows at the normal level for the Igor preset's panel,
+            // devices, areas and users has a text of its own where its code name has several words.
+            MapSecurityPanel igor = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            foreach (object shown in new object[] { igor }.Concat(igor.GetConnectedDeviceList()).Concat(igor.AreaListPP).Concat(igor.PanelUserListPP))
+                foreach (PropertyDescriptor row in converter.GetProperties(null, shown, new Attribute[] { BrowsableAttribute.Yes }))
+                    if (!(row.Attributes[typeof(BrowsableLevelAttribute)] is BrowsableLevelAttribute level && level.Level > BrowsableLevelTypes.Normal))
+                        Assert.False(row.DisplayName == row.Name && Regex.IsMatch(row.Name, "[a-z][A-Z]"), row.ComponentType.Name + "." + row.Name);
         }
     }
 }
