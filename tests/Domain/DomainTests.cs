@@ -102,6 +102,7 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
 
             Assert.False(validator.Check(null, 0, false));
             Assert.False(validator.Check(null, 1501, false));
+            Assert.Contains("from 1 through 1500", VisualHint.SmartPropertyGrid.PropertyValidatorBase.Message);
             Assert.True(validator.Check(null, 1500, false));
 
             PointDevice door = new PointDevice("Door contact", panel);
