@@ -467,9 +467,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     }
                 }
 
-                // Falls back to the first root node when nothing is selected, so a non-empty tree
-                // always has a selection.
-                if (treeView.SelectedNode == null && treeView.Nodes.Count > 0)
+                // Falls back to the first root node when nothing in the tree is selected (a node
+                // cleared with the tree's nodes may still be the selected one), so a non-empty
+                // tree always has a selection.
+                if ((treeView.SelectedNode == null || treeView.SelectedNode.TreeView != treeView) && treeView.Nodes.Count > 0)
                 {
                     treeView.SelectedNode = treeView.Nodes[0];
                 }

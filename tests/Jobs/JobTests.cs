@@ -60,6 +60,31 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>Jobs 10, 11: a device clicked, Close, then Open (MWF.5 ClearControls, LoadCurrentPanel → SolutionExplorerView.LoadPanel):
+        /// the tree selects the opened panel's own node, not the closed panel's device that Properties then showed.</summary>
+        [Fact]
+        public void OpenAfterCloseSelectsANodeOfTheOpenedPanel()
+        {
+            MapSecurityPanel closed = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            using (SolutionExplorerView view = new SolutionExplorerView { ImageList = new ImageList() })
+            {
+                // the context menus' Refresh takes the seventh image of the main window's list
+                for (int i = 0; i < 7; i++)
+                    view.ImageList.Images.Add(new System.Drawing.Bitmap(1, 1));
+                view.LoadPanel(closed);
+                PointDevice device = closed.GetConnectedDeviceList().OfType<PointDevice>().First();
+                view.SelectObject(device);
+                Assert.Same(device, view.SelectedNode.Tag);
+
+                view.LoadPanel(null);
+                MapSecurityPanel opened = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+                view.LoadPanel(opened);
+                Assert.NotSame(device, view.SelectedNode.Tag);
+                Assert.NotNull(view.SelectedNode.TreeView);
+            }
+        }
+
         /// <summary>Job 13: Navigation › Access profile create, User copy (MWF.15 CreateAccessProfile, CopyUser).</summary>
         [Fact]
         public void AccessProfileIsCreatedWithItsAreaTimeModelsAndAUserIsCopied()
