@@ -354,6 +354,10 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             if (m_Host == null || m_Initializing)
                 return;
+            // Each docked control gets its window on the form's thread once the form has its own, shown or hidden: Mono
+            // answers InvokeRequired false for a control with no window, so a view's load thread would change it itself.
+            if (m_Host.IsHandleCreated && !control.IsHandleCreated)
+                _ = control.Handle;
             // The side is chosen when the control is first placed, after the designer has sized it.
             DockInfo placed = Info(control);
             if (placed.Side == DockStyle.None)

@@ -213,9 +213,8 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         private void OnItemChanged(object sender, EventArgs e)
         {
-            // A toolbar on a pane not shown yet has no window of its own, and Mono's InvokeRequired then answers false on
-            // every thread, so a pane's load thread changes its items too: BeginInvoke rebuilds on the thread of its form.
-            // Only a toolbar on no shown form yet is rebuilt at once.
+            // Changes while its form shows are gathered into one rebuild on the thread of its form (BeginInvoke); only a
+            // toolbar on no shown form yet is rebuilt at once.
             Form form = FindForm();
             if (form == null || !form.IsHandleCreated)
             {
