@@ -92,6 +92,15 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public ColorSchemeType ColorScheme { get; set; }
+
+        /// <summary>The window is made before the form shows: Mono raises Load while it shows the window it makes, before
+        /// InvokeRequired knows the window's thread, so a thread started in Load (the login) did the form's work itself.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && !IsHandleCreated)
+                CreateHandle();
+            base.SetVisibleCore(value);
+        }
     }
 
     /// <summary>A tool strip group of a ribbon tab; its Text is drawn as the group caption below the items.</summary>
