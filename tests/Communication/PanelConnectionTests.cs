@@ -27,19 +27,38 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
     [Collection("Current panel")]
     public class PanelConnectionTests
     {
-        private static int FreePort()
+        /// <summary>Eight free ports in a row, below the range the system hands to outgoing connections (one of those took a
+        /// port of the stand-in's block while it started, and its bind failed).</summary>
+        internal static int FreePorts()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            var random = new Random();
+            while (true)
+            {
+                int port = random.Next(2500, 4000) * 8;
+                var listeners = new List<TcpListener>();
+                try
+                {
+                    for (int i = 0; i < 8; i++)
+                    {
+                        listeners.Add(new TcpListener(IPAddress.Loopback, port + i));
+                        listeners[i].Start();
+                    }
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+                finally
+                {
+                    listeners.ForEach(l => l.Stop());
+                }
+            }
         }
 
         private static int StartPanel(out int sshPort)
         {
-            int port = FreePort() / 8 * 8;
-            int ssh = FreePort();
+            int port = FreePorts();
+            int ssh = port + 7;
             string data = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid());
             new Thread(() => PanelStandIn.Program.Main(new[] { "--port", port.ToString(), "--ssh-port", ssh.ToString(), "--data", data })) { IsBackground = true }.Start();
             Thread.Sleep(500);

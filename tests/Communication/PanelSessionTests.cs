@@ -21,10 +21,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
     {
         private static Connection Login(Action<Connection> configure)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port / 8 * 8;
-            listener.Stop();
+            int port = PanelConnectionTests.FreePorts();
             string data = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid());
             new Thread(() => PanelStandIn.Program.Main(new[] { "--port", port.ToString(), "--ssh-port", (port + 7).ToString(), "--data", data })) { IsBackground = true }.Start();
             Thread.Sleep(500);
