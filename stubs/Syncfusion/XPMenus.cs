@@ -213,10 +213,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         private void OnItemChanged(object sender, EventArgs e)
         {
-            // Changes while its form shows are gathered into one rebuild on the thread of its form (BeginInvoke); only a
-            // toolbar on no shown form yet is rebuilt at once.
-            Form form = FindForm();
-            if (form == null || !form.IsHandleCreated)
+            if (!IsHandleCreated)
             {
                 Rebuild();
                 return;
