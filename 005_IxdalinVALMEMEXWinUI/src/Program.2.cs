@@ -444,7 +444,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 return;
             }
 
-            LoadIniFile(e.FullPath);
+            // Mono raises the events of one write on several threads at once: one reload at a time, as their
+            // Settings.Save calls together left user.config empty and the next start failed.
+            lock (m_IniFileSystemWatcher)
+            {
+                LoadIniFile(e.FullPath);
+            }
         }
 
         private static void OnIniFileSystemWatcherRenamed(object sender, RenamedEventArgs e)
