@@ -372,6 +372,54 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             }
         }
 
+        /// <summary>
+        /// Jobs 11-13: the settings held in their own objects (the panel's address, a keypad's user tamper, a power
+        /// supply's AC fail settings, a point's entry and exit delay) or as links (a user's smartkey profile, a user
+        /// supervision device's user) come back after Save and Open, and the opened panel counts as unchanged.
+        /// </summary>
+        [Fact]
+        public void SettingsInObjectsAndLinksAreKeptThroughSaveAndOpen()
+        {
+            MapSecurityPanel current = ValmemexSession.CurrentPanel;
+            ValmemexOperator currentOperator = ValmemexSession.Operator;
+            using (ISession session = NewSession())
+            {
+                ValmemexSession.Operator = m_Daos.GetValmemexOperatorDao().GetById(session, 1, false);
+            }
+            MapSecurityPanel panel = ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Kept settings");
+            PanelUser user = panel.PanelUserList.Last();
+            user.CurrentSmartkeyProfile = panel.AddSmartkeyProfile(new SmartkeyProfile("Gate", panel));
+            panel.Address = new Address("12 Rue Alpha", "Bat B", "Etage 3", "Lyon", "Rhone", "69001", "France");
+            panel.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper = new UserTamperSettings { Enabled = false, MaxIncorrectAttempts = 4, LockoutMinutes = 45 };
+            panel.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored = new ACFailureMonitored { ACFailTime = 17, Monitored = true, ReportWhenDisArmed = false };
+            panel.DeviceList.OfType<PointDevice>().First().Entry = PointEntryDelayTypes.Delay2;
+            panel.DeviceList.OfType<PointDevice>().First().Exit = PointExitDelayTypes.Follower;
+            panel.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser = user;
+            Func<MapSecurityPanel, string> settings = p => string.Join(";", p.PanelUserList.Last().CurrentSmartkeyProfileName, p.Address.FirstAddressLine, p.Address.Country,
+                p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.MaxIncorrectAttempts, p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.LockoutMinutes,
+                p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.Enabled, p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ACFailTime,
+                p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ReportWhenArmed, p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ReportWhenDisArmed,
+                p.DeviceList.OfType<PointDevice>().First().Entry, p.DeviceList.OfType<PointDevice>().First().Exit,
+                p.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser?.Guid);
+            string before = settings(panel);
+            PanelHelper.SavePanel();
+            try
+            {
+                PanelSession.Instance.Close();
+                ValmemexSession.CurrentPanel = m_Daos.GetPanelDao().GetById(PanelSession.Instance.GetSession(), panel.Id, false);
+                PanelHelper.GetPanelLock(LockTypes.Lock);
+                Assert.Equal(before, settings(ValmemexSession.CurrentPanel));
+                Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
+            }
+            finally
+            {
+                PanelHelper.ReleasePanelLock();
+                PanelSession.Instance.Close();
+                ValmemexSession.CurrentPanel = current;
+                ValmemexSession.Operator = currentOperator;
+            }
+        }
+
         [Fact]
         public void PanelIsExportedWithAPasscodeAndImportedIntoTheDatabase()
         {
