@@ -332,8 +332,10 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         }
 
         /// <summary>
-        /// Job 11: a panel saved (PanelHelper.SavePanel) and opened again (as MainWinForm.LoadPanel) counts as
-        /// unchanged, so Close asks to save only after a change, and no more once that change is saved.
+        /// Jobs 11-13: a panel saved (PanelHelper.SavePanel) and opened again (as MainWinForm.LoadPanel) counts as
+        /// unchanged, so Close asks to save only after a change, and no more once that change is saved. The settings
+        /// held in objects of their own (the address, a keypad's user tamper, a power supply's AC fail settings, a
+        /// point's entry and exit delay) and as links (a user's smartkey profile, a user supervision device's user) come back.
         /// </summary>
         [Fact]
         public void PanelCountsAsChangedOnlyBetweenAChangeAndItsSave()
@@ -344,49 +346,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             {
                 ValmemexSession.Operator = m_Daos.GetValmemexOperatorDao().GetById(session, 1, false);
             }
-            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Saved and closed");
-            PanelHelper.SavePanel();
-            Func<MapSecurityPanel> open = () =>
-            {
-                PanelSession.Instance.Close();
-                ValmemexSession.CurrentPanel = m_Daos.GetPanelDao().GetById(PanelSession.Instance.GetSession(), ValmemexSession.CurrentPanel.Id, false);
-                PanelHelper.GetPanelLock(LockTypes.Lock);
-                return ValmemexSession.CurrentPanel;
-            };
-            try
-            {
-                Assert.False(DomainObject.IsDirty(open()));
-                ValmemexSession.CurrentPanel.ContactName = "Changed";
-                Assert.True(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
-                PanelHelper.SavePanel();
-                Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
-                Assert.False(DomainObject.IsDirty(open()));
-                Assert.Equal("Changed", ValmemexSession.CurrentPanel.ContactName);
-            }
-            finally
-            {
-                PanelHelper.ReleasePanelLock();
-                PanelSession.Instance.Close();
-                ValmemexSession.CurrentPanel = current;
-                ValmemexSession.Operator = currentOperator;
-            }
-        }
-
-        /// <summary>
-        /// Jobs 11-13: the settings held in their own objects (the panel's address, a keypad's user tamper, a power
-        /// supply's AC fail settings, a point's entry and exit delay) or as links (a user's smartkey profile, a user
-        /// supervision device's user) come back after Save and Open, and the opened panel counts as unchanged.
-        /// </summary>
-        [Fact]
-        public void SettingsInObjectsAndLinksAreKeptThroughSaveAndOpen()
-        {
-            MapSecurityPanel current = ValmemexSession.CurrentPanel;
-            ValmemexOperator currentOperator = ValmemexSession.Operator;
-            using (ISession session = NewSession())
-            {
-                ValmemexSession.Operator = m_Daos.GetValmemexOperatorDao().GetById(session, 1, false);
-            }
-            MapSecurityPanel panel = ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Kept settings");
+            MapSecurityPanel panel = ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.Igor, "Saved and closed");
             PanelUser user = panel.PanelUserList.Last();
             user.CurrentSmartkeyProfile = panel.AddSmartkeyProfile(new SmartkeyProfile("Gate", panel));
             panel.Address = new Address("12 Rue Alpha", "Bat B", "Etage 3", "Lyon", "Rhone", "69001", "France");
@@ -403,13 +363,23 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 p.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser?.Guid);
             string before = settings(panel);
             PanelHelper.SavePanel();
-            try
+            Func<MapSecurityPanel> open = () =>
             {
                 PanelSession.Instance.Close();
-                ValmemexSession.CurrentPanel = m_Daos.GetPanelDao().GetById(PanelSession.Instance.GetSession(), panel.Id, false);
+                ValmemexSession.CurrentPanel = m_Daos.GetPanelDao().GetById(PanelSession.Instance.GetSession(), ValmemexSession.CurrentPanel.Id, false);
                 PanelHelper.GetPanelLock(LockTypes.Lock);
+                return ValmemexSession.CurrentPanel;
+            };
+            try
+            {
+                Assert.False(DomainObject.IsDirty(open()));
                 Assert.Equal(before, settings(ValmemexSession.CurrentPanel));
+                ValmemexSession.CurrentPanel.ContactName = "Changed";
+                Assert.True(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
+                PanelHelper.SavePanel();
                 Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
+                Assert.False(DomainObject.IsDirty(open()));
+                Assert.Equal("Changed", ValmemexSession.CurrentPanel.ContactName);
             }
             finally
             {
