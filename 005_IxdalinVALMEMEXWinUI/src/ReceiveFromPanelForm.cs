@@ -107,8 +107,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
 
         /// <summary>
-        /// Reads the panel's user database (exported as a file, as the send does) into the current
-        /// panel and raises UsersReceived.
+        /// Reads the panel's user database (exported as a file, as the send does) and its last modified
+        /// time into the current panel and raises UsersReceived.
         /// </summary>
         private void ReceiveUsers()
         {
@@ -119,6 +119,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 Status(StatusTypes.Info, Program.ResourceManager.GetString("StatusReceivingUserData"));
                 m_Connection.OpenUserDatabase("VALMEMEX", timeout);
                 m_Connection.UserDBSocket.LockDatabase(senderId, senderId);
+                DateTime lastModifiedTimestamp = m_Connection.UserDBSocket.GetLastModifiedTimestamp();
                 PanelUserDatabase panelUserDatabase;
                 using (FileReconciliationProtocol protocol = new FileReconciliationProtocol(m_Connection))
                 {
@@ -147,6 +148,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     panelUserDatabase.AccessProfileListPP.ForEach(a => panel.AddAccessProfile(a));
                     panelUserDatabase.SmartkeyProfileListPP.ForEach(s => panel.AddSmartkeyProfile(s));
                     panelUserDatabase.PanelUserListPP.ForEach(u => panel.AddUser(u));
+                    panel.LastModifiedUsersTime = lastModifiedTimestamp;
                     Status(StatusTypes.Info, Program.ResourceManager.GetString("StatusDoneReceivingUserData"));
                     if (UsersReceived != null)
                     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Ixdalin.VALMEMEX.Tests.Communication
 {
-    /// <summary>Jobs 6, 25 and 31 through the panel client against the panel stand-in, started here on free ports.</summary>
+    /// <summary>Jobs 6, 25, 31 and the receive through the panel client against the panel stand-in, started here on free ports.</summary>
     [Collection("Current panel")]
     public class PanelSessionTests
     {
@@ -157,6 +157,33 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             Assert.True(read.WaitOne(5000));
             Assert.Contains(KeypadLogoConfigManager.OutputFile, System.Text.Encoding.UTF8.GetString(manifest));
             Assert.Equal(checksum, Manifest.CalculateChecksum(Manifest.LoadManifest(new StreamReader(new MemoryStream(manifest)))));
+            connection.Close();
+        }
+
+        /// <summary>
+        /// Receive (MainWinForm.29 shows ReceiveFromPanelForm on the connection): the users received keep the user database's
+        /// time, which Check Sync (MainWinForm.27) compares with the panel's, until a user is changed on the panel.
+        /// </summary>
+        [Fact]
+        public void ReceivedUsersAreInSyncUntilAUserIsChangedOnThePanel()
+        {
+            var connection = Login(c => c.SetPort(SocketTypes.Rest, c.GetPort(SocketTypes.RealTime) + 2));
+            var user = new User { Guid = Guid.NewGuid(), UserID = "7", FirstName = "Ada", UserType = Ixdalin.MAP.Core.UserTypes.KeypadCode, IsActive = true };
+            connection.OpenUserDatabase("test", 5000);
+            connection.UserDBSocket.AddUser(user, "test");
+            connection.CloseUserDatabase();
+            connection.CurrentConfigurationPath = "config"; // as the connect asks it
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",
+                new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
+            using (var receive = new ReceiveFromPanelForm { Connection = connection })
+                receive.ShowDialog();
+            Assert.Contains(ValmemexSession.CurrentPanel.PanelUserListPP, u => u.FirstName == "Ada");
+            connection.OpenUserDatabase("test", 5000);
+            Assert.Equal(connection.UserDBSocket.GetLastModifiedTimestamp(), ValmemexSession.CurrentPanel.LastModifiedUsersTime);
+            user.FirstName = "Grace";
+            connection.UserDBSocket.ModifyUser(user, "test");
+            Assert.NotEqual(connection.UserDBSocket.GetLastModifiedTimestamp(), ValmemexSession.CurrentPanel.LastModifiedUsersTime);
             connection.Close();
         }
     }
