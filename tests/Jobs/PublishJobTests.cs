@@ -1,5 +1,7 @@
 using System.Configuration;
 using System.IO;
+using System.Linq;
+using Ixdalin.Utilities.XML;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.GenericConfig;
 using Ixdalin.VALMEMEX.Win.UI;
@@ -35,6 +37,12 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                 {
                     Assert.True(File.Exists(Path.Combine(outputPath, file)), file);
                 }
+                // the logging/printing/reporting file carries a logged event's printing setting as the panel holds it
+                LoggingEvent alarm = ValmemexSession.CurrentPanel.EventGroupsList.SelectMany(g => g.AllEventPP).First(e => e.LoggingEventType == LoggingEventTypes.ExternalIntrusionAlarm);
+                ConfigPackage lpr = ((GS_Config_File)XmlUtility.Deserialize(typeof(GS_Config_File), Path.Combine(outputPath, LPRCfgManager.OutputFile))).ConfigPackage
+                    .GetConfigPackage("LPR", "Logging/Printing/Reporting");
+                Assert.True(alarm.IsPrinted);
+                Assert.Equal("YES", lpr?.GetConfigPackage("LoggingEvent", LoggingEventOptions.ConvertToConfigString(alarm.LoggingEventType))?.GetConfigItem("IsPrinted").Value);
             }
             finally
             {
