@@ -335,7 +335,8 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
         /// Jobs 11-13: a panel saved (PanelHelper.SavePanel) and opened again (as MainWinForm.LoadPanel) counts as
         /// unchanged, so Close asks to save only after a change, and no more once that change is saved. The settings
         /// held in objects of their own (the address, a keypad's user tamper, a power supply's AC fail settings, a
-        /// point's entry and exit delay) and as links (a user's smartkey profile, a user supervision device's user) come back.
+        /// point's entry and exit delay) and as links (a user's smartkey profile, a user supervision device's user, a
+        /// holiday's schedule) come back, and so does the IPC flag that a connect sets.
         /// </summary>
         [Fact]
         public void PanelCountsAsChangedOnlyBetweenAChangeAndItsSave()
@@ -355,12 +356,15 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             panel.DeviceList.OfType<PointDevice>().First().Entry = PointEntryDelayTypes.Delay2;
             panel.DeviceList.OfType<PointDevice>().First().Exit = PointExitDelayTypes.Follower;
             panel.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser = user;
+            new ScheduledAction("Night Arm", panel) { TimeConstraint = new ScheduledActionTimeConstraint(ScheduleFrequencyTypes.Daily) }.AddHoliday(new Holiday(panel) { Name = "Harbour Day" });
+            panel.IsIPCEnabled = YesNoTypes.Yes;
             Func<MapSecurityPanel, string> settings = p => string.Join(";", p.PanelUserList.Last().CurrentSmartkeyProfileName, p.Address.FirstAddressLine, p.Address.Country,
                 p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.MaxIncorrectAttempts, p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.LockoutMinutes,
                 p.DeviceList.OfType<SystemKeypadDevice>().First().UserTamper.Enabled, p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ACFailTime,
                 p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ReportWhenArmed, p.DeviceList.OfType<PowerSupplyDevice>().First().ACFailTimeMonitored.ReportWhenDisArmed,
                 p.DeviceList.OfType<PointDevice>().First().Entry, p.DeviceList.OfType<PointDevice>().First().Exit,
-                p.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser?.Guid);
+                p.DeviceList.OfType<UserSupervisionDevice>().First().AssociatedUser?.Guid,
+                p.HolidayList.Single(h => h.Name == "Harbour Day").ScheduledActionList.SingleOrDefault()?.Name, p.IsIPCEnabled);
             string before = settings(panel);
             PanelHelper.SavePanel();
             Func<MapSecurityPanel> open = () =>
