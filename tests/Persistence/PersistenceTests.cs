@@ -380,6 +380,24 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
                 Assert.False(DomainObject.IsDirty(open()));
                 Assert.Equal("Changed", ValmemexSession.CurrentPanel.ContactName);
+
+                // links kept from one side come back on the other: an EMIL120's LED table, a coded arming device's arming unit, a virtual key switch's virtual output
+                MapSecurityPanel p = ValmemexSession.CurrentPanel;
+                var emil = new EMIL120Device("EMIL", p);
+                emil.ConnectTo(p.DeviceList.OfType<ZalnoNexDevice>().First().Loop);
+                emil.PopulateDefaultPorts();
+                new LEDTableDevice("LED table", p).ConnectTo(emil, p.PanelUserList.Last(), p.AllAreaList.OfType<Level2Area>().First());
+                var coded = new CodedArmingDevice("Coded", p);
+                coded.ConnectTo(p.DeviceList.OfType<NVK100Device>().First().CodedArmingPointPort);
+                p.DeviceContainerList.OfType<Blocklock>().First().CodedArmingDeviceListPP = new List<CodedArmingDevice> { coded };
+                var keySwitch = new VirtualKeySwitchDevice("VKS", p);
+                new VirtualOutputDevice("VO", p).VirtualPointListPP = new List<Device> { keySwitch };
+                PanelHelper.SavePanel();
+                PanelHelper.SavePanel(); // a new key switch's hash holds its Id (KeySwitchDeviceId), which the first save gives it
+                Assert.False(DomainObject.IsDirty(open()));
+                Assert.Equal("LED table", ValmemexSession.CurrentPanel.DeviceList.OfType<EMIL120Device>().Single(d => d.Name == "EMIL").ConnectedLEDTableList?.Name);
+                Assert.Equal("Blocklock", ValmemexSession.CurrentPanel.DeviceList.OfType<CodedArmingDevice>().Single(d => d.Name == "Coded").ControlledCaldelioArmingUnitList.Single().Name);
+                Assert.Equal("VO", ValmemexSession.CurrentPanel.DeviceList.OfType<VirtualKeySwitchDevice>().Single(d => d.Name == "VKS").VirtualOutputDeviceList.Single().Name);
             }
             finally
             {
