@@ -654,7 +654,7 @@ namespace Ixdalin.VALMEMEX.Domain
                         // These properties are left out so that timestamps, runtime state, panel
                         // feedback and the hash fields themselves do not make an object look
                         // changed.
-                        if (!property.PropertyType.IsArray && property.Name != "Id"
+                        if (!property.PropertyType.IsArray && property.Name != "Id" && property.Name != "KeySwitchDeviceId"
                                                         && property.Name != "Hash"
                                                         && property.Name != "PreviousHash"
                                                         && property.Name != "PanelPersisted"

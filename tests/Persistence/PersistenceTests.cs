@@ -397,7 +397,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
                 var keySwitch = new VirtualKeySwitchDevice("VKS", p);
                 new VirtualOutputDevice("VO", p).VirtualPointListPP = new List<Device> { keySwitch };
                 PanelHelper.SavePanel();
-                PanelHelper.SavePanel(); // a new key switch's hash holds its Id (KeySwitchDeviceId), which the first save gives it
+                Assert.False(DomainObject.IsDirty(ValmemexSession.CurrentPanel));
                 Assert.False(DomainObject.IsDirty(open()));
                 Assert.Equal("LED table", ValmemexSession.CurrentPanel.DeviceList.OfType<EMIL120Device>().Single(d => d.Name == "EMIL").ConnectedLEDTableList?.Name);
                 Assert.Equal("Blocklock", ValmemexSession.CurrentPanel.DeviceList.OfType<CodedArmingDevice>().Single(d => d.Name == "Coded").ControlledCaldelioArmingUnitList.Single().Name);
