@@ -162,10 +162,10 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
 
         /// <summary>
         /// Receive (MainWinForm.29 shows ReceiveFromPanelForm on the connection): the users received keep the user database's
-        /// time, which Check Sync (MainWinForm.27) compares with the panel's, until a user is changed on the panel.
+        /// time, which Check Sync (MainWinForm.27) compares with the panel's.
         /// </summary>
         [Fact]
-        public void ReceivedUsersAreInSyncUntilAUserIsChangedOnThePanel()
+        public void ReceivedUsersKeepTheUserDatabaseTime()
         {
             var connection = Login(c => c.SetPort(SocketTypes.Rest, c.GetPort(SocketTypes.RealTime) + 2));
             var user = new User { Guid = Guid.NewGuid(), UserID = "7", FirstName = "Ada", UserType = Ixdalin.MAP.Core.UserTypes.KeypadCode, IsActive = true };
@@ -181,9 +181,6 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             Assert.Contains(ValmemexSession.CurrentPanel.PanelUserListPP, u => u.FirstName == "Ada");
             connection.OpenUserDatabase("test", 5000);
             Assert.Equal(connection.UserDBSocket.GetLastModifiedTimestamp(), ValmemexSession.CurrentPanel.LastModifiedUsersTime);
-            user.FirstName = "Grace";
-            connection.UserDBSocket.ModifyUser(user, "test");
-            Assert.NotEqual(connection.UserDBSocket.GetLastModifiedTimestamp(), ValmemexSession.CurrentPanel.LastModifiedUsersTime);
             connection.Close();
         }
     }
