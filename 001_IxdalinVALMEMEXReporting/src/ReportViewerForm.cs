@@ -369,11 +369,10 @@ namespace Ixdalin.VALMEMEX.Reporting
                     props.AddRange(GetProperties(propertyGrid));
                 }
 
-                // The template is loaded twice here: once through the property, which also
-                // translates headings, and again by SetReportViewer, which then reloads it from
-                // the file.
+                // The template is loaded once through the property, which also translates
+                // headings; SetReportViewer then only binds the loaded document to the viewer.
                 ReportFileName = "PanelDetails.rpt";
-                SetReportViewer("PanelDetails.rpt");
+                SetReportViewer(string.Empty);
                 m_ReportViewer.ReportSource = this.m_Report;
                 this.SetDataSource((IEnumerable)props);
         }
