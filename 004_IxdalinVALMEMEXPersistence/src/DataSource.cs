@@ -27,6 +27,10 @@ namespace Ixdalin.VALMEMEX.Persistence
                 m_Connection = DatabaseManager.CreateConnection(m_ConnectionString);
                 m_Tx = null;
             }
+            if(m_Tx != null && m_Tx.Connection == null)
+            {
+                m_Tx = null;
+            }
             if(m_Tx != null)
             {
                 return m_Tx.Connection;
@@ -185,7 +189,7 @@ namespace Ixdalin.VALMEMEX.Persistence
                     command.Parameters.Add(parameter);
                 }
                 reader = command.ExecuteReader();
-                if(command.Transaction != null)
+                if(command.Transaction == null && reader.IsClosed)
                 {
                     command.Connection.Close();
                 }
@@ -218,7 +222,10 @@ namespace Ixdalin.VALMEMEX.Persistence
         {
             if(m_Tx != null)
             {
-                m_Tx.Rollback();
+                if(m_Tx.Connection != null)
+                {
+                    m_Tx.Rollback();
+                }
                 m_Tx.Dispose();
             }
             if(m_Connection != null)
