@@ -77,7 +77,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 actionButton.Size = new Size(distanceX, 40);
             }
 
+            Control[] oldControls = base.Controls.Cast<Control>().ToArray();
             base.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Click -= this.OnButtonClick;
+                oldControl.Dispose();
+            }
             base.Controls.AddRange(created.ToArray());
             // Forces a relayout so the flow layout height reflects the new button count.
             this.OnResize(new EventArgs());
