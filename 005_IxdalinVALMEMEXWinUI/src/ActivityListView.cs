@@ -34,6 +34,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private object m_Lock = new object();
 
         /// <summary>
+        /// Incremented by Clear on the UI thread, so a load that started before a Clear discards
+        /// its results.
+        /// </summary>
+        private volatile int m_ClearCount = 0;
+
+        /// <summary>
         /// Represents the selectiom change callback.
         /// </summary>
         /// <param name="e">the selected activity impactet</param>
@@ -393,6 +399,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 newSeverityCount.Add(severity, 0);
             }
             m_SeverityCount = newSeverityCount;
+            m_ClearCount++;
         }
 
         /// <summary>
@@ -400,8 +407,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// </summary>
         public void LoadActivities()
         {
-            // The database read runs off the UI thread, and the grid update is marshalled back in
-            // SetGridDataSource.
+            // The database read runs off the UI thread; the grid and the shared counts are updated
+            // back on the UI thread through Invoke.
             Thread loadThread = new Thread(
                 delegate()
                 {
@@ -413,8 +420,16 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
 
                         // loading...
-                        m_GridGroupingControl.TopLevelGroupOptions.CaptionText =
-                            Program.ResourceManager.GetString("ActivitiesLoadingGroupCaptionText");
+                        Invoke((MethodInvoker)delegate
+                        {
+                            m_GridGroupingControl.TopLevelGroupOptions.CaptionText =
+                                Program.ResourceManager.GetString("ActivitiesLoadingGroupCaptionText");
+                        });
+
+                        int clearCount = m_ClearCount;
+                        int lastActivityId = m_LastActivityId;
+                        Dictionary<ActivitySeverityTypes, int> severityCount =
+                            new Dictionary<ActivitySeverityTypes, int>(m_SeverityCount);
 
                         // Obtain current activites list.
                         List<ActivityEvent> activities =
@@ -425,6 +440,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {
                             activities = new List<ActivityEvent>();
                         }
+                        activities = new List<ActivityEvent>(activities);
 
                         // Load new activities...
                         using (ISession session = NHibernateSessionManager.Instance.GetNewSession())
@@ -435,34 +451,47 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                             // load activities greater than or equal to last activity Id...
                             // if new activities exist, merge with existing activities...
-                            List<ActivityEvent> newActivities = dao.GetAllActivityAfterActivityId(session, m_LastActivityId);
+                            List<ActivityEvent> newActivities = dao.GetAllActivityAfterActivityId(session, lastActivityId);
 
                             // Merge activities.
                             foreach (ActivityEvent newActivity in newActivities)
                             {
-                                // The existing list is extended in place, so each refresh only
+                                // The copied list is extended, so each refresh only
                                 // fetches activities newer than m_LastActivityId. For example, if
                                 // ID 50 was seen last, IDs 51 and up are fetched and appended.
                                 activities.Add(newActivity);
                                 // Since the gateway can spool activity logs,
                                 // the new activity log ID may actaully be less
                                 // than an older activity ID we have already viewed.
-                                if (newActivity.Id > m_LastActivityId)
+                                if (newActivity.Id > lastActivityId)
                                 {
-                                    m_LastActivityId = newActivity.Id;
+                                    lastActivityId = newActivity.Id;
                                 }
 
                                 // Update severity counts...
-                                if (m_SeverityCount.ContainsKey(newActivity.Severity))
+                                if (severityCount.ContainsKey(newActivity.Severity))
                                 {
                                     // Severities with no toolbar item are not counted.
-                                    m_SeverityCount[newActivity.Severity]++;
+                                    severityCount[newActivity.Severity]++;
                                 }
                             }
                         }
 
                         // Refresh grid
-                        SetGridDataSource(activities);
+                        Invoke((MethodInvoker)delegate
+                        {
+                            if (clearCount == m_ClearCount)
+                            {
+                                m_LastActivityId = lastActivityId;
+                                m_SeverityCount = severityCount;
+                                SetGridDataSource(activities);
+                            }
+                            else
+                            {
+                                m_GridGroupingControl.TopLevelGroupOptions.CaptionText =
+                                    String.Format(Program.ResourceManager.GetString("ActivitiesGroupCaptionText"), "{RecordCount}");
+                            }
+                        });
 
                         if (m_Logger.IsInfoEnabled)
                         {
@@ -487,8 +516,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
             m_GridGroupingControl.TopLevelGroupOptions.CaptionText =
                 String.Format(Program.ResourceManager.GetString("ActivitiesGroupCaptionText"), "{RecordCount}");
-            // The same list instance may be assigned again, so the source is cleared first to make
-            // the grid rebind and show the appended rows.
+            // The source is cleared first to make the grid rebind and show the appended rows.
             m_GridGroupingControl.DataSource = null;
             m_GridGroupingControl.DataSource = activities;
             foreach (Syncfusion.Windows.Forms.Tools.XPMenus.BarItem item in m_ToolBar.Bar.Items)
