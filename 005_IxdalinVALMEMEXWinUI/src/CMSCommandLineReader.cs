@@ -233,8 +233,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     }
                                     break;
                                 case "np":
-                                    // Also parsed as Int16; a port above 32767 throws here.
-                                    m_iPortNumber = Convert.ToInt16(strValue);
+                                    // Parsed as Int32 so the full port range is accepted.
+                                    m_iPortNumber = Convert.ToInt32(strValue);
                                     break;
                                 default:
                                     break;
