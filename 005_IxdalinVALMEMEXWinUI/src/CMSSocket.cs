@@ -63,9 +63,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // is ignored.
                 IPAddress localAddr = IPAddress.Parse(Dns.Resolve(hostName).AddressList[0].ToString());
 
-                // The port is parsed as Int16, so a port above 32767 throws and the method returns
-                // false.
-                m_oIPEndPoint = new IPEndPoint(localAddr, Convert.ToInt16(sPort));
+                // The port is parsed as Int32, so a port outside the valid range throws and the
+                // method returns false.
+                m_oIPEndPoint = new IPEndPoint(localAddr, Convert.ToInt32(sPort));
 
                 m_oSocket = new Socket(m_oIPEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
