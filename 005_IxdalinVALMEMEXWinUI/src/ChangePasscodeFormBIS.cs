@@ -81,8 +81,7 @@ namespace Ixdalin.VALMEMEX.Win.UI {
             bool bUpdateStatus = false;
             string strPwdStr = string.Empty;
 
-            // An empty box clears the status text and skips the strength check, so bPwdRulesMet
-            // keeps its previous value.
+            // An empty box clears the status text and bPwdRulesMet, and skips the strength check.
             if (m_NewPasscodeTextBox.Text.Length > 0)
             {
                 strPwdStr = m_NewPasscodeTextBox.Text;
@@ -95,6 +94,7 @@ namespace Ixdalin.VALMEMEX.Win.UI {
             else
             {
                 lblPasswordStatus.Text = "";
+                bPwdRulesMet = false;
             }
 
             // The strength check runs only when the panel firmware type is at or above the 3.4
