@@ -102,8 +102,8 @@ namespace Ixdalin.VALMEMEX.Win.UI {
             bool bUpdateStatus = false;
             string strPwdStr = string.Empty;
 
-            // An empty box clears the status text and skips the check, so bPwdRulesMet keeps its
-            // last value from a non-empty entry.
+            // An empty box clears the status text, the rules flag and the OK button, and skips
+            // the check.
             if (m_NewPasscodeTextBox.Text.Length > 0)
             {
                 strPwdStr = m_NewPasscodeTextBox.Text;
@@ -116,6 +116,8 @@ namespace Ixdalin.VALMEMEX.Win.UI {
             else
             {
                 lblPasswordStatus.Text = "";
+                bPwdRulesMet = false;
+                m_OkButton.Enabled = false;
             }
 
             if (bUpdateStatus)
