@@ -124,9 +124,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
             }
             else
             {
-                // Clearing the field blanks the status label but leaves bPwdRulesMet as it was,
-                // and the OK button stays in its last state.
+                // Clearing the field blanks the status label, clears bPwdRulesMet and disables OK.
                 lblPasswordStatus.Text = "";
+                bPwdRulesMet = false;
+                this.m_OkButton.Enabled = false;
             }
 
 
