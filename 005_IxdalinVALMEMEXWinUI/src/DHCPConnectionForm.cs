@@ -284,6 +284,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         private void OnDhcpRequestReceived(DhcpStruct dhcpStruct, string macId)
         {
+            // DHCP events can arrive off the UI thread. The form's controls and DialogResult may
+            // only be used on the UI thread.
+            if (InvokeRequired == true)
+            {
+                Invoke(new MethodInvoker(delegate() { OnDhcpRequestReceived(dhcpStruct, macId); }));
+                return;
+            }
             string hostName = string.Empty;
             string ipAddress = string.Empty;
             ExtractInfo(DhcpMsgTypes.DHCPREQUEST, dhcpStruct, out hostName, out ipAddress);
@@ -307,9 +314,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 if (DhcpSet != null)
                     DhcpSet(this, new EventArgs());
                 DialogResult = System.Windows.Forms.DialogResult.OK;
-                // This handler is raised by the DHCP server, so Close is marshalled to the UI
-                // thread.
-                Invoke(new MethodInvoker(Close));
+                // This handler already runs on the UI thread here, so Close is called directly.
+                Close();
             }
             else
                 OnDhcpReceived(DhcpMsgTypes.DHCPREQUEST, dhcpStruct, macId);
