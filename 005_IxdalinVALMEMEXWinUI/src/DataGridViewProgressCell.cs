@@ -14,7 +14,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         public DataGridViewProgressCell() : base()
         {
-            // Paint casts the value straight to int, so cell values are expected to be ints.
+            // Paint draws the bar for int values only; any other value is painted as plain text.
             this.ValueType = typeof(int);
         }
 
@@ -26,6 +26,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
             DataGridViewAdvancedBorderStyle advancedBorderStyle,
             DataGridViewPaintParts paintParts)
         {
+            if (!(value is int))
+            {
+                base.Paint(g, clipBounds, cellBounds, rowIndex,
+                  cellState, value, formattedValue,
+                  errorText, cellStyle, advancedBorderStyle, paintParts);
+                return;
+            }
             int intValue = (int)value;
             double percent = intValue / 100.0;
             string text = string.Format("{0}%", intValue);
