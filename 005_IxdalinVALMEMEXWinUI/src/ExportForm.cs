@@ -216,7 +216,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
 				// Each change raises CellValueChanged, which keeps m_CheckedRowsCount and the
 				// Export button in step with the ticks.
-				row.Cells[e.ColumnIndex].Value = e.Checked;
+				if (!e.Checked.Equals(row.Cells[e.ColumnIndex].Value))
+				{
+					row.Cells[e.ColumnIndex].Value = e.Checked;
+				}
 			}
 
 			if (selectedRowCount > 0)
@@ -397,8 +400,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
 					{
 						DateTime start = DateTime.Now;
 						panelName = row.Cells["m_NameColumn"].Value.ToString();
-						m_PictureBox.Image = Properties.Resources.status_processing;
+						Invoke(new MethodInvoker(delegate()
+						{
+							m_PictureBox.Image = Properties.Resources.status_processing;
+						}));
 						m_ExportingRow = row;
+						ISession panelSession = null;
 
 						try
 						{
@@ -410,7 +417,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
 							UpdateProgress(string.Format(Program.ResourceManager.GetString("StatusLoadingFromDatabase"), panelName), Color.Black);
 
 							NHibernateDaoFactory daoFactory = new NHibernateDaoFactory();
-							MapSecurityPanel panel = daoFactory.GetPanelDao().GetById(NHibernateSessionManager.Instance.GetNewSession(), (int)row.Cells["m_IdColumn"].Value, false);
+							panelSession = NHibernateSessionManager.Instance.GetNewSession();
+							MapSecurityPanel panel = daoFactory.GetPanelDao().GetById(panelSession, (int)row.Cells["m_IdColumn"].Value, false);
 
 							if (m_Logger.IsInfoEnabled)
 							{
@@ -470,8 +478,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 							panelExporter.AddPanel(panel);
 
 							m_ExportingRow = null;
-							row.Cells["m_ProgressColumn"].Value = Properties.Resources.status_green;
-							row.Cells["m_ProgressColumn"].ToolTipText = string.Format(Program.ResourceManager.GetString("ElapsedTimeToolTipText"), DateTime.Now - start);
+							Invoke(new MethodInvoker(delegate()
+							{
+								row.Cells["m_ProgressColumn"].Value = Properties.Resources.status_green;
+								row.Cells["m_ProgressColumn"].ToolTipText = string.Format(Program.ResourceManager.GetString("ElapsedTimeToolTipText"), DateTime.Now - start);
+							}));
 
 							if (m_Logger.IsInfoEnabled)
 							{
@@ -495,8 +506,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						catch (Exception ex)
 						{
 							m_ExportingRow = null;
-							row.Cells["m_ProgressColumn"].Value = Properties.Resources.status_red;
-							row.Cells["m_ProgressColumn"].ToolTipText = Program.ResourceManager.GetString("ExportCancelledText");
+							Invoke(new MethodInvoker(delegate()
+							{
+								row.Cells["m_ProgressColumn"].Value = Properties.Resources.status_red;
+								row.Cells["m_ProgressColumn"].ToolTipText = Program.ResourceManager.GetString("ExportCancelledText");
+							}));
 
 							// A ThreadAbortException is rethrown so a cancel ends the whole loop
 							// instead of counting as one failed panel; the row is already marked
@@ -507,11 +521,17 @@ namespace Ixdalin.VALMEMEX.Win.UI
 							}
 							else if (ex is CryptoHelperException)
 							{
-								row.Cells["m_ProgressColumn"].ToolTipText = Program.ResourceManager.GetString((ex as CryptoHelperException).MessageKey);
+								Invoke(new MethodInvoker(delegate()
+								{
+									row.Cells["m_ProgressColumn"].ToolTipText = Program.ResourceManager.GetString((ex as CryptoHelperException).MessageKey);
+								}));
 							}
 							else
 							{
-								row.Cells["m_ProgressColumn"].ToolTipText = ex.Message;
+								Invoke(new MethodInvoker(delegate()
+								{
+									row.Cells["m_ProgressColumn"].ToolTipText = ex.Message;
+								}));
 							}
 
 							if (m_Logger.IsErrorEnabled)
@@ -521,6 +541,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
 							UpdateProgress(string.Format(Program.ResourceManager.GetString("StatusFailedToAddToExportFile"), panelName, m_ExportPath), Color.Red);
 							failureCount++;
+						}
+						finally
+						{
+							if (panelSession != null)
+							{
+								panelSession.Dispose();
+							}
 						}
 
 						// DoEvents lets pending messages run between panels.
