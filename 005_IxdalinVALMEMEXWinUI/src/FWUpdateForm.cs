@@ -200,6 +200,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (this.InvokeRequired)
             {
                 this.Invoke(new AddStatusHandler(this.UpdateStatusLabel), new object[] { state });
+                return;
             }
             // States without a case in the switch show "NA".
             string onscreenStatus = "NA";
@@ -450,6 +451,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (this.InvokeRequired)
             {
                 this.Invoke(new UpdateCurrFWHandler(this.OnCuFWReceived), new object[] { currFW });
+                return;
             }
             lblCurrentFWVersionValue.Text = currFW;
         }
@@ -485,6 +487,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (this.InvokeRequired)
             {
                 this.Invoke(new UpdatePreUpdateHandler(this.OnPreUpdateReceived), new object[] { preupdate });
+                return;
             }
             if (preupdate)
             {
@@ -504,6 +507,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (this.InvokeRequired)
             {
                 this.Invoke(new UpdateTimeHandler(this.OnNewFWReceived), new object[] { newFW });
+                return;
             }
             lblNewVersionValue.Text = newFW;
 
@@ -515,6 +519,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             if (this.InvokeRequired)
             {
                 this.Invoke(new OldFWPathHandler(this.OnOldFWReceived), new object[] { oldFW });
+                return;
             }
             lblOldFWVersionValue.Text = oldFW;
         }
