@@ -640,6 +640,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 this.ProcessState();
                             }
                         }
+                        if (currentState != State.Loading)
+                        {
+                            loopRun = false;
+                        }
+                        else if (loopRun)
+                        {
+                            await Task.Delay(TimeSpan.FromSeconds(1));
+                        }
                     }
 
                     break;
@@ -748,6 +756,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             LogCaimInfo.WriteLog("CurrentFirmwareNumber: " + CurrentFirmwareNumberAfterVersionCheck);
                             LogCaimInfo.WriteLog("NewFirmwareNumber: " + NewFirmwareNumber);
                         }
+                        else if (currentState != State.VersionCheck)
+                        {
+                            return;
+                        }
+                        else
+                        {
+                            await Task.Delay(TimeSpan.FromSeconds(1));
+                        }
                     }
 
                     if (m_Connection != null)
@@ -837,7 +853,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             this.ProcessState();
                         }
                         //first 8 chars only version check
-                        else if(NewFirmwareNumber == CurrentFirmwareNumberAfterVersionCheck.Substring(0, 8))
+                        else if(CurrentFirmwareNumberAfterVersionCheck.Length >= 8 && NewFirmwareNumber == CurrentFirmwareNumberAfterVersionCheck.Substring(0, 8))
                         {
                             LogCaimInfo.WriteLog("CurrentFirmwareNumberAfterVersionCheck contains additional chars after version number. Version match found.");
 
