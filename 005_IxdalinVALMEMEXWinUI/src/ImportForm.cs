@@ -80,10 +80,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 openFileDialog.CheckFileExists = true;
                 openFileDialog.Filter = "(*.zip)|*.zip";
 
+                var previousPath = m_ImportPath;
                 while (true)
                 {
                     if (openFileDialog.ShowDialog(this) != DialogResult.OK)
                     {
+                        m_ImportPath = previousPath;
                         return false;
                     }
 
@@ -395,7 +397,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     {
                         var start = DateTime.Now;
                         panelName = row.Cells[m_NameColumn.Name].Value.ToString();
-                        m_PictureBox.Image = Properties.Resources.status_processing;
+                        Invoke((MethodInvoker)(() => m_PictureBox.Image = Properties.Resources.status_processing));
                         m_ImportingRow = row;
                         try
                         {
@@ -447,14 +449,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 }
                                 catch (Exception)
                                 {
-                                    transaction.Rollback();
+                                    if (!transaction.WasCommitted) transaction.Rollback();
                                     throw;
                                 }
                             }
 
                             m_ImportingRow = null;
-                            row.Cells[m_ProgressColumn.Name].Value = Properties.Resources.status_green;
-                            row.Cells[m_ProgressColumn.Name].ToolTipText = String.Format(Program.ResourceManager.GetString("ElapsedTimeToolTipText"), DateTime.Now - start);
+                            SetRowProgress(row, Properties.Resources.status_green, String.Format(Program.ResourceManager.GetString("ElapsedTimeToolTipText"), DateTime.Now - start));
                             if (m_Logger.IsInfoEnabled)
                             {
                                 m_Logger.InfoFormat("Successfully Imported Panel '{0}' from '{1}' [Elapsed Time: {2}]", panelName, m_ImportPath, (DateTime.Now - start));
@@ -472,8 +473,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         catch (Exception innerException)
                         {
                             m_ImportingRow = null;
-                            row.Cells[m_ProgressColumn.Name].Value = Properties.Resources.status_red;
-                            row.Cells[m_ProgressColumn.Name].ToolTipText = Program.ResourceManager.GetString("ImportCancelledText");
+                            SetRowProgress(row, Properties.Resources.status_red, Program.ResourceManager.GetString("ImportCancelledText"));
 
                             if (innerException is ThreadAbortException)
                             {
@@ -483,12 +483,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                             if (innerException is CryptoHelperException)
                             {
-                                row.Cells[m_ProgressColumn.Name].ToolTipText = Program.ResourceManager.GetString(
-                                    ((CryptoHelperException)innerException).MessageKey);
+                                SetRowProgress(row, Properties.Resources.status_red, Program.ResourceManager.GetString(
+                                    ((CryptoHelperException)innerException).MessageKey));
                             }
                             else
                             {
-                                row.Cells[m_ProgressColumn.Name].ToolTipText = innerException.Message;
+                                SetRowProgress(row, Properties.Resources.status_red, innerException.Message);
                             }
 
                             if (m_Logger.IsErrorEnabled)
@@ -507,7 +507,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     }
                 }
 
-                m_Timer.Enabled = false;
+                Invoke((MethodInvoker)(() => m_Timer.Enabled = false));
                 EnableUserInteraction(true);
 
                 CloseMessageBoxes();
@@ -537,7 +537,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             }
             catch (Exception ex)
             {
-                m_Timer.Enabled = false;
+                Invoke((MethodInvoker)(() => m_Timer.Enabled = false));
                 EnableUserInteraction(true);
 
                 var sb = new StringBuilder();
@@ -682,6 +682,17 @@ namespace Ixdalin.VALMEMEX.Win.UI
             }
             m_ProgressLabel.Text = progress;
             m_ProgressLabel.ForeColor = color;
+        }
+
+        private void SetRowProgress(DataGridViewRow row, Image image, String toolTipText)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => SetRowProgress(row, image, toolTipText)));
+                return;
+            }
+            row.Cells[m_ProgressColumn.Name].Value = image;
+            row.Cells[m_ProgressColumn.Name].ToolTipText = toolTipText;
         }
 
         protected override void Dispose(bool disposing)
