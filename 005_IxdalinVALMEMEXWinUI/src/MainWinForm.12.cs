@@ -321,13 +321,13 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     // These devices are removed from the explorer tree before the LED table is
                     // disconnected from the EMIL120.
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL1Port).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL2Port).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL4Port).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.LockStatusPort).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.AreaStatusPort).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.CPointPort).ConnectedDevice);
-                    m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.BSMagnetPort).ConnectedDevice);
+                    if (emil120Device.PL1Port != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL1Port).ConnectedDevice);
+                    if (emil120Device.PL2Port != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL2Port).ConnectedDevice);
+                    if (emil120Device.PL4Port != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.PL4Port).ConnectedDevice);
+                    if (emil120Device.LockStatusPort != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.LockStatusPort).ConnectedDevice);
+                    if (emil120Device.AreaStatusPort != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.AreaStatusPort).ConnectedDevice);
+                    if (emil120Device.CPointPort != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.CPointPort).ConnectedDevice);
+                    if (emil120Device.BSMagnetPort != null) m_PanelExplorerView.RemoveDevice(((SingleDevicePort)emil120Device.BSMagnetPort).ConnectedDevice);
 
                     EMIL120Device emil120 = null;
                     if (ledTable.ConnectedTo != null && ledTable.ConnectedTo != null)
@@ -424,7 +424,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                     }
                     //BCII201611 - to recognize CALDELIO-Gateway and to regenerate SerialNumber
-                    ZalnoNexDevice gatewayDevice = ((Device)deviceContainer.ConnectedTo).ConnectedTo.ParentDevice as ZalnoNexDevice;
+                    ZalnoNexDevice gatewayDevice = (deviceContainer.ConnectedTo != null && ((Device)deviceContainer.ConnectedTo).ConnectedTo != null) ? ((Device)deviceContainer.ConnectedTo).ConnectedTo.ParentDevice as ZalnoNexDevice : null;
 
                     EMIL120Device emil120Device = null;
 
@@ -435,7 +435,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                     // Identifiers are regenerated only after the disconnect, so numbering skips
                     // the removed devices.
-                    deviceContainer.ConnectedTo.DisconnectDeviceContainer();
+                    if (deviceContainer.ConnectedTo != null) deviceContainer.ConnectedTo.DisconnectDeviceContainer();
 
                     if (gatewayDevice != null)
                     {
