@@ -59,9 +59,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             if (item.Tag is ToolboxItem)
                             {
                                 ToolboxItem toolboxItem = item.Tag as ToolboxItem;
-                                // The flag turns true if any one dropped toolbox item is of an
-                                // allowed type, not only if all of them are. A drop that mixes one
-                                // allowed type with other items still passes this check.
+                                // The flag stays true only if every dropped item is a toolbox item
+                                // of an allowed type. Any other item clears it and ends the loop.
                                 if (toolboxItem.Type == typeof(OperationSet)
                                     || toolboxItem.Type == typeof(DayModel)
                                     || toolboxItem.Type == typeof(TimeModel)
@@ -73,6 +72,16 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 {
                                     AccessProfileOrUserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsersAndProfiles = true;
                                 }
+                                else
+                                {
+                                    AccessProfileOrUserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsersAndProfiles = false;
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                AccessProfileOrUserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsersAndProfiles = false;
+                                break;
                             }
                         }
                     }
@@ -491,7 +500,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                         // A node whose tag is the area list is the top level, so
                                         // the area is not nested. Only a Level2Area node takes the
                                         // area as a child.
-                                        if (!(m_PanelExplorerView.SelectedNode.Tag is List<Area>))
+                                        if (m_PanelExplorerView.SelectedNode != null && !(m_PanelExplorerView.SelectedNode.Tag is List<Area>))
                                         { 
                                             if (m_PanelExplorerView.SelectedNode.Tag is Level2Area)
                                             {
