@@ -57,11 +57,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // gives the IPC flag. For example, "Type=X;IPC=1" sets the type from "X" and sets
                 // IPC to Yes.
                 string[] MapPanelType= e.MapPanelType.Split(';');
-                string[] PanelMapType  = new string[2];
-                string[] IsIPCEnabled= new string[2];
-                // With a single pair, or none, both arrays stay as two null entries, so the Length
-                // checks below still pass. The panel then receives the result of ConvertFromString
-                // on a trimmed null, which throws.
+                string[] PanelMapType  = new string[0];
+                string[] IsIPCEnabled= new string[0];
+                // With a single pair, or none, both arrays stay empty, so the Length checks below
+                // fail and both fields of the panel are left as they were.
                 if (MapPanelType.Length > 1)
                 {
                     for (int index=0; index< MapPanelType.Length; index++)
