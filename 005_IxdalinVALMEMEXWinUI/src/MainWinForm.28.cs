@@ -590,14 +590,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                     });
                 }
-						// The empty catch below swallows any exception raised while the dialog or
-						// its handlers run, so a failed send leaves only whatever status text was
-						// set before the failure.
+						// Any exception raised while the dialog or its handlers run is shown to
+						// the user by the catch below.
 						m_SendToPanelDlg.ShowDialog(this);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					ShowMessageBox(ex.Message,
+						Program.ResourceManager.GetString("SendToPanelFailedCaption"),
+						MessageBoxButtons.OK,
+						MessageBoxIcon.Error,
+						MessageBoxDefaultButton.Button1);
 				}
 			}
 		}
