@@ -118,6 +118,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 UpdateGeneralStatus(Program.ResourceManager.GetString("StatusDeviceUpdateInProgress"), Color.Black);
                     #region handle LSNGW dll
 
+                    bool gatewayConversionStarted = false;
                     try
                     {
                         // Gateway conversion happens only when a gateway firmware file was chosen.
@@ -149,6 +150,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 //update LD.XML with the LSNGW version number of the updated firmware
                                 if (LSNGWfiles.Count > 0)
                                 {
+                                    gatewayConversionStarted = true;
                                     // LD.XML is rewritten only when there is at least one gateway
                                     // file to convert, and it is rewritten before the conversion
                                     // begins.
@@ -178,7 +180,20 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        if (gatewayConversionStarted)
+                        {
+                            if (m_Logger.IsErrorEnabled)
+                            {
+                                m_Logger.Error("", ex);
+                            }
+                            HideProgressBar();
+                            EnableToolStipItem(m_UpdateSoftwareToolStripButton, (m_Connection != null));
+                            UpdateGeneralStatus(Program.ResourceManager.GetString("StatusDeviceUpdateAborted"), Color.Red);
+                            return;
+                        }
+                    }
                     #endregion
                     #region update Config persistence
                     // This runs after the gateway conversion so the chosen firmware files are
