@@ -86,6 +86,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     }
 
                     List<PanelEvent> IPCPanelEvents = new List<PanelEvent>(); // RPSPD-1132
+                    bool languageExists = true;
                     if (failureCount < totalCount)
                     {
                         /*
@@ -93,8 +94,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             so that we continually attempt to download the IPC history
                         */
                         ResponseTypes responseType = m_Connection.HistoryDBSocket.SetLanguage(Thread.CurrentThread.CurrentUICulture.Name);
-                        // A missing language is only reported; the download still goes on. The
-                        // user is warned without a blocking dialog, so the loop is not held up.
+                        // A missing language is reported and the download is skipped. The
+                        // user is warned without a blocking dialog.
                         if (responseType != ResponseTypes.Success)
                         {
                             // Error Message: Panel IPC history cannot be downloaded because the current VALMEMEX language {currentCultureInfo} does not exist on the panel.
@@ -105,6 +106,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 Thread.CurrentThread.CurrentUICulture.Name),
                                 Program.ResourceManager.GetString("MissingLanguageInfoCaption"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                            languageExists = false;
                         }
 
                         using (NHibernate.ISession session = NHibernateSessionManager.Instance.GetNewSession())
@@ -116,7 +118,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             IPCPanelEvents = new NHibernateDaoFactory().GetPanelEventDao().GetOnePanelsIPCEventsAfterPanelEventId(session, ValmemexSession.CurrentPanel, -1);
                         }
 
-                        while (failureCount < totalCount)
+                        while (languageExists && failureCount < totalCount)
                         {
                             // The panel is asked for at most 10 events per request. For example,
                             // with totalCount 23 the requests are for 10, 10 and then 3 events.
@@ -195,8 +197,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     Color.Black);
                     ActivityLogger.GetIPCEventsHistoryCompleted(newEvents.Count);
                     // The last download time is set after every completed run, even when nothing
-                    // new arrived or the language check failed.
-                    ValmemexSession.CurrentPanel.LastGetHistoryTime = DateTime.Now;
+                    // new arrived, but not when the language check failed.
+                    if (languageExists)
+                        ValmemexSession.CurrentPanel.LastGetHistoryTime = DateTime.Now;
                     SavePanelStatistics();
 
                     if (m_SecondsBetweenHistoryDownload > 0)
