@@ -99,6 +99,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         private void UpdateDiagStatus(string siid, bool useBackgroundThread)
         {
             bool lockTaken = false;
+            int queuedCount = 0;
             
             if (m_Logger.IsInfoEnabled) m_Logger.Info("Start UpdateDiagStatus");
 
@@ -111,6 +112,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 // the check and the start.
                 Monitor.Enter(m_DiagSIIDsToRefresh, ref lockTaken);
                 m_DiagSIIDsToRefresh.Add(siid);
+                queuedCount = m_DiagSIIDsToRefresh.Count;
             }
             finally
             {
@@ -120,9 +122,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
             {
                 // A new refresh thread is started only when this SIID is the only queued entry.
                 // With more entries, a refresh is assumed to be pending already and will drain
-                // them. The Count is read outside the lock, so two callers racing here can both
-                // see a count other than 1.
-                if(m_DiagSIIDsToRefresh.Count == 1)
+                // them. The Count is taken under the lock, so only one of several racing callers
+                // sees a count of 1.
+                if(queuedCount == 1)
                 {
                     ThreadStart threadStart = new ThreadStart(() => RefreshDiagStatus());
                     new Thread(threadStart).Start();
@@ -339,7 +341,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     device = (item.Tag as SingleDevicePort).ConnectedDevice;
                                 }
                                 // CALDELIO smart key is diagnosed through its CALDELIO Arming Unit
-                                else if (item.Tag is CaldelioArmingUnit && (item.Tag as CaldelioArmingUnit).ArmingDevice.DeviceType == Device.DeviceTypes.SmartKey)
+                                else if (item.Tag is CaldelioArmingUnit && (item.Tag as CaldelioArmingUnit).ArmingDevice != null && (item.Tag as CaldelioArmingUnit).ArmingDevice.DeviceType == Device.DeviceTypes.SmartKey)
                                 {
                                     device = (item.Tag as CaldelioArmingUnit).ArmingDevice;
                                 }
