@@ -367,14 +367,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // The three characters after the first '(' in the file name are read as
                         // the database revision, matching the
                         // "{name}_{version}({revision})_{timestamp}.bak" name the backup step
-                        // builds; a name without '(' makes IndexOf return -1, so the read starts
-                        // at index 0, and a revision that is not three digits makes int.Parse
-                        // throw.
-                        fileVersion = fileName.Substring(fileName.IndexOf('(') + 1, 3);
-                        // Backups from revision 144 onward are treated as passcode protected, so a
-                        // sibling .zip holding the salt and hash must be found beside the .bak
-                        // before the restore can go ahead.
-                        if (int.Parse(fileVersion) >= 144)
+                        // builds; only the file name itself is searched, not the folder path.
+                        string backupName = Path.GetFileName(fileName);
+                        int revisionStart = backupName.IndexOf('(') + 1;
+                        int revision;
+                        fileVersion = (revisionStart > 0 && backupName.Length >= revisionStart + 3) ? backupName.Substring(revisionStart, 3) : string.Empty;
+                        // Backups from revision 144 onward, or whose revision cannot be read, are
+                        // treated as passcode protected, so a sibling .zip holding the salt and
+                        // hash must be found beside the .bak before the restore can go ahead.
+                        if (!int.TryParse(fileVersion, out revision) || revision >= 144)
                         {
                             isEncrypted = true;
                         }
