@@ -322,9 +322,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
             else if (obj is List<Device>)
             {
                 // Rows are keyed by the device's display text, so the output is ordered by that
-                // text using the default string comparer. SortedList.Add throws if two listed
-                // devices have the same display text.
-                var sortedList = new SortedList<string, ReportingSummary>();
+                // text using the default string comparer. Devices with the same display text are
+                // kept together, in list order.
+                var sortedList = new SortedList<string, List<ReportingSummary>>();
 
                 foreach (Device device in (obj as List<Device>))
                 {
@@ -346,14 +346,20 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             Column4Value = device.SIID
                         };
 
-                        sortedList.Add(device.ToString(), summary);
+                        List<ReportingSummary> sameNameRows;
+                        if (!sortedList.TryGetValue(device.ToString(), out sameNameRows))
+                        {
+                            sameNameRows = new List<ReportingSummary>();
+                            sortedList.Add(device.ToString(), sameNameRows);
+                        }
+                        sameNameRows.Add(summary);
                     }
                 }
                 // The sorted rows are copied into the result, so the report follows name order
                 // rather than list order.
-                foreach (ReportingSummary openReport in sortedList.Values)
+                foreach (List<ReportingSummary> openReportGroup in sortedList.Values)
                 {
-                    openReports.Add(openReport);
+                    openReports.AddRange(openReportGroup);
                 }
                 // Header-only row when no device passed the visibility check.
                 if (openReports.Count == 0)
