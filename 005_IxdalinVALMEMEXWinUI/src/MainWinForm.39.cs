@@ -266,7 +266,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             && (ShowMessageBox(Program.ResourceManager.GetString("ChangeLanguageQuestionText"), Program.ResourceManager.GetString("Change Language"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes))
                         {
                             Utilities.GlobalizedResourceManager.SetCultureName(OperatorPrinterLanguageOptions.ConvertToIso639_2CodeString(dbops.Language));
-                            (this.Owner as MainWinForm).SetCurrentUICulture(OperatorPrinterLanguageOptions.ConvertToIso639_2CodeString(dbops.Language));
+                            this.SetCurrentUICulture(OperatorPrinterLanguageOptions.ConvertToIso639_2CodeString(dbops.Language));
                             Localize();
                         }
                         // The session takes the stored instance after commit, so it holds the new
