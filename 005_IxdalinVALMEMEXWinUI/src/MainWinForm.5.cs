@@ -89,6 +89,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
 						else if (dialogResult == DialogResult.Yes)
 						{
 							SavePanel();
+							if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
+							{
+								return;
+							}
 						}
 					}
 
@@ -129,10 +133,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                     // CurrentPanel is assigned on the worker thread, before the UI delegate runs,
                     // so the UI code reads the freshly loaded account.
+                    Exception loadException = null;
+                    try
+                    {
                     ValmemexSession.CurrentPanel = new NHibernateDaoFactory().GetPanelDao()
 						.GetById(PanelSession.Instance.GetSession(),
 	                    panelId,
 	                    false);
+                    }
+                    catch (Exception readException)
+                    {
+                        loadException = readException;
+                    }
 
                     if (m_Logger.IsInfoEnabled)
                     {
@@ -146,6 +158,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
 					{
                         try
                         {
+                            if (loadException != null)
+                            {
+                                throw new ApplicationException(loadException.Message, loadException);
+                            }
                             MapSecurityPanel currentPanel = ValmemexSession.CurrentPanel;
 
                             string panelLockedBy = string.Empty;
@@ -332,6 +348,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountOpened, 0, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                                 }
                                 System.Windows.Forms.Application.Exit();
+                            }
+                            else
+                            {
+                                m_LockTimer.Enabled = false;
+                                ClearControls();
+                                ClosePanel();
+                                this.Cursor = Cursors.Default;
+                                MessageBox.Show("Failed to Open/Load a account", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             }
 
                         }
