@@ -1250,10 +1250,10 @@ private void RefreshControls( object selectedObject )
                         }
                         
                         // If even one virtual device is in the list, the Connected To column is
-                        // left out for every row. Lines 1148–1153 leave out only the virtual rows'
-                        // own cells, so in a mixed list the non-virtual rows carry one extra cell
-                        // and their later cells shift one column right of their headers.
+                        // left out for every row. Rows add the Connected To cell only when that
+                        // header was added, so later cells stay under their headers.
                         int virtual_point_count = device_list.FindAll( (Device d) => d is VirtualPointDevice || d is VirtualOutputDevice || d is VirtualKeySwitchDevice ).Count;
+                        bool show_connected_to = false;
                         
                         m_WorkArea.Columns.Add( Program.ResourceManager.GetString( "Device"         ), column_width[ 0 ] );
                         m_WorkArea.Columns.Add( Program.ResourceManager.GetString( "Area"         ), column_width[ 1 ] );                        
@@ -1266,6 +1266,7 @@ private void RefreshControls( object selectedObject )
                             ( m_PanelExplorerView.SelectedNode.Text != Program.ResourceManager.GetString( "VirtualKeySwitches" ) ) )
                         {
                             m_WorkArea.Columns.Add( Program.ResourceManager.GetString( "Connected To"   ), column_width[ 2 ] );
+                            show_connected_to = true;
                         }
                         m_WorkArea.Columns.Add( Program.ResourceManager.GetString( "SIID"           ), column_width[ 3 ] ); 
                         if( ( m_Connection  != null            ) && 
@@ -1307,7 +1308,8 @@ private void RefreshControls( object selectedObject )
                                 li.SubItems.Add( CreateSubItem( "Area", ( area != null ) ? area.ToString() : string.Empty ) ); 
                                 if( !( item is VirtualPointDevice ) && 
                                     !( item is VirtualOutputDevice ) && 
-                                    !( item is VirtualKeySwitchDevice ) )
+                                    !( item is VirtualKeySwitchDevice ) &&
+                                    show_connected_to )
                                 {
                                     li.SubItems.Add( CreateSubItem( "Connected To"  , ( item.ConnectedTo != null ) ? item.ConnectedTo.ToString() : string.Empty ) );
                                 }
