@@ -123,9 +123,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     DayModelView dayModelView = new DayModelView();
                     dayModelView.Dock = DockStyle.Fill;
-                    // Dereferences CurrentPanel without a check, so it throws when the condition
-                    // above passed only because CurrentPanel is null.
-                    dayModelView.AllowUserInteraction = ValmemexSession.CurrentPanel.IsEditable;
+                    // With no current panel the view does not allow user interaction.
+                    dayModelView.AllowUserInteraction = ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.IsEditable;
 
                     dayModelView.DayModelChanged += delegate(object sender, DayModel e)
                     {
