@@ -189,9 +189,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {   
                             // The tag is cast to each possible point type once; at most one of
                             // these casts is non-null.
-                            LSPointTypes points = m_PanelExplorerView.SelectedNode.Tag as LSPointTypes;
-                            VirtualPointDevice virtualPoint = m_PanelExplorerView.SelectedNode.Tag as VirtualPointDevice;
-                            VirtualKeySwitchDevice virtualKeySwitch = m_PanelExplorerView.SelectedNode.Tag as VirtualKeySwitchDevice;
+                            object pointsTag = m_PanelExplorerView.SelectedNode != null ? m_PanelExplorerView.SelectedNode.Tag : null;
+                            LSPointTypes points = pointsTag as LSPointTypes;
+                            VirtualPointDevice virtualPoint = pointsTag as VirtualPointDevice;
+                            VirtualKeySwitchDevice virtualKeySwitch = pointsTag as VirtualKeySwitchDevice;
 
                             // Point type nodes are matched by localized node text or by the tag
                             // type. Only custom point types, or their folders, offer a new point
