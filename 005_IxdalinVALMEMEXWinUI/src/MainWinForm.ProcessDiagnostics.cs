@@ -131,7 +131,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 if (value.ValueID == CaldelioDiagnosticValueID.BusType)
                                 {
                                     // A bus type value marks this batch as an auto-detection
-                                    // result. The flag stays set even when the bus type is
+                                    // result. The flag is cleared again when the bus type is
                                     // rejected below.
                                     isAutoDetection = true;
                                     uint busType = 0;
@@ -142,6 +142,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                     {
                                         // unsupported bus type
                                         ShowMessageBox(Program.ResourceManager.GetString("UnsupportedBusTypeText"), Program.ResourceManager.GetString("UnsupportedBusTypeCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                                        isAutoDetection = false;
                                         // This break leaves the whole block loop. Later blocks in
                                         // the batch are not scanned, so their functions, values
                                         // and topology are not recorded.
