@@ -192,7 +192,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // one line is removed per call, so lowering MaxOutputLines below the current count
             // shrinks the list one line per new message. At zero or less the list is emptied and
             // refilled on every call, keeping one line.
-            if (m_OutputListBox.Items.Count >= m_MaxOutputLines)
+            if (m_OutputListBox.Items.Count > 0 && m_OutputListBox.Items.Count >= m_MaxOutputLines)
             {
                 m_OutputListBox.Items.RemoveAt(0);
             }
