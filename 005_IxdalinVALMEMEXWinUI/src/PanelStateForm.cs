@@ -102,8 +102,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 			m_DownloadingItemsDataGridView.AutoGenerateColumns = false;
 			m_DownloadingItemsDataGridView.DataSource = m_DownloadingItemsDataTable;
 
-			// The first load starts at once instead of waiting for the first 3000 ms tick.
-			LoadPanelState();
+			// The first load starts as soon as the form is shown instead of waiting for the first
+			// 3000 ms tick.
+			this.Shown += delegate(object sender, EventArgs e) { LoadPanelState(); };
 		}
 
         #endregion
