@@ -26,9 +26,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
             this.Localize();
 
             m_LoopCurrentComboBox.DataSource = DropDownConverter.GetValues(typeof(CaldelioChipCurrentOptions));
-            // Clearing the selection after binding leaves SelectedIndex at -1, so OK stays
-            // disabled until the user picks a current.
+            // Clearing the selection after binding, and again on Load once the handle exists,
+            // leaves SelectedIndex at -1, so OK stays disabled until the user picks a current.
             m_LoopCurrentComboBox.SelectedItem = null;
+            this.Load += delegate { m_LoopCurrentComboBox.SelectedItem = null; };
 
         } // End constructor
 
