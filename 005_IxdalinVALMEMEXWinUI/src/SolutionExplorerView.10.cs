@@ -259,6 +259,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         {
             if ( !Clipboard.CanPaste () ) return;
             Device device = Clipboard.Paste () as Device;
+            if ( device == null ) return;
             // Pasting a virtual point, output or key switch is refused once the panel already has
             // 1500 or more connected devices; other device types are not checked against this
             // limit here.
