@@ -90,9 +90,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 m_HardwareTreeView.ContextMenuStrip.Items.Add(Program.ResourceManager.GetString("GenerateMIDFile"), null, OnMIDFileGenerateClick).Enabled = false;
                             }
 
-                            // The item offers the other topology: a Star gateway offers the stub
+                            // The item offers the other topology: a Loop gateway offers the stub
                             // switch, and any other topology offers the loop switch.
-                            if (gateway.Topology == CALDELIOTopologyOptions.Star)
+                            if (gateway.Topology == CALDELIOTopologyOptions.Loop)
                             {
                                 m_HardwareTreeView.ContextMenuStrip.Items.Add(Program.ResourceManager.GetString("SwitchToStub"), null, OnMakeStubClick).Tag = e.Node;
                             }
