@@ -302,10 +302,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // the call to LoadGroupBarItem and are then reset, so later reloads do not rebuild
             // that subtree.
             Clear();
-            VirtualPointDevice pointDevice = SelectedNode.Tag as VirtualPointDevice;
-            VirtualOutputDevice outputDevice = SelectedNode.Tag as VirtualOutputDevice;
-            LSPointTypes ptTypes = SelectedNode.Tag as LSPointTypes;
-            VirtualKeySwitchDevice virtualKeySwitchDevice = SelectedNode.Tag as VirtualKeySwitchDevice;
+            VirtualPointDevice pointDevice = SelectedNode != null ? SelectedNode.Tag as VirtualPointDevice : null;
+            VirtualOutputDevice outputDevice = SelectedNode != null ? SelectedNode.Tag as VirtualOutputDevice : null;
+            LSPointTypes ptTypes = SelectedNode != null ? SelectedNode.Tag as LSPointTypes : null;
+            VirtualKeySwitchDevice virtualKeySwitchDevice = SelectedNode != null ? SelectedNode.Tag as VirtualKeySwitchDevice : null;
             if (SelectedNode != null)
                 if ((SelectedNode.Text.Equals(Program.ResourceManager.GetString("VirtualPoints"))) || (pointDevice != null))
                 {
