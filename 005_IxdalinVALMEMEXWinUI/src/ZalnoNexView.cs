@@ -497,7 +497,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         protected virtual void OnWorkAreaDragDrop(object sender, DragEventArgs e)
         {
             // Check for no active privilege 
-            if (ValmemexSession.Operator.CanAddChangeDeleteUsers() || ValmemexSession.Operator.CanAddChangeDeleteUsersAndProfiles())
+            if (ValmemexSession.Operator != null && (ValmemexSession.Operator.CanAddChangeDeleteUsers() || ValmemexSession.Operator.CanAddChangeDeleteUsersAndProfiles()))
             {
                 ShowMessageBox(Program.ResourceManager.GetString("NoprivilegeToEditConfig"), Program.ResourceManager.GetString("ErrorMessageCaption"), MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                 return;
@@ -619,7 +619,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             int count = 1;
 
                             // check if Ctrl-key is being held down, if so, ask for a quantity
-                            if ((e.KeyState & 4) == 4)
+                            if ((e.KeyState & 8) == 8)
                             {
                                 SelectDeviceCountForm dialog = new SelectDeviceCountForm();
                                 dialog.Location = new Point(e.X, e.Y);
