@@ -33,12 +33,12 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
         /// </summary>
         public override void Down()
         {
-            if (!Database.ColumnExists("Area", "TimeModelId"))
+            if (Database.ColumnExists("Area", "TimeModelId"))
             {
                 Database.RemoveColumn("Area", "TimeModelId");
             }
 
-            if (!Database.ColumnExists("OperationSet", "MayEditBlockingTime"))
+            if (Database.ColumnExists("OperationSet", "MayEditBlockingTime"))
             {
                 Database.RemoveColumn("OperationSet", "MayEditBlockingTime");
             }
