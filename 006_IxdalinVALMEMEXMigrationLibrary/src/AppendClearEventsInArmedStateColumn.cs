@@ -25,7 +25,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
         /// </summary>
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "ClearEventsInArmedState"))
+            if (Database.ColumnExists("MapPanel", "ClearEventsInArmedState"))
             {
                 Database.RemoveColumn("MapPanel", "ClearEventsInArmedState");
             }
