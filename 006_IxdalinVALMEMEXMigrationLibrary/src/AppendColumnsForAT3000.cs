@@ -17,9 +17,10 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
                 Database.AddColumn("MapPanel", new Column("ForceArmFromKeyswitch", DbType.Boolean, ColumnProperty.NotNull,false));
             }
             
-            // This statement has no existence check, so running Up again fails on the duplicate
-            // index name.
+            // This statement checks for the index first, so running Up again leaves the existing
+            // index in place.
             Database.ExecuteNonQuery(@"
+            IF NOT EXISTS (SELECT * FROM sys.indexes WHERE name = 'UI_PanelEventParameter$EventId' AND object_id = OBJECT_ID('dbo.PanelEventParameter'))
             CREATE NONCLUSTERED INDEX UI_PanelEventParameter$EventId ON dbo.PanelEventParameter
 	        (	        
 	            PanelEventId

@@ -153,14 +153,15 @@ namespace Migrator.Framework
         #region PostgreSQL
 
         /// <summary>
-        /// The T-SQL forms the migrations use: index options and filegroups, the dbo schema,
-        /// ALTER COLUMN to nvarchar(n), { fn Now() }, and 0/1 assigned to a bit (boolean) column.
+        /// The T-SQL forms the migrations use: index options and filegroups, the dbo schema, an index
+        /// existence check, ALTER COLUMN to nvarchar(n), { fn Now() }, and 0/1 assigned to a bit (boolean) column.
         /// </summary>
         internal string Translate(string sql)
         {
             sql = Regex.Replace(sql, @"\bNONCLUSTERED\s+", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\)\s*WITH\s*\([^)]*\)\s*ON\s*\[PRIMARY\]", ")", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bdbo\.", "", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"\bIF\s+NOT\s+EXISTS\s*\(\s*SELECT\b.*?\bsys\.indexes\b.*?\)\)\s*CREATE\s+INDEX\b", "CREATE INDEX IF NOT EXISTS", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             sql = Regex.Replace(sql, @"\bALTER\s+COLUMN\s+(\w+)\s+n?varchar\s*\(\s*(\d+)\s*\)", "ALTER COLUMN $1 TYPE varchar($2)", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\{\s*fn\s+Now\(\)\s*\}", "localtimestamp", RegexOptions.IgnoreCase);
             var update = Regex.Match(sql, @"^\s*update\s+(\w+)\s+set\s+(\w+)\s*=\s*([01])\s*$", RegexOptions.IgnoreCase);
