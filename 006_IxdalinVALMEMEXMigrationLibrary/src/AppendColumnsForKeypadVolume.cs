@@ -28,12 +28,12 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "KeypadAlarmVolume"))
+            if (Database.ColumnExists("Device", "KeypadAlarmVolume"))
             {
                 Database.RemoveColumn("Device", "KeypadAlarmVolume");
             }
 
-            if (!Database.ColumnExists("Device", "KeypadTroubleVolume"))
+            if (Database.ColumnExists("Device", "KeypadTroubleVolume"))
             {
                 Database.RemoveColumn("Device", "KeypadTroubleVolume");
             }
