@@ -36,15 +36,15 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "ActivationDuringInsatallerMode"))
+            if (Database.ColumnExists("Device", "ActivationDuringInsatallerMode"))
             {
                 Database.RemoveColumn("Device", "ActivationDuringInsatallerMode");
             }
-            if (!Database.ColumnExists("Device", "ReportWhenArmed"))
+            if (Database.ColumnExists("Device", "ReportWhenArmed"))
             {
                 Database.RemoveColumn("Device", "ReportWhenArmed");
             }
-            if (!Database.ColumnExists("Device", "ReportWhenDisArmed"))
+            if (Database.ColumnExists("Device", "ReportWhenDisArmed"))
             {
                 Database.RemoveColumn("Device", "ReportWhenDisArmed");
             }
