@@ -34,15 +34,15 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "PrinterMonitored"))
+            if (Database.ColumnExists("Device", "PrinterMonitored"))
             {
                 Database.RemoveColumn("Device", "PrinterMonitored");
             }
-            if (!Database.ColumnExists("Events", "LineNumber"))
+            if (Database.ColumnExists("Events", "LineNumber"))
             {
                 Database.RemoveColumn("Events", "LineNumber");
             }
-            if (!Database.ColumnExists("MapPanel", "ReportLineNumber"))
+            if (Database.ColumnExists("MapPanel", "ReportLineNumber"))
             {
                 Database.RemoveColumn("MapPanel", "ReportLineNumber");
             }
