@@ -21,7 +21,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "ModifyBehaviorItems"))
+            if (Database.ColumnExists("Device", "ModifyBehaviorItems"))
             {
                 Database.RemoveColumn("Device", "ModifyBehaviorItems");
             }
