@@ -28,11 +28,11 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "SplitArmingMenu"))
+            if (Database.ColumnExists("Device", "SplitArmingMenu"))
             {
                 Database.RemoveColumn("Device", "SplitArmingMenu");
             }
-            if (!Database.ColumnExists("Device", "SupportArmDisarmAll"))
+            if (Database.ColumnExists("Device", "SupportArmDisarmAll"))
             {
                 Database.RemoveColumn("Device", "SupportArmDisarmAll");
             }
@@ -58,7 +58,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "KeypadLogoPersit"))
+            if (Database.ColumnExists("MapPanel", "KeypadLogoPersit"))
             {
                 Database.RemoveColumn("MapPanel", "KeypadLogoPersit");
             }
