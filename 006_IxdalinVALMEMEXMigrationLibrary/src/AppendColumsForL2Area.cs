@@ -23,7 +23,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Area", "AutoArmingOnPowerCycle"))
+            if (Database.ColumnExists("Area", "AutoArmingOnPowerCycle"))
             {
                 Database.RemoveColumn("Area", "AutoArmingOnPowerCycle");
             }
