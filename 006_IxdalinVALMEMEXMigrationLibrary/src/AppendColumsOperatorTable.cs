@@ -28,12 +28,12 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("ValmemexOperator", "Salt"))
+            if (Database.ColumnExists("ValmemexOperator", "Salt"))
             {
                 Database.RemoveColumn("ValmemexOperator", "Salt");
             }
 
-            if (!Database.ColumnExists("ValmemexOperator", "Hash"))
+            if (Database.ColumnExists("ValmemexOperator", "Hash"))
             {
                 Database.RemoveColumn("ValmemexOperator", "Hash");
             }
