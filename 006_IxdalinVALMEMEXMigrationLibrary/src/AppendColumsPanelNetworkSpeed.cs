@@ -21,7 +21,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "PanelNetworkSpeed"))
+            if (Database.ColumnExists("MapPanel", "PanelNetworkSpeed"))
             {
                 Database.RemoveColumn("MapPanel", "PanelNetworkSpeed");
             }
