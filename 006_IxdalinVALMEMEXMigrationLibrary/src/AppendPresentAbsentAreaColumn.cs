@@ -39,17 +39,17 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
         /// </summary>
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "PresentAbsentAreaId"))
+            if (Database.ColumnExists("MapPanel", "PresentAbsentAreaId"))
             {
                 Database.RemoveColumn("MapPanel", "PresentAbsentAreaId");
             }
 
-            if (!Database.ColumnExists("Device", "SupportsDelayedTransmission"))
+            if (Database.ColumnExists("Device", "SupportsDelayedTransmission"))
             {
                 Database.RemoveColumn("Device", "SupportsDelayedTransmission");
             }
 
-            if (!Database.ColumnExists("tblReportingEvents ", "TransmissionDelay"))
+            if (Database.ColumnExists("tblReportingEvents ", "TransmissionDelay"))
             {
                 Database.RemoveColumn("tblReportingEvents ", "TransmissionDelay");
             }

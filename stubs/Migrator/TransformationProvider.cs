@@ -110,10 +110,13 @@ namespace Migrator.Framework
                 table.ToLowerInvariant()) > 0;
         }
 
+        /// <summary>
+        /// Blanks around the table name are ignored, as SQL Server's comparison ignores trailing ones.
+        /// </summary>
         public bool ColumnExists(string table, string column)
         {
             return Scalar("SELECT count(*) FROM information_schema.columns WHERE table_schema = current_schema() AND table_name = @t AND column_name = @p0",
-                table.ToLowerInvariant(), column.ToLowerInvariant()) > 0;
+                table.Trim().ToLowerInvariant(), column.ToLowerInvariant()) > 0;
         }
 
         #endregion
