@@ -29,11 +29,11 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "PrinterType"))
+            if (Database.ColumnExists("Device", "PrinterType"))
             {
                 Database.RemoveColumn("Device", "PrinterType");
             }
-            if (!Database.ColumnExists("Device", "PrintrInterfaceType"))
+            if (Database.ColumnExists("Device", "PrintrInterfaceType"))
             {
                 Database.RemoveColumn("Device", "PrintrInterfaceType");
             }
