@@ -39,21 +39,21 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "EnableSpeakerOnAmokAlarm"))
+            if (Database.ColumnExists("Device", "EnableSpeakerOnAmokAlarm"))
             {
                 Database.RemoveColumn("Device", "EnableSpeakerOnAmokAlarm");
             }
 
-            if (!Database.ColumnExists("Device", "SuppressAmokAlarm"))
+            if (Database.ColumnExists("Device", "SuppressAmokAlarm"))
             {
                 Database.RemoveColumn("Device", "SuppressAmokAlarm");
             }
-            if (!Database.ColumnExists("Device", "KeypadSilentRuleAmok"))
+            if (Database.ColumnExists("Device", "KeypadSilentRuleAmok"))
             {
                 Database.RemoveColumn("Device", "KeypadSilentRuleAmok");
             }
 
-            if (!Database.ColumnExists("tblLPRMiscOptions", "ReportingEvents9Id"))
+            if (Database.ColumnExists("tblLPRMiscOptions", "ReportingEvents9Id"))
             {
                 Database.RemoveColumn("tblLPRMiscOptions", "ReportingEvents9Id");
             }
