@@ -34,15 +34,15 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "TimeZoneNew"))
+            if (Database.ColumnExists("MapPanel", "TimeZoneNew"))
             {
                 Database.RemoveColumn("MapPanel", "TimeZoneNew");
             }
-            if (!Database.ColumnExists("MapPanel", "SshKeySize"))
+            if (Database.ColumnExists("MapPanel", "SshKeySize"))
             {
                 Database.RemoveColumn("MapPanel", "SshKeySize");
             }
-            if (!Database.ColumnExists("MapPanel", "RSAKeySize"))
+            if (Database.ColumnExists("MapPanel", "RSAKeySize"))
             {
                 Database.RemoveColumn("MapPanel", "RSAKeySize");
             }
