@@ -37,12 +37,12 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
         /// </summary>
         public override void Down()
         {
-            if (!Database.ColumnExists("ValmemexRole", "AddChangeDeleteUsers"))
+            if (Database.ColumnExists("ValmemexRole", "AddChangeDeleteUsers"))
             {
                 Database.RemoveColumn("ValmemexRole", "AddChangeDeleteUsers");
             }
 
-            if (!Database.ColumnExists("ValmemexRole", "AddChangeDeleteUsersAndProfiles"))
+            if (Database.ColumnExists("ValmemexRole", "AddChangeDeleteUsersAndProfiles"))
             {
                 Database.RemoveColumn("ValmemexRole", "AddChangeDeleteUsersAndProfiles");
             }
