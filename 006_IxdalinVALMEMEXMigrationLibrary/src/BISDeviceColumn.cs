@@ -28,11 +28,11 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("MapPanel", "InterfaceSupervisoryLatchable"))
+            if (Database.ColumnExists("MapPanel", "InterfaceSupervisoryLatchable"))
             {
                 Database.RemoveColumn("MapPanel", "InterfaceSupervisoryLatchable");
             }
-            if (!Database.ColumnExists("MapPanel", "InterfaceSupervisoryConsiderReadyToARM"))
+            if (Database.ColumnExists("MapPanel", "InterfaceSupervisoryConsiderReadyToARM"))
             {
                 Database.RemoveColumn("MapPanel", "InterfaceSupervisoryConsiderReadyToARM");
             }
