@@ -57,27 +57,27 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
         /// </summary>
         public override void Down()
         {
-            if (!Database.ColumnExists("Device", "KeySwitchType"))
+            if (Database.ColumnExists("Device", "KeySwitchType"))
             {
                 Database.RemoveColumn("Device", "KeySwitchType");
             }
-            if (!Database.ColumnExists("Device", "KeySwitchUserId"))
+            if (Database.ColumnExists("Device", "KeySwitchUserId"))
             {
                 Database.RemoveColumn( "Device", "KeySwitchUserId");
             }
 
             // The table drops are guarded by existence checks, so Down can run when either table
             // is absent.
+            if (Database.TableExists("KeySwitchAction2Area"))
+            {
+                Database.RemoveForeignKey("KeySwitchAction2Area", "FK_KeySwitchAction2Area_Area");
+                Database.RemoveForeignKey("KeySwitchAction2Area", "FK_KeySwitchAction2Area_KeySwitchAction");
+                Database.RemoveTable("KeySwitchAction2Area");
+            }
             if (Database.TableExists("KeySwitchAction"))
             {
                 Database.RemoveTable("KeySwitchAction");
             }
-            if (Database.TableExists("KeySwitchAction2Area"))
-            {
-                Database.RemoveTable("KeySwitchAction2Area");
-            }
-            Database.RemoveForeignKey("KeySwitchAction2Area", "FK_KeySwitchAction2Area_Area");
-            Database.RemoveForeignKey("KeySwitchAction2Area", "FK_KeySwitchAction2Area_KeySwitchAction");
         }
     }
 }
