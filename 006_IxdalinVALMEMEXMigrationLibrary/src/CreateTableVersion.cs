@@ -16,7 +16,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
              new Column("DatabaseTag", DbType.String, 20, ColumnProperty.NotNull)
              );
             // The database tag comes from State.CurrentDatabaseTag at the time the migration runs.
-            Database.Insert("Version", new string[] { "CurrentVersion, DatabaseTag" }, new string[] { "0.0.0.0", State.CurrentDatabaseTag });
+            Database.Insert("Version", new string[] { "CurrentVersion", "DatabaseTag" }, new string[] { "0.0.0.0", State.CurrentDatabaseTag });
         }
 
         public override void Down()
