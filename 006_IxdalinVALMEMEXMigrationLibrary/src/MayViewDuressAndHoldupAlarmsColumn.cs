@@ -22,7 +22,7 @@ namespace Ixdalin.VALMEMEX.MigrationLibrary
 
         public override void Down()
         {
-            if (!Database.ColumnExists("OperationSet", "MayViewDuressAndHoldupAlarms"))
+            if (Database.ColumnExists("OperationSet", "MayViewDuressAndHoldupAlarms"))
             {
                 Database.RemoveColumn("OperationSet", "MayViewDuressAndHoldupAlarms");
             }
