@@ -187,7 +187,18 @@ namespace Ixdalin.VALMEMEX.Domain
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_FirstAddressLine == null ? 0 : m_FirstAddressLine.GetHashCode());
+                hash = hash * 31 + (m_SecondAddressLine == null ? 0 : m_SecondAddressLine.GetHashCode());
+                hash = hash * 31 + (m_ThirdAddressLine == null ? 0 : m_ThirdAddressLine.GetHashCode());
+                hash = hash * 31 + (m_City == null ? 0 : m_City.GetHashCode());
+                hash = hash * 31 + (m_State == null ? 0 : m_State.GetHashCode());
+                hash = hash * 31 + (m_PostalCode == null ? 0 : m_PostalCode.GetHashCode());
+                hash = hash * 31 + (m_Country == null ? 0 : m_Country.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
