@@ -159,12 +159,12 @@ namespace Ixdalin.VALMEMEX.Domain
 				// or one whose first part is not an integer, falls through to matching by current.
 				if (splitStr.Length <= 1 || !Int32.TryParse(splitStr[0], out intValue))
 				{ 
-					// Matches the text against each current's decimal ToString, which depends on
-					// the current culture's decimal separator and on the trailing zeros kept, e.g.
-					// "0.25" or "1.00".
+					// Parses the text as a decimal in the current culture and compares it with each
+					// current by value, so trailing zeros do not matter, e.g. "1", "1.0" or "1.00".
+					decimal current;
 					foreach ( CaldelioChipCurrentTypes chipO in Enum.GetValues(typeof(CaldelioChipCurrentTypes)))
 					{
-						if (splitStr[0] == ConvertToDecimal(chipO).ToString())
+						if (Decimal.TryParse(splitStr[0], out current) && current == ConvertToDecimal(chipO))
 						{
 							intValue = (int) chipO;
 							break;
@@ -185,8 +185,8 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <returns>CaldelioChipCurrentTypes</returns>
         public static CaldelioChipCurrentTypes ConvertFromDecimal(decimal value)
 		{
-			// Goes through the string path, so the decimal must print exactly as the table entry
-			// does; 0.25m matches, 0.250m prints as "0.250" and falls back to 0.
+			// Goes through the string path, so the decimal is printed and parsed back in the
+			// current culture; 0.25m and 0.250m both match.
 			return ConvertFromString(value.ToString());
 		}
 	} // END of class CaldelioChipCurrentOptions
