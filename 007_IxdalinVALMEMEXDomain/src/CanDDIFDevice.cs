@@ -139,11 +139,11 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         public virtual List<ValidationError> Validate(List<ValidationError> existingErrors)
         {
-            // This list is replaced right away by the base result, and existingErrors is never
-            // read.
+            // This list is replaced right away by the base result, which skips errors already in
+            // existingErrors; as in the base, only this device's errors are returned.
             List<ValidationError> errors = new List<ValidationError>();
             
-            errors = base.Validate();
+            errors = base.Validate(existingErrors);
             
             // The firmware checks apply only below V310, while connected, and when this device is
             // connected to the panel.
