@@ -72,20 +72,20 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <returns>Country code type.</returns>
         public static CountryCodeTypes ConvertFromString(string value)
         {
-            // Loads every culture on each call; input is matched against culture display names,
+            // Loads every culture on each call; input is matched against English culture names,
             // not enum member names.
             CultureInfo[] cultureInfo = CultureInfo.GetCultures(CultureTypes.AllCultures);
             foreach (CultureInfo cInfo in cultureInfo)
             {
-                if (cInfo.DisplayName == value)
+                if (cInfo.EnglishName == value)
                 {
-                    // Enum.Parse throws if a matching display name is not also an enum member
+                    // Enum.Parse throws if a matching English name is not also an enum member
                     // name.
-                    return (CountryCodeTypes)Enum.Parse(typeof(CountryCodeTypes), cInfo.DisplayName); 
+                    return (CountryCodeTypes)Enum.Parse(typeof(CountryCodeTypes), cInfo.EnglishName); 
                 }
             }
-            // Null or unmatched text, including the enum's own member names that are not culture
-            // display names, falls back to US.
+            // Null or unmatched text, including the enum's own member names that are not English
+            // culture names, falls back to US.
             return CountryCodeTypes.US;
         }
     } // END of class CountryCodeOptions
