@@ -149,17 +149,17 @@ namespace Ixdalin.VALMEMEX.Domain
       m_FirstIntervalEndTimePicker.Value = DateTime.Parse(interval.StopTime.ToString());
       // The delete button is enabled only for an interval that is set, so an empty slot cannot be
       // deleted.
-      m_FirstIntervalDeleteButton.Enabled = interval.IsSet;
+      m_FirstIntervalDeleteButton.Enabled = interval.IsSet && AllowUserInteraction;
       m_TimeGlider.GetTimeInterval(out from, out to, TimeGlider.TimeIntervalIndex.Second);
       interval = new TimeInterval(new Time(from), new Time(to));
       m_SecondIntervalStartTimePicker.Value = DateTime.Parse(interval.StartTime.ToString());
       m_SecondIntervalEndTimePicker.Value = DateTime.Parse(interval.StopTime.ToString());
-      m_SecondIntervalDeleteButton.Enabled = interval.IsSet;
+      m_SecondIntervalDeleteButton.Enabled = interval.IsSet && AllowUserInteraction;
       m_TimeGlider.GetTimeInterval(out from, out to, TimeGlider.TimeIntervalIndex.Third);
       interval = new TimeInterval(new Time(from), new Time(to));
       m_ThirdIntervalStartTimePicker.Value = DateTime.Parse(interval.StartTime.ToString());
       m_ThirdIntervalEndTimePicker.Value = DateTime.Parse(interval.StopTime.ToString());
-      m_ThirdIntervalDeleteButton.Enabled = interval.IsSet;
+      m_ThirdIntervalDeleteButton.Enabled = interval.IsSet && AllowUserInteraction;
       // Handlers are reattached only after all six pickers hold the glider values, so the pickers
       // are never seen half updated.
       m_FirstIntervalStartTimePicker.ValueChanged += OnFirstIntervalStartTimeChanged;
