@@ -102,12 +102,17 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
         /// <summary>
-        /// Relies on the working copy holding three entries, which only the TimeIntervals setter
-        /// adds. Slots beyond the count the control reports are cleared, so two reported intervals
+        /// Fills the working copy with three entries when the TimeIntervals setter has not added
+        /// them. Slots beyond the count the control reports are cleared, so two reported intervals
         /// leave the third slot unset.
         /// </summary>
         private void OnTimeIntervalsChanged(Object sender, List<TimeInterval> timeIntervals)
         {
+            while (m_TimeIntervals.Count < 3)
+            {
+                m_TimeIntervals.Add(new TimeInterval());
+            }
+
             if (timeIntervals.Count > 0)
             {
                 m_TimeIntervals[0].StartTime = timeIntervals[0].StartTime;
