@@ -841,8 +841,8 @@ namespace Ixdalin.VALMEMEX.Domain
                 Disconnect();
             }
 
-            // The new port is set before the managed-item check, so a thrown
-            // ManagedItemsExceededException leaves this field pointing at the new port.
+            // The new port is set before the managed-item check. A thrown
+            // ManagedItemsExceededException clears it and restores the previous port first.
             m_ConnectedTo = port;
 
 			//Check if the parent device is an CALDELIO device that contains managed items.
@@ -862,6 +862,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     // gateway holding 128 throws.
                     if ((parentZalnoNex.TotalManagedItemCount() + 1) > parentZalnoNex.TotalAllowedManagedItemCount)
                     {
+                        m_ConnectedTo = null;
+                        if (previousPort != null)
+                        {
+                            ConnectTo(previousPort);
+                        }
                         throw new ManagedItemsExceededException(
                             string.Format("Adding device would exceed Gateway's maximum number of managed items ({0})",
                                           parentZalnoNex.TotalAllowedManagedItemCount));
