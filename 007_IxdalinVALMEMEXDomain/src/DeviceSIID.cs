@@ -208,6 +208,21 @@ namespace Ixdalin.VALMEMEX.Domain
             return false;
         }
 
+        /// <summary>
+        /// Combines the same fields that Equals compares.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = m_SIType != null ? m_SIType.GetHashCode() : 0;
+                hash = hash * 31 + m_DeviceTypeIdentifier;
+                hash = hash * 31 + m_DeviceNumber;
+                hash = hash * 31 + m_SubDeviceNumber;
+                return hash;
+            }
+        }
+
         #endregion
 
         public override string ToString()
