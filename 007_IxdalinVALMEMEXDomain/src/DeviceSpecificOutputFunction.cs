@@ -165,7 +165,7 @@ namespace Ixdalin.VALMEMEX.Domain
             bool isValid = false;
             if (propertyName == "SourceDevice")
             {
-                isValid = SourceDevice.Area == null;
+                isValid = SourceDevice.Area != null;
             }
             else if (propertyName == "MaximumTimeBeforeDeactivationDisplay" || propertyName == "MaximumTimeBeforeDeactivation")
             {
