@@ -103,10 +103,9 @@ namespace Ixdalin.VALMEMEX.Domain
             // Input Device Reporting
             if (targetInstanceType == typeof(ReportingEvents))
             {
-                ProcessReportingOutputSet(propertyEnum);
-                // After IsReported changes, the rows are processed again with
-                // ProcessReportingEvents. The row itself first goes through
-                // ProcessReportingOutputSet.
+                UIBusinessRules.ProcessReportingEvents(propertyEnum);
+                // The row itself is processed first; after IsReported changes, the rows
+                // below it are processed again.
                 if (propertyEnum.Property.Name == Reflection.GetMemberName<ReportingEvents>(reportingEvents => reportingEvents.IsReported))
                 {
                     PropertyEnumerator deepEnumerator = propertyEnum.GetDeepEnumerator();
