@@ -670,7 +670,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
             else if (device is GlassBreakDevice)
             {
-                if (PL5Port.ConnectedDevice != null && PL6Port.ConnectedDevice != null)
+                if (PL5Port.ConnectedDevice == null || PL6Port.ConnectedDevice == null)
                     canAddDevice = true;
             }
             return canAddDevice;
