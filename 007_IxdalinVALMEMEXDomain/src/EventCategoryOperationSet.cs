@@ -269,7 +269,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         private enum EventCategoryOperationBits : int
         {
-            None = 0x00000400,
+            None = 0x00000000,
             /// <summary>
             /// Bit values must match the positions used in the Value getter.
             /// </summary>
