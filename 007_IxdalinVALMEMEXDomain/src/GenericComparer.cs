@@ -39,20 +39,20 @@ namespace Ixdalin.VALMEMEX.Domain
             // The property is looked up by name on every comparison. A missing name gives null
             // here and then a NullReferenceException.
             PropertyInfo compareProperty = typeof(T).GetProperty(m_SortColumn);
-            // The property value must implement IComparable. A null value on x throws when
-            // CompareTo is called.
+            // The property value must implement IComparable. A null value orders before any
+            // non-null value.
             IComparable objectXValue = (IComparable)compareProperty.GetValue(x, null);
             IComparable objectYValue = (IComparable)compareProperty.GetValue(y, null);
 
             if (m_SortingOrder == SortOrder.Ascending)
             {
-                return objectXValue.CompareTo(objectYValue);
+                return Comparer<IComparable>.Default.Compare(objectXValue, objectYValue);
             }
             else
             {
                 // Descending order swaps the operands instead of negating the result, which is
                 // also correct when CompareTo returns int.MinValue.
-                return objectYValue.CompareTo(objectXValue);
+                return Comparer<IComparable>.Default.Compare(objectYValue, objectXValue);
             }
         }
     }
