@@ -1238,7 +1238,8 @@ namespace Ixdalin.VALMEMEX.Domain
                 m_SpecialDay.CustomRepeatMonthlyType == SpecialDayCustomRepeatTypes.ByDay)
             {
                 // set the day value based on the chose day
-                m_SpecialDay.BaseDate = new DateTime(m_SpecialDay.BaseDate.Year, m_SpecialDay.BaseDate.Month, (int)m_CustomMonthDayComboBox.SelectedItem);
+                m_SpecialDay.BaseDate = new DateTime(m_SpecialDay.BaseDate.Year, m_SpecialDay.BaseDate.Month,
+                    Math.Min((int)m_CustomMonthDayComboBox.SelectedItem, DateTime.DaysInMonth(m_SpecialDay.BaseDate.Year, m_SpecialDay.BaseDate.Month)));
             }
         }
 
