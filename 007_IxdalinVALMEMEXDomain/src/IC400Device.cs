@@ -323,14 +323,17 @@ namespace Ixdalin.VALMEMEX.Domain
             if ((type.GetInterface("Ixdalin.VALMEMEX.Domain.ISupportsIC400") != null) && (ConnectedDeviceContainer == null))
             {
                 // The temporary instance is destroyed whether or not it qualifies. A type that is
-                // not an ExtendedPoint leaves ext null at Destroy.
+                // not an ExtendedPoint leaves ext null, and nothing is destroyed.
                 ExtendedPoint ext = Activator.CreateInstance(type, true) as ExtendedPoint;
 
                 if((ext != null) && (ArePortsAvailableForDeviceContainerType(Ixdalin.Utilities.Reflection.Reflection.GetType(ext))))
                 {
                     canAddType = CanAddDeviceContainer(ext);
                 }
-                ext.Destroy();
+                if (ext != null)
+                {
+                    ext.Destroy();
+                }
             }
             return canAddType;
         }
