@@ -1209,8 +1209,8 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
             // The checksum is compared only when both the key and the checksum are non-empty. The
-            // CRC16 is formatted as uppercase hex without leading zeros, for example 0x0A3F
-            // becomes "A3F", and compared ignoring case, so a stored "0A3F" does not match.
+            // CRC16 is formatted as uppercase hex both without leading zeros and with four digits,
+            // for example 0x0A3F as "A3F" or "0A3F", and compared ignoring case.
             if (this.InitialKey != string.Empty && this.InitialKeyChecksum != string.Empty)
             {
                 var initKey = PasswordAdvisor.ConvertHexStringToByteArray(this.InitialKey);
@@ -1218,7 +1218,8 @@ namespace Ixdalin.VALMEMEX.Domain
                 {
                     var crc = PasswordAdvisor.ComputeCRC16(initKey);
 
-                    if (!crc.ToString("X").Equals(this.InitialKeyChecksum, StringComparison.OrdinalIgnoreCase))
+                    if (!crc.ToString("X").Equals(this.InitialKeyChecksum, StringComparison.OrdinalIgnoreCase)
+                        && !crc.ToString("X4").Equals(this.InitialKeyChecksum, StringComparison.OrdinalIgnoreCase))
                     {
                         message = string.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.ChecksumValidationError));
                         returnList.Add(new ValidationError(this, "InitialKeyChecksum", message, ValidationErrorCodeTypes.ChecksumValidationError, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
