@@ -749,11 +749,11 @@ namespace Ixdalin.VALMEMEX.Domain
                 {
                     objEnableSK = this.m_KeySwitchDevice.KeySwitchActionList[0] as KeySwitchEnableAnKeypadAction;
                 }
-                // The keypad comes from the selected row matched by Name. The single-check
+                // The keypad comes from the checked row matched by Name. The single-check
                 // handlers keep the selected row checked once more than one row was checked.
                 foreach (SystemKeypadDevice c in ValmemexSession.CurrentPanel.GetConnectedControlCenterList())
                 {
-                    if (c.Name == this.m_DeviceForEnableKeypadActionCheckedListBox.SelectedItem.ToString())
+                    if (c.Name == this.m_DeviceForEnableKeypadActionCheckedListBox.CheckedItems[0].ToString())
                     {
                         objEnableSK.ControlCenter = c;
                         break;
@@ -782,7 +782,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
                 foreach (SystemKeypadDevice c in ValmemexSession.CurrentPanel.GetConnectedControlCenterList())
                 {
-                    if (c.Name == this.m_DeviceForLoginActionCheckedListBox.SelectedItem.ToString())
+                    if (c.Name == this.m_DeviceForLoginActionCheckedListBox.CheckedItems[0].ToString())
                     {
                         objLoginSK.ControlCenter = c;
                         break;
