@@ -969,9 +969,9 @@ namespace Ixdalin.VALMEMEX.Domain {
 				ValidateLines(existingErrors, ref errorList, ReportingOutputSet7, "ReportingOutputSet7");
 
 				// When no output carries External Panel Alarm, this falls back to output 1, so the
-				// event-based check below then looks at output 1's restoral type.
+				// check below first confirms that the returned output really carries that event.
 				ReportingOutputSet extPanelReportingLine = GetReportingOutputSetFromLineEvent(EventTypes.ExternalPanelAlarm);
-				if (extPanelReportingLine != null && extPanelReportingLine.LineStatusRestoral == LineStatusRestoralTypes.Eventbased)
+				if (extPanelReportingLine != null && extPanelReportingLine.ReportableEvent == EventTypes.ExternalPanelAlarm && extPanelReportingLine.LineStatusRestoral == LineStatusRestoralTypes.Eventbased)
 				{ 
 					// Each reported panel summary entry needs its restoral logging event in the
 					// System event group. The missing ones are gathered into one error on the
