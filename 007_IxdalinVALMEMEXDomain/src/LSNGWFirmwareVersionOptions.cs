@@ -79,7 +79,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 
                     int j = value.IndexOf(".", i + 1);
-                    int l = value.IndexOf(".", j + 1);
+                    int l = j < 0 ? -1 : value.IndexOf(".", j + 1);
 
 
                     if (i > 0)
@@ -87,8 +87,12 @@ namespace Ixdalin.VALMEMEX.Domain
 
                     // An empty part such as "1..5" leaves minor at 0.
                     if (j > 0)
+                    {
                         if (j - i - 1 > 0)
                             minor = Convert.ToInt32(value.Substring(i + 1, j - i - 1));
+                    }
+                    else if (i > 0 && value.Length - i - 1 > 0)
+                        minor = Convert.ToInt32(value.Substring(i + 1));
 
                     if (l > 0)
                     {
