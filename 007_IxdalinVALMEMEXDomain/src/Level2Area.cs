@@ -855,7 +855,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     ValmemexSession.CurrentPanel.ControlPanelArea.RequirePasscodeForDisarming)
                 {
                     //If you set one of these true, disarm control panel supervisory
-                    if (thisArea.AttemptToDisarmCpaWhenDisarming || (thisArea.AttemptToDisarmCpaWhenDisarming && thisArea.CanDisarmOnlyIfCpaDisarmed))
+                    if (thisArea.AttemptToDisarmCpaWhenDisarming || thisArea.CanDisarmOnlyIfCpaDisarmed)
                     {
                         thisArea.RequirePasscodeForDisarming = true;
                     }
