@@ -1212,9 +1212,10 @@ namespace Ixdalin.VALMEMEX.Domain
                     return LoggingEventTypes.Disabled;
                 case "Blocked Restoral":
                     return LoggingEventTypes.Enabled;
-                // The parser accepts "Bypass", while ConvertToConfigString emits "Bypassed" for
-                // the same event.
+                // The parser accepts "Bypass" and also "Bypassed", which ConvertToConfigString
+                // emits for the same event.
                 case "Bypass":
+                case "Bypassed":
                     return LoggingEventTypes.Bypassed;
                 case "Bypass Restoral":
                     return LoggingEventTypes.Unbypassed;
@@ -1288,9 +1289,10 @@ namespace Ixdalin.VALMEMEX.Domain
                     return LoggingEventTypes.WalkTestStarted;
                 case "Walk Test Ended":
                     return LoggingEventTypes.WalkTestEnded;
-                // The parser accepts "Holdup Alarm Restoral", while ConvertToConfigString emits
-                // "HoldUp Alarm Restored" for HoldUpAlarmRestored.
+                // The parser accepts "Holdup Alarm Restoral" and also "HoldUp Alarm Restored",
+                // which ConvertToConfigString emits for HoldUpAlarmRestored.
                 case "Holdup Alarm Restoral":
+                case "HoldUp Alarm Restored":
                     return LoggingEventTypes.HoldUpAlarmRestored;
 
                 case "Summary Panel Trouble":
