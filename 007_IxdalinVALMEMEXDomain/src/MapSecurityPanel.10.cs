@@ -385,7 +385,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 case "0x020009": // Means Keypad Output 3
                 case "0x02000A": // Means Keypad output 4
                     {
-                        return false;
+                        return true;
                     }
                 default:
                     {
