@@ -57,15 +57,15 @@ namespace Ixdalin.VALMEMEX.Domain
             // Get source and destination event group.
             EventGroups sourceGroup = EventGroupsListPP.Find(eg => eg.EventGroupNameType == fromEventGroup);
             // Either group may be missing. A missing source group moves nothing, and a missing
-            // destination group means the event is taken out and never added anywhere.
+            // destination group leaves the event in its source group.
             EventGroups destGroup = EventGroupsListPP.Find(eg => eg.EventGroupNameType == toEventGroup);
 
             // Get the event from the Event group.
             LoggingEvent foundEvent = sourceGroup != null ? sourceGroup.AllEventPP.Find(le => le.LoggingEventType == eventType) : null;
 
             // The event is removed from the source group before it is added to the destination
-            // group. When the destination is missing, the event is lost from the panel.
-            if (sourceGroup != null && foundEvent != null)
+            // group. When the destination is missing, the event stays in the source group.
+            if (sourceGroup != null && destGroup != null && foundEvent != null)
             {
                 // Remove the event from the from event group.
                 sourceGroup.RemoveLoggingEvent(foundEvent);
