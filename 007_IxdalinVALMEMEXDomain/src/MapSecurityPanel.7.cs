@@ -792,7 +792,7 @@ namespace Ixdalin.VALMEMEX.Domain
 					string strMAPUserName = ValmemexSession.CurrentPanel.NetworkAuthentication.NetworkAuthUserName;
 					string strPasscode = ValmemexSession.CurrentPanel.NetworkAuthentication.NetworkAuthPasscode;
 
-                    int strUserNameLength = strMAPUserName.Length;
+                    int strUserNameLength = strMAPUserName == null ? 0 : strMAPUserName.Length;
 
 					if (string.IsNullOrEmpty(strMAPUserName) || strUserNameLength<8)
 					{
