@@ -50,7 +50,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
             //1049429 Sanitize input to prevent input of arbitrary RTF control codes
             //1049521 Also apply RTF Unicode conversion here to handle non-western lanaguages
-            m_RichTextBox.Rtf = m_RichTextBox.Rtf.Replace("[Text]", ConvertUnicodeForRTF(text.Replace("\\", "\\\\").Replace("{\b", "{\\b").Replace("\n", "{\\par}")));
+            m_RichTextBox.Rtf = m_RichTextBox.Rtf.Replace("[Text]", ConvertUnicodeForRTF(EscapeBraces(text.Replace("\\", "\\\\")).Replace("{\b", "{\\b").Replace("\n", "{\\par}")));
 
             // The label renders bold only when the raw text carries the "{\b" marker; otherwise it
             // uses the plain message font.
@@ -75,15 +75,15 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button1.Focus();
+                        ActiveControl = m_Button1;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button3)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
 
@@ -95,7 +95,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
 
@@ -108,11 +108,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
 
@@ -125,11 +125,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
 
@@ -142,11 +142,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
 
@@ -162,15 +162,15 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button1.Focus();
+                        ActiveControl = m_Button1;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button3)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
             }
@@ -272,6 +272,27 @@ namespace Ixdalin.VALMEMEX.Domain
                 return rtfUnicode;
             }
         }//end 1049521
+
+        /// <summary>
+        /// Escapes curly braces for RTF, keeping the bold marker and the brace that closes it.
+        /// </summary>
+        internal static string EscapeBraces(string text)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            int open = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (c == '{' && i + 1 < text.Length && text[i + 1] == '\b')
+                    open++;
+                else if (c == '}' && open > 0)
+                    open--;
+                else if (c == '{' || c == '}')
+                    sb.Append('\\');
+                sb.Append(c);
+            }
+            return sb.ToString();
+        }
 
         #region Windows Form Designer generated code
 
