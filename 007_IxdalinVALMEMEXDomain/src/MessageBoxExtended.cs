@@ -80,8 +80,8 @@ namespace Ixdalin.VALMEMEX.Domain
 
             //Prepare the rich text box
             m_RichTextBox.Rtf = m_RichTextBox.Rtf.Replace("[Text]",
-                ConvertUnicodeForRTF(text
-                    .Replace(@"\", @"\\")
+                ConvertUnicodeForRTF(MessageBox.EscapeBraces(text
+                    .Replace(@"\", @"\\"))
                     .Replace("{\b", @"{\b")
                     .Replace("\n", "{\\par}")));
             // The label turns bold when the caller's text holds the "{\b" sequence.
@@ -110,15 +110,15 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button1.Focus();
+                        ActiveControl = m_Button1;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button3)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
                 case MessageBoxButtons.OK:
@@ -127,7 +127,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
                 case MessageBoxButtons.OKCancel:
@@ -139,11 +139,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
                 case MessageBoxButtons.RetryCancel:
@@ -155,11 +155,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
                 case MessageBoxButtons.YesNo:
@@ -171,11 +171,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
                 case MessageBoxButtons.YesNoCancel:
@@ -190,15 +190,15 @@ namespace Ixdalin.VALMEMEX.Domain
                     m_Button3.Visible = true;
                     if (defaultButton == MessageBoxDefaultButton.Button1)
                     {
-                        m_Button1.Focus();
+                        ActiveControl = m_Button1;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button2)
                     {
-                        m_Button2.Focus();
+                        ActiveControl = m_Button2;
                     }
                     else if (defaultButton == MessageBoxDefaultButton.Button3)
                     {
-                        m_Button3.Focus();
+                        ActiveControl = m_Button3;
                     }
                     break;
             }
@@ -297,7 +297,6 @@ namespace Ixdalin.VALMEMEX.Domain
                 return rtfUnicode;
             }
         }
-
 
         #region Generated code
 
