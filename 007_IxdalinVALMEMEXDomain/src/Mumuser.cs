@@ -254,9 +254,9 @@ namespace Ixdalin.VALMEMEX.Domain
 
 		ICopyPaste ICopyPaste.Paste()
 		{
-		    // The paste is built through a constructor that takes one string argument. The copy is
+		    // The paste is built through the non-public parameterless constructor. The copy is
 		    // then given a fresh Guid, so it is not taken for the source object.
-		    Mumuser copy = System.Activator.CreateInstance(this.GetType(), new object[] { String.Empty }) as Mumuser;
+		    Mumuser copy = System.Activator.CreateInstance(this.GetType(), true) as Mumuser;
             ObjectCopy.Copy(this, copy);
             copy.Guid = Guid.NewGuid();
 			return copy;
