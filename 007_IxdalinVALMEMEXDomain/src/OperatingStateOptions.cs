@@ -13,7 +13,7 @@ namespace Ixdalin.VALMEMEX.Domain
     /// Supports unlocalized literals if the current locale has any issues.
     /// </summary>
     /// <seealso cref="SmartPropertyGrid.IEnumConverter" />
-    public class OperatingStateOptions
+    public class OperatingStateOptions : IEnumConverter
 	{
         /// <summary>
         /// Converting from OperatingStateTypes to string.
