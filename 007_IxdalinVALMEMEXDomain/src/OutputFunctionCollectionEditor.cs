@@ -151,10 +151,13 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <returns>Created item.</returns>
         protected override object CreateInstance(Type itemType)
         {
-            // A cancelled wizard returns null, which is still added to the list;
+            // A cancelled wizard returns null, which is not added to the list;
             // GetObjectsFromInstance drops null entries.
             OutputFunction function = Edit(null);
-            m_List.Add(function);
+            if (function != null)
+            {
+                m_List.Add(function);
+            }
             return function;
         }
 
