@@ -107,8 +107,8 @@ namespace Ixdalin.VALMEMEX.Domain
         public static readonly OutputFunctionType InternalFireTroubleFunctionType = new OutputFunctionType("InternalFireTrouble", OutputFunctionCategoryTypes.Trouble, true, true, true, false, false, true, false);
         /// <summary>
         /// Both fire supervisory trouble types carry the keypad flag, yet neither is in
-        /// OutputFunctionTypeListForKeypad or OutputFunctionTypeList. That means
-        /// FindOutputFunctionType cannot return them, and no list filter includes them.
+        /// OutputFunctionTypeListForKeypad. They are in OutputFunctionTypeList, so
+        /// FindOutputFunctionType and the list filters include them.
         /// </summary>
         public static readonly OutputFunctionType ExternalFireSupervisoryTroubleFunctionType = new OutputFunctionType("ExternalFireSupervisoryTrouble", OutputFunctionCategoryTypes.Trouble, true, true, true, false, false, true, false);
         public static readonly OutputFunctionType InternalFireSupervisoryTroubleFunctionType = new OutputFunctionType("InternalFireSupervisoryTrouble", OutputFunctionCategoryTypes.Trouble, true, true, true, false, false, true, false);
@@ -226,6 +226,8 @@ namespace Ixdalin.VALMEMEX.Domain
                                       InternalFireAlarmFunctionType,
                                       ExternalFireTroubleFunctionType,
                                       InternalFireTroubleFunctionType,
+                                      ExternalFireSupervisoryTroubleFunctionType,
+                                      InternalFireSupervisoryTroubleFunctionType,
                                       WalkTestFunctionType,
                                       MotionDetectorTestFunctionType,
                                       ExitDelayActiveFunctionType,
@@ -506,15 +508,14 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
         /// <summary>
-        /// Get a List of Types whose name matches the given value
+        /// Get a List of Types whose category matches the given value
         /// </summary>
         /// <param name="category">functionTypeCategory</param>
         /// <returns>Found OutputFunctionTypeList</returns>
         public static List<OutputFunctionType> GetOutputFunctionsByCategory(string category)
         {
-            // The parameter is compared against Name, not Category. A category string like "Alarm"
-            // matches only a type whose name is also "Alarm".
-            return OutputFunctionType.OutputFunctionTypeList.FindAll(delegate(OutputFunctionType oft) { return (oft.Name == category); });
+            // The parameter is compared against CategoryString, the string form of Category.
+            return OutputFunctionType.OutputFunctionTypeList.FindAll(delegate(OutputFunctionType oft) { return (oft.CategoryString == category); });
         }
 
         public override bool Equals(object obj)
