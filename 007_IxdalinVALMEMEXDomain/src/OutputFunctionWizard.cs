@@ -1443,9 +1443,8 @@ namespace Ixdalin.VALMEMEX.Domain
 				}
 				else if (!m_SelectedFunctionType.IsPanelWideType && !m_SelectedFunctionType.IsAreaWideType && !m_SelectedFunctionType.IsPointSpecificType && !m_SelectedFunctionType.IsInternalProgramSpecificType && m_SelectedFunctionType.IsKeypadSpecificType && !m_SelectedFunctionType.IsUserSpecificType)
 				{
-					// Keypad-specific types set only the scope string. NextPage stays whatever the
-					// designer or an earlier pass left on this page, which is the internal program
-					// page unless a previous Next changed it.
+					// Keypad-specific types go to the keypad selection page.
+					selectedPage.NextPage = this.m_ControlPageKeypadSelection;
 					this.m_SelectedScopeString = OutputFunctionScopeOptions.ConvertToString(OutputFunctionScopeTypes.KeypadSpecific);
 				}
 				else if (!m_SelectedFunctionType.IsPanelWideType && !m_SelectedFunctionType.IsAreaWideType && !m_SelectedFunctionType.IsPointSpecificType && !m_SelectedFunctionType.IsInternalProgramSpecificType && !m_SelectedFunctionType.IsKeypadSpecificType && m_SelectedFunctionType.IsUserSpecificType)
