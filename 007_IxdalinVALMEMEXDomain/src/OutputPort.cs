@@ -52,7 +52,9 @@ namespace Ixdalin.VALMEMEX.Domain
                     {
                         // Names are resolved only inside the Ixdalin.VALMEMEX.Domain namespace of this
                         // assembly, matching the simple names written by the getter.
-                        AddAllowedDeviceType(Type.GetType(string.Format("Ixdalin.VALMEMEX.Domain.{0}", types[i])));
+                        Type deviceType = Type.GetType(string.Format("Ixdalin.VALMEMEX.Domain.{0}", types[i]));
+                        if (deviceType != null)
+                            AddAllowedDeviceType(deviceType);
                     }
                 }
             }
