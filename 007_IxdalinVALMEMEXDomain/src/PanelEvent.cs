@@ -370,9 +370,14 @@ namespace Ixdalin.VALMEMEX.Domain
             {
                 PanelEvent item = obj as PanelEvent;
 
-                // Events are compared by EventId, but the hash is taken from PanelEventId. Events
-                // that are equal can therefore have different hash codes.
-                return (this.m_EventId == item.EventId) ;
+                // Saved events are compared by PanelEventId, the same value the hash is taken from.
+                // An unsaved event is only equal to itself.
+                if (this.m_PanelEventId == 0 || item.PanelEventId == 0)
+                {
+                    return object.ReferenceEquals(this, item);
+                }
+
+                return (this.m_PanelEventId == item.PanelEventId) ;
             }
             else
             {
