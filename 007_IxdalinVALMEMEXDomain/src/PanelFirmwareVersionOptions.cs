@@ -218,7 +218,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 {
                     return PanelFirmwareVersionTypes.MAP1_4_4;
                 }
-                else if ((mapRevNumber > MapSeries.Map_1_4_50_Start) && (mapRevNumber <= MapSeries.Map_1_4_70_End))
+                else if ((mapRevNumber >= MapSeries.Map_1_4_50_Start) && (mapRevNumber <= MapSeries.Map_1_4_70_End))
                 {
                     return PanelFirmwareVersionTypes.MAP1_4_5;
                 }
