@@ -1696,9 +1696,9 @@ namespace Ixdalin.VALMEMEX.Domain
                 if (m_EnableOIILessAuthMode != value)
                 {
                     m_EnableOIILessAuthMode = value;
+                    SetUserDatabaseObjectsDirty();
                     // Turning the less-auth mode on wipes the stored name and password. Turning it
-                    // off restores nothing. This setter itself does not mark the store dirty; only
-                    // the cleared fields do, if they changed.
+                    // off restores nothing. This setter marks the store dirty on every change.
                     if (m_EnableOIILessAuthMode)
                     {
                         //Clear OII UserName and Passcode
