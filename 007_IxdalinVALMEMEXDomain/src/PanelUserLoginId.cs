@@ -41,14 +41,15 @@ namespace Ixdalin.VALMEMEX.Domain
 			get
 			{
 				// Example: id 42 with length 4 gives "0042".
-				string paddedLoginId = this.m_UserLoginId.ToString().PadLeft(this.UserLoginIdLength, '0');
+				int length = this.UserLoginIdLength > 0 ? this.UserLoginIdLength : 6;
+				string paddedLoginId = this.m_UserLoginId.ToString().PadLeft(length, '0');
 
 				// Keeps only the rightmost UserLoginIdLength digits. With length 6, id 1234567
-				// shows as "234567". With length 0, the result is empty.
-				return paddedLoginId.Remove(0, paddedLoginId.Length - this.UserLoginIdLength);
+				// shows as "234567". A length of 0 falls back to 6 digits.
+				return paddedLoginId.Remove(0, paddedLoginId.Length - length);
 			}
 			// Null or empty input skips the format checks, so it stores 0. The duplicate check
-			// below still runs.
+			// below is skipped for 0.
 			set
 			{
 				int loginId = 0;
@@ -86,7 +87,7 @@ namespace Ixdalin.VALMEMEX.Domain
 					}
 				}
 
-				if (this.m_PanelUser != null && this.m_PanelUser.BelongsTo != null)
+				if (loginId != 0 && this.m_PanelUser != null && this.m_PanelUser.BelongsTo != null)
 				{
 					// Codes must be unique among the device's users, and the user itself is
 					// excluded. A Blocklock owner gets its own message.
