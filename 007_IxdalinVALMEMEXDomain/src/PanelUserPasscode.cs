@@ -131,6 +131,10 @@ namespace Ixdalin.VALMEMEX.Domain
             {
                 // Left-pads with zeros and then keeps only the rightmost digits. With length 4,
                 // "12" gives "0012" and "123456" gives "3456".
+                if (m_Passcode == null)
+                {
+                    return null;
+                }
                 string padded = m_Passcode.PadLeft(UserPasscodeLength, '0');
                 return padded.Remove(0, padded.Length - UserPasscodeLength);
             }
