@@ -625,10 +625,9 @@ namespace Ixdalin.VALMEMEX.Domain
 
         /// <summary>
         /// Joins the four fields with commas and matches the result against known combinations. Any
-        /// other combination gives None. Only TYPE_INTRUSION is accepted as the response. As a
-        /// result, LDInactivity or UnvacatedPremise written with TYPE_TECHNICAL, because the point
-        /// had a Technical base name, reads back as None. Null fields are joined as empty text and
-        /// so also give None.
+        /// other combination gives None. For LDInactivity and UnvacatedPremise both TYPE_INTRUSION
+        /// and TYPE_TECHNICAL are accepted as the response, matching GetTriggerResponse. Null
+        /// fields are joined as empty text and so also give None.
         /// </summary>
         public static GenricTriggerTypes GetGenricTriggerTypes(string T, string TM, string TR, string TRM)
         {
@@ -651,12 +650,15 @@ namespace Ixdalin.VALMEMEX.Domain
 
                 case "T_POINT_INACTIVITY,TM_STANDARD,TYPE_INTRUSION,Default":
                 case "T_POINT_INACTIVITY,TM_STANDARD,TYPE_INTRUSION,No Bypass":
+                case "T_POINT_INACTIVITY,TM_STANDARD,TYPE_TECHNICAL,Default":
+                case "T_POINT_INACTIVITY,TM_STANDARD,TYPE_TECHNICAL,No Bypass":
                     result = GenricTriggerTypes.LDInactivity;
                     break;
 
-                // UnvacatedPremise has only a "Default" key, because GetTriggerResponseModifier
+                // UnvacatedPremise has only "Default" keys, because GetTriggerResponseModifier
                 // never gives "No Bypass" for it.
                 case "T_ALARM,TM_EXIT_ERROR,TYPE_INTRUSION,Default":
+                case "T_ALARM,TM_EXIT_ERROR,TYPE_TECHNICAL,Default":
                     result = GenricTriggerTypes.UnvacatedPremise;
                     break;
 
