@@ -21,6 +21,9 @@ namespace Ixdalin.VALMEMEX.Domain
 			if ( serialNumStr == new String( '0', 16 ) ) return true;
 
 			DeviceSerialNumber deviceSN = new DeviceSerialNumber( serialNumStr );
+			bool allDigits = true;
+			foreach ( char c in serialNumStr )
+				if ( c < '0' || c > '9' ) allDigits = false;
 	
 			if ( serialNumStr.Length != 16 )
 			{
@@ -28,7 +31,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 retVal = false;
 			}
 
-            else if ( deviceSN.ReversedHumanSerialNumber > 281474976710655 )
+            else if ( allDigits && deviceSN.ReversedHumanSerialNumber > 281474976710655 )
 			{
 				PropertyValidatorBase.Message = GlobalizedResourceManager.GetString("SerialNumberTooLargeException");
 				retVal = false;
@@ -40,10 +43,10 @@ namespace Ixdalin.VALMEMEX.Domain
 
 				// The checksum is the sum of the first 15 digits mod 10, compared with the 16th.
 				// For example, digits summing to 47 need a last digit of 7.
-				for ( Int32 i = 0; i <= 14; ++i )
+				for ( Int32 i = 0; allDigits && i <= 14; ++i )
 					sum += Convert.ToInt32( serialNumStr.Substring( i, 1 ) );
 
-				if ( Convert.ToInt32( serialNumStr.Substring( 15, 1 ) ) != sum % 10 )
+				if ( !allDigits || Convert.ToInt32( serialNumStr.Substring( 15, 1 ) ) != sum % 10 )
 				{
 					PropertyValidatorBase.Message = GlobalizedResourceManager.GetString("SerialNumberChecksumFailedException");					
 					retVal = false;
