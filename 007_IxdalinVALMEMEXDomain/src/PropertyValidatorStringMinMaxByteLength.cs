@@ -76,7 +76,7 @@ namespace Ixdalin.VALMEMEX.Domain
             try
             {
                 // Validate for invalid characters
-                foreach (char invalidChar in m_InvalidCharacters)
+                foreach (char invalidChar in m_InvalidCharacters ?? new char[0])
                 {
                     if (stringValue.Contains(invalidChar.ToString()))
                     {
@@ -101,7 +101,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 // the byte limit is the tighter one whenever the text holds non-ASCII characters.
                 returnResult = stringValue.Length <= m_MaxLength && stringValue.Length >= m_MinLength
                     && !string.IsNullOrEmpty(trimmedValue) && ByteCount(stringValue, m_MaxLength);
-                if (modify && !returnResult)
+                if (modify && !returnResult && stringValue.Length > m_MaxLength)
                 {
                     // The cut is by characters and can leave a result whose byte count is still
                     // over the limit.
