@@ -36,7 +36,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
         /// <summary>
         /// Adds ';' to the caller's banned characters, so ';' is always banned. When the array is
-        /// null, the catch keeps null, and Check then returns true through its catch.
+        /// null, only ';' is banned.
         /// </summary>
         private void AssignInvalidChars(char[] invalidCharacters)
         {
@@ -50,7 +50,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
             catch
             {
-                m_InvalidCharacters = invalidCharacters;
+                m_InvalidCharacters = new char[] { ';' };
             }
         }
 
@@ -96,11 +96,9 @@ namespace Ixdalin.VALMEMEX.Domain
                 // With the minimum at zero, a non-empty value made only of whitespace still fails
                 // through the trim test.
                 returnResult = stringValue.Length <= m_MaxLength && stringValue.Length >= m_MinLength && !string.IsNullOrEmpty(trimmedValue);
-                if (modify && !returnResult)
+                if (modify && !returnResult && stringValue.Length > m_MaxLength)
                 {
-                    // When modify is set, Substring is called even if the value is too short. For
-                    // a value not longer than the maximum it throws ArgumentOutOfRangeException,
-                    // which the catch turns into a pass.
+                    // When modify is set, a value longer than the maximum is cut to the maximum.
                     stringValue = stringValue.Substring(0, m_MaxLength);
                     if (porpEnumerator != null)
                     {
