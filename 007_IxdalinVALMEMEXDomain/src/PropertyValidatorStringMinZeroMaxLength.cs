@@ -75,10 +75,9 @@ namespace Ixdalin.VALMEMEX.Domain
                     string trimmedValue = stringValue.Trim();
                     returnResult = stringValue.Length <= m_MaxLength && stringValue.Length >= m_MinLength
                         && !string.IsNullOrEmpty(trimmedValue);
-                    if (modify && !returnResult)
+                    if (modify && !returnResult && stringValue.Length > m_MaxLength)
                     {
-                        // Substring with a length not over the text throws, and the catch treats
-                        // that as a pass.
+                        // Only text over the maximum length is cut back to it.
                         stringValue = stringValue.Substring(0, m_MaxLength);
                         if (porpEnumerator != null)
                         {
