@@ -189,7 +189,15 @@ namespace Ixdalin.VALMEMEX.Domain
                     if (outputActionInfo != null)
                     {
                         DateTime OnPeriod = new DateTime(0); ;
-                        DateTime.TryParse(outputActionInfo["OnPeriod"].ToString(), out OnPeriod); ;
+                        int onPeriodSeconds;
+                        if (int.TryParse(outputActionInfo["OnPeriod"].ToString(), out onPeriodSeconds))
+                        {
+                            OnPeriod = DateTime.Today.Date + new TimeSpan(0, 0, onPeriodSeconds);
+                        }
+                        else
+                        {
+                            DateTime.TryParse(outputActionInfo["OnPeriod"].ToString(), out OnPeriod); ;
+                        }
                         outputAction.OnPeriodDisplay = OnPeriod;
                         outputAction.OutputPattern = OutputPatternOptions.ConvertFromString(outputActionInfo["OutputPattern"].ToString());
 
