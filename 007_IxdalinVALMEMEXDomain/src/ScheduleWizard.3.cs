@@ -289,9 +289,9 @@ namespace Ixdalin.VALMEMEX.Domain
             List<PointDevice> pointList = new List<PointDevice>();
             if (m_Action != null)
             {
-                // When an action is being edited, Tag must hold a List<PointDevice>; otherwise
-                // pointList becomes null and the Contains call below throws.
-                pointList = m_Action.Tag as List<PointDevice>;
+                // When an action is being edited, Tag may hold a List<PointDevice>; otherwise
+                // no points are pre-checked.
+                pointList = m_Action.Tag as List<PointDevice> ?? new List<PointDevice>();
             }
 
             m_PointsCheckedListBox.Items.Clear();
@@ -461,9 +461,13 @@ namespace Ixdalin.VALMEMEX.Domain
                 if (m_Action != null)
                 {
                     Dictionary<string, object> tag = m_Action.Tag as Dictionary<string, object>;
-                    // Restores the stored pattern for an edited action; this expects Tag to be the
-                    // output dictionary with an "OutputPattern" entry.
-                    m_OutputPatternComboBox.SelectedItem = tag["OutputPattern"].ToString();
+                    // Restores the stored pattern for an edited action when Tag is the output
+                    // dictionary with an "OutputPattern" entry.
+                    object storedPattern;
+                    if (tag != null && tag.TryGetValue("OutputPattern", out storedPattern) && storedPattern != null)
+                    {
+                        m_OutputPatternComboBox.SelectedItem = storedPattern.ToString();
+                    }
                 }
                 // evaluate next enabled at end of method (allows visibile settings to be done in a simple fashion)
             }
