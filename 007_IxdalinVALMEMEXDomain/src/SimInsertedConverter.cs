@@ -10,12 +10,12 @@ namespace Ixdalin.VALMEMEX.Domain
     /// <summary>
     /// Handles the stuff for taking a String and converting it to the SimInserted Types enumerated type
     /// </summary>
-    public class SimInsertedOptions 
+    public class SimInsertedOptions : IEnumConverter
     {
         #region Overriden Methods ¢¢
 
         /// <summary>
-        /// This class does not declare IEnumConverter, although SimInsertedConverter hands it to
+        /// This class implements IEnumConverter, as SimInsertedConverter hands it to
         /// the editor as its converter type.
         /// </summary>
         public string ToString(Enum value)
