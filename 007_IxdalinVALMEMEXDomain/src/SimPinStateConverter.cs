@@ -10,12 +10,12 @@ namespace Ixdalin.VALMEMEX.Domain
     /// <summary>
     /// Handles the stuff for taking a String and converting it to the SimPinState Types enumerated type
     /// </summary>
-    public class SimPinStateOptions 
+    public class SimPinStateOptions : IEnumConverter
     {
         #region Overriden Methods ¢¢
 
         /// <summary>
-        /// This class does not declare IEnumConverter, although SimPinStateConverter hands it to
+        /// This class declares IEnumConverter, as SimPinStateConverter hands it to
         /// the editor as its converter type.
         /// </summary>
         public string ToString(Enum value)
