@@ -502,9 +502,9 @@ namespace Ixdalin.VALMEMEX.Domain
                 case SpecialDayRepeatTypes.Easter:
                     // The offset is passed as the enum's integer value.
                     firstOccurrence = Holiday.GetNextEasterDate(earliestDate.Year, (int)OffsetFromEaster);
-                    // An Easter-based date in earliestDate's year that falls before BaseDate is
-                    // replaced with the one in the following year.
-                    if (firstOccurrence < this.BaseDate)
+                    // An Easter-based date in earliestDate's year that falls before earliestDate
+                    // or BaseDate is replaced with the one in the following year.
+                    if (firstOccurrence < earliestDate || firstOccurrence < this.BaseDate)
                     {
                         firstOccurrence = Holiday.GetNextEasterDate(earliestDate.Year + 1, (int)OffsetFromEaster);
                     }
@@ -667,7 +667,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     nextMonthlyDate = new DateTime(year, month, day);
                     if (nextMonthlyDate < earliestDate)
 					{
-						nextMonthlyDate = nextMonthlyDate.AddMonths(1);
+						throw new ArgumentOutOfRangeException();
 					}
 					calculationSucceeded = true;
 				}
@@ -698,7 +698,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 nextDayOfWeekInstance = this.GetDateForDayOfWeekInstance(year, month, day, dayOfWeek);
                 if (nextDayOfWeekInstance < earliestDate.Date)
 				{
-                    nextDayOfWeekInstance = this.GetDateForDayOfWeekInstance(year, month, day, dayOfWeek).AddYears(1);
+                    nextDayOfWeekInstance = this.GetDateForDayOfWeekInstance(year + 1, month, day, dayOfWeek);
 				}
 			}
 			else
@@ -711,6 +711,10 @@ namespace Ixdalin.VALMEMEX.Domain
 					try
 					{
                         nextDayOfWeekInstance = this.GetDateForDayOfWeekInstance(year, month, day, dayOfWeek);
+						if (nextDayOfWeekInstance < earliestDate.Date)
+						{
+							throw new ArgumentOutOfRangeException();
+						}
 						calculationSucceeded = true;
 					}
 				    catch (ArgumentOutOfRangeException)
@@ -755,6 +759,10 @@ namespace Ixdalin.VALMEMEX.Domain
 					try
 					{
                         date = this.GetDateForDayOfWeekInstance(year, month, day, dayOfWeek);
+						if (date < earliestDate.Date)
+						{
+							throw new ArgumentOutOfRangeException();
+						}
 						calculationSucceeded = true;
 					}
 					catch (ArgumentOutOfRangeException)
