@@ -19,7 +19,9 @@ namespace Ixdalin.VALMEMEX.Domain
             {
                 // Matched by display text, so two time models with the same text resolve to the
                 // first one.
-                TimeModel result = ValmemexSession.CurrentPanel.TimeModelListPP.Find(tm => (tm.ToString() == value.ToString()));
+                IStoresUsers ss = ValmemexSession.CurrentPanel;
+                if (context != null && context.Instance is SmartkeyProfile) ss = (context.Instance as SmartkeyProfile).BelongsTo;
+                TimeModel result = ss != null ? ss.TimeModelListPP.Find(tm => (tm.ToString() == value.ToString())) : null;
                 if (context.Instance is SmartkeyProfile && context.PropertyDescriptor.Name == "LimitedByTimeModelString")
                 {
                     // For the smartkey profile's string property, text that matches no model
