@@ -479,6 +479,8 @@ namespace Ixdalin.VALMEMEX.Domain
                     return UTC_p_11_00_3;
                 case TimeZoneTypesNew.UTC_p_11_00_4:
                     return UTC_p_11_00_4;
+                case TimeZoneTypesNew.UTC_p_11_00_5:
+                    return UTC_p_11_00_5;
                 case TimeZoneTypesNew.UTC_p_12_00_0:
                     return UTC_p_12_00_0;
                 case TimeZoneTypesNew.UTC_p_12_00_1:
