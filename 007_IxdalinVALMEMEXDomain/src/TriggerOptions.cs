@@ -90,6 +90,7 @@ namespace Ixdalin.VALMEMEX.Domain {
                 case TriggerTypes.InternalIntrusionAlarm:
                 case TriggerTypes.InternalSystemTamperAlarm:
                 case TriggerTypes.ExternalSystemTamperAlarm:
+                case TriggerTypes.LatchUntilResetInternalSystemTamperAlarm:
                 case TriggerTypes.InternalTechnicalAlarm:
                 case TriggerTypes.BoltExternalIntrusionAlarm:
                 case TriggerTypes.InternalFireAlarm:
@@ -127,8 +128,7 @@ namespace Ixdalin.VALMEMEX.Domain {
         /// <param name="value">TriggerTypes</param>
         /// <returns>Trigger modifier for selected location(and product, processor)</returns>
         public static string GetTriggerModifier(TriggerTypes value) {
-            // Only the three tamper types get TM_TAMPER. LatchUntilResetInternalSystemTamperAlarm
-            // gets a modifier here even though it has no case in GetTrigger.
+            // Only the three tamper types get TM_TAMPER.
             string retT = string.Empty;
             switch (value) {
                 case TriggerTypes.ExternalIntrusionWatch:
@@ -267,6 +267,7 @@ namespace Ixdalin.VALMEMEX.Domain {
                 case TriggerTypes.InternalTechnicalAlarm:
                 case TriggerTypes.InternalSystemTrouble:
                 case TriggerTypes.ExternalIntrusionAmokAlarm:
+                case TriggerTypes.LatchSystemTrouble:
                     retT = "Default";
                     // With bypass off, only the types named in this inner switch change the
                     // result. Every other type in the outer case keeps "Default" unless a later
