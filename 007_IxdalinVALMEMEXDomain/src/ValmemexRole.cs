@@ -120,10 +120,9 @@ namespace Ixdalin.VALMEMEX.Domain
 
         public override int GetHashCode()
         {
-            // The hash also mixes in the permission masks, so two roles that are Equal by name can
-            // still hash differently; hashed collections can then miss matches, and the hash
-            // changes when permissions are edited.
-            return Name.GetHashCode() ^ AccountActions.GetHashCode() ^ PanelCommunicationActions.GetHashCode();
+            // The hash uses only Name, matching Equals, so roles that are Equal hash alike and
+            // editing permissions does not change the hash.
+            return Name.GetHashCode();
         }
 
         public override string ToString()
