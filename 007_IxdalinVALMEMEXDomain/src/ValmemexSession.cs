@@ -162,9 +162,9 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         static Singleton()
         {
-            // This needs a non-public parameterless instance constructor on T; otherwise the type
+            // This needs a parameterless instance constructor on T; otherwise the type
             // initializer fails and throws TypeInitializationException on first use.
-            Instance = typeof(T).InvokeMember(typeof(T).Name, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, null, null) as T;
+            Instance = typeof(T).InvokeMember(typeof(T).Name, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, null, null) as T;
         }
     }
 }
