@@ -413,17 +413,19 @@ namespace Ixdalin.VALMEMEX.Domain
             // against the panel.
             foreach (Guid deviceGuid in m_VirtualPointDeviceListGuids)
             {
-                // Find returns null when no device has the GUID, and that null is still added to
-                // the list. The point's back-link to this output is not rebuilt here.
+                // Find returns null when no device has the GUID, and that null is skipped.
+                // The point's back-link to this output is not rebuilt here.
                 Device device = panel.DeviceListPP.Find(delegate(Device d) { return (d.Guid == deviceGuid); });
-                m_VirtualPointList.Add(device);
+                if (device != null)
+                    m_VirtualPointList.Add(device);
             }
 
             foreach (string areaSiid in m_VirtualOutputAreaListSiids)
             {
-                // An unmatched SIID adds a null area in the same way.
+                // An unmatched SIID gives a null area, which is skipped in the same way.
                 Area area = panel.GetAllAreaList().Find(delegate(Area a) { return (a.SIID == areaSiid); });
-                m_VirtualOutputAreaList.Add(area);
+                if (area != null)
+                    m_VirtualOutputAreaList.Add(area);
             }
         }
     }
