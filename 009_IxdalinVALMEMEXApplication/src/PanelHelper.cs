@@ -611,7 +611,7 @@ namespace Ixdalin.VALMEMEX.Application
         {
             // The match is made on the SIID normalised for the database, because the stored device
             // SIID is already in that form.
-            Smartkey valmemexSmartkeyDevice = ValmemexSession.CurrentPanel.GetConnectedSmartkeyList().Find(s => ValmemexSession.CurrentPanel.GetSiidForDatabase(s.ArmingDevice.SIID) == smartkeyDevice.SIID);
+            Smartkey valmemexSmartkeyDevice = ValmemexSession.CurrentPanel.GetConnectedSmartkeyList().Find(s => s.ArmingDevice != null && ValmemexSession.CurrentPanel.GetSiidForDatabase(s.ArmingDevice.SIID) == smartkeyDevice.SIID);
             if (valmemexSmartkeyDevice != null)
             {
                 valmemexSmartkeyDevice.ArmingDevice.Guid = smartkeyDevice.Guid;
