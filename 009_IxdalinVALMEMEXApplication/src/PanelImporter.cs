@@ -209,9 +209,10 @@ namespace Ixdalin.VALMEMEX.Application
 
                         var memStream = new MemoryStream();
                         memStream.Write(entryData, 0, entryData.Length);
+                        memStream.Position = 0;
 
-                        // Import reads the stream from its current position; Position is not reset
-                        // after the Write, unlike in the version and manifest readers.
+                        // Position is reset after the Write, as in the version and manifest readers;
+                        // CryptoHelper.Decrypt also reads from the start.
                         panel = Import(memStream, m_ValmemexVersion);
 
                         panelFound = true;
