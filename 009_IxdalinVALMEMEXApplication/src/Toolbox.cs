@@ -38,10 +38,10 @@ namespace Ixdalin.VALMEMEX.Application
             // allow the user to define a port by its contents.
             foreach (Port tempPort in portedDevice.PortList)
             {
-                if (tempPort.Visible)
+                if (tempPort.Visible && tempPort is IHasDeviceTypeConstraints)
                 {
-                    // A port that does not implement IHasDeviceTypeConstraints becomes null
-                    // through the "as" cast and will fail inside GetConnectableDevices.
+                    // Only ports that implement IHasDeviceTypeConstraints are passed
+                    // through the "as" cast to GetConnectableDevices.
                     List<ToolboxItem> deviceItems = GetConnectableDevices(tempPort as IHasDeviceTypeConstraints);
                     foreach (ToolboxItem tool in deviceItems)
                     {
