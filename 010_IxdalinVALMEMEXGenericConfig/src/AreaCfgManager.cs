@@ -1087,7 +1087,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     configPackage.AddItem(trgPkg);
                 }
 
-                behaviorPkg.AddItem(configPackage);
+                if (behaviorPkg != null)
+                    behaviorPkg.AddItem(configPackage);
             }
         }
 
@@ -1736,8 +1737,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             // Rebuilding by sorted SIID gives a deterministic order and collapses duplicates: the
-            // first item with each SIID wins, and for a repeated SIID it is added once per
-            // occurrence in the list.
+            // first item with each SIID wins, and each SIID is added only once.
             lstSIIDs.Sort();
 
             ContainedItemCollection<ILevel1AreaContainedItem> oResult = new ContainedItemCollection<ILevel1AreaContainedItem>();
