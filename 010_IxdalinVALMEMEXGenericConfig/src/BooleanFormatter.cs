@@ -16,7 +16,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 // A format without '/' throws in format[1]; the catch then falls back to ordinary
                 // formatting, as it does for non-boolean arguments.
                 var format = formatString.Split('/');
-                return value ? format[0] : format[1];
+                var falseText = format[1];
+                return value ? format[0] : falseText;
             }
             catch
             {
