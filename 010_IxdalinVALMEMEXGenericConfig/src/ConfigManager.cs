@@ -1052,7 +1052,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     OutputFunctionCollection outputFunctions = (((SingleDevicePort)systemKeypadDevice.SpeakerPort).ConnectedDevice as OutputDevice).OutputFunctions;
 
                     int outputFunctionCount = outputFunctions.OutputFunctionList.Count;
-                    for (int index = 0; index < outputFunctionCount; index++)
+                    for (int index = outputFunctionCount - 1; index >= 0; index--)
                     {
                         if (outputFunctions.OutputFunctionList[index].FunctionType == OutputFunctionType.WatchChimeFunctionType)
                         {
@@ -1106,7 +1106,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 if (((SingleDevicePort)systemKeypadDevice.SecondLedPort).ConnectedDevice != null)
                 {
                     // if line is for versions 714  or later then apply to 02A,12A and 18A also
-                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.V12_0 && (((SingleDevicePort)systemKeypadDevice.SpeakerPort).ConnectedDevice as OutputDevice).ModifyBehaviorItems == true)
+                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.V12_0 && (((SingleDevicePort)systemKeypadDevice.SecondLedPort).ConnectedDevice as OutputDevice).ModifyBehaviorItems == true)
                     {
                         // Dont apply default values to items that can be modified
                     }
@@ -1132,7 +1132,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 if (((SingleDevicePort)systemKeypadDevice.ThirdLedPort).ConnectedDevice != null)
                 {
                     // if line is for versions 714 or later then apply to 02A,12A and 18A also
-                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.V12_0 && (((SingleDevicePort)systemKeypadDevice.SpeakerPort).ConnectedDevice as OutputDevice).ModifyBehaviorItems == true)
+                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= (int)PanelFirmwareVersionTypes.V12_0 && (((SingleDevicePort)systemKeypadDevice.ThirdLedPort).ConnectedDevice as OutputDevice).ModifyBehaviorItems == true)
                     {
                         // Dont apply default values to items that can be modified
                     }
