@@ -1142,7 +1142,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 else if (device is GenericLogicalDevice)
                 {
                     // On Board Devices
-                    if (device.ConnectedTo.ParentDevice is OnboardDDIFDevice)
+                    if (device.ConnectedTo != null && device.ConnectedTo.ParentDevice is OnboardDDIFDevice)
                     {
                         // Onboard tampers other than the device identified as "0x010002" treat
                         // Short as Active with CID 8 and also get a Normal entry; that identifier
