@@ -54,11 +54,10 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             // folder is checked.
             string []imageFileNames = Directory.GetFiles(outputPath, "*.bmp", SearchOption.TopDirectoryOnly);
 
-            if (Directory.Exists(PersistImageFilePath) && imageFileNames.Length > 0)
+            if (Directory.Exists(PersistImageFilePath) && imageFileNames.Length > 0 && File.Exists(keypadLogoPath))
             {
-                // Only checks that some .bmp exists in the output folder, not that OutputFile
-                // itself does; if the folder holds other bitmaps but no logo, the copy throws
-                // FileNotFoundException. An existing persisted copy is overwritten.
+                // Copies only when OutputFile itself exists in the output folder.
+                // An existing persisted copy is overwritten.
                 File.Copy(keypadLogoPath, persistedImagePath, true); 
             }
         }
@@ -95,10 +94,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     {
                         // Restore runs only when no new logo is supplied (or outputPath is null)
                         // and the panel asks for its logo to be kept.
-                        if(thisPanel.KeypadLogoPersit)
+                        if(thisPanel.KeypadLogoPersit && Directory.Exists(PersistImageFilePath))
                         {
-                            // Reached without checking that the persist folder exists, so a
-                            // missing folder throws here and is rethrown by the catch below.
+                            // Restore is skipped silently when the persist folder is missing.
                             string[] imageFileNames = Directory.GetFiles(PersistImageFilePath, "*.bmp", SearchOption.TopDirectoryOnly);
                             
                             if(imageFileNames.Length > 0)
