@@ -140,7 +140,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 {
 
                     // The first wireless modem in the device list is used. If there is none,
-                    // wirelessModem is null and the BaudRate line below throws.
+                    // wirelessModem is null and the modem items below are left out.
                     WirelessModemDevice wirelessModem =
 
                                  ValmemexSession.CurrentPanel.DeviceListPP.Find(d => d as WirelessModemDevice != null) as WirelessModemDevice;
@@ -159,7 +159,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-                    configPackage.AddItem(new ConfigItem(
+                    if (wirelessModem != null)
+                        configPackage.AddItem(new ConfigItem(
 
                         "BaudRate", WirelessModemBaudRateOptions.ConvertToString(wirelessModem.ModemBaudRate).ToString()));
 
@@ -179,25 +180,25 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
                     // "0000" is treated as the PIN to leave out, and SimPin is sent only when it
                     // differs. A null SimPin also differs, so a null item would be added.
-                    if (wirelessModem.SimPin != "0000")
+                    if (wirelessModem != null && wirelessModem.SimPin != "0000")
 
                         configPackage.AddItem(new ConfigItem("SimPin", wirelessModem.SimPin));
 
 
 
-                    if (!string.IsNullOrEmpty(wirelessModem.ApnName))
+                    if (wirelessModem != null && !string.IsNullOrEmpty(wirelessModem.ApnName))
 
                         configPackage.AddItem(new ConfigItem("ApnName", wirelessModem.ApnName));
 
 
 
-                    if (!string.IsNullOrEmpty(wirelessModem.UserName))
+                    if (wirelessModem != null && !string.IsNullOrEmpty(wirelessModem.UserName))
 
                         configPackage.AddItem(new ConfigItem("UserName", wirelessModem.UserName));
 
 
 
-                    if (!string.IsNullOrEmpty(wirelessModem.Password))
+                    if (wirelessModem != null && !string.IsNullOrEmpty(wirelessModem.Password))
 
                         configPackage.AddItem(new ConfigItem("Password", wirelessModem.Password));
 
