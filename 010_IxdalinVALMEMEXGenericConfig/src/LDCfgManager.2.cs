@@ -546,7 +546,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         {
                             isAdditionalEvent = true;
                         }
-                        else if (m_LastOutputFunctionName == configPackage.Name)
+                        else if (groupIdentifierItem == null && m_LastOutputFunctionName == configPackage.Name)
                         {
                             isAdditionalEvent = true;
                         }
