@@ -340,13 +340,12 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     if (device is Domain.BISDevice)
                         continue;
 
-                    // can add the check here of the firmware version (i.e. 4.13) for keypad - returns w/o adding items
+                    // can add the check here of the firmware version (i.e. 4.13) for keypad - skips w/o adding items
                     if (device is Domain.KeySwitchDevice && Domain.ValmemexSession.CurrentPanel.PanelFirmwareVersionType < Domain.PanelFirmwareVersionTypes.Version432 && Domain.ValmemexSession.Connected)
                     {
-                        // Returns rather than continues: once a keyswitch is found on a connected
-                        // panel older than 4.32, every remaining device on this port is skipped,
-                        // not just the keyswitch, and no child ports of those devices are visited.
-                        return;
+                        // On a connected panel older than 4.32 only the keyswitch itself is skipped;
+                        // the remaining devices on this port and their child ports are still written.
+                        continue;
                     }
 
                     // filter out devices we do not want to see in VALMEMEX device tree.
