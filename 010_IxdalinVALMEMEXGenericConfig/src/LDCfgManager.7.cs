@@ -990,10 +990,10 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                 if (dev.Area != null)
                                     areas.Add(dev.Area);
 
-                                // The state number is the configured function count plus 2, which
+                                // The state number is the exploded function count plus 2, which
                                 // leaves the count plus 1 for the Bell Test. For example, 4
-                                // configured functions give state "6". The base count comes from
-                                // OutputFunctions.OutputFunctions, not from the exploded list.
+                                // functions in the list give state "6". The base count comes from
+                                // the list actually looped over, including the keypad expansion.
                                 outputPackage.AddItem(CreateOutputFunctionPackage(outputFunction.Name
                                                                                     , outputFunction.MaximumTimeBeforeDeactivation.ToString()
                                                                                     , outputFunction.SilentRule
@@ -1004,7 +1004,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                                                                                     , outputFunction.Scope
                                                                                     , areas
                                                                                     , (outputFunction as DeviceSpecificOutputFunction).SourceDevice.SIID
-                                                                                    , (outputDevice.OutputFunctions.OutputFunctions.Count + 2).ToString()
+                                                                                    , (functions.Count + 2).ToString()
                                                                                     , Reflection.GetType(outputDevice)
                                                                                     , "3bc05378-163e-4629-8ee5-82dafc46099e"
                                                                                     , outputFunction.LogicLevelDefinition, outputFunction.SounderVolume, false, isFireOutput));
