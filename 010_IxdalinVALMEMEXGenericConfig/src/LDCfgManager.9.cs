@@ -208,7 +208,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                         {
                             trigger = "T_ALARM_HOLD_UP";
                         }
-                        else if (functionType == OutputFunctionType.HoldUpAlarmFunctionType.Name)
+                        else if (functionType == OutputFunctionType.ReportableHoldUpAlarmFunctionType.Name)
                         {
                             trigger = "T_ALARM_HOLD_UP";
                         }
@@ -694,10 +694,6 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     offEventPackage.AddItem(new ConfigItem("Trigger", "T_AREA_DISARMED"));
                     if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.FIRMWARE_V1_3 || ValmemexSession.Connected == false)
                         offEventPackage.AddItem(new ConfigItem("TriggerModifier", "TM_STANDARD"));
-                    if (singleRingEnabled)
-                    {
-                        onEventPackage.AddItem(new ConfigItem("InhibitedForSingleRing", "NO"));
-                    }
                     behaviorPackage.AddItem(offEventPackage);
                 }
                 else if (functionType == OutputFunctionType.AreaDisarmFunctionType.Name)
