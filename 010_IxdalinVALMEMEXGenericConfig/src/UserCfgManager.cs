@@ -1,6 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Linq;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Permissions;
@@ -155,10 +156,10 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             {
                 ConfigPackage eachTimeModel = new ConfigPackage();
                 eachTimeModel.Name = timeModel.Name;
-                // In a .NET custom format string, "/" is replaced by the current culture's date
-                // separator. The exact text written here can therefore change with the machine's
-                // regional settings.
-                eachTimeModel.AddItem(new ConfigItem("ReferenceDate", timeModel.ReferenceDate.ToString("MM/dd/yyyy")));
+                // In a .NET custom format string, "/" is replaced by the culture's date
+                // separator. The invariant culture is used, so the exact text written here does
+                // not change with the machine's regional settings.
+                eachTimeModel.AddItem(new ConfigItem("ReferenceDate", timeModel.ReferenceDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)));
                 ConfigPackage period_indays = new ConfigPackage();
                 period_indays.Name = "Period(indays)";
                 foreach (TimeModelDay day in timeModel.TimeModelDayListPP)
