@@ -4,7 +4,7 @@ namespace Ixdalin.VALMEMEX.Reporting
 {
     /// <summary>
     /// The walk test history report: all events of one panel, shown through
-    /// ReportViewerForm.SetReportViewer(OnePanelAllEvents.ReportFilename).
+    /// ReportViewerForm.ReportFileName = OnePanelAllEvents.ReportFilename.
     /// </summary>
     public class OnePanelAllEvents : ReportClass
     {

@@ -29,8 +29,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             reportViewer.BrowsableLevel = Program.ApplicationOverrides.BrowsableLevel;
             reportViewer.Panel = ValmemexSession.CurrentPanel;
             reportViewer.ReportFileName = "AllPanelHistory.rpt";
-            // This file name must match ReportFileName above; both are set with the same literal.
-            reportViewer.SetReportViewer("AllPanelHistory.rpt");
+            reportViewer.SetReportViewer(string.Empty);
             reportViewer.ReportName = Program.ResourceManager.GetString("AllPanelHistoryReportName");
 
             using (NHibernate.ISession session = NHibernateSessionManager.Instance.GetNewSession())
@@ -61,7 +60,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             reportViewer.BrowsableLevel = Program.ApplicationOverrides.BrowsableLevel;
             reportViewer.Panel = ValmemexSession.CurrentPanel;
             reportViewer.ReportFileName = "ActivityEvents.rpt";
-            reportViewer.SetReportViewer("ActivityEvents.rpt");
+            reportViewer.SetReportViewer(string.Empty);
             reportViewer.ReportName = Program.ResourceManager.GetString("ActivityEventsReportName");
 
             using (NHibernate.ISession session = NHibernateSessionManager.Instance.GetNewSession())
@@ -139,7 +138,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 ReportViewerForm reportViewer = new ReportViewerForm();
                 reportViewer.BrowsableLevel = Program.ApplicationOverrides.BrowsableLevel;
                 reportViewer.ReportFileName = "PanelSummary.rpt";
-                reportViewer.SetReportViewer("PanelSummary.rpt");
+                reportViewer.SetReportViewer(string.Empty);
                 reportViewer.ReportName = Program.ResourceManager.GetString("PanelSummaryReportName");
                 reportViewer.Panel = ValmemexSession.CurrentPanel;
                 reportViewer.SetDataSource(reportingSummaryList);

@@ -158,9 +158,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
             ReportViewerForm reportViewerForm = new ReportViewerForm();
             reportViewerForm.BrowsableLevel = Program.ApplicationOverrides.BrowsableLevel;
             reportViewerForm.ReportFileName = "PanelSummary.rpt";
-            // The report file is set both as a property and on the viewer itself. The data source
-            // is attached only after that.
-            reportViewerForm.SetReportViewer("PanelSummary.rpt");
+            // The data source is attached only after the report is loaded.
+            reportViewerForm.SetReportViewer(string.Empty);
             reportViewerForm.ReportName = "Smartkey User Summary Report";
             reportViewerForm.Panel = Domain.ValmemexSession.CurrentPanel;
             reportViewerForm.SetDataSource(summaryList);
@@ -731,7 +730,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             reportViewerForm.BrowsableLevel = Program.ApplicationOverrides.BrowsableLevel;
             reportViewerForm.Panel = ValmemexSession.CurrentPanel;
             reportViewerForm.ReportFileName = OnePanelAllEvents.ReportFilename;
-            reportViewerForm.SetReportViewer(OnePanelAllEvents.ReportFilename);
+            reportViewerForm.SetReportViewer(string.Empty);
             reportViewerForm.ReportName = Program.ResourceManager.GetString("WalktestHistoryReportName");
 
             using (ISession session = NHibernateSessionManager.Instance.GetNewSession())
