@@ -563,6 +563,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                  brebootDone = true;
                                  loopRun = false;//exit while loop 
                              }
+                             else if (currentState != State.RebootDevice)
+                             {
+                                 loopRun = false;
+                             }
+                             else
+                             {
+                                 await Task.Delay(TimeSpan.FromSeconds(1));
+                             }
 
                          }
                      });
@@ -681,6 +689,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 this.ProcessState();
                             }
                         }
+                        if (currentState != State.Installing)
+                        {
+                            loopRun = false;
+                        }
+                        else if (loopRun)
+                        {
+                            await Task.Delay(TimeSpan.FromSeconds(1));
+                        }
                     }
                     break;
 
@@ -711,6 +727,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             ChangeState(State.VersionCheck, 4);
                             this.ProcessState();
 
+                        }
+                        else if (currentState != State.Running)
+                        {
+                            loopRun = false;
+                        }
+                        else
+                        {
+                            await Task.Delay(TimeSpan.FromSeconds(1));
                         }
                     }
 
