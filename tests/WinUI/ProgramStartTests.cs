@@ -163,9 +163,9 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
         [Fact]
         public void CmsSwitchWithAFileReportsTheStartToTheMonitoringCentreInsteadOfOpeningTheProgram()
         {
-            // The CMS file's port is read as a 16-bit number.
+            // A port above 32767, beyond a 16-bit number.
             TcpListener centre = null;
-            int port = 20000;
+            int port = 40000;
             while (centre == null)
             {
                 try
