@@ -114,13 +114,22 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             if (item.Tag is ToolboxItem)
                             {
                                 ToolboxItem toolboxItem = item.Tag as ToolboxItem;
-                                // Only PanelUser items count here. As in the branch above, a
-                                // single PanelUser in the drop is enough to let the whole drop
-                                // continue.
+                                // Only PanelUser items count here. As in the branch above, any
+                                // other item clears the flag and ends the loop.
                                 if (toolboxItem.Type == typeof(PanelUser))
                                 {
                                     UserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsers = true;
                                 }
+                                else
+                                {
+                                    UserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsers = false;
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                UserItemListIncludesOnlyAllowedItemsForAddChangeDeleteUsers = false;
+                                break;
                             }
                         }
                     }
