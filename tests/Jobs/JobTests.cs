@@ -251,6 +251,21 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(users.Select(u => u.UserLoginIdString), rows.Select(r => r.Column2Value));
         }
 
+        /// <summary>Job 42: Summary with Hardware lists two devices of one name (MWF.37 GetReportingSummaryList).</summary>
+        [Fact]
+        public void SummaryWithHardwareListsDevicesOfOneName()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            List<Device> devices = panel.GetConnectedDeviceList().Take(2).ToList();
+            devices[1].Name = devices[0].Name;
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainWinForm));
+            GC.SuppressFinalize(main);
+            var rows = (List<Ixdalin.VALMEMEX.Reporting.ReportingSummary>)typeof(MainWinForm)
+                .GetMethod("GetReportingSummaryList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { devices });
+            Assert.Equal(devices.Select(d => d.SIID), rows.Select(r => r.Column4Value));
+        }
+
         /// <summary>Job 14: the day model's labels leave its time pickers whole (one that covered a stop picker's hour took a click there to the minutes, so 08:00 to "17" made no interval).</summary>
         [Fact]
         public void TheDayModelControlsLabelsLeaveItsTimePickersWhole()
