@@ -135,6 +135,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         if (dialogResult == DialogResult.Yes)
                         {
                             SavePanel();
+                            if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                         }
                     }
 
