@@ -366,7 +366,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         if (result == DialogResult.Cancel) //Cancelled saving panel
                             return;
                         if (result == DialogResult.Yes) //Save the panel
+                        {
                             SavePanel();
+                            if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
+                                return;
+                        }
                     }
                     // The lock-refresh timer is stopped before the lock is released, so the lock
                     // is not renewed after it has been given up.
