@@ -489,6 +489,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         else if (dlgResult == DialogResult.Yes)
                         {
                             SavePanel();
+                            if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
+                            {
+                                return;
+                            }
                         }
                     }
 
@@ -583,6 +587,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         else if (dlgResult == DialogResult.Yes)
                         {
                             SavePanel();
+                            if (DomainObject.IsDirty(ValmemexSession.CurrentPanel))
+                            {
+                                return;
+                            }
                         }
                     }
 
