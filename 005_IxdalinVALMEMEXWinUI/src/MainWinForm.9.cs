@@ -241,7 +241,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                     case SolutionExplorerView.GroupBarTypes.Outputs:
                         {
-                            VirtualOutputDevice virtualOutput = m_PanelExplorerView.SelectedNode.Tag as VirtualOutputDevice;
+                            VirtualOutputDevice virtualOutput = m_PanelExplorerView.SelectedNode != null ? m_PanelExplorerView.SelectedNode.Tag as VirtualOutputDevice : null;
                             if ((m_PanelExplorerView.SelectedNode != null && m_PanelExplorerView.SelectedNode.Text == Program.ResourceManager.GetString("VirtualOutputs")) ||
                                 virtualOutput != null)
                             {
@@ -266,7 +266,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                     case SolutionExplorerView.GroupBarTypes.LPR:
                         {
-                            IPReceiver iPReceiver = m_PanelExplorerView.SelectedNode.Tag as IPReceiver;
+                            IPReceiver iPReceiver = m_PanelExplorerView.SelectedNode != null ? m_PanelExplorerView.SelectedNode.Tag as IPReceiver : null;
                             // A new IP receiver is offered only on its folder or an existing
                             // receiver; other LPR selections leave the toolbox empty.
                             if ((m_PanelExplorerView.SelectedNode != null && m_PanelExplorerView.SelectedNode.Text == Program.ResourceManager.GetString("IPReceivers")) ||
