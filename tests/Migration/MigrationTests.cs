@@ -113,5 +113,29 @@ namespace Ixdalin.VALMEMEX.Tests.Migration
             Assert.False(m_Db.TableExists("mumuser"));
             Assert.False(provider.ColumnExists("PanelUser", "OIIUserName"));
         }
+
+        [Fact]
+        public void DownOfTheKeySwitchMigrationRemovesItsTablesAndColumns()
+        {
+            var provider = ProviderFactory.Create("SqlServer", m_Db.ConnectionString);
+
+            new CreateKeySwitchTables { Database = provider }.Down();
+
+            Assert.False(m_Db.TableExists("keyswitchaction"));
+            Assert.False(m_Db.TableExists("keyswitchaction2area"));
+            Assert.False(provider.ColumnExists("Device", "KeySwitchType"));
+        }
+
+        [Fact]
+        public void MigrationWithAnIndexCanBeAppliedAgainAfterItsDown()
+        {
+            var provider = ProviderFactory.Create("SqlServer", m_Db.ConnectionString);
+            var migration = new AppendColumnsForAT3000 { Database = provider };
+
+            migration.Down();
+            migration.Up();
+
+            Assert.True(provider.ColumnExists("MapPanel", "ForceArmFromKeyswitch"));
+        }
     }
 }
