@@ -526,7 +526,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // for the existence of local area to get hold of smrtkey devices available in the area.
                         // We must also check to ensure the AdBus smartkey device is an SE1x0Smartkey as well as it's instance
                         // of ISmartkey.
-                        if (smartkey.LocalArea != null && smartkey is SE1x0Smartkey)
+                        if (smartkey.LocalArea != null && smartkey is SE1x0Smartkey && smartkey.ArmingDevice != null)
                         {
                             // Panel smartkey devices are matched against the local smartkey's
                             // ArmingDevice Guid, not the smartkey's own identity.
