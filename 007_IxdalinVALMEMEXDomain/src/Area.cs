@@ -733,8 +733,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
         /// <summary>
         /// When the control panel area requires a passcode, every Level2Area that attempts to
-        /// disarm the CPA is forced to require one too. The second condition is already covered by
-        /// the first.
+        /// disarm the CPA, or can disarm only if the CPA is disarmed, is forced to require one too.
         /// </summary>
         protected void SetRequirePasscodeforDisarmingRulesCPA()
         {
@@ -752,11 +751,10 @@ namespace Ixdalin.VALMEMEX.Domain
                     if (area is Level2Area)
                     {
                         Level2Area level2Area = area as Level2Area;
-                        // ...if an area's "AttemptToDisarmCpaWhenDisarming" or "AttemptToDisarmCpaWhenDisarming"
-                        // with "CanDisarmOnlyIfCpaDisarmed" is set to true, then...
+                        // ...if an area's "AttemptToDisarmCpaWhenDisarming" or "CanDisarmOnlyIfCpaDisarmed"
+                        // is set to true, then...
                         if (level2Area.AttemptToDisarmCpaWhenDisarming
-                            || (level2Area.AttemptToDisarmCpaWhenDisarming
-                                && level2Area.CanDisarmOnlyIfCpaDisarmed))
+                            || level2Area.CanDisarmOnlyIfCpaDisarmed)
                         {
                             // ... the area's Require Passcode for Disarming property is also set to true
                             level2Area.RequirePasscodeForDisarming = true;
