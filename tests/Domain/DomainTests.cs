@@ -95,6 +95,20 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         }
 
         [Fact]
+        public void AnAreaThatDisarmsOnlyAfterTheControlPanelAreaNeedsAPasscodeLikeIt()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Level2Area lobby = new Level2Area("[Lobby]", panel);
+            lobby.CanDisarmOnlyIfCpaDisarmed = true;
+            panel.ControlPanelArea.RequirePasscodeForDisarming = true;
+            Assert.True(lobby.RequirePasscodeForDisarming);
+
+            Level2Area hall = new Level2Area("[Hall]", panel);
+            hall.CanDisarmOnlyIfCpaDisarmed = true;
+            Assert.True(hall.RequirePasscodeForDisarming);
+        }
+
+        [Fact]
         public void DeviceReportingNumbersRunFromOneTo1500AndAreNotTakenTwice()
         {
             MapSecurityPanel panel = NewPanel();

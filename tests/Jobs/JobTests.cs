@@ -121,6 +121,9 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
             OperationSet operationSet = new OperationSet(panel.GenerateNewOperationSetName("Permission Set"), panel);
             panel.AddOperationSet(operationSet);
+            // checking None among the event rights clears them all
+            operationSet.EventCategoryOperations.None = true;
+            Assert.False(operationSet.EventCategoryOperations.MayResetNonFire);
             DayModel dayModel = new DayModel(panel.GenerateNewDayModelName("Day Model"), panel);
             panel.AddDayModel(dayModel);
             Assert.Contains(operationSet, panel.OperationSetList);

@@ -43,6 +43,8 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                     .GetConfigPackage("LPR", "Logging/Printing/Reporting");
                 Assert.True(alarm.IsPrinted);
                 Assert.Equal("YES", lpr?.GetConfigPackage("LoggingEvent", LoggingEventOptions.ConvertToConfigString(alarm.LoggingEventType))?.GetConfigItem("IsPrinted").Value);
+                // and reading the file back (Receive) finds an event under the name written for it
+                Assert.Equal(LoggingEventTypes.Bypassed, LoggingEventOptions.ConvertFromConfigString(LoggingEventOptions.ConvertToConfigString(LoggingEventTypes.Bypassed)));
             }
             finally
             {
