@@ -80,6 +80,22 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         }
 
         [Fact]
+        public void AUserCodeCanBeClearedAndAUserGroupPasted()
+        {
+            MapSecurityPanel panel = NewPanel();
+            PanelUser first = panel.AddUser(new PanelUser("123", panel.AccessProfileListPP[0], panel));
+            PanelUser second = panel.AddUser(new PanelUser("124", panel.AccessProfileListPP[0], panel));
+            first.UserLoginIdString = string.Empty;
+            second.UserLoginIdString = string.Empty;
+            Assert.Equal(0, second.UserLoginId.UserLoginId);
+
+            Mumuser group = new Mumuser("[Group]", panel);
+            Mumuser pasted = ((ICopyPaste)group).Paste() as Mumuser;
+            Assert.Equal(group.Name, pasted.Name);
+            Assert.NotEqual(group.Guid, pasted.Guid);
+        }
+
+        [Fact]
         public void AMasterAreaTakesChildAreasAndAnAreaThatIsNoParentDoesNot()
         {
             MapSecurityPanel panel = NewPanel();

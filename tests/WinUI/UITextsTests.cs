@@ -44,6 +44,21 @@ namespace Ixdalin.VALMEMEX.Tests.WinUI
             }
         }
 
+        /// <summary>A message box shows braces and the bold status of the sync message as written, and focuses the default button.</summary>
+        [Fact]
+        public void MessageBoxShowsBracesAndFocusesTheDefaultButton()
+        {
+            using (var box = new Ixdalin.VALMEMEX.Domain.MessageBox())
+            {
+                Control focused = null;
+                box.Shown += (sender, e) => { focused = box.ActiveControl; box.Close(); };
+                box.Show(null, "Users: {\b In sync}, {0}", "Caption", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button2);
+                var text = (RichTextBox)box.GetType().GetField("m_RichTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                Assert.Equal("Users: In sync, {0}", text.Text.TrimEnd());
+                Assert.Equal("No", focused.Text);
+            }
+        }
+
         /// <summary>The Actions pane (ActionButtonView) names each diagnostic action's button.</summary>
         [Fact]
         public void ActionsPaneButtonsHaveTheirNames()
