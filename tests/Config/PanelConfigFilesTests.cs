@@ -51,6 +51,35 @@ namespace Ixdalin.VALMEMEX.Tests.Config
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void AreaFileIsWrittenWithACustomPointTypeAndNoBehaviourProfile()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            panel.AddPointTypes(new LSPointTypes(panel.PointTypesListPP[0], "Custom door"));
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            AreaCfgManager.WriteConfigFile(panel, folder, Path.Combine(folder, "none.bpf"), new Version(1, 0));
+            Assert.NotNull(Load(folder, AreaCfgManager.OutputFile).SelectSingleNode("//Config_Package[@Type='Level1_Area']"));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AreaWideReportableHoldUpOutputSwitchesOnForHoldUpAlarms()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            BellOutputDevice bell = new BellOutputDevice("Bell", panel);
+            bell.ConnectTo(panel.OnboardDDIF.FirstOutputPort);
+            MapSecurityPanelFactory.AddAreaWideOutputFunction(bell, "Hold-up", OutputFunctionType.ReportableHoldUpAlarmFunctionType, panel.AreaListPP[0]);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            LDCfgManager.WriteConfigFile(panel, folder, "1.0.0", "1.0.0", "1.0.0", "1.0.0", new Version(1, 0));
+            Assert.NotNull(Load(folder, LDCfgManager.OutputFile).SelectSingleNode(
+                "//Config_Package[@Type='BehaviorItem' and @Name='Hold-up']//Config_Item[@Item='Trigger' and @Value='T_ALARM_HOLD_UP']"));
+            Directory.Delete(folder, true);
+        }
+
         private static XmlDocument Load(string folder, string file)
         {
             XmlDocument document = new XmlDocument();
