@@ -627,7 +627,7 @@ namespace Ixdalin.VALMEMEX.Domain
         /// <summary>
         /// Retries with the next year whenever the month/day does not exist in that year. For
         /// example, 29 February in 2023 throws, so the search moves on until the date can be built.
-        /// A date earlier than earliestDate is pushed one year forward.
+        /// A date earlier than earliestDate moves on to the next year in the same way.
         /// </summary>
         private DateTime GetNextAnnualDate(int year, int month, int day, DateTime earliestDate)
 		{
@@ -640,7 +640,7 @@ namespace Ixdalin.VALMEMEX.Domain
 					annualDate = new DateTime(year, month, day);
 					if (annualDate < earliestDate)
 					{
-						annualDate = annualDate.AddYears(1);
+						throw new ArgumentOutOfRangeException();
 					}
 					calculationSucceeded = true;
 				}
