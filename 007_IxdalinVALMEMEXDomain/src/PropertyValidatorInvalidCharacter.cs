@@ -57,9 +57,8 @@ namespace Ixdalin.VALMEMEX.Domain
             }
             catch
             {
-                // If the copy fails, for example on a null input, the caller's array is used
-                // unchanged, without ';'.
-                m_InvalidCharacters = invalidCharacters;
+                // If the copy fails, for example on a null input, only ';' is banned.
+                m_InvalidCharacters = new char[] { ';' };
             }
         }
         #region IPropertyValidator Members
