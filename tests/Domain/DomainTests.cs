@@ -141,6 +141,19 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.False(validator.Check(null, door.DeviceReportingNumber, false));
         }
 
+        /// <summary>Job 14: a repeating holiday whose date in this month or year has passed next falls on its own day and weekday.</summary>
+        [Fact]
+        public void ARepeatingHolidayNextFallsOnItsOwnDayAndWeekday()
+        {
+            SpecialDay monthly = new SpecialDay("Holiday", new DateTime(2026, 1, 30)) { Repeat = SpecialDayRepeatTypes.Monthly };
+            Assert.Equal(new DateTime(2026, 3, 30), monthly.GetFirstOccurrence(new DateTime(2026, 1, 31)));
+
+            // the second Monday of March, as its base date is
+            SpecialDay annual = new SpecialDay("Holiday", new DateTime(2026, 3, 9)) { Repeat = SpecialDayRepeatTypes.Custom,
+                CustomFrequency = SpecialDayCustomFrequencyTypes.Annually, CustomRepeatAnnuallyType = SpecialDayCustomRepeatTypes.ByDayOfWeek };
+            Assert.Equal(new DateTime(2027, 3, 8), annual.GetFirstOccurrence(new DateTime(2026, 3, 20)));
+        }
+
         /// <summary>Jobs 12-14: the Properties rows, List Management headers and drop-down members read as texts, not as code names.</summary>
         [Fact]
         public void PropertyRowsAndDropDownMembersShowPlainTexts()
