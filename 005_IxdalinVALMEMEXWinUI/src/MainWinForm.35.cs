@@ -668,7 +668,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // Select specific panel and set report properties
             reportViewerForm.Panel = ValmemexSession.CurrentPanel;
             reportViewerForm.ReportFileName = "PanelHistory.rpt";
-            reportViewerForm.SetReportViewer("PanelHistory.rpt");
+            reportViewerForm.SetReportViewer(string.Empty);
             reportViewerForm.ReportName = Program.ResourceManager.GetString("PanelHistoryReportName");
             
             // Fetch panel events from database
@@ -700,7 +700,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // Select specific panel and set report properties
             reportViewerForm.Panel = ValmemexSession.CurrentPanel;
             reportViewerForm.ReportFileName = "IPCPanelHistory.rpt";
-            reportViewerForm.SetReportViewer("IPCPanelHistory.rpt");
+            reportViewerForm.SetReportViewer(string.Empty);
             reportViewerForm.ReportName = Program.ResourceManager.GetString("IPCPanelHistoryReportName");
 
             // Fetch panel events from database

@@ -22,7 +22,7 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
             ReportViewerForm reportViewerForm = new ReportViewerForm();
             reportViewerForm.Panel = panel;
             reportViewerForm.ReportFileName = "PanelHistory.rpt";
-            reportViewerForm.SetReportViewer("PanelHistory.rpt");
+            reportViewerForm.SetReportViewer(string.Empty);
             reportViewerForm.ReportName = "Panel History";
             reportViewerForm.SetDataSource(events);
             reportViewerForm.DisplayGroupTree = false;
