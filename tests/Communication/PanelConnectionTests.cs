@@ -137,7 +137,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
                 Assert.True(done.WaitOne(5000), file);
                 Assert.Equal(File.ReadAllBytes(file), read);
             }
-            // Check Sync (MWF.26/27) compares the panel's manifest with the checksum 010 calculates.
+            // Check Sync (MainWinForm.ConnectionEvents/PanelResponsesAndDisconnect) compares the panel's manifest with the checksum 010 calculates.
             Assert.Equal(checksum, Manifest.CalculateChecksum(Manifest.LoadManifest(folder)));
 
             protocol.UploadAllConfigurationFiles(folder, null);
@@ -202,7 +202,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
         }
 
         /// <summary>
-        /// Diagnostics › Refresh on firmware 1.5.7 (MWF.32) asks for the panel status only: the panel reports the state of the
+        /// Diagnostics › Refresh on firmware 1.5.7 (MainWinForm.DiagnosticsAndStatusReceived) asks for the panel status only: the panel reports the state of the
         /// sent panel's areas, points and outputs by itself, then that the refresh is done.
         /// </summary>
         [Fact]
@@ -234,12 +234,12 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             Assert.All(panel.GetAllAreaList(), a => Assert.Contains(panel.GetSiidForDatabase(a.SIID), areas));
             // The preset's one point is its onboard tamper switch.
             Assert.Contains(panel.GetSiidForDatabase(panel.GetConnectedDeviceList().OfType<TamperDevice>().Single().SIID), points);
-            // The output turned on shows steady on (MWF.32 OnOutputStatusReceived).
+            // The output turned on shows steady on (MainWinForm.DiagnosticsAndStatusReceived OnOutputStatusReceived).
             Assert.Equal(Ixdalin.VALMEMEX.Domain.OutputPatternTypes.Steady, PanelHelper.ConvertOutputPattern(outputs[output]));
             connection.Close();
         }
 
-        /// <summary>Get Current (MWF.30) reads the panel's history; each event carries the trigger action the history list shows.</summary>
+        /// <summary>Get Current (MainWinForm.DeviceFirmwareAndHistory) reads the panel's history; each event carries the trigger action the history list shows.</summary>
         [Fact]
         public void HistoryEventsCarryTheirTriggerAction()
         {

@@ -88,7 +88,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
         /// <summary>
         /// Job 31: a panel with a keypad logo is sent twice (SendToPanelForm.3: WriteConfigFiles, then the upload);
         /// the send's restart drops the chosen image (MainWinForm DisconnectFromPanel), so the second send and
-        /// the connect's sync check (MainWinForm.25/27) take the logo kept under the panel's serial number in
+        /// the connect's sync check (MainWinForm.Connect.cs, MainWinForm.PanelResponsesAndDisconnect.cs) take the logo kept under the panel's serial number in
         /// C:\VALMEMEXMapLogs, made beside the program as the README says.
         /// </summary>
         [Fact]
@@ -112,7 +112,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",
                 new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
             ValmemexSession.CurrentPanel.SerialNumber = "6543210000000001";
-            // as MainWinForm.27 takes them on connecting
+            // as MainWinForm.PanelResponsesAndDisconnect.cs takes them on connecting
             ValmemexSession.CurrentPanel.PanelFirmwareVersionType = PanelFirmwareVersionOptions.ConvertFromString("1.4.290");
             ValmemexSession.Connected = true;
             ValmemexSession.CurrentPanel.KeypadCustomImagePath = image;
@@ -161,8 +161,8 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
         }
 
         /// <summary>
-        /// Receive (MainWinForm.29 shows ReceiveFromPanelForm on the connection): the users received keep the user database's
-        /// time, which Check Sync (MainWinForm.27) compares with the panel's.
+        /// Receive (MainWinForm.ReceiveAndFirmwareUpdate.cs shows ReceiveFromPanelForm on the connection): the users received keep the user database's
+        /// time, which Check Sync (MainWinForm.PanelResponsesAndDisconnect.cs) compares with the panel's.
         /// </summary>
         [Fact]
         public void ReceivedUsersKeepTheUserDatabaseTime()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Ixdalin.VALMEMEX.Tests.Jobs
 {
-    /// <summary>Job 21: app menu Tools › Backup (MWF.35 OnBackupDatabaseToolStripButtonClick) on a scratch database.</summary>
+    /// <summary>Job 21: app menu Tools › Backup (MainWinForm.AdminBackupAndReports OnBackupDatabaseToolStripButtonClick) on a scratch database.</summary>
     [Collection("Program start")]
     public class BackupJobTests
     {

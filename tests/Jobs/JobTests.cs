@@ -28,14 +28,14 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
     {
         private static MapSecurityPanel CreatePanel(MapSecurityPanelFactory.PanelType type, string name)
         {
-            // MWF.4 CreatePanel, then the preset's fixed name (MWF.24)
+            // MainWinForm.WindowStateLoginAndNewPanel CreatePanel, then the preset's fixed name (MainWinForm.FileMenuAndAppearance)
             ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(type, "Untitled",
                 new PanelCreationInfo(ApplicationDetails.ProductVersion, "1"));
             ValmemexSession.CurrentPanel.PanelConfigurationName = name;
             return ValmemexSession.CurrentPanel;
         }
 
-        /// <summary>Job 9: app menu New Predefined (MWF.24 OnNew*PanelButtonClick).</summary>
+        /// <summary>Job 9: app menu New Predefined (MainWinForm.FileMenuAndAppearance OnNew*PanelButtonClick).</summary>
         [Fact]
         public void EachPredefinedPanelIsCreated()
         {
@@ -60,7 +60,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
-        /// <summary>Jobs 10, 11: a device clicked, Close, then Open (MWF.5 ClearControls, LoadCurrentPanel → SolutionExplorerView.LoadPanel):
+        /// <summary>Jobs 10, 11: a device clicked, Close, then Open (MainWinForm.LoadSavePanel ClearControls, LoadCurrentPanel → SolutionExplorerView.LoadPanel):
         /// the tree selects the opened panel's own node, not the closed panel's device that Properties then showed.</summary>
         [Fact]
         public void OpenAfterCloseSelectsANodeOfTheOpenedPanel()
@@ -85,7 +85,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
-        /// <summary>Job 13: Navigation › Access profile create, User copy (MWF.15 CreateAccessProfile, CopyUser).</summary>
+        /// <summary>Job 13: Navigation › Access profile create, User copy (MainWinForm.ProfilesAndUsers CreateAccessProfile, CopyUser).</summary>
         [Fact]
         public void AccessProfileIsCreatedWithItsAreaTimeModelsAndAUserIsCopied()
         {
@@ -114,7 +114,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(user.Pin.Passcode, copy.Pin.Passcode);
         }
 
-        /// <summary>Job 14: Schedule Manager › Create permission set, day model, time model, holiday (MWF.13, MWF.14).</summary>
+        /// <summary>Job 14: Schedule Manager › Create permission set, day model, time model, holiday (MainWinForm.DeviceReferencesPasteAndDeleteArea, MainWinForm.OperationSetsAndTimeModels).</summary>
         [Fact]
         public void PermissionSetDayModelTimeModelAndHolidayJoinThePanel()
         {
@@ -145,7 +145,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(specialDay.Name, holiday.Name);
         }
 
-        /// <summary>Job 15: Navigation › Create IP receiver (MWF.16 CreateIPReceiver).</summary>
+        /// <summary>Job 15: Navigation › Create IP receiver (MainWinForm.SchedulesIPReceiversAndKeySwitches CreateIPReceiver).</summary>
         [Fact]
         public void IPReceiverIsCreatedUnderANewName()
         {
@@ -175,7 +175,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(gateway.FirstStub.ConnectedDeviceListPP.Count, lines.Count(l => l.Contains(".0\t")));
         }
 
-        /// <summary>Job 17: Review › Panel Validate, Duplicate Names (MWF.32 → MWF.6 ValidatePanel, ValidatePanelUniqueNames).</summary>
+        /// <summary>Job 17: Review › Panel Validate, Duplicate Names (MainWinForm.DiagnosticsAndStatusReceived → MainWinForm.StatusAndRefresh ValidatePanel, ValidatePanelUniqueNames).</summary>
         [Fact]
         public void ValidationFindsTwoAreasOfOneName()
         {
@@ -188,7 +188,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Contains(panel.ValidateAllUniqueNames(), e => e.ErrorObject == first && e.ErrorCode == ValidationErrorCodeTypes.DuplicateName);
         }
 
-        /// <summary>Job 18: Review › Search (MWF.39 OnSearchToolStripButtonClick → frmSearchFromName).</summary>
+        /// <summary>Job 18: Review › Search (MainWinForm.LogoSyncSearchAndSaveOperator OnSearchToolStripButtonClick → frmSearchFromName).</summary>
         [Fact]
         public void SearchFindsTheItemsWhoseNameHoldsTheText()
         {
@@ -216,7 +216,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
-        /// <summary>Jobs 13, 14: the Domain's forms that Create opens (MWF.14-16) and the day model's control read their designer resources.</summary>
+        /// <summary>Jobs 13, 14: the Domain's forms that Create opens (MainWinForm.OperationSetsAndTimeModels, ProfilesAndUsers, SchedulesIPReceiversAndKeySwitches) and the day model's control read their designer resources.</summary>
         [Fact]
         public void TheDomainFormsOfCreateAreMadeWithTheirResources()
         {
@@ -234,12 +234,12 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
-        /// <summary>Job 42: Reports › Custom › Summary with Users (ReportSelectionForm's users → MWF.37 GetReportingSummaryList).</summary>
+        /// <summary>Job 42: Reports › Custom › Summary with Users (ReportSelectionForm's users → MainWinForm.ReportingSummary GetReportingSummaryList).</summary>
         [Fact]
         public void SummaryWithUsersListsThePanelsUsers()
         {
             MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
-            // MWF.15 CreateUser: a keypad user beside the preset's own accounts
+            // MainWinForm.ProfilesAndUsers CreateUser: a keypad user beside the preset's own accounts
             PanelUser keypadUser = new PanelUser(panel.GenerateNewUserLoginId(), panel.AccessProfileListPP.First(), panel);
             keypadUser.UserType = Ixdalin.MAP.Core.UserTypes.KeypadCode;
             panel.AddUser(keypadUser);

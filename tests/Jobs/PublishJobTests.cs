@@ -12,7 +12,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
     [Collection("Current panel")]
     public class PublishJobTests
     {
-        /// <summary>Job 20: app menu New Predefined › Populated Panel, then Publish (MWF.35 OnPublishButtonClick), offline, into an empty folder.</summary>
+        /// <summary>Job 20: app menu New Predefined › Populated Panel, then Publish (MainWinForm.AdminBackupAndReports OnPublishButtonClick), offline, into an empty folder.</summary>
         [Fact]
         public void PredefinedPanelIsPublishedToAFolder()
         {

@@ -264,7 +264,7 @@ namespace Ixdalin.VALMEMEX.Tests.Persistence
             }
         }
 
-        /// <summary>The configuration files that Publish (MWF.35 OnPublishButtonClick) writes for the panel, offline.</summary>
+        /// <summary>The configuration files that Publish (MainWinForm.AdminBackupAndReports OnPublishButtonClick) writes for the panel, offline.</summary>
         private static Dictionary<string, string> Publish(MapSecurityPanel panel)
         {
             ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(StaticConfigFileHelper).Assembly

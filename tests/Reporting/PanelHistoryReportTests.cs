@@ -12,7 +12,7 @@ using Xunit;
 namespace Ixdalin.VALMEMEX.Tests.Reporting
 {
     /// <summary>
-    /// The panel history report as the main window opens it (MainWinForm.35 ShowPanelHistoryReport):
+    /// The panel history report as the main window opens it (MainWinForm.AdminBackupAndReports.cs ShowPanelHistoryReport):
     /// the viewer form loads PanelHistory.rpt, takes the panel and its events, and shows them.
     /// </summary>
     public class PanelHistoryReportTests
@@ -90,7 +90,7 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
         }
 
         /// <summary>
-        /// The panel details report of the object selected in the properties (MainWinForm.36
+        /// The panel details report of the object selected in the properties (MainWinForm.ShowReports.cs
         /// ShowPanelDetailsReport): one row for each property the grid shows, in the object's section.
         /// </summary>
         [Fact]
