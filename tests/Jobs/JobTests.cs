@@ -157,7 +157,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.NotEqual(receiver.Name, panel.GenerateNewIPReceiverName("IP Receiver"));
         }
 
-        /// <summary>Job 16: gateway node › Generate MID File (SolutionExplorerView.10.cs OnMIDFileGenerateClick, stub gateway).</summary>
+        /// <summary>Job 16: gateway node › Generate MID File (SolutionExplorerView.EventArgsClipboardAndMIDFile.cs OnMIDFileGenerateClick, stub gateway).</summary>
         [Fact]
         public void MidFileListsTheDevicesOfAStub()
         {
