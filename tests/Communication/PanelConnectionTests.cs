@@ -86,7 +86,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
             return connection;
         }
 
-        /// <summary>Writes the "Panel Only" preset's configuration as 010 does for the send form (SendToPanelForm.3); gives its checksum.</summary>
+        /// <summary>Writes the "Panel Only" preset's configuration as 010 does for the send form (SendToPanelForm.UploadAndReconnect.cs); gives its checksum.</summary>
         private static string WriteConfiguration(string folder)
         {
             ValmemexSession.CurrentPanel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.PanelOnly, "Untitled",

@@ -86,7 +86,7 @@ namespace Ixdalin.VALMEMEX.Tests.Communication
         }
 
         /// <summary>
-        /// Job 31: a panel with a keypad logo is sent twice (SendToPanelForm.3: WriteConfigFiles, then the upload);
+        /// Job 31: a panel with a keypad logo is sent twice (SendToPanelForm.UploadAndReconnect.cs: WriteConfigFiles, then the upload);
         /// the send's restart drops the chosen image (MainWinForm DisconnectFromPanel), so the second send and
         /// the connect's sync check (MainWinForm.Connect.cs, MainWinForm.PanelResponsesAndDisconnect.cs) take the logo kept under the panel's serial number in
         /// C:\VALMEMEXMapLogs, made beside the program as the README says.
