@@ -1,5 +1,5 @@
 // Stand-in for AMS.Profile (third-party): settings profiles kept in a file, read on every call so that a
-// changed file is seen at once. Ini reads "[Section]" / "Entry=Value" files (Program.2.cs: ValmemexMap.ini);
+// changed file is seen at once. Ini reads "[Section]" / "Entry=Value" files (Program.cs: ValmemexMap.ini);
 // Xml reads <profile><section name="..."><entry name="...">value</entry></section></profile>.
 // Section and entry names are matched without regard to case. A missing file holds no sections.
 using System;
