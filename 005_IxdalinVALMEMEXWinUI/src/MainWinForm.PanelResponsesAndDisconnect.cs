@@ -162,7 +162,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     {
                         ShowNonBlockingMessageBox(string.Format(Program.ResourceManager.GetString("ConnectingToOlderFirmwareWarningMessageText"), e.FirmwareNumber),
                             Program.ResourceManager.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-                        #region AE441
+                        #region Validate on older firmware
                         // Older firmware triggers the same validation as the toolbar button, so
                         // any settings the panel cannot accept are flagged straight away.
                         OnPanelValidateToolStripButtonClick(this, new EventArgs());
@@ -567,7 +567,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                             m_LSNGWFirmwareVersionType = LSNGWFirmwareVersionTypes.None;
 
-                            #region CQ416080: Revert behavior for LSNGW detection on BDB as it is done for v4.64
+                            #region Revert behavior for LSNGW detection on BDB as it is done for v4.64
 
                             List<Device> listOfDevices = ValmemexSession.CurrentPanel.GetConnectedZalnoNexList();
                             foreach (Device device in listOfDevices)
@@ -857,10 +857,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 m_DiagSIIDsToRefresh.Clear();
                 m_CaldelioDiagFunctionsToRequest.Clear();
                 m_AutoDetectionSIIDs.Clear();
-                #region AE441
+                #region Last block ids
                 m_LastBlockIds.Clear();
                 #endregion
-                #region DE13018
+                #region Last bypass ids
                 m_LastBypassIds.Clear();
                 #endregion
                 UpdateConnectedStatus(Program.ResourceManager.GetString("Disconnected"), Color.Red);
