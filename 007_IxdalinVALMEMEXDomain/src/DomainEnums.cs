@@ -156,7 +156,7 @@ namespace Ixdalin.VALMEMEX.Domain
 		DiagnosticEvents = 1,
 		OperatorEvents = 2,
 		SystemEvents = 3,
-		// TTP 244768 - Make new log category type for History so that when either history or mandatory history is obtained, a corresponding log activity type will be logged.
+		// Make new log category type for History so that when either history or mandatory history is obtained, a corresponding log activity type will be logged.
 		HistoryEvents = 4,
         // Added new log category type for report
         ReportEvents = 5,
@@ -197,7 +197,7 @@ namespace Ixdalin.VALMEMEX.Domain
         // Added new Activity category type for Delete history
         HistoryDeleted = 203,
 
-        // TTP 244768 - New Activity types for MandatoryHistory
+        // New Activity types for MandatoryHistory
         GetMandatoryHistoryStarted = 204,
         GetMandatoryHistoryCompleted = 205,
         GetMandatoryHistoryFailed = 206,
@@ -245,7 +245,7 @@ namespace Ixdalin.VALMEMEX.Domain
 	}
 	#endregion Logging Enums
 
-	// TTP Fix 240126 - Added below enum for LCD to Speaker behavior items supervision.
+	// Added below enum for LCD to Speaker behavior items supervision.
 	public enum AllowedDisallowedTypes
 	{
 		Disallowed = 0,

@@ -14,7 +14,7 @@ namespace Ixdalin.VALMEMEX.Domain
     /// <summary>
     /// Class to hold all the IP Communicator members
     /// </summary>
-    [TypeConverter(typeof(GlobalizedObjectConverter))]//Bug 224715:String localization in Tool tip in tree & proerty grid using GlobalizedObjectConverter to extend ExpandableObjectConverter for localization
+    [TypeConverter(typeof(GlobalizedObjectConverter))]//String localization in Tool tip in tree & proerty grid using GlobalizedObjectConverter to extend ExpandableObjectConverter for localization
     public class IPCommunicator : DomainObject, IValidatable
     {
         private static readonly ILog m_Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -504,7 +504,7 @@ namespace Ixdalin.VALMEMEX.Domain
                         // This goes through the string setter so that the per-receiver path rules
                         // run. DualPath matches neither branch there, so receiver paths keep their
                         // current values.
-                        IPCTransmissionTypeString = IPCTransmissionOptions.ConvertToString(IPCTransmissionTypes.DualPath); //Bug 257926: Should set default IPCTransMission type to SinglePathWithEthernet/Dual Path
+                        IPCTransmissionTypeString = IPCTransmissionOptions.ConvertToString(IPCTransmissionTypes.DualPath); //Should set default IPCTransMission type to SinglePathWithEthernet/Dual Path
                     }
                     foreach (IPReceiver item in IPReceiverListPP)
                     {
@@ -635,7 +635,7 @@ namespace Ixdalin.VALMEMEX.Domain
         }
 
 
-		//Bug 234762 - Need info regarding IP Receivers in XML Files
+		//Need info regarding IP Receivers in XML Files
 		//Passing panel to IP Communicator to set SIIDNetworkIdentifier and SIIDPanelIdentifier 
         /// <summary>
         /// Constructor
@@ -663,7 +663,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 // the SIID is generated.
                 receiver.IPCommunicator = this;
                 m_IPReceiverList.Add(receiver);
-                // Bug 301318: IP Receiver for shut down reporting did not default to Primary IPR    
+                // IP Receiver for shut down reporting did not default to Primary IPR    
                 if (String.IsNullOrEmpty(receiver.SIID))//U1X/Bug:336023-Delay to insert modified receiver in communicator leads to IPR number mismatch
                 {
                     receiver.SIID = GenerateIPReceiverSIID();
@@ -812,7 +812,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     {
                         errText = String.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.IPCProcedureTypesVDS2465s2NonCompliance), GlobalizedResourceManager.GetString("AgencyStandardTypes.VDS2465s2"));
 
-                        // Bug 242395 & 240008: Added in all the properties that potentially cause the warning to appear so that the UI can be refreshed in MapSystemTreeForm::HandleDomainObjectPropertyValueChangedEvent
+                        // Added in all the properties that potentially cause the warning to appear so that the UI can be refreshed in MapSystemTreeForm::HandleDomainObjectPropertyValueChangedEvent
                         string property = "";
                         // Only one property is reported, in order of priority, so the UI can
                         // highlight the first field that fails.
@@ -894,7 +894,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
             }
-            //Bug 279166:LP89: Unable to use IP Reporting on CPP19-1.07.240 Model 
+            //Unable to use IP Reporting on CPP19-1.07.240 Model 
             else if (IPReceiverListPP.Count > 0) // IP is not enabled and IPReceivers are configured
             {
                 newError = new ValidationError(this, GlobalizedResourceManager.GetString("IPReceiversReportingSectionName"), ValidationErrorCodeTypes.IPReceiverNotSupported, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel);
@@ -903,7 +903,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }            
             // The cast compares the firmware enum by its number, so the order of the enum values
             // matters.
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 26)//Bug 265855: Messgae build for unsupported Item -1.06.233 Model
+            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 26)//Messgae build for unsupported Item -1.06.233 Model
             {
                 if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected)
                 {
@@ -967,7 +967,6 @@ namespace Ixdalin.VALMEMEX.Domain
                                 GlobalizedResourceManager.GetString(selString));
                             errors.Add(new ValidationError(this, "AcknowledgementTimer", ackTimerMessage, ValidationErrorCodeTypes.ENCommACKTimerValidation, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                         }
-                        //Bug 246195
                         if (HeartbeatRate < 5)
                         {
                             string heartbeatMessage = String.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.ENCommHeartbeatValidation),
@@ -976,7 +975,6 @@ namespace Ixdalin.VALMEMEX.Domain
                                 GlobalizedResourceManager.GetString(selString));
                             errors.Add(new ValidationError(this, "HeartbeatRate", heartbeatMessage, ValidationErrorCodeTypes.ENCommHeartbeatValidation, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                         }
-                        //Bug 246195
                         if (IPReceiverListPP.Find(receiver1 => (HeartbeatRate >= receiver1.MaxWaitTimeForLineFaultDetection)) != null)
                         {
                             string heartbeatLinefaultMessage = String.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.ENCommHeartbeatAndLinefaultValidation),
@@ -999,7 +997,6 @@ namespace Ixdalin.VALMEMEX.Domain
                             errors.Add(new ValidationError(this, "AcknowledgementTimer", ackTimerMessage, ValidationErrorCodeTypes.ENCommACKTimerValidationForVds, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                         }
                     }
-                    //Bug 246967
                     if (SimultaneousSupervision && PrimaryIPReceiver != null && BackupIPReceiver != null && ((PrimaryIPReceiver.IPCTransmissionPath == BackupIPReceiver.IPCTransmissionPath)))
                     {
                         string simultaneousSupervisionMessage = String.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.ENCommSimultaneousSupervisionValidation),
@@ -1010,7 +1007,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
 
-            //Bug 259780: Unable to use AgencyStandardTypeString VDSSecre IP on CPP19
+            //Unable to use AgencyStandardTypeString VDSSecre IP on CPP19
             if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 37 && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected)
             {
                 if (AgencyStandardType == AgencyStandardTypes.VDSSecureIP)

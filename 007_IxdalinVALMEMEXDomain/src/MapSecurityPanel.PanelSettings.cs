@@ -771,7 +771,7 @@ namespace Ixdalin.VALMEMEX.Domain
                         // for example while a local database is restored.
                         if ( value != PanelEventReporting.IP && value != PanelEventReporting.AT3000 )
                         {
-                            if ( LPRMiscOptions != null ) // Bug 28805:17, support scenario for Account in use mainly on restore the local database
+                            if ( LPRMiscOptions != null ) // support scenario for Account in use mainly on restore the local database
                                 LPRMiscOptions.ReportLineNumber = false;
                         }
                     }

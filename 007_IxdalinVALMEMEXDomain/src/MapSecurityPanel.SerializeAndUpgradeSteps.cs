@@ -207,7 +207,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     // The arming port is made visible and given its localized coupler name in the
                     // same step, so the visible port never shows a different label.
                     device.ArmingDevicePort.Visible = true;
-                    device.ArmingDevicePort.Name = GlobalizedResourceManager.GetString("SmartkeyCouplerArmingDevicePortName"); // Fix for Bug #397009 - Tamper is shown for Smartkey coupler for non-acceptable events.
+                    device.ArmingDevicePort.Name = GlobalizedResourceManager.GetString("SmartkeyCouplerArmingDevicePortName"); // Fix for tamper shown for Smartkey coupler for non-acceptable events.
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // deep copy made with ObjectCopy.Copy is serialized in its place, because lazy-loading
             // proxies cannot be written as XML.
             MapSecurityPanel panelSerialize = panel;
-            // Fix for Bug #331103 - Issues while saving the panel
+            // Fix for issues while saving the panel
             // NHibernate generates proxies to support lazy loading and serialization fails for proxy objects.
             // In this case always create a copy of the panel object and serialize it.
             if (panel.GetType().Assembly.FullName.Contains("Proxy"))

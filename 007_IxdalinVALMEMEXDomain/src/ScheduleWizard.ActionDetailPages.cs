@@ -95,7 +95,7 @@ namespace Ixdalin.VALMEMEX.Domain
             m_ControlPageAreaSelection.NextPage = m_ControlPageActionCommonInfo;
             trvAreas.ExpandAll();
 
-            #region fix for 87324, Areas with no readers must not be armed/disarmed
+            #region Areas with no readers must not be armed/disarmed
             ActionCommandTypes actionCommandType;
             foreach (Area area in ValmemexSession.CurrentPanel.GetAllAreaSortedList())
             {
