@@ -973,7 +973,7 @@ namespace Ixdalin.VALMEMEX.ZalnoNexConfig
                 // firmware version type is numerically at least 21. Otherwise UseTamperSwitch
                 // keeps the constructor value, whatever the gateway data says. The connection
                 // state is read from ValmemexSession, not from m_Panel.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 21 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_1_7 && ValmemexSession.Connected)
                 {
                     (device as EMIL120Device).UseTamperSwitch = (physicalLayerEMIL120.useTamperSwitch == PhysicalLayerBooleanYesNoType.yes);
                 }
