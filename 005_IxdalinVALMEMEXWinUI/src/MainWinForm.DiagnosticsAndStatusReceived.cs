@@ -45,7 +45,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // per device; from 15 on, a single panel status request covers all of it.
                     // Block/bypass, battery, SIM PIN and CALDELIO function tables are built for both
                     // kinds of panel.
-                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 15)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_8)
                     {
                         // Area Status
                         foreach (Area areaToRequest in ValmemexSession.CurrentPanel.GetAllAreaList())

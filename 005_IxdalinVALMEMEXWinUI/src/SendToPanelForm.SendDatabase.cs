@@ -833,7 +833,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // Keyswitch users are compared only for firmware type 7 or higher, and only
                     // while the session is connected. Otherwise all four lists stay empty, and the
                     // add, modify and delete loops for keyswitches send nothing.
-                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 7 && ValmemexSession.Connected == true)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_5 && ValmemexSession.Connected == true)
                     {
                         // This assignment reuses the list held by panelUserDatabase instead of
                         // making a copy here. The Remove calls below therefore shrink that same
@@ -872,7 +872,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // This uses the same firmware and connection gate as the keyswitches. Below it
                     // the blocking-time-model lists stay empty, so nothing is added, modified or
                     // deleted for them.
-                    if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 7 && ValmemexSession.Connected == true)
+                    if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_5 && ValmemexSession.Connected == true)
                     {
                         // The panel's list is reused here in the same way as the keyswitch list.
                         // After matching by AreaSIID, the entries left over are the blocking time
@@ -1732,7 +1732,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     {
                         // Firmware type 22 and above take the OII variants of add and modify.
                         // Older firmware uses the plain commands.
-                        if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 22)
+                        if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_2)
                         {
                             response = m_Connection.UserDBSocket.AddUserforOII(PanelHelper.CreateUser(localUser), uniqueSenderId);
                         }
@@ -1879,7 +1879,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // filtered by Guid.
                         if (PanelHelper.CompareUsers(panelUserChanges[i], panelUser) == false)
                         {
-                            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 22)
+                            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_2)
                             {
                                 response = m_Connection.UserDBSocket.ModifyUserForOII(PanelHelper.CreateUser(panelUser), uniqueSenderId);
                             }
