@@ -1345,7 +1345,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 #endregion VdS Check
 
                 // Add validation for VALMEMEX 3.90 to support Emil Compatibility Mode with NEV3000 .OKF files
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 21
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_1_7
                     && ValmemexSession.Connected)
                 {
                     ValidationError validationError = null;

@@ -903,7 +903,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }            
             // The cast compares the firmware enum by its number, so the order of the enum values
             // matters.
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 26)//Messgae build for unsupported Item -1.06.233 Model
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_3)//Messgae build for unsupported Item -1.06.233 Model
             {
                 if (ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected)
                 {
@@ -934,7 +934,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
                 // The && operators bind first, so this reads as (firmware at least 26, IPC on and
                 // connected) or offline. Offline, the check runs at any firmware.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 26 && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected || !ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_3 && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected || !ValmemexSession.Connected)
                 {
                     if (AgencyStandardType == AgencyStandardTypes.None)
                     {
@@ -1008,7 +1008,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
 
             //Unable to use AgencyStandardTypeString VDSSecre IP on CPP19
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 37 && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_4 && ValmemexSession.CurrentPanel.IsIPCEnabled == YesNoTypes.Yes && ValmemexSession.Connected)
             {
                 if (AgencyStandardType == AgencyStandardTypes.VDSSecureIP)
                 {

@@ -440,7 +440,7 @@ namespace Ixdalin.VALMEMEX.Domain
             }
 
 	        //Panels with older firmware support only a limited set of time zones
-	        if ((int) ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 14  && ValmemexSession.Connected)
+	        if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_9  && ValmemexSession.Connected)
 	        {
 				// Below firmware type 14 only these two time zones are accepted. This check runs
 				// only while connected, because offline the panel's firmware is not known.
@@ -458,7 +458,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 	        // Offline, the firmware check is skipped and the stricter rules apply. When in doubt,
 	        // the configuration is held to the newer firmware's requirements.
-	        if ((int) ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 19 || !ValmemexSession.Connected)
+	        if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_1_5 || !ValmemexSession.Connected)
 			{
 				// Reporting via AT2000 needs a DE module with a communicator attached. Each DE
 				// module without one gets its own error, and having no DE module at all gives one
@@ -611,7 +611,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 			// AT3000 mirrors the AT2000 rules from firmware type 20 upward, or when offline, and
 			// reuses the AT2000 error codes with an AT3000 message.
-			if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 20 || !ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_1_6 || !ValmemexSession.Connected)
 			{
 				if (ValmemexSession.CurrentPanel.AllowPanelEventReporting == PanelEventReporting.AT3000)
 				{
@@ -641,7 +641,7 @@ namespace Ixdalin.VALMEMEX.Domain
 			// Below firmware type 20, AT3000 reporting is not accepted at all. This complements
 			// the block above, so a connected panel gets exactly one of the two kinds of AT3000
 			// check.
-			if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 20 && ValmemexSession.Connected && AllowPanelEventReporting == PanelEventReporting.AT3000)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_1_6 && ValmemexSession.Connected && AllowPanelEventReporting == PanelEventReporting.AT3000)
 			{
 				strErrorMessage = string.Format(ValidationErrorCodeOptions.ConvertToString(ValidationErrorCodeTypes.ReportingViaAT3000NotSupportedValidation),
 					GlobalizedResourceManager.GetString("MapSecurityPanel.AllowPanelEventReportingString.DisplayName"), GlobalizedResourceManager.GetString("PanelEventReporting.AT3000"));
@@ -713,7 +713,7 @@ namespace Ixdalin.VALMEMEX.Domain
 				}
 			}
 			//Panel Specific Validation Changes  
-			if ((int) ValmemexSession.CurrentPanel.PanelFirmwareVersionType > 34 || !ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType > PanelFirmwareVersionTypes.MAP1_5_1 || !ValmemexSession.Connected)
 			{
                 if (!PasswordAdvisor.CheckStrengthBISPasscode16(BISPasscode))
                 {
@@ -753,7 +753,7 @@ namespace Ixdalin.VALMEMEX.Domain
 			// Below firmware type 34 the BIS passcode must be a number of exactly six characters.
 			// Text that does not parse as an int gives the same error as a wrong length. For
 			// example, "123456" passes, while "12345" and "12a456" both fail.
-			if ((int) ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 34 && ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_1 && ValmemexSession.Connected)
 			{
                 string strBISPasscode = this.BISPasscode;
 
@@ -784,7 +784,7 @@ namespace Ixdalin.VALMEMEX.Domain
 			// The network login is checked only when it is enabled, from firmware type 37 or
 			// offline. The user name must be at least 8 characters, and the passcode must meet the
 			// 16-character strength rule.
-			if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 37 || !ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_5_4 || !ValmemexSession.Connected)
 			{
 				if (ValmemexSession.CurrentPanel.NetworkAuthentication.NetworkAuthEnable)
 				{
@@ -822,7 +822,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 			// Below firmware type 35 only the listed UTC offsets are accepted. Any other
 			// TimeZoneNew value is reported, with its enum name used to look up the display text.
-			if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 35 && ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_2 && ValmemexSession.Connected)
 			{
 
 				TimeZoneTypesNew timeOffset = TimeZoneNew;
@@ -856,7 +856,7 @@ namespace Ixdalin.VALMEMEX.Domain
 
 			// From firmware type 35, or offline, the VALMEMEX passcode must pass the strength check and
 			// be no longer than 16 characters. Either failure gives the same error.
-			if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 35 || !ValmemexSession.Connected)
+			if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_5_2 || !ValmemexSession.Connected)
 			{
 				if (!(PasswordAdvisor.CheckStrengthVALMEMEXPasscode(VALMEMEXPasscode, true)) || VALMEMEXPasscode.Length > 16)
 				{

@@ -291,7 +291,7 @@ namespace Ixdalin.VALMEMEX.Domain
             // The range checks run only when firmware type is 38 or higher, or when there is no
             // connection. CurrentPanel must be set, because it is dereferenced before the
             // Connected check.
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 38 || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_5_5 || !ValmemexSession.Connected)
             {
                 string validationErrorString;
 

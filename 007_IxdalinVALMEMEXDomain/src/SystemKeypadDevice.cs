@@ -1822,7 +1822,7 @@ namespace Ixdalin.VALMEMEX.Domain
                 }
 
                 // languages that older panel firmware does not support
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 4 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Dutch || DefaultLanguage == LanguageTypes.French)
                     {
@@ -1830,11 +1830,11 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
                 // Italian needs firmware enum ordinal 10 or later.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 10 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Italian)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Italian)
                 {
                     errors.Add(new ValidationError(this, "DefaultLanguageString", ValidationErrorCodeTypes.LanguageNotSupportedInMapOlderFirmware, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                 }
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 14 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_9 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Russian || DefaultLanguage == LanguageTypes.Spanish || DefaultLanguage == LanguageTypes.Czech || DefaultLanguage == LanguageTypes.Portugese || DefaultLanguage == LanguageTypes.Latvian)
                     {
@@ -1842,7 +1842,7 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
                 // Romanian and Lithuanian need ordinal 27 or later.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 27 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_4 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Romanian || DefaultLanguage == LanguageTypes.Lithuanian)
                     {
@@ -1850,18 +1850,18 @@ namespace Ixdalin.VALMEMEX.Domain
                     }
                 }
                 // Ukrainian needs ordinal 37 or later.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 37 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Ukrainian)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_4 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Ukrainian)
                 {
                     errors.Add(new ValidationError(this, "DefaultLanguageString", ValidationErrorCodeTypes.LanguageNotSupportedInMapOlderFirmware, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                 }
                 // The touch keypad type needs ordinal 39 or later. The error is attached to Name.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 39 && ValmemexSession.Connected && KeypadType == KeypadTypes.TouchKeypad5000)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_6 && ValmemexSession.Connected && KeypadType == KeypadTypes.TouchKeypad5000)
                 {
                     errors.Add(new ValidationError(this, "Name", ValidationErrorCodeTypes.TouchKeypadNotSupportedValidation, ValidationErrorLevelTypes.Error, ValidationCategoryTypes.Panel));
                 }
 
                 // older firmware only supports lockout times in whole hours up to 15 hours
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 40 && ValmemexSession.Connected && UserTamper.Enabled
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_5_7 && ValmemexSession.Connected && UserTamper.Enabled
                     && UserTamper.LockoutMinutes != 60 && UserTamper.LockoutMinutes != 120 && UserTamper.LockoutMinutes != 180
                     && UserTamper.LockoutMinutes != 240 && UserTamper.LockoutMinutes != 300 && UserTamper.LockoutMinutes != 360
                     && UserTamper.LockoutMinutes != 420 && UserTamper.LockoutMinutes != 480 && UserTamper.LockoutMinutes != 540
@@ -2026,32 +2026,32 @@ namespace Ixdalin.VALMEMEX.Domain
                 isValid = true;
                 // This list also covers Polish and Hungarian (below ordinal 6), which Validate
                 // does not check. It does not include Ukrainian.
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 4 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Dutch || DefaultLanguage == LanguageTypes.French)
                     {
                         isValid = false;
                     }
                 }
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 6 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_2 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Polish || DefaultLanguage == LanguageTypes.Hungarian)
                     {
                         isValid = false;
                     }
                 }
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 10 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Italian)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7 && ValmemexSession.Connected && DefaultLanguage == LanguageTypes.Italian)
                 {
                     isValid = false;
                 }
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 14 && ValmemexSession.Connected)
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3_7_9 && ValmemexSession.Connected)
                 {
                     if (DefaultLanguage == LanguageTypes.Russian || DefaultLanguage == LanguageTypes.Spanish || DefaultLanguage == LanguageTypes.Czech || DefaultLanguage == LanguageTypes.Portugese || DefaultLanguage == LanguageTypes.Latvian)
                     {
                         isValid = false;
                     }
                 }
-                if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType < 27 && ValmemexSession.Connected && (DefaultLanguage == LanguageTypes.Romanian || DefaultLanguage == LanguageTypes.Lithuanian))
+                if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_4_4 && ValmemexSession.Connected && (DefaultLanguage == LanguageTypes.Romanian || DefaultLanguage == LanguageTypes.Lithuanian))
                 {
                     isValid = false;
                 }
