@@ -68,7 +68,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
             }
 
             // Panels before 201.00 do ont have Gateways
-            if ((int)thisPanel.PanelFirmwareVersionType < 4)
+            if (thisPanel.PanelFirmwareVersionType < PanelFirmwareVersionTypes.MAP1_3)
                 return LSNGWFirmwareVersionTypes.LSNGW100;
 
             // For versions after 201.00, but before MAP V10.0

@@ -92,7 +92,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // IsPanelWideLD is sent only when this module sits at static position 4, 5 or 6 under
             // another DE module, on firmware type 8 or above or when offline.
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 8) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_6) || !ValmemexSession.Connected)
 
             {
 
@@ -314,7 +314,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // Each firmware gate also passes when offline (not connected), so offline packages
             // contain every item regardless of the panel version.
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 8) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_6) || !ValmemexSession.Connected)
 
             {
 
@@ -464,7 +464,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 10) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_7) || !ValmemexSession.Connected)
 
             {
 
@@ -518,7 +518,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 14) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_7_9) || !ValmemexSession.Connected)
 
             {
 
@@ -550,7 +550,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 32) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_9) || !ValmemexSession.Connected)
 
             {
 
@@ -576,7 +576,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // This block repeats the firmware 14 condition used earlier. It is kept separate so
             // LoginScreenTimeout comes after the firmware 32 items in the package order.
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 14) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_7_9) || !ValmemexSession.Connected)
 
             {
 
@@ -592,7 +592,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 27) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_4) || !ValmemexSession.Connected)
 
             {
 
@@ -618,7 +618,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 31) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_8) || !ValmemexSession.Connected)
 
             {
 
@@ -712,7 +712,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
 
 
-            if (((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 10) || !ValmemexSession.Connected)
+            if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_7) || !ValmemexSession.Connected)
 
             {
 
@@ -1315,7 +1315,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // Therefore VALMEMEX 2.9 onwards will calculate reporting numbers for all devices
 
-            if ((((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 26) && (ValmemexSession.Connected)) || (!ValmemexSession.Connected))
+            if (((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_4_3) && (ValmemexSession.Connected)) || (!ValmemexSession.Connected))
 
             {
 
@@ -1381,7 +1381,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
             // This flag is only sent to panels at firmware type 7 or above, or when there is no
             // connection and the package is built offline.
-            if ((int)ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= 7 || !ValmemexSession.Connected)
+            if (ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.MAP1_3_5 || !ValmemexSession.Connected)
 
                 items.Add(
 
