@@ -15,7 +15,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
 {
     /// <summary>
     /// The main window's jobs that run on a panel configuration alone (no panel device, no window
-    /// shown), through the calls its handlers make (MainWinForm.N.cs named at each test).
+    /// shown), through the calls its handlers make (the MainWinForm piece named at each test).
     /// </summary>
     [CollectionDefinition("Current panel", DisableParallelization = true)]
     public class CurrentPanelCollection
@@ -254,7 +254,7 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(users.Select(u => u.UserLoginIdString), rows.Select(r => r.Column2Value));
         }
 
-        /// <summary>Job 42: Summary with Hardware lists two devices of one name (MWF.37 GetReportingSummaryList).</summary>
+        /// <summary>Job 42: Summary with Hardware lists two devices of one name (MainWinForm.ReportingSummary GetReportingSummaryList).</summary>
         [Fact]
         public void SummaryWithHardwareListsDevicesOfOneName()
         {
