@@ -113,7 +113,6 @@ namespace Ixdalin.VALMEMEX.Domain
                         {
                             propEnum.Property.ParentGrid.ShowProperty(propEnum, false);
                         }
-                        propEnum.Property.ParentGrid.ShowProperty(propEnum, false);
                         break;
 
                     case "InactivityHours":
