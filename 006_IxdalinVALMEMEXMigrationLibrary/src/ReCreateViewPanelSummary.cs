@@ -21,11 +21,16 @@ select Id, Name, PanelFirmwareVersion , SerialNumber, CreatedDate, UpdatedDate, 
     }
 
     /// <summary>
-    /// Down only drops the view and does not restore the earlier definition.
+    /// Down drops the view and restores the definition of migration 56.
     /// </summary>
     public override void Down()
     {
       this.Database.ExecuteNonQuery("drop view PanelSummary");
+      this.Database.ExecuteNonQuery(@"
+create view PanelSummary
+  as
+select Id, Name, SerialNumber, CreatedDate, UpdatedDate, LockedByOperatorId, LockedByMachine, LockGuid, LockTimestamp, { fn Now() } AS ServerTimestamp
+  from MapPanel");
     }
   }
 }

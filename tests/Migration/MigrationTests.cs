@@ -127,6 +127,19 @@ namespace Ixdalin.VALMEMEX.Tests.Migration
         }
 
         [Fact]
+        public void DownOfThePanelSummaryRecreationBringsBackTheEarlierView()
+        {
+            var provider = ProviderFactory.Create("SqlServer", m_Db.ConnectionString);
+            var migration = new ReCreateViewPanelSummary { Database = provider };
+
+            migration.Down();
+
+            Assert.True(m_Db.TableExists("panelsummary"));
+            Assert.Equal(0, m_Db.Count("select count(*) from information_schema.columns where table_name = 'panelsummary' and column_name = 'panelfirmwareversion'"));
+            migration.Up();
+        }
+
+        [Fact]
         public void MigrationWithAnIndexCanBeAppliedAgainAfterItsDown()
         {
             var provider = ProviderFactory.Create("SqlServer", m_Db.ConnectionString);
