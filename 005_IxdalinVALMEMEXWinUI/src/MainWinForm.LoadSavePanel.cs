@@ -244,7 +244,8 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             // operator has connect rights.
                             m_ConnectToolStripButton.Enabled = currentPanel.IsEditable &&
                                 ValmemexSession.Operator.CanConnectToPanel();
-                            LoadCurrentPanel();
+                            if (!LoadCurrentPanel())
+                                return;
 
                             // The account moves to the top of the recent list whether it was
                             // opened editable or read-only.

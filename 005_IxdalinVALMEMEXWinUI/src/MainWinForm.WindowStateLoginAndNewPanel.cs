@@ -256,10 +256,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     if (CMSCommandLineReader.Operation == (int)CMSCommandLineReader.CMSOperation.New)
                     {
                         CreatePanel(MapSecurityPanelFactory.PanelType.Empty);
-                        LoadCurrentPanel();
+                        if (!LoadCurrentPanel())
+                            return;
                         // Success (0x01) is reported before the customer fields are filled; a
-                        // failure in LoadCurrentPanel reports 0x00 itself and exits the
-                        // application.
+                        // failure in LoadCurrentPanel reports 0x00 itself, asks the application
+                        // to exit and stops the login here.
                         CMSSocket.GetInstance().SendVALMEMEXAccountOperation(CMSSocket.MessageTypes.VALMEMEXAccountCreated, (byte)0x01, CMSCommandLineReader.ContractNumber, CMSCommandLineReader.PanelID.ToString());
                         ValmemexSession.CurrentPanel.ContactName = CMSCommandLineReader.CustomerName;
                         ValmemexSession.CurrentPanel.ContactEmailAddress = CMSCommandLineReader.CustomerEmail;
@@ -396,14 +397,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 m_Logger.InfoFormat("End CreatePanel of type {0}", panelType.ToString());
         }
 
-        void LoadCurrentPanel()
+        /// <summary>
+        /// Returns false only when a failure was reported to the monitoring system and the
+        /// application was asked to exit; the caller then stops.
+        /// </summary>
+        bool LoadCurrentPanel()
         {
             try
             {
                 // May be called from a worker thread; the work is marshalled to the UI thread.
                 if (InvokeRequired)
                 {
-                    Invoke(new MethodInvoker(LoadCurrentPanel));
+                    return (bool)Invoke(new Func<bool>(LoadCurrentPanel));
                 }
                 else
                 {
@@ -475,8 +480,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     // When started by the monitoring system, the failure (0x00) is reported for
                     // the requested operation and the application exits.
                     System.Windows.Forms.Application.Exit();
+                    return false;
                 }
             }
+            return true;
         }
     
         void CurrentPanel_VdSPanelValidateChanged(object sender, bool bValue, DefaultSettingsSetTypes defaultSettingsSetType)
