@@ -194,12 +194,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
 
         /// <summary>
-        /// Removing a device from an area goes through AssignDeviceToArea with the same device and
-        /// area pair.
+        /// Removing a device from an area goes through UnassignDevicesFromArea, as the work area's
+        /// unassign does.
         /// </summary>
         void OnDeleteDeviceFromArea(object sender, AreaDevice e)
         {
-            AssignDeviceToArea(e.Device, e.Area);
+            UnassignDevicesFromArea(new List<Device> { e.Device });
         }
 
 

@@ -114,6 +114,24 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(user.Pin.Passcode, copy.Pin.Passcode);
         }
 
+        /// <summary>Area Manager › a device's delete from its area (MainWinForm.DelegatesAndEventHandlers OnDeleteDeviceFromArea → MainWinForm.AssignAndRestoreDefaults UnassignDevicesFromArea).</summary>
+        [Fact]
+        public void DeletingADeviceFromItsAreaTakesItOutOfTheArea()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Device device = panel.GetConnectedDeviceList().First(d => d.Area != null && d.CanAssignToArea(null));
+            Area area = device.Area;
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            ValmemexSession.Operator = new ValmemexOperator("installer", "", default(OperatorPrinterLanguageTypes));
+            using (var main = new MainWinForm())
+            {
+                typeof(MainWinForm).GetMethod("OnDeleteDeviceFromArea", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { null, new AreaDevice(area, device) });
+            }
+            Assert.Null(device.Area);
+            Assert.DoesNotContain(device, area.DeviceList);
+        }
+
         /// <summary>Job 14: Schedule Manager › Create permission set, day model, time model, holiday (MainWinForm.DeviceReferencesPasteAndDeleteArea, MainWinForm.OperationSetsAndTimeModels).</summary>
         [Fact]
         public void PermissionSetDayModelTimeModelAndHolidayJoinThePanel()
