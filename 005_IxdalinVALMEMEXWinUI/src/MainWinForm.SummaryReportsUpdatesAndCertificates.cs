@@ -373,11 +373,11 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
                             deviceStatus.SoftwareVersion = sVersion;
                             break;
-                        // Type 3 carries a 40-byte UTF-8 text that ends with a NUL; only the part
-                        // before the first NUL is kept as the version.
+                        // Type 3 carries a 40-byte UTF-8 text at offset 22 that ends with a NUL;
+                        // only the part before the first NUL is kept as the version.
                         case 3:
                             byte[] tempByte = new byte[40];
-                            Array.Copy(e.Packet.Data, RegularSshPort, tempByte, 0, 40);
+                            Array.Copy(e.Packet.Data, 22, tempByte, 0, 40);
                             string m_softwareVersionZalnoNex = Encoding.UTF8.GetString(tempByte);
                             m_softwareVersionZalnoNex = m_softwareVersionZalnoNex.Substring(0, m_softwareVersionZalnoNex.IndexOf("\0"));
                             deviceStatus.SoftwareVersion = m_softwareVersionZalnoNex;
@@ -396,7 +396,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     if (requestedStatus == 3)
                     {
                         byte[] tempByte = new byte[40];
-                        Array.Copy(e.Packet.Data, RegularSshPort, tempByte, 0, 40);
+                        Array.Copy(e.Packet.Data, 22, tempByte, 0, 40);
                         string m_softwareVersionZalnoNex = Encoding.UTF8.GetString(tempByte);
                         m_softwareVersionZalnoNex = m_softwareVersionZalnoNex.Substring(0, m_softwareVersionZalnoNex.IndexOf("\0"));
                         ShowMultipleLSNGWDllMessage(compareSIID, m_softwareVersionZalnoNex);
