@@ -392,12 +392,12 @@ namespace Ixdalin.VALMEMEX.Domain
                 case TimeZoneTypes.Europe_Prague:
                     newTimezone = TimeZoneTypesNew.UTC_p_1_00_2;
                     break;
-                // Almaty and Bishkek map to the UTC+1 value, the same as the fallback.
+                // Almaty and Bishkek map to a UTC+6 value.
                 case TimeZoneTypes.Asia_Almaty:
-                    newTimezone = TimeZoneTypesNew.UTC_p_1_00_1;
+                    newTimezone = TimeZoneTypesNew.UTC_p_6_00_1;
                     break;
                 case TimeZoneTypes.Asia_Bishkek:
-                    newTimezone = TimeZoneTypesNew.UTC_p_1_00_1;
+                    newTimezone = TimeZoneTypesNew.UTC_p_6_00_1;
                     break;
                 case TimeZoneTypes.Asia_Kolkata:
                     newTimezone = TimeZoneTypesNew.UTC_p_5_30_0;
