@@ -373,9 +373,8 @@ namespace Ixdalin.VALMEMEX.Domain
                 return existingErrors;
 			}
 			
-	        // For other types a new empty list is returned, so errors passed in by the caller are
-	        // not handed back.
-	        return new List<ValidationError>();
+	        // For other types the caller's list is returned as it came.
+	        return existingErrors;
 		}
 
 		public virtual bool IsValid(string propertyName)

@@ -141,6 +141,17 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.False(validator.Check(null, door.DeviceReportingNumber, false));
         }
 
+        /// <summary>Job 17: an output function's validation keeps the errors found before it.</summary>
+        [Fact]
+        public void AnOutputFunctionKeepsTheErrorsFoundBeforeIt()
+        {
+            MapSecurityPanel panel = NewPanel();
+            List<ValidationError> errors = new List<ValidationError> { new ValidationError(panel, "Name", ValidationErrorCodeTypes.MissingAreaAssignment,
+                ValidationErrorLevelTypes.Warning, ValidationCategoryTypes.Panel) };
+            OutputFunction function = new OutputFunction(OutputFunctionType.HoldUpAlarmFunctionType);
+            Assert.Single(function.Validate(errors));
+        }
+
         /// <summary>Job 14: a repeating holiday whose date in this month or year has passed next falls on its own day and weekday.</summary>
         [Fact]
         public void ARepeatingHolidayNextFallsOnItsOwnDayAndWeekday()
