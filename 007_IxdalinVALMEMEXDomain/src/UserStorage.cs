@@ -145,12 +145,11 @@ namespace Ixdalin.VALMEMEX.Domain
 
     public virtual void DeleteAllUsers()
     {
-        m_PanelUserList.Clear();
         for (int i = m_PanelUserList.Count - 1; i >= 0; i--)  // step back
         {
             m_PanelUserList[i].Destroy();
-            m_PanelUserList[i] = null;
         }
+        m_PanelUserList.Clear();
     }
 
     [Browsable(false)]

@@ -53,6 +53,16 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         }
 
         [Fact]
+        public void DeletingAllUsersDetachesEachFromThePanel()
+        {
+            MapSecurityPanel panel = NewPanel();
+            PanelUser user = panel.AddUser(new PanelUser("123", panel.AccessProfileListPP[0], panel));
+            panel.DeleteAllUsers();
+            Assert.Empty(panel.PanelUserListPP);
+            Assert.Null(user.BelongsTo);
+        }
+
+        [Fact]
         public void APortTakesOneDeviceAndTheLicenceLimitsTheAreas()
         {
             MapSecurityPanel panel = NewPanel();
