@@ -198,12 +198,12 @@ namespace Ixdalin.VALMEMEX.Domain
     public virtual void DeleteAllAccessProfiles()
     {
         // Walks from the end so that Destroy can remove items from this list without skipping any.
-        // Each slot is then nulled.
+        // The list is then emptied.
         for (int i = m_AccessProfileList.Count - 1; i >= 0; i--)  // step back
         {
             m_AccessProfileList[i].Destroy();
-            m_AccessProfileList[i] = null;
         }
+        m_AccessProfileList.Clear();
     }
 
     [Browsable(false)]
@@ -255,8 +255,8 @@ namespace Ixdalin.VALMEMEX.Domain
         for (int i = SmartkeyProfileList.Count - 1; i >= 0; i--)  // step back 
         {
             SmartkeyProfileList[i].Destroy();
-            SmartkeyProfileList[i] = null;
         }
+        SmartkeyProfileList.Clear();
     }
 
     [Browsable(false)]

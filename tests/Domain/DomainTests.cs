@@ -63,6 +63,20 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
         }
 
         [Fact]
+        public void DeletingAllProfilesDetachesEachFromThePanel()
+        {
+            MapSecurityPanel panel = NewPanel();
+            AccessProfile profile = panel.AccessProfileListPP[0];
+            panel.DeleteAllAccessProfiles();
+            Assert.Empty(panel.AccessProfileListPP);
+            Assert.Null(profile.BelongsTo);
+
+            new SmartkeyProfile("[Profile]", panel);
+            panel.DeleteAllSmartkeyProfiles();
+            Assert.Empty(panel.SmartkeyProfileListPP);
+        }
+
+        [Fact]
         public void APortTakesOneDeviceAndTheLicenceLimitsTheAreas()
         {
             MapSecurityPanel panel = NewPanel();
