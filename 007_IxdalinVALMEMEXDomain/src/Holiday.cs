@@ -448,6 +448,7 @@ namespace Ixdalin.VALMEMEX.Domain
 				if (m_ValidFrom != value)
 				{
 					m_ValidFrom = value;
+					RecalculateDerivedProperties();
 					SetUserDatabaseObjectsDirty();
 				}
 			} //end of set block
@@ -735,8 +736,7 @@ namespace Ixdalin.VALMEMEX.Domain
 		private void RecalculateDerivedProperties()
 		{
 			// Clears the cached description, next occurrence and date list so the getters rebuild
-			// them. ValidFrom's setter does not call this, so the cache keeps the old range until
-			// another trigger.
+			// them.
 			m_Description = string.Empty;
 			m_NextOccurrence = string.Empty;
 			m_AllDates.Clear();
@@ -1142,6 +1142,7 @@ namespace Ixdalin.VALMEMEX.Domain
 		{
 			m_ValidFrom = validFrom;
 			m_ValidThru = validThru;
+			RecalculateDerivedProperties();
 		} //end of method SetValidDates
 
 		

@@ -189,6 +189,22 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.Equal(new DateTime(2027, 3, 8), annual.GetFirstOccurrence(new DateTime(2026, 3, 20)));
         }
 
+        /// <summary>Job 14: a holiday whose start date is moved lists its dates from the new start on.</summary>
+        [Fact]
+        public void AHolidayMovedToALaterStartListsItsDatesFromThere()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Holiday holiday = new Holiday("[Christmas]", panel, null, Ixdalin.MAP.Core.HolidayFrequencyTypes.Yearly, 1, new DateTime(2026, 12, 25),
+                WeekdayTypes.Any, new DateTime(2026, 1, 1), new DateTime(2030, 12, 31));
+            Assert.Equal(new DateTime(2026, 12, 25), holiday.AllDates[0]);
+
+            holiday.ValidFrom = new DateTime(2028, 1, 1);
+            Assert.Equal(new DateTime(2028, 12, 25), holiday.AllDates[0]);
+
+            holiday.SetValidDates(new DateTime(2029, 1, 1), new DateTime(2030, 12, 31));
+            Assert.Equal(new DateTime(2029, 12, 25), holiday.AllDates[0]);
+        }
+
         /// <summary>Jobs 12-14: the Properties rows, List Management headers and drop-down members read as texts, not as code names.</summary>
         [Fact]
         public void PropertyRowsAndDropDownMembersShowPlainTexts()
