@@ -117,15 +117,15 @@ namespace Ixdalin.VALMEMEX.Domain
     #region Public properties
 
     /// <summary>
-    /// Hidden from the grid, reflection and XML, so it is never persisted. It casts the port at
-    /// position 2 with "as", so it yields null unless that port is a BatteryPort.
+    /// Hidden from the grid, reflection and XML, so it is never persisted. It is the generic
+    /// logical port at position 2.
     /// </summary>
     [Browsable(false)]
     [ReflectionIgnore(true)]
     [XmlIgnore]
-    public virtual BatteryPort BatteryPort
+    public virtual GenericLogicalPort BatteryPort
     {
-      get { return PortListPP.Find(p => p.StaticPosition == 2) as BatteryPort; }
+      get { return PortListPP.Find(p => p.StaticPosition == 2) as GenericLogicalPort; }
     }
 
     [Browsable(false)]
