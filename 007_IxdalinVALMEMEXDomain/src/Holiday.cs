@@ -1106,18 +1106,11 @@ namespace Ixdalin.VALMEMEX.Domain
 		public virtual DateTime GetNextOccurence()
 		{
 			DateTime dt = new DateTime();
-			// The date is computed only when the cached string is empty. Once NextOccurrence or
-			// this method has filled it, later calls return default(DateTime), not the cached
-			// date.
-			if (("" == m_NextOccurrence)
-				|| null == m_NextOccurrence)
-			{
-				//this is a special holiday so create a special day and use
-				//the next occurance date that it calculates
-				SpecialDay day = new SpecialDay(this);
-				dt = day.GetNextOccurrence();
-				m_NextOccurrence = dt.ToShortDateString();
-			}
+			//this is a special holiday so create a special day and use
+			//the next occurance date that it calculates
+			SpecialDay day = new SpecialDay(this);
+			dt = day.GetNextOccurrence();
+			m_NextOccurrence = dt.ToShortDateString();
 			return dt;
 		} //end of method GetNextOccurence
 

@@ -205,6 +205,17 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.Equal(new DateTime(2029, 12, 25), holiday.AllDates[0]);
         }
 
+        /// <summary>Job 14: a holiday sent to the panel after the Properties pane showed its next date sends that date.</summary>
+        [Fact]
+        public void AHolidayShownBeforeItIsSentSendsItsNextDate()
+        {
+            MapSecurityPanel panel = NewPanel();
+            Holiday holiday = new Holiday("[New Year]", panel, null, Ixdalin.MAP.Core.HolidayFrequencyTypes.Yearly, 1, new DateTime(2026, 1, 1),
+                WeekdayTypes.Any, new DateTime(2026, 1, 1), new DateTime(2099, 12, 31));
+            string shown = holiday.NextOccurrence;
+            Assert.Equal(shown, Ixdalin.VALMEMEX.Application.PanelHelper.CreateHoliday(holiday).DateInThisYear.ToShortDateString());
+        }
+
         /// <summary>Jobs 12-14: the Properties rows, List Management headers and drop-down members read as texts, not as code names.</summary>
         [Fact]
         public void PropertyRowsAndDropDownMembersShowPlainTexts()
