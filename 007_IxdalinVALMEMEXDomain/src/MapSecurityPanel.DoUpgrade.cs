@@ -787,11 +787,11 @@ namespace Ixdalin.VALMEMEX.Domain
 					TimeZoneTypes oldTimeZone = ValmemexSession.CurrentPanel.TimeZone;
 					// This default applies to every old zone outside the mapped range.
 					TimeZoneTypesNew newTimeZone = TimeZoneTypesNew.UTC_p_1_00_1; // Default timezone
-					// Only old zones from UTC_p_1_00_1 to UTC_p_12_00_1 go through
-					// TimezoneMapping. Any other value, including a western offset, falls back to
+					// Only old zones from US_Eastern to Asia_Kolkata go through
+					// TimezoneMapping. Any other value falls back to
 					// the UTC_p_1_00_1 default. The old TimeZone value is kept, and only
 					// TimeZoneNew is written.
-					if (oldTimeZone >= TimeZoneTypes.UTC_p_1_00_1 && oldTimeZone <= TimeZoneTypes.UTC_p_12_00_1)
+					if (oldTimeZone >= TimeZoneTypes.US_Eastern && oldTimeZone <= TimeZoneTypes.Asia_Kolkata)
 					{
 						newTimeZone = TimezoneMapping(oldTimeZone);
 					}

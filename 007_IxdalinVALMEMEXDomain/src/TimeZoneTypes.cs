@@ -31,10 +31,6 @@ namespace Ixdalin.VALMEMEX.Domain
         /// </summary>
         Asia_Almaty = 20,
         Asia_Bishkek = 21,
-        Asia_Kolkata = 22,
-
-        // Names that lines written for other versions compare against; no value of this version has them.
-        UTC_p_1_00_1 = -1,
-        UTC_p_12_00_1 = -2
+        Asia_Kolkata = 22
     }
 }

@@ -216,6 +216,17 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
             Assert.Equal(shown, Ixdalin.VALMEMEX.Application.PanelHelper.CreateHoliday(holiday).DateInThisYear.ToShortDateString());
         }
 
+        /// <summary>Job 10: a stored configuration upgraded on opening keeps its time zone's offset in the new zone list.</summary>
+        [Fact]
+        public void AnUpgradedPanelTakesTheNewZoneOfItsOldTimeZone()
+        {
+            MapSecurityPanel panel = NewPanel();
+            panel.TimeZone = TimeZoneTypes.Asia_Almaty;
+            panel.PanelUpgradeVersion = 25;
+            panel.DoUpgrade();
+            Assert.Equal(TimeZoneTypesNew.UTC_p_6_00_1, panel.TimeZoneNew);
+        }
+
         /// <summary>Jobs 12-14: the Properties rows, List Management headers and drop-down members read as texts, not as code names.</summary>
         [Fact]
         public void PropertyRowsAndDropDownMembersShowPlainTexts()
