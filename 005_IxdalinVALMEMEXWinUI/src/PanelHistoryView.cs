@@ -271,11 +271,17 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {
                             m_Logger.InfoFormat("Start LoadPanelEvents");
                         }
-                        m_GridGroupingControl.TopLevelGroupOptions.CaptionText = Program.ResourceManager.GetString("PanelEventsLoadingGroupCaptionText");
-                        // Reuses the list already bound to the grid, so a reload only appends
-                        // newer events. After Clear the DataSource is null, so a fresh list is
-                        // started.
-                        var panelEvents = (m_GridGroupingControl.DataSource as List<PanelEvent>) ?? new List<PanelEvent>();
+                        // The grid belongs to the UI thread, so its caption and list are reached
+                        // there.
+                        Func<List<PanelEvent>> startLoading = () =>
+                        {
+                            m_GridGroupingControl.TopLevelGroupOptions.CaptionText = Program.ResourceManager.GetString("PanelEventsLoadingGroupCaptionText");
+                            // Reuses the list already bound to the grid, so a reload only appends
+                            // newer events. After Clear the DataSource is null, so a fresh list is
+                            // started.
+                            return (m_GridGroupingControl.DataSource as List<PanelEvent>) ?? new List<PanelEvent>();
+                        };
+                        var panelEvents = InvokeRequired ? (List<PanelEvent>)Invoke(startLoading) : startLoading();
                         if (ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.PanelPersisted)
                         {
                             using (ISession session = NHibernateSessionManager.Instance.GetNewSession())

@@ -4,11 +4,13 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Ixdalin.Utilities;
 using Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Win.UI;
+using Syncfusion.Windows.Forms.Grid.Grouping;
 using Xunit;
 
 namespace Ixdalin.VALMEMEX.Tests.Jobs
@@ -316,6 +318,32 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                 }
                 ListBox areas = page.Controls.OfType<ListBox>().Single();
                 Assert.True(Math.Abs(areas.ForeColor.GetBrightness() - areas.BackColor.GetBrightness()) > 0.5f);
+            }
+        }
+
+        /// <summary>History › Refresh (PanelHistoryView.OnRefreshClick → LoadPanelEvents): the load thread leaves the grid to the thread that owns it.</summary>
+        [Fact]
+        public void HistoryRefreshChangesTheGridOnItsOwnThread()
+        {
+            CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            using (PanelHistoryView view = new PanelHistoryView())
+            {
+                Assert.NotEqual(IntPtr.Zero, view.Handle);
+                var grid = (GridGroupingControl)typeof(PanelHistoryView).GetField("m_GridGroupingControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                var threads = new List<Thread>();
+                foreach (Control control in grid.Controls)
+                    control.TextChanged += delegate { lock (threads) threads.Add(Thread.CurrentThread); };
+                view.LoadPanelEvents();
+                // the grid is given the loaded list in place of the designer's binding source
+                for (DateTime end = DateTime.Now.AddSeconds(30); !(grid.DataSource is List<PanelEvent>) && DateTime.Now < end; Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.IsType<List<PanelEvent>>(grid.DataSource);
+                lock (threads)
+                {
+                    Assert.NotEmpty(threads);
+                    Assert.All(threads, thread => Assert.Same(Thread.CurrentThread, thread));
+                }
             }
         }
 
