@@ -139,18 +139,18 @@ namespace Ixdalin.VALMEMEX.Win.UI
             TreeNode ipcomNode = null;
             if (ipReceiver != null)
             {
-                // When the LPR tree is missing or has no selection, ipcomNode stays null and the
-                // list update after this block dereferences it.
+                // When the LPR tree is missing or has no selection, there is no node to add the
+                // receiver under, and null is returned.
                 if (m_LPRTreeView != null && m_LPRTreeView.SelectedNode != null)
                 {
                     ipcomNode = m_LPRTreeView.SelectedNode;
                     if (ipcomNode.Tag is IPReceiver)
                         ipcomNode = ipcomNode.Parent;
                     node = AppendIPReceivers(ipReceiver, ipcomNode);
-                }
 
-                (ipcomNode.Tag as List<IPReceiver>).Add(ipReceiver);
-                ipcomNode.ExpandAll();
+                    (ipcomNode.Tag as List<IPReceiver>).Add(ipReceiver);
+                    ipcomNode.ExpandAll();
+                }
             }
             return (node);
         }

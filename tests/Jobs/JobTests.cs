@@ -177,6 +177,24 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.NotEqual(receiver.Name, panel.GenerateNewIPReceiverName("IP Receiver"));
         }
 
+        /// <summary>Job 15: Create IP receiver while the Events Manager tree has no node selected (SolutionExplorerView.AddIPReceiver): no node is made and the receiver stays in the panel.</summary>
+        [Fact]
+        public void IPReceiverIsCreatedWithNoEventsTreeSelection()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            IPReceiver receiver = new IPReceiver(panel.GenerateNewIPReceiverName("IP Receiver"));
+            panel.IPCommunicator.AddIPReceiver(receiver, true);
+            using (SolutionExplorerView view = new SolutionExplorerView { ImageList = new ImageList() })
+            {
+                for (int i = 0; i < 7; i++)
+                    view.ImageList.Images.Add(new System.Drawing.Bitmap(1, 1));
+                view.LoadPanel(panel);
+                Assert.Null(view.AddIPReceiver(receiver));
+            }
+            Assert.Contains(receiver, panel.IPCommunicator.IPReceiverListPP);
+        }
+
         /// <summary>Job 16: gateway node › Generate MID File (SolutionExplorerView.EventArgsClipboardAndMIDFile.cs OnMIDFileGenerateClick, stub gateway).</summary>
         [Fact]
         public void MidFileListsTheDevicesOfAStub()
