@@ -205,11 +205,15 @@ namespace Ixdalin.VALMEMEX.Win.UI
             m_DuressPinLabel.Visible = isDuressPinVisible && ValmemexSession.CurrentPanel.DuressPinOffset != 0;
             m_DuressPinTextBox.Visible = isDuressPinVisible && ValmemexSession.CurrentPanel.DuressPinOffset != 0;
 
+            bool isInstaller = this.UserType == UserTypes.Installer ||
+                this.UserType == UserTypes.NonDefaultInstaller ||
+                this.UserType == UserTypes.TemporaryInstaller ||
+                this.UserType == UserTypes.OneTimeInstaller;
             string userDescription = string.Format("[{0} {1}]", Program.ResourceManager.GetString("User"), m_UserId);
             string installerDescription = string.Format("[{0} {1}]", Program.ResourceManager.GetString("Installer"), m_UserId);
             // Swaps only the generated "[User n]" and "[Installer n]" placeholders, so a last name
             // the operator typed is never overwritten.
-            if (isDuressPinVisible)
+            if (!isInstaller)
             {
                 if (m_LastNameTextBox.Text == installerDescription)
                 {

@@ -134,6 +134,24 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.DoesNotContain(device, area.DeviceList);
         }
 
+        /// <summary>Job 13: Access Manager › Users › Create (MainWinForm.ProfilesAndUsers CreateUser → RequiredUserInformationForm): a keypad user keeps the "[User n]" last name.</summary>
+        [Fact]
+        public void ANewKeypadUserKeepsTheUserLastName()
+        {
+            CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            using (RequiredUserInformationForm form = new RequiredUserInformationForm())
+            {
+                form.UserId = 6;
+                form.LastName = string.Format("[{0} {1}]", Program.ResourceManager.GetString("User"), form.UserId);
+                string lastName = form.LastName;
+                // the first type in the list after the empty entry
+                ((ComboBox)form.Controls["m_UserTypeComboBox"]).SelectedIndex = 1;
+                Assert.Equal(Ixdalin.MAP.Core.UserTypes.KeypadCode, form.UserType);
+                Assert.Equal(lastName, form.LastName);
+            }
+        }
+
         /// <summary>Job 14: Schedule Manager › Create permission set, day model, time model, holiday (MainWinForm.DeviceReferencesPasteAndDeleteArea, MainWinForm.OperationSetsAndTimeModels).</summary>
         [Fact]
         public void PermissionSetDayModelTimeModelAndHolidayJoinThePanel()
