@@ -34,6 +34,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
         #endregion Constants
         #region Fields
         public event CreateLSPointTypesHandler CreateLSPointTypes;
+        private PopupMenu m_NavigationPaneContextMenuProvider;
         #endregion Fields
         
         #region Constructor
@@ -63,9 +64,14 @@ namespace Ixdalin.VALMEMEX.Win.UI
             // after the control is displayed, it also needs to be in the Click handler.
             m_MainGroupBar.NavigationPaneDropDownClick += delegate(Object sender, NavigationPaneDropDownClickEventArgs args)
                 {
-                    // A new Popup handler is attached on every drop-down click; the provider's
-                    // menu is rebuilt here because the drop-down items only exist once it is
-                    // shown.
+                    // The Popup handler is attached once to each provider, as a later drop-down
+                    // click can hand the same provider again; the provider's menu is rebuilt there
+                    // because the drop-down items only exist once it is shown.
+                    if (args.ContextMenuProvider == m_NavigationPaneContextMenuProvider)
+                    {
+                        return;
+                    }
+                    m_NavigationPaneContextMenuProvider = args.ContextMenuProvider;
                     args.ContextMenuProvider.Popup += delegate(Object sender2, EventArgs e2)
                     {
                         PopupMenu contextMenu = sender2 as PopupMenu;
@@ -81,6 +87,12 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         // ends, which keeps the enumeration valid.
                         foreach (BarItem dropDownItem in (IEnumerable)contextMenu.ParentBarItem.Items)
                         {
+                            // A default item hidden by an earlier popup, and its replacement
+                            // (which holds it in Tag), are already in place.
+                            if (!dropDownItem.Visible || dropDownItem.Tag is BarItem)
+                            {
+                                continue;
+                            }
                             bool doReplaceItem = true;
                             string text = string.Empty;
 

@@ -11,6 +11,8 @@ using Ixdalin.Utilities.Reflection;
 using Ixdalin.VALMEMEX.Domain;
 using Ixdalin.VALMEMEX.Win.UI;
 using Syncfusion.Windows.Forms.Grid.Grouping;
+using Syncfusion.Windows.Forms.Tools;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Xunit;
 
 namespace Ixdalin.VALMEMEX.Tests.Jobs
@@ -84,6 +86,28 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
                 view.LoadPanel(opened);
                 Assert.NotSame(device, view.SelectedNode.Tag);
                 Assert.NotNull(view.SelectedNode.TreeView);
+            }
+        }
+
+        /// <summary>Panel Explorer › » (SolutionExplorerView's navigation drop-down) opened twice on the same menu: the menu keeps one Popup handler and its More and Fewer entries show once.</summary>
+        [Fact]
+        public void TheNavigationDropDownOpenedTwiceShowsEachEntryOnce()
+        {
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            using (SolutionExplorerView view = new SolutionExplorerView())
+            {
+                GroupBar groupBar = (GroupBar)typeof(SolutionExplorerView).GetField("m_MainGroupBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                var dropDownClick = (NavigationPaneDropDownClickEventHandler)typeof(GroupBar).GetField("NavigationPaneDropDownClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(groupBar);
+                PopupMenu menu = new PopupMenu();
+                menu.ParentBarItem.Items.AddRange(new BarItem[] { new BarItem("More") { ImageIndex = 0 }, new BarItem("Fewer") { ImageIndex = 1 }, new ParentBarItem("Pick") });
+                for (int i = 0; i < 2; i++)
+                {
+                    dropDownClick(groupBar, new NavigationPaneDropDownClickEventArgs(menu));
+                    var popup = (EventHandler)typeof(PopupMenu).GetField("Popup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+                    Assert.Single(popup.GetInvocationList());
+                    popup(menu, EventArgs.Empty);
+                    Assert.Equal(new[] { 0, 1, -1 }, menu.ParentBarItem.Items.Cast<BarItem>().Where(item => item.Visible).Select(item => item.ImageIndex));
+                }
             }
         }
 
