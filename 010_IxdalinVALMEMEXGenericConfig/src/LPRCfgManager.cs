@@ -1227,15 +1227,21 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 else if (configPackage.Name == INRERNAL_MAIN_POWER_FAILURE)
                 {
                     // Internal mains failure mirrors the IsReported value of "Main Power Failure"
-                    // on firmware 1.3 PLM4 or later or when offline. Both packages are assumed to
-                    // be present.
+                    // on firmware 1.3 PLM4 or later or when offline. An unlogged "Main Power
+                    // Failure" has its package removed, and a missing package counts as not
+                    // reported.
                     if ((int)(ValmemexSession.CurrentPanel.PanelFirmwareVersionType) >= (int)(PanelFirmwareVersionTypes.PanelFirmwareVersion_1_3_PLM4) || !ValmemexSession.Connected)
                     {
                         ConfigPackage tempPackage = lprPackage.GetConfigPackage("LoggingEvent", "Main Power Failure");
 
-                        var tempConfigItem = tempPackage.GetConfigItem("IsReported");
+                        if (tempPackage != null)
+                        {
+                            var tempConfigItem = tempPackage.GetConfigItem("IsReported");
 
-                        configPackage.GetConfigItem("IsReported").Value = tempConfigItem.Value;
+                            configPackage.GetConfigItem("IsReported").Value = tempConfigItem.Value;
+                        }
+                        else
+                            configPackage.GetConfigItem("IsReported").Value = String.Format(m_YesNoFormatter, "{0:YES/NO}", false);
                     }
                 }
                 else if (configPackage.Name == AMOK_NON_SILENT_ALARM)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Ixdalin.MAP.Core;
 using Ixdalin.Utilities.Cryptography;
@@ -11,8 +12,10 @@ namespace Ixdalin.VALMEMEX.Tests.Config
 {
     /// <summary>
     /// A panel built through the domain, written by the config managers into the files a panel
-    /// receives (sending a configuration).
+    /// receives (sending a configuration). Run alone: the LPR writer reads ValmemexSession.CurrentPanel,
+    /// which other tests set too.
     /// </summary>
+    [Collection("Current panel")]
     public class PanelConfigFilesTests
     {
         [Fact]
@@ -77,6 +80,27 @@ namespace Ixdalin.VALMEMEX.Tests.Config
             LDCfgManager.WriteConfigFile(panel, folder, "1.0.0", "1.0.0", "1.0.0", "1.0.0", new Version(1, 0));
             Assert.NotNull(Load(folder, LDCfgManager.OutputFile).SelectSingleNode(
                 "//Config_Package[@Type='BehaviorItem' and @Name='Hold-up']//Config_Item[@Item='Trigger' and @Value='T_ALARM_HOLD_UP']"));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void LprFileIsWrittenWhenTheMainPowerFailureEventIsUnlogged()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            panel.EventGroupsList.SelectMany(g => g.AllEventPP).First(e => e.LoggingEventType == LoggingEventTypes.MainPowerFailure).IsLogged = false;
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string input = Path.Combine(folder, "lpr_in.xml");
+            File.WriteAllText(input, "<GS_Config_File><Config_Package Type=\"LPR\" Name=\"Logging/Printing/Reporting\">" +
+                "<Config_Package Type=\"LoggingEvent\" Name=\"Main Power Failure\"><Config_Item Item=\"IsReported\" Value=\"YES\"/></Config_Package>" +
+                "<Config_Package Type=\"LoggingEvent\" Name=\"Internal Main Power Failure\"><Config_Item Item=\"IsReported\" Value=\"YES\"/></Config_Package>" +
+                "</Config_Package></GS_Config_File>");
+            LPRCfgManager.WriteConfigFile(panel, folder, new Version(1, 0), input);
+            XmlDocument lpr = Load(folder, LPRCfgManager.OutputFile);
+            Assert.Null(lpr.SelectSingleNode("//Config_Package[@Name='Main Power Failure']"));
+            // the internal mains failure mirrors the unlogged, so unreported, main power failure
+            Assert.Equal("NO", lpr.SelectSingleNode("//Config_Package[@Name='Internal Main Power Failure']/Config_Item[@Item='IsReported']/@Value").Value);
             Directory.Delete(folder, true);
         }
 
