@@ -232,10 +232,9 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                     areaList.AddItem(new ConfigItem("Area", area.Name));
                 }
                 eachAreaTimeModel.AddItem(areaList);
-                // Spaces are stripped from the time model's ToString text, so this value will not
-                // match the spaced Name written under TimeModels. Anything that matches the two
-                // must strip spaces from both sides the same way.
-                eachAreaTimeModel.AddItem(new ConfigItem("TimeModel", areaTimeModel.TimeModel != null ? areaTimeModel.TimeModel.ToString().Replace(" ", "") : "null"));
+                // The time model is referenced by name and must match an entry written under
+                // TimeModels.
+                eachAreaTimeModel.AddItem(new ConfigItem("TimeModel", areaTimeModel.TimeModel != null ? areaTimeModel.TimeModel.ToString() : "null"));
 
                 areaandTimeModels.AddItem(eachAreaTimeModel);
             }

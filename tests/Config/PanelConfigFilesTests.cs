@@ -55,6 +55,22 @@ namespace Ixdalin.VALMEMEX.Tests.Config
         }
 
         [Fact]
+        public void AreaTimeModelReferencesItsTimeModelByTheNameWrittenUnderTimeModels()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            ValmemexSession.CurrentPanel = panel;
+            TimeModel officeHours = new TimeModel("Office hours", panel);
+            new AreaTimeModel("Day staff", panel, panel.OperationSetListPP[0], null, null, null, officeHours);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            UserCfgManager.WriteConfigFile(panel, folder, new Version(1, 0));
+            XmlDocument users = Load(folder, UserCfgManager.OutputFile);
+            string reference = users.SelectSingleNode("//Config_Package[@Name='Day staff']/Config_Item[@Item='TimeModel']/@Value").Value;
+            Assert.NotNull(users.SelectSingleNode("//Config_Package[@Name='TimeModels']/Config_Package[@Name='" + reference + "']"));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AreaFileIsWrittenWithACustomPointTypeAndNoBehaviourProfile()
         {
             MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
