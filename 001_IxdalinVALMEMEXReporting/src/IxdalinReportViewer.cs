@@ -306,11 +306,11 @@ namespace Ixdalin.VALMEMEX.Reporting
                 new Thread(() =>
                 {
                     // A total of "1+" means the page count is not yet known, so the loop keeps
-                    // refreshing until the hidden bar shows a final count. Any other text needs
-                    // just one short wait before it is read.
+                    // refreshing until the hidden bar shows a final count or the viewer is closed.
+                    // Any other text needs just one short wait before it is read.
                     if (m_HiddenStatusBar.Panels[1].Text.Split(':')[1].Trim() == "1+")
                     {
-                        while (m_HiddenStatusBar.Panels[1].Text.Split(':')[1].Trim() == "1+")
+                        while (this.IsHandleCreated && m_HiddenStatusBar.Panels[1].Text.Split(':')[1].Trim() == "1+")
                         {
                             this.RefreshStatusBar();
                         }
@@ -320,7 +320,7 @@ namespace Ixdalin.VALMEMEX.Reporting
                         System.Threading.Thread.Sleep(10);
                         this.RefreshStatusBar();
                     }
-                }).Start();
+                }) { IsBackground = true }.Start();
             }
             else
             {
@@ -335,12 +335,20 @@ namespace Ixdalin.VALMEMEX.Reporting
         private void RefreshStatusBar()
         {
             // The background thread reaches this method, so the work is marshalled to the UI
-            // thread before any control is touched.
+            // thread before any control is touched. A viewer closed meanwhile has no window left
+            // and is not refreshed.
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(this.RefreshStatusBar));
+                try
+                {
+                    this.Invoke(new MethodInvoker(this.RefreshStatusBar));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The viewer's window was destroyed before or while the call waited for it.
+                }
             }
-            else
+            else if (this.IsHandleCreated)
             {
                 // Each hidden panel text is taken to have the form "label: value", and the part
                 // after the first colon is used. Text without a colon throws here.

@@ -120,5 +120,27 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
                 form.Close();
             }
         }
+
+        /// <summary>
+        /// A viewer closed while its report's page count is not yet final ("1+" pages, which the viewer
+        /// polls for on a thread of its own) closes without error.
+        /// </summary>
+        [Fact]
+        public void ViewerClosedBeforeItsPageCountIsFinalClosesCleanly()
+        {
+            ReportViewerForm form = new ReportViewerForm();
+            IxdalinReportViewer viewer = All(form).OfType<IxdalinReportViewer>().Single();
+            // the viewer's own status bar, which it reads the page count from
+            StatusBar pageCount = viewer.Controls.OfType<StatusBar>().First();
+            pageCount.Panels[1].Text = "Total Page No.: 1+";
+            Show(form);
+            form.Close();
+            for (int i = 0; i < 30; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(viewer.IsDisposed);
+        }
     }
 }
