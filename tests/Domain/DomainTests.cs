@@ -10,8 +10,10 @@ namespace Ixdalin.VALMEMEX.Tests.Domain
 {
     /// <summary>
     /// Editing hardware, areas and users of a new panel (jobs 9, 12, 13) and the rules that keep a
-    /// configuration valid (job 17), through the domain classes as the program uses them.
+    /// configuration valid (job 17), through the domain classes as the program uses them. Run alone:
+    /// the upgrade and the holiday send read ValmemexSession.CurrentPanel, which other tests set too.
     /// </summary>
+    [Collection("Current panel")]
     public class PanelTests
     {
         private static MapSecurityPanel NewPanel()
