@@ -245,7 +245,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                             m_ConnectToolStripButton.Enabled = currentPanel.IsEditable &&
                                 ValmemexSession.Operator.CanConnectToPanel();
                             if (!LoadCurrentPanel())
+                            {
+                                this.Cursor = Cursors.Default;
                                 return;
+                            }
 
                             // The account moves to the top of the recent list whether it was
                             // opened editable or read-only.

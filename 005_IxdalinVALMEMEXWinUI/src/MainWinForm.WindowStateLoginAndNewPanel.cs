@@ -398,8 +398,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
 
         /// <summary>
-        /// Returns false only when a failure was reported to the monitoring system and the
-        /// application was asked to exit; the caller then stops.
+        /// Returns false when the load failed: the failure was shown to the user, or, when started
+        /// by the monitoring system, reported to it and the application was asked to exit; the
+        /// caller then stops.
         /// </summary>
         bool LoadCurrentPanel()
         {
@@ -482,6 +483,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                     System.Windows.Forms.Application.Exit();
                     return false;
                 }
+                if (m_Logger.IsErrorEnabled)
+                    m_Logger.Error("Error in LoadCurrentPanel", Ex);
+                ShowMessageBox(Ex.Message, Program.ResourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             return true;
         }
