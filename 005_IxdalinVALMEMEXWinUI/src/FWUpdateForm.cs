@@ -548,12 +548,17 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
 
         /// <summary>
-        /// Blocks the close while bUnloadForm is false, which happens only when the user declines
-        /// to cancel a running update. Otherwise the state machine's memory is released before the
-        /// form goes.
+        /// A close of a running update that did not come through an answered Cancel (the title-bar
+        /// close box) first asks as Cancel does. Blocks the close while bUnloadForm is false, which
+        /// happens only when the user declines to cancel a running update. Otherwise the state
+        /// machine's memory is released before the form goes.
         /// </summary>
         private void FWUpdateForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (bUnloadForm && stateMachineStarted && !bFWUpdateDone && !fWUpdateStateMachine.CancelRequested)
+            {
+                m_CancelButton_Click(sender, e);
+            }
             if (bUnloadForm)
             {
                 if (fWUpdateStateMachine != null)
