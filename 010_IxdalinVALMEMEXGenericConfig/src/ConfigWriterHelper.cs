@@ -82,9 +82,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
           {
             Area sourceArea = area;
             
-            // Active User functions are split per keypad in the function's own list, not per area.
-            // This branch runs once for each area in areaList, so it adds one copy per keypad on
-            // every pass of the area loop.
+            // Active User functions are split per keypad in the function's own list, not per area,
+            // so this branch ends the area loop after its first pass.
             if ( outputFunction.FunctionType == OutputFunctionType.UserActiveFunctionType )
             {
               UserSpecificOutputFunction curOutputFunction = outputFunction as UserSpecificOutputFunction;
@@ -110,7 +109,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                 explodedOutputFunction.Guid = curOutputFunction.Guid;
                 explodedOutputFunctions.Add(explodedOutputFunction);
               }
-
+              break;
             }
             else if ( outputFunction.FunctionType == OutputFunctionType.InternalProgramArmedFunctionType )
             {
@@ -120,7 +119,8 @@ namespace Ixdalin.VALMEMEX.GenericConfig
 
               // One copy is made for each internal program whose flag is set, and only that index
               // is set on the copy. For example, flags true,false,true give two copies, with index
-              // 0 set on one and index 2 set on the other.
+              // 0 set on one and index 2 set on the other. The copies are not per area, so this
+              // branch too ends the area loop after its first pass.
               for (int i = 0; i < ipsof.InternalPrograms.InternalProgram.Length; i++)
               {
                 if (ipsof.InternalPrograms.InternalProgram[i] == true)
@@ -141,6 +141,7 @@ namespace Ixdalin.VALMEMEX.GenericConfig
                   explodedOutputFunctions.Add(explodedOutputFunction);
                 }
               }
+              break;
             }
                 else if ((ValmemexSession.CurrentPanel.PanelFirmwareVersionType >= PanelFirmwareVersionTypes.v3_01 || ValmemexSession.Connected == false) &&
                 ((outputFunction.FunctionType == OutputFunctionType.HoldUpAlarmFunctionType) ||

@@ -99,6 +99,21 @@ namespace Ixdalin.VALMEMEX.Tests.Config
             Directory.Delete(folder, true);
         }
 
+        /// <summary>ConfigWriterHelper.ExplodeOutputFunctionsKeypad in keypad scope (LDCfgManager's keypad outputs), for a keypad with two areas.</summary>
+        [Fact]
+        public void KeypadScopeMakesOneActiveUserCopyPerKeypadAndOneInternalProgramCopyPerProgram()
+        {
+            MapSecurityPanel panel = MapSecurityPanelFactory.MakePanel(MapSecurityPanelFactory.PanelType.WithEmptyLeafPorts, "Test panel");
+            SystemKeypadDevice keypad = panel.DeviceList.OfType<SystemKeypadDevice>().First();
+            keypad.AddAreaToScope(new Level2Area("[Lobby]", panel));
+            UserSpecificOutputFunction user = (UserSpecificOutputFunction)OutputFunctionFactory.Make(OutputFunctionType.UserActiveFunctionType, OutputFunctionScopeTypes.UserSpecific);
+            user.SystemKeypadDeviceList.Add(keypad);
+            IPSpecificOutputFunction program = (IPSpecificOutputFunction)OutputFunctionFactory.Make(OutputFunctionType.InternalProgramArmedFunctionType, OutputFunctionScopeTypes.InternalProgramSpecific);
+            program.InternalPrograms.InternalProgram[0] = true;
+            Assert.Equal(new[] { OutputFunctionType.UserActiveFunctionType, OutputFunctionType.InternalProgramArmedFunctionType },
+                ConfigWriterHelper.ExplodeOutputFunctionsKeypad(new OutputFunction[] { user, program }, keypad, true).Select(f => f.FunctionType));
+        }
+
         [Fact]
         public void LprFileIsWrittenWhenTheMainPowerFailureEventIsUnlogged()
         {
