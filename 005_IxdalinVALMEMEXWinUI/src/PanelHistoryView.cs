@@ -284,23 +284,35 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         var panelEvents = InvokeRequired ? (List<PanelEvent>)Invoke(startLoading) : startLoading();
                         if (ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.PanelPersisted)
                         {
-                            using (ISession session = NHibernateSessionManager.Instance.GetNewSession())
+                            try
                             {
-                                var dao = new NHibernateDaoFactory().GetPanelEventDao();
-
-                                // load a page of data at a time
-                                var newPanelEvents = dao.GetOnePanelsEventsAfterPanelEventId(session, ValmemexSession.CurrentPanel, m_LastPanelEventId);
-                                foreach (var panelEvent in newPanelEvents)
+                                using (ISession session = NHibernateSessionManager.Instance.GetNewSession())
                                 {
-                                    panelEvents.Add(panelEvent);
-                                    // Tracks the highest id seen, so the next call asks only for
-                                    // events after it. A value of -1 means loading starts from the
-                                    // beginning.
-                                    if (panelEvent.PanelEventId > m_LastPanelEventId)
+                                    var dao = new NHibernateDaoFactory().GetPanelEventDao();
+
+                                    // load a page of data at a time
+                                    var newPanelEvents = dao.GetOnePanelsEventsAfterPanelEventId(session, ValmemexSession.CurrentPanel, m_LastPanelEventId);
+                                    foreach (var panelEvent in newPanelEvents)
                                     {
-                                        m_LastPanelEventId = panelEvent.PanelEventId;
-                                    }
-                                };
+                                        panelEvents.Add(panelEvent);
+                                        // Tracks the highest id seen, so the next call asks only for
+                                        // events after it. A value of -1 means loading starts from the
+                                        // beginning.
+                                        if (panelEvent.PanelEventId > m_LastPanelEventId)
+                                        {
+                                            m_LastPanelEventId = panelEvent.PanelEventId;
+                                        }
+                                    };
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                // A failed read leaves the grid with the events it had.
+                                if (m_Logger.IsErrorEnabled)
+                                {
+                                    m_Logger.Error("Error loading panel events", ex);
+                                }
+                                ShowMessageBox(Program.ResourceManager.GetString("PanelHistoryDatabaseErrorText"), Program.ResourceManager.GetString("DatabaseErrorCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                         SetGridDataSource(panelEvents);
