@@ -250,8 +250,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
         /// </summary>
         public void Clear()
         {
-            // Resetting to -1 makes the next load fetch every event again into a new list.
+            // Resetting to -1 makes the next load fetch every event again into a new list. The
+            // count makes a load that is running now drop what it reads.
             m_LastPanelEventId = -1;
+            m_ClearCount++;
             m_GridGroupingControl.DataSource = null;
         }
 
@@ -273,8 +275,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         }
                         // The grid belongs to the UI thread, so its caption and list are reached
                         // there.
+                        int clearCount = 0;
                         Func<List<PanelEvent>> startLoading = () =>
                         {
+                            clearCount = m_ClearCount;
                             m_GridGroupingControl.TopLevelGroupOptions.CaptionText = Program.ResourceManager.GetString("PanelEventsLoadingGroupCaptionText");
                             // Reuses the list already bound to the grid, so a reload only appends
                             // newer events. After Clear the DataSource is null, so a fresh list is
@@ -315,7 +319,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                                 ShowMessageBox(Program.ResourceManager.GetString("PanelHistoryDatabaseErrorText"), Program.ResourceManager.GetString("DatabaseErrorCaption"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
-                        SetGridDataSource(panelEvents);
+                        SetGridDataSource(panelEvents, clearCount);
                         if (m_Logger.IsInfoEnabled)
                         {
                             m_Logger.InfoFormat("End LoadPanelEvents");
@@ -327,17 +331,24 @@ namespace Ixdalin.VALMEMEX.Win.UI
             t.Start();
         }
 
-        private delegate void SetGridDataSourceHandler(List<PanelEvent> panelEvents);
-        private void SetGridDataSource(List<PanelEvent> panelEvents)
+        private delegate void SetGridDataSourceHandler(List<PanelEvent> panelEvents, int clearCount);
+        private void SetGridDataSource(List<PanelEvent> panelEvents, int clearCount)
         {
             if (InvokeRequired)
             {
                 // Marshals to the UI thread, because LoadPanelEvents calls this from a worker
                 // thread.
-                Invoke(new SetGridDataSourceHandler(SetGridDataSource), new object[] { panelEvents });
+                Invoke(new SetGridDataSourceHandler(SetGridDataSource), new object[] { panelEvents, clearCount });
             }
             else
             {
+                if (clearCount != m_ClearCount)
+                {
+                    // Clear was called while this load ran: what it read is dropped, and the next
+                    // load starts from the first event again.
+                    panelEvents = null;
+                    m_LastPanelEventId = -1;
+                }
                 // reset the rowheight back
                 m_GridGroupingControl.TableOptions.RecordRowHeight = 18;
 
@@ -413,5 +424,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
         }
         private object m_Lock = new object();
         private int m_LastPanelEventId = -1;
+        private int m_ClearCount;
     }
 }

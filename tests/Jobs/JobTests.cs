@@ -407,6 +407,40 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>History › Refresh, then a panel's Close (PanelHistoryView.Clear) while the load runs: the grid stays cleared.</summary>
+        [Fact]
+        public void HistoryClearWhileLoadingIsKept()
+        {
+            CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            using (PanelHistoryView view = new PanelHistoryView())
+            {
+                GridGroupingControl grid = HistoryGrid(view);
+                RefreshHistory(view, grid, view.Clear);
+                Assert.Null(grid.DataSource);
+            }
+        }
+
+        /// <summary>The History pane's grid, its handle made so that the load thread reaches it through Invoke.</summary>
+        private static GridGroupingControl HistoryGrid(PanelHistoryView view)
+        {
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            Assert.NotEqual(IntPtr.Zero, view.Handle);
+            return (GridGroupingControl)typeof(PanelHistoryView).GetField("m_GridGroupingControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+        }
+
+        /// <summary>Runs History › Refresh until the grid's caption has shown loading and back; whileLoading runs once it shows loading.</summary>
+        private static void RefreshHistory(PanelHistoryView view, GridGroupingControl grid, MethodInvoker whileLoading)
+        {
+            string loading = Program.ResourceManager.GetString("PanelEventsLoadingGroupCaptionText");
+            bool started = false;
+            foreach (Control control in grid.Controls)
+                control.TextChanged += delegate { if (!started && grid.TopLevelGroupOptions.CaptionText == loading) { started = true; whileLoading(); } };
+            view.LoadPanelEvents();
+            for (DateTime end = DateTime.Now.AddSeconds(30); !(started && grid.TopLevelGroupOptions.CaptionText != loading) && DateTime.Now < end; Thread.Sleep(10))
+                System.Windows.Forms.Application.DoEvents();
+            Assert.True(started);
+        }
+
         /// <summary>Types the text into the search form and presses its Search button.</summary>
         private static frmSearchFromName Search(string text)
         {
