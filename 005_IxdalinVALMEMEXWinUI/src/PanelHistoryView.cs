@@ -280,10 +280,10 @@ namespace Ixdalin.VALMEMEX.Win.UI
                         {
                             clearCount = m_ClearCount;
                             m_GridGroupingControl.TopLevelGroupOptions.CaptionText = Program.ResourceManager.GetString("PanelEventsLoadingGroupCaptionText");
-                            // Reuses the list already bound to the grid, so a reload only appends
-                            // newer events. After Clear the DataSource is null, so a fresh list is
-                            // started.
-                            return (m_GridGroupingControl.DataSource as List<PanelEvent>) ?? new List<PanelEvent>();
+                            // Copies the list already bound to the grid, so a reload only appends
+                            // newer events, and to a list that the grid does not show yet. After
+                            // Clear the DataSource is null, so a fresh list is started.
+                            return new List<PanelEvent>((m_GridGroupingControl.DataSource as List<PanelEvent>) ?? new List<PanelEvent>());
                         };
                         var panelEvents = InvokeRequired ? (List<PanelEvent>)Invoke(startLoading) : startLoading();
                         if (ValmemexSession.CurrentPanel != null && ValmemexSession.CurrentPanel.PanelPersisted)
@@ -353,8 +353,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 m_GridGroupingControl.TableOptions.RecordRowHeight = 18;
 
                 m_GridGroupingControl.TopLevelGroupOptions.CaptionText = string.Format(Program.ResourceManager.GetString("PanelEventsGroupCaptionText"), "{RecordCount}");
-                // Clearing first forces the grid to rebind even when the same list instance is
-                // passed again after an append.
                 m_GridGroupingControl.DataSource = null;
                 m_GridGroupingControl.DataSource = panelEvents;
             }

@@ -407,6 +407,22 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             }
         }
 
+        /// <summary>History › Refresh while the grid shows events (PanelHistoryView.LoadPanelEvents): the load thread fills a list of its own, not the one the grid shows.</summary>
+        [Fact]
+        public void HistoryRefreshLeavesTheShownListAlone()
+        {
+            CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
+            using (PanelHistoryView view = new PanelHistoryView())
+            {
+                GridGroupingControl grid = HistoryGrid(view);
+                var shown = new List<PanelEvent>();
+                grid.DataSource = shown;
+                RefreshHistory(view, grid, delegate { });
+                Assert.IsType<List<PanelEvent>>(grid.DataSource);
+                Assert.NotSame(shown, grid.DataSource);
+            }
+        }
+
         /// <summary>History › Refresh, then a panel's Close (PanelHistoryView.Clear) while the load runs: the grid stays cleared.</summary>
         [Fact]
         public void HistoryClearWhileLoadingIsKept()
