@@ -174,7 +174,17 @@ namespace Ixdalin.VALMEMEX.Reporting
                                             diskFileDestinationOptions.DiskFileName = dialog.FileName;
                                             report.ExportOptions.ExportDestinationType = ExportDestinationType.DiskFile;
                                             report.ExportOptions.ExportDestinationOptions = diskFileDestinationOptions;
-                                            report.Export();
+                                            try
+                                            {
+                                                report.Export();
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                this.Cursor = Cursors.Default;
+                                                new Domain.MessageBox().Show(this, ex.Message, GlobalizedResourceManager.GetString("ExportReportTitle"),
+                                                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                                                return;
+                                            }
                                             // The cursor is only restored after Export returns, so
                                             // it stays a wait cursor until the file is written.
                                             this.Cursor = Cursors.Default;

@@ -89,6 +89,47 @@ namespace Ixdalin.VALMEMEX.Tests.Reporting
             }
         }
 
+        /// <summary>IxdalinReportViewer's Export item, to a file held open elsewhere: the failure is shown, not the exported message, and the cursor is restored.</summary>
+        [Fact]
+        public void ExportToALockedFileShowsTheFailureAndRestoresTheCursor()
+        {
+            ReportViewerForm form = ShowPanelHistory(new MapSecurityPanel("Site A", DefaultSettingsSetTypes.Default), new List<PanelEvent>());
+            IxdalinReportViewer viewer = All(form).OfType<IxdalinReportViewer>().Single();
+            string fileName = Path.Combine(Path.GetTempPath(), "PanelHistoryReportTests.pdf");
+            List<string> shown = new List<string>();
+            try
+            {
+                using (new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // answers the save dialog with the file, its overwrite prompt and the viewer's message with OK
+                    answer.Tick += (sender, e) =>
+                    {
+                        Form open = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                        if (open is Ixdalin.VALMEMEX.Domain.MessageBox)
+                        {
+                            shown.Add(All(open).OfType<RichTextBox>().Single().Text.Trim());
+                            open.DialogResult = DialogResult.OK;
+                        }
+                        else if (open != null)
+                        {
+                            All(open).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown).ToList().ForEach(c => c.Text = fileName);
+                            open.BeginInvoke((MethodInvoker)open.AcceptButton.PerformClick);
+                        }
+                    };
+                    answer.Start();
+                    All(viewer).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(item => item.ImageIndex == 8).PerformClick();
+                }
+                Assert.NotEqual(GlobalizedResourceManager.GetString("ExportReportCompletedInfoText"), Assert.Single(shown));
+                Assert.Equal(Cursors.Default, viewer.Cursor);
+            }
+            finally
+            {
+                form.Close();
+                File.Delete(fileName);
+            }
+        }
+
         /// <summary>
         /// The panel details report of the object selected in the properties (MainWinForm.ShowReports.cs
         /// ShowPanelDetailsReport): one row for each property the grid shows, in the object's section.
