@@ -247,9 +247,9 @@ namespace Ixdalin.VALMEMEX.Win.UI
 
         /// <summary>
         /// Writes a header and then one tab-separated line per device on its CALDELIO port. Every device
-        /// must be connected to an CALDELIOPort, or the lookup below fails and the error is only logged.
-        /// Exceptions are caught and logged, not rethrown, so the caller cannot tell whether the
-        /// write succeeded.
+        /// must be connected to an CALDELIOPort, or the lookup below fails. Exceptions are caught,
+        /// logged and shown to the user, not rethrown, and the file is opened only once every row
+        /// is built.
         /// </summary>
         public static void WriteToMIDFile(List<Device> deviceList, string fileName)
         {
@@ -265,9 +265,6 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 continentsList.Append("##HEADER");
                 continentsList.AppendLine("\r\nMAP5000\tIntrusion\t\t\t");
                 continentsList.Append("\r\n##DATEN");
-                // FileMode.Create truncates an existing file before the rows are built, so a
-                // failure inside the loop leaves an empty file.
-                fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 foreach (Device device in deviceList)
                 {
@@ -298,6 +295,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 }
                 // The text is built fully in memory and written in one call, so nothing is written
                 // if any device fails.
+                fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
                 sw = new StreamWriter(fs);
                 sw.Write(continentsList.ToString());
             }
@@ -307,6 +305,7 @@ namespace Ixdalin.VALMEMEX.Win.UI
                 {
                     m_Logger.Error("Error writing Mid file",ex);
                 }
+                new Domain.MessageBox().Show(null, ex.Message, Program.ResourceManager.GetString("GenerateMIDFile"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
             finally{
                     // Closing the writer first flushes the buffered text to the stream before the

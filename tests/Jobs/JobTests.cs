@@ -255,6 +255,31 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
             Assert.Equal(gateway.FirstStub.ConnectedDeviceListPP.Count, lines.Count(l => l.Contains(".0\t")));
         }
 
+        /// <summary>Job 16: Generate MID File to a file that can't be written (MidFileInfo.WriteToMIDFile): the failure is shown.</summary>
+        [Fact]
+        public void MidFileThatCannotBeWrittenIsReported()
+        {
+            MapSecurityPanel panel = CreatePanel(MapSecurityPanelFactory.PanelType.OtGermany, "OT Panel");
+            ZalnoNexDevice gateway = panel.GetConnectedZalnoNexList().OfType<ZalnoNexDevice>().First(g => g.Topology == CALDELIOTopologyOptions.Stub);
+            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "MAP5000.txt");
+            List<string> shown = new List<string>();
+            using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in System.Windows.Forms.Application.OpenForms.OfType<Ixdalin.VALMEMEX.Domain.MessageBox>().ToList())
+                    {
+                        shown.Add(form.Text);
+                        form.Close();
+                    }
+                };
+                answer.Start();
+                MidFileInfo.WriteToMIDFile(gateway.FirstStub.ConnectedDeviceListPP, file);
+            }
+            Assert.Equal(new[] { Program.ResourceManager.GetString("GenerateMIDFile") }, shown);
+        }
+
         /// <summary>Job 17: Review › Panel Validate, Duplicate Names (MainWinForm.DiagnosticsAndStatusReceived → MainWinForm.StatusAndRefresh ValidatePanel, ValidatePanelUniqueNames).</summary>
         [Fact]
         public void ValidationFindsTwoAreasOfOneName()
