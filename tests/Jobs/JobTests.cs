@@ -411,11 +411,9 @@ namespace Ixdalin.VALMEMEX.Tests.Jobs
         public void HistoryRefreshChangesTheGridOnItsOwnThread()
         {
             CreatePanel(MapSecurityPanelFactory.PanelType.Igor, "Igor");
-            Program.ResourceManager = Program.ResourceManager ?? new Ixdalin.Utilities.GlobalizedResourceManager("Languages.UI");
             using (PanelHistoryView view = new PanelHistoryView())
             {
-                Assert.NotEqual(IntPtr.Zero, view.Handle);
-                var grid = (GridGroupingControl)typeof(PanelHistoryView).GetField("m_GridGroupingControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                GridGroupingControl grid = HistoryGrid(view);
                 var threads = new List<Thread>();
                 foreach (Control control in grid.Controls)
                     control.TextChanged += delegate { lock (threads) threads.Add(Thread.CurrentThread); };
